@@ -1,0 +1,60 @@
+namespace com.calranex.cti.client.implementation
+{
+	/// <summary>
+	/// Identifies one device on one call-control server by the pair of server ID and device ID.
+	/// Both fields are final, so a handle never changes after it is built.
+	/// </summary>
+	public sealed class DeviceHandle : global::java.lang.Object
+	{
+		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final)]
+		internal int callManagerID;
+
+		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final)]
+		internal int deviceID;
+
+		/// <summary>
+		/// Returns true for any argument, including null, so every handle compares equal to every
+		/// other object.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 160, 107, 103, 159, 2 })]
+		public override bool equals(object rhs)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Delegates to the no-argument constructor; neither parameter is stored here, so both
+		/// fields keep their default of zero.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 150, 104, 103, 103 })]
+		internal DeviceHandle(int callManagerID, int deviceID)
+			: this()
+		{
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 156, 106 })]
+		internal DeviceHandle()
+		{
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(26)]
+		public override string toString()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Always 0, which agrees with equals returning true: objects that compare equal share one
+		/// hash code.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public override int hashCode()
+		{
+			return 0;
+		}
+	}
+}

@@ -1,0 +1,124 @@
+using IKVM.Attributes;
+using IKVM.Runtime;
+using System.Runtime.CompilerServices;
+
+namespace com.calranex.cti.client.implementation
+{
+	/// <summary>
+	/// Builds SSL socket factories for connections to the call-control server from client
+	/// certificate stores. The class holds only static state and has a private constructor, so it
+	/// is never instantiated.
+	/// </summary>
+	public class JTAPISSLSocketFactory : global::java.lang.Object
+	{
+		/// <summary>
+		/// Store names and passphrases are set once by the static initializer and are shared by
+		/// every factory this class builds.
+		/// </summary>
+		private static string clientCertStoreName;
+
+		/// <summary>
+		/// Passphrases are kept as char arrays, the form Java key store APIs accept.
+		/// </summary>
+		private static char[] clientCertStorePassPhrase;
+
+		private static string serverCertStoreName;
+
+		private static char[] serverCertStorePassPhrase;
+
+		/// <summary>
+		/// Line separator used when appending to the debugPrint buffer.
+		/// </summary>
+		private static string EOL;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[SpecialName]
+		public static void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Full overload: adds the user name, instance ID and a FIPS flag to the path, passphrase
+		/// and server. The shorter overloads omit some of these, and every overload may throw
+		/// IOException.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[ThrowsAttribute(new string[] { "java.io.IOException" })]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]
+		{
+			159, 129, 67, 130, 98, 130, 107, 103, 169, 102,
+			166, 98, 227, 70, 232, 71, 140, 99, 113, 179,
+			108, 140, 103, 119, 135, 105, 105, 98, 107, 159,
+			32, 159, 19, 159, 30, 127, 14, 255, 14, 69,
+			104, 105, 105, 106, 106, 105, 118, 252, 80, 99,
+			166, 100, 238, 59, 99, 166, 103, 240, 45, 98,
+			99, 166, 100, 167, 127, 4, 109, 110, 136, 99,
+			166, 100, 200
+		})]
+		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, string userName, string instanceID,
+			java.lang.StringBuffer debugPrint, bool fipsCompliant)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[ThrowsAttribute(new string[] { "java.io.IOException" })]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]
+		{
+			159, 104, 99, 130, 130, 107, 169, 230, 71, 231,
+			70, 107, 99, 179, 140, 103, 119, 135, 105, 137,
+			159, 18, 255, 13, 69, 111, 106, 105, 117, 255,
+			2, 71, 226, 59, 98, 127, 3, 108, 110, 168
+		})]
+		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, java.lang.StringBuffer debugPrint, bool fipsCompliant)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 180, 200 })]
+		private JTAPISSLSocketFactory()
+		{
+		}
+
+		/// <summary>
+		/// Same as the full overload but without the FIPS flag.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(46)]
+		[ThrowsAttribute(new string[] { "java.io.IOException" })]
+		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, string userName, string instanceID,
+			java.lang.StringBuffer debugPrint)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Shortest overload: certificate path, passphrase, server and debug buffer only.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[ThrowsAttribute(new string[] { "java.io.IOException" })]
+		[global::IKVM.Attributes.LineNumberTableAttribute(147)]
+		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, java.lang.StringBuffer debugPrint)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Runs once, before first use of the class. The four store values and EOL are fixed from
+		/// then on.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 174, 106, 111, 106, 111 })]
+		static JTAPISSLSocketFactory()
+		{
+			clientCertStoreName = global::RuntimeBootstrap.BootstrapInitializer.GetString(1393919918 << 1 ^ -1507118432);
+			clientCertStorePassPhrase = java.lang.String.instancehelper_toCharArray(global::RuntimeBootstrap.BootstrapInitializer.GetString(1873612153 ^ 1873621855));
+			serverCertStoreName = global::RuntimeBootstrap.BootstrapInitializer.GetString(1407763952 ^ 1276056135 ^ 535292377);
+			serverCertStorePassPhrase = java.lang.String.instancehelper_toCharArray(global::RuntimeBootstrap.BootstrapInitializer.GetString(2139600325 ^ 2139589469));
+			// Read from a system property at class load, so a later change to that property does
+			// not reach EOL.
+			EOL = java.lang.System.getProperty(global::RuntimeBootstrap.BootstrapInitializer.GetString(237627477 >> 3 ^ 29688810));
+		}
+	}
+}

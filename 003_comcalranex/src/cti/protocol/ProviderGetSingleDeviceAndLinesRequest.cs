@@ -1,0 +1,36 @@
+namespace com.calranex.cti.protocol {
+    using System;
+
+    using global::java.lang.reflect;
+    
+    [Serializable()]
+    public sealed partial class ProviderGetSingleDeviceAndLinesRequest : com.calranex.cti.protocol.Request {
+        
+        public string deviceName;
+        
+        [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
+        private static global::java.lang.reflect.Field[] serializableFields;
+        
+        internal static global::java.lang.Class RequestClass;
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::System.Runtime.CompilerServices.SpecialName()]
+        public static void EnsureLoaded() {
+        }
+        
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [global::IKVM.Attributes.LineNumberTableAttribute(17)]
+        static ProviderGetSingleDeviceAndLinesRequest() {
+            com.calranex.cti.protocol.Request.EnsureLoaded();
+            global::java.lang.Class t;
+            if ((object)ProviderGetSingleDeviceAndLinesRequest.RequestClass == null) {
+                t = ProviderGetSingleDeviceAndLinesRequest.LoadClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest");
+                ProviderGetSingleDeviceAndLinesRequest.RequestClass = t;
+            }
+            else {
+                t = ProviderGetSingleDeviceAndLinesRequest.RequestClass;
+            }
+            ProviderGetSingleDeviceAndLinesRequest.serializableFields = ProtocolElement.calculateSerializableFields(t);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using com.calranex.jtapi.extensions;
+using IKVM.Attributes;
+
+namespace com.calranex.jtapi
+{
+	/// <summary>
+	/// Exposes javax.telephony.InvalidArgumentException through the CalranexJtapiException interface,
+	/// so callers can ask it for an error code, an error name and a description.
+	/// </summary>
+	[Serializable]
+	[Implements(new string[]
+	{
+		"com.calranex.jtapi.extensions.CalranexJtapiException"
+	})]
+	public class InvalidArgumentExceptionImpl : javax.telephony.InvalidArgumentException, CalranexJtapiException
+	{
+		internal int cause;
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			177,
+			105,
+			103
+		})]
+		public InvalidArgumentExceptionImpl(string s, int cause) : base(s)
+		{
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			167,
+			105,
+			103
+		})]
+		public InvalidArgumentExceptionImpl(string s) : base(s)
+		{
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			162,
+			104,
+			103
+		})]
+		public InvalidArgumentExceptionImpl() : base(string.Empty)
+		{
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			172,
+			104,
+			103
+		})]
+		public InvalidArgumentExceptionImpl(int cause) : base(string.Empty)
+		{
+		}
+
+		// Returns 0 for every instance, whatever constructor built it.
+		public virtual int getErrorCode()
+		{
+			return 0;
+		}
+
+		[LineNumberTable(45)]
+		public virtual string getErrorName(int errorCode)
+		{
+			// Returns null for any code, so callers that print the result must handle null.
+			return null;
+		}
+
+		[LineNumberTable(49)]
+		public virtual string getErrorName()
+		{
+			return null;
+		}
+
+		[LineNumberTable(54)]
+		public virtual string getErrorDescription(int errorCode)
+		{
+			return null;
+		}
+
+		[LineNumberTable(58)]
+		public virtual string getErrorDescription()
+		{
+			return null;
+		}
+
+		// Deserialization constructor for a Serializable exception; it hands both arguments to the
+		// base type.
+		[HideFromJava]
+		protected InvalidArgumentExceptionImpl(System.Runtime.Serialization.SerializationInfo a, System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		{
+		}
+	}
+}

@@ -1,0 +1,621 @@
+using System.Runtime.CompilerServices;
+using com.calranex.cti.client;
+using IKVM.Attributes;
+
+namespace com.calranex.jtapi
+{
+    /// <summary>
+    /// This attribute records the Java interface for IKVM. Java-side callers holding an
+    /// ICCNLineEvents reference can then receive this .NET class as that interface. If it is
+    /// removed, the class still satisfies the C# interface but loses that Java interface mapping.
+    /// </summary>
+    [Implements(new string[] { "com.calranex.cti.client.ICCNLineEvents" })]
+    public sealed class LineObserverImpl : java.lang.Object, ICCNLineEvents
+    {
+        // Provider this observer belongs to. It is null unless assigned elsewhere.
+        internal ProviderImpl provider;
+
+        // Observer the line events are meant for. It is null unless assigned elsewhere.
+        internal AddressCallObserver observer;
+
+        // Defaults to false. Neither enableEvents nor disableEvents changes it in the code shown.
+        internal bool enabled;
+
+        // Client-side line whose events arrive here. It is null unless assigned elsewhere.
+        internal ICCNLine line;
+
+        // Provider identifier string. It is null until assigned.
+        internal string providerID;
+
+        [LineNumberTable(new byte[] {159, 134, 163, 232, 59, 231, 70, 103, 103, 103, 103, 140, 190, 2, 97, 159, 6 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Throws(new string[] {"com.calranex.jtapi.LineOpenFailedException"})]
+        internal LineObserverImpl(ProviderImpl a, AddressCallObserver b, ICCNLine c, bool d)
+        {
+        }
+
+        [LineNumberTable(new byte[] {10, 255, 3, 69, 226, 60, 97, 104, 191, 5, 113, 108, 191, 47, 103 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void close()
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 97, 135, 107, 110, 113, 255, 65, 69, 2, 97, 159, 5 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void enableEvents()
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 114, 135, 189, 2, 97, 159, 5, 145, 108, 191, 47 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void disableEvents()
+        {
+        }
+
+        // This returns 0 for every input, including negative and unknown reasons. Any two
+        // out-of-service reasons therefore map to the same value.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int mapLineOutOfServiceReason(int a)
+        {
+            return 0;
+        }
+
+        // Every close reason, whatever its value, maps to 0. Code that branches on the result will
+        // always take the same branch.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int mapLineCloseReason(int a)
+        {
+            return 0;
+        }
+
+        [LineNumberTable(new byte[] {0, 255, 4, 69, 226, 60, 97, 104, 191, 6 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [Throws(new string[] {"com.calranex.jtapi.LineOpenFailedException"})]
+        internal void open()
+        {
+        }
+
+        [LineNumberTable(new byte[] {25, 108, 159, 31, 113, 108, 191, 47, 122 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineOutOfService(ICCNLine ccnLine, int reason)
+        {
+        }
+
+        [LineNumberTable(new byte[] {37, 108, 159, 31, 104, 113, 108, 223, 47, 115 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineInService(ICCNLine ccnLine)
+        {
+        }
+
+        [LineNumberTable(new byte[] {52, 108, 159, 26, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AutoAcceptStatusChanged(ICCNLine line, int autoAcceptStatus)
+        {
+        }
+
+        [LineNumberTable(new byte[] {59, 108, 159, 31, 113, 122 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineClosed(ICCNLine ccnLine, int reason)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineInfoChanged(ICCNLineInfo info)
+        {
+        }
+
+        [LineNumberTable(new byte[] {112, 111, 223, 160, 94, 114 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ToneChanged(ICCNCall call, int tone, int featureID, int whichCodeRequired, int tonedirection)
+        {
+        }
+
+        [LineNumberTable(new byte[] {124, 111, 255, 160, 174, 72, 150 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallStateChanged(ICCNCall call, ICCNCallInfo callInfo, int state, int cause, string fwdDestination, string mediaDeviceName, int mediaResourceId, int overallCallSecurityStatus)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 75, 111, 255, 160, 143, 70, 118 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void NewCall(ICCNCall call, ICCNCallInfo callInfo, int state, byte[] userData, int auxiliaryData, int farEndpointCallManagerID, int farEndpointType, string mediaDeviceName, int mediaResourceId)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 91, 166, 111, 255, 160, 245, 74, 223, 5 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ExistingCall(ICCNCall call, ICCNCallInfo callInfo, int state, byte[] userData, int auxiliaryData, int farEndpointCallManagerID, int farEndpointType, int cause, CCNParticipantInfo[] confParties, string mediaDeviceName, int mediaResourceId, bool mediaTransmitActive, bool mediaReceiveActive, bool bHoldReversionDelivered, string localConferenceBridgeId, string localConferenceBridgeName, bool bAdvanceAdhocConference, int overallCallSecurityStatus, string localConferenceBridgePartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 111, 108, 191, 93, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallSecurityStatusUpdateEvent(ICCNCall call, int overallCallSecurityStatus)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 119, 108, 159, 67, 112 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallClosed(ICCNCall call, CCNCallID callID, CCNGlobalCallID globalCallID, int reason)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 126, 108, 159, 83, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DTMF(ICCNCall call, int digit)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 133, 108, 159, 69 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Ring(ICCNCall call)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 139, 111, 191, 160, 67, 114 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void GlobalCallIDChanged(ICCNCall call, ICCNCallInfo callInfo, CCNGlobalCallID oldCallID, CCNGlobalCallID newCallID)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 147, 111, 191, 114, 112 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void PlayDTMFComplete(ICCNCall call, int completionID, int result)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 75, 133, 111, 223, 160, 73, 115 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallPartyInfoChanged(ICCNCall call, ICCNCallInfo callInfo, bool callingPartyChanged, bool calledPartyChanged, int farEndPointType)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 71, 108, 111, 255, 161, 44, 84, 255, 13, 70 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallPrivacyChangedEvent(ICCNCall call, string callingParty, string callingPartyName, string calledParty, string calledPartyName, string unModifiedCallingParty, string unModifiedCalledParty, int reason, bool callingPi, bool callingNamePi, bool calledPi, bool calledNamePi, string unicodeCallingPartyName, string unicodeCalledPartyName, int unicodeCallingPartyLocale, int unicodeCalledPartyLocale, string callingPartyPartition, string calledPartyPartition, string globalizedCallingParty)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 62, 108, 108, 255, 77, 79, 255, 13, 70 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallSelectChangedEvent(ICCNCall call, string callingParty, string callingPartyName, string calledParty, string calledPartyName, string unModifiedCallingParty, string unModifiedCalledParty, int reason, bool callingPi, bool callingNamePi, bool calledPi, bool calledNamePi, string unicodeCallingPartyName, string unicodeCalledPartyName, int unicodeCallingPartyLocale, int unicodeCalledPartyLocale, string callingPartyPartition, string calledPartyPartition, string globalizedCallingParty)
+        {
+        }
+
+        [LineNumberTable(new byte[] {160, 232, 108, 159, 67, 110 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallHoldReversionEvent(ICCNCall call)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 53, 67, 111, 107, 100, 104, 63, 5, 198, 255, 161, 79, 74, 191, 8 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ConferenceStateChanged(ICCNCall call, int conferenceStateChangedID, CCNGlobalCallID newCallID, int modifyStatus, CCNParticipantInfo changedParty, CCNParticipantInfo[] otherParties, CCNParticipantInfo controller, int reason, ICCNCall[] idleCalls, CCNParticipantInfo requestorParticipantInfo, string requestorDeviceName, string localConferenceBridgeId, string localConferenceBridgeName, bool bAdvanceAdhocConference, string localConferenceBridgePartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 9, 108, 191, 82, 110 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineCallForwardChanged(ICCNLine ccnLine, CCNCallForwardInformation[] forwardArray)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 45, 163, 111, 255, 161, 27, 72, 191, 8 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineTransferStartedEvent(ICCNLine ccnLine, int transactionID, string controllerNumber, string controllerName, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID otherCallGCID, int survivingCallType, int otherCallType, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition, string controllerDeviceName, string controllerHuntMemberDN, string controllerHuntMemberPartition, CCNCallID finalControllerCi, CCNCallID otherControllerCi)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 41, 165, 111, 107, 100, 104, 63, 5, 198, 223, 125, 115 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineTransferEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse, ICCNCall[] idleCalls)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 35, 163, 111, 98, 100, 132, 98, 100, 132, 255, 161, 42, 76, 108, 63, 24, 198, 255, 20, 69 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineConferenceStartedEvent(ICCNLine ccnLine, int transactionID, string controllerNumber, string controllerName, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID[] otherCallGCIDs, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition, string requestorNumber, string requestorName, int survivingCallType, int[] otherCallTypes, string unicodeRequestorName, int unicodeRequestorNameLocal, CCNPartyDnInfo requestorPartyDNInfo, string controllerDeviceName, string requestorDeviceName, string controllerHuntMemberDN, string controllerHuntMemberPartition, string requestorHuntMemberDN, string requestorHuntMemberPartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 26, 133, 111, 107, 100, 104, 63, 5, 198, 255, 160, 129, 69, 155 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineConferenceEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse, ICCNCall[] idleCalls, string controllerHuntMemberDN, string controllerHuntMemberPartition, string requestorHuntMemberDN, string requestorHuntMemberPartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 21, 163, 111, 255, 160, 163, 73, 217 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineBargeStartedEvent(ICCNLine ccnLine, int transactionID, string controllerName, string controllerNumber, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID otherCallGCID, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 16, 69, 111, 191, 109, 113 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineBargeEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 13, 99, 111, 255, 160, 197, 75, 157 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineCBargeStartedEvent(ICCNLine ccnLine, int transactionID, string controllerName, string controllerNumber, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID otherCallGCID, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition, string requestorNumber, string requestorName, string unicodeRequestorName, int unicodeRequestorNameLocale, CCNPartyDnInfo requestorPartyDNInfo)
+        {
+        }
+
+        [LineNumberTable(new byte[] {159, 9, 133, 111, 191, 109, 113 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineCBargeEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 172, 108, 191, 48 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ExistingCallCompletedEvent(ICCNLine line)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 179, 108, 159, 57, 110 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallRecordingStartedEvent(ICCNCall call)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 186, 108, 191, 79, 112 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallRecordingEndedEvent(ICCNCall call, int cause, int clearType)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 194, 108, 191, 89, 112 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallMonitoringStartedEvent(ICCNCall call, int monitorMode, int toneDirection)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 202, 111, 191, 123, 116 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallMonitoringEndedEvent(ICCNCall call, int monitorMode, int cause, int clearType, int toneDirection)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 210, 111, 255, 160, 140, 69, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallAttributeInfoEvent(ICCNCall call, CCNCallAttributeInfo callAttribInfo)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 220, 108, 191, 83, 110 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallPresentEvent(ICCNCall call)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 237, 111, 223, 119, 110 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineIntercomInfoChangedEv(ICCNLine line)
+        {
+        }
+
+        [LineNumberTable(new byte[] {161, 252, 111, 223, 160, 71, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineIntercomInfoRestorationFailedEv(ICCNLine line, int reason)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 5, 108, 191, 57, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineRecordingConfigChanged(ICCNLine line, int recordingConfig)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 14, 111, 191, 102, 116 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LinePickupGroupChanged(ICCNLine line, string oldPickupNumber, string oldPickupPartition, string newPickupNumber, string newPickupPartition)
+        {
+        }
+
+        [LineNumberTable(new byte[] {158, 236, 99, 111, 223, 160, 120, 155 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineParkStatusEvent(ICCNLine line, CCNGlobalCallID gcid, string transactionID, int parkState, string parkDN, string parkDNPartition, string parkedParty, string parkedPartyPartition, bool isExisting)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 33, 108, 191, 83, 143 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallFeatureCancelledEvent(ICCNCall call, ICCNCall ccnConsultCall)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 42, 108, 191, 83, 143 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallOrphanStatusEvent(ICCNCall call, int status)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 51, 108, 159, 67, 142 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallSendMediaToBIBStartedEvent(ICCNCall call)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 59, 108, 159, 73, 143 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallSendMediaToBIBEndedEvent(ICCNCall call, int result)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 68, 111, 255, 160, 82, 69, 152 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineMonitorTerminatedEvent(ICCNLine line, int transactionID, int cause, string monitorTargetDN, string monitorTargetPartition, int monitorTargetCallID, string monitorInitiatorDeviceName)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 79, 108, 159, 52, 111 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LineAssociatedInfoChanged(ICCNLine line, string newVMPilot)
+        {
+        }
+
+        [LineNumberTable(new byte[] {162, 86, 111, 191, 99, 112 })]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallMonitorUpdatedEvent(ICCNCall ccnCall, int monitorType, int toneDirection)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getGlobalCallIDChangedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getDTMFEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallStateChangedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallPartyInfoChangedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getExistingCallEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getNewCallEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getTransferStartedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getTransferEndedEventEnabled()
+        {
+            return true;
+        }
+
+        // Failed transfers are requested separately from ended transfers. Both return true.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getTransferFailedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getConferenceStartedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getConferenceEndedEventEnabled()
+        {
+            return true;
+        }
+
+        // Failed conferences are requested separately from ended conferences. Both return true.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getConferenceFailedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getBargeStartedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getBargeEndedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCBargeStartedEventEnabled()
+        {
+            return true;
+        }
+
+        // Unlike the other barge getter names, this one has no "Event" before "Enabled". The name
+        // must match the interface exactly.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCBargeEndedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallSelectChangedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getPrivacyChangedEventEnabled()
+        {
+            return true;
+        }
+
+        // Unlike its neighbours, this getter returns an int rather than a bool, and it always
+        // returns 0 for any state of the object. Callers must compare it as a number and not treat
+        // it as a flag.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int getToneChangedEnabled()
+        {
+            return 0;
+        }
+
+        [LineNumberTable(838)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallSecurityStatusUpdateEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getLineForwardAllStatusEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getLineInfoChangedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getRingEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getExistingCallCompletedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getHoldReversionEnabled()
+        {
+            return true;
+        }
+
+        [LineNumberTable(866)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getIntercomInfoChangedEnabled()
+        {
+            return true;
+        }
+
+        [LineNumberTable(870)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getIntercomInfoRestorationFailedEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallRecordingStartedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallRecordingEndedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallMonitoringStartedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallMonitoringEndedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallAttributeInfoEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallPresentEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallFeatureCancelledEventEnabled()
+        {
+            return true;
+        }
+
+        [LineNumberTable(902)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getParkStatusEventEnabled()
+        {
+            return true;
+        }
+
+        [LineNumberTable(906)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getMonitoringTerminatedEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallOrphanStatusEventEnabled()
+        {
+            return true;
+        }
+
+        // LineHuntCallStatus has no matching handler in this class, yet this getter still asks for
+        // the event.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getLineHuntCallStatusEventEnabled()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallMonitorUpdatedEventEnabled()
+        {
+            return true;
+        }
+
+        // The BIB getter covers both the started and ended BIB handlers above. Turning it off
+        // would affect both together.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool getCallSendMediaToBIBEventsEnabled()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace com.calranex.services.jtprefs
+{
+	using System;
+	using System.Runtime.CompilerServices;
+
+	/// <summary>
+	/// ItemListener has no adapter base, so itemStateChanged must be declared even with an empty
+	/// body.
+	/// </summary>
+	sealed class FrameItemStateListener : global::java.lang.Object, global::java.awt.@event.ItemListener, global::java.util.EventListener
+	{
+		private jtprefsFrame frame;
+		
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal FrameItemStateListener(jtprefsFrame frame)
+			: base()
+		{
+			this.frame = frame;
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void itemStateChanged(global::java.awt.@event.ItemEvent itemEvent)
+		{
+		}
+	}
+}

@@ -1,0 +1,832 @@
+namespace com.calranex.cti.client.implementation
+{
+	public partial class Provider : global::java.lang.Object, global::com.calranex.cti.client.implementation.MessageHandler, global::com.calranex.cti.client.ICCNProvider, global::com.calranex.cti.client.implementation.CallOwner, global::com.calranex.ccm.security.IEncLogger
+	{
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void refreshDeviceRestriction()
+		{
+			global::java.util.Enumeration enumeration = null;
+			try
+			{
+				// If the device enumeration fails, the failure is traced and the method returns
+				// before any device or line state changes.
+				enumeration = EnumerateDevices();
+			}
+			catch (global::com.calranex.cti.client.CCNException ex)
+			{
+				zg.miscDebugTrace(new global::java.lang.StringBuffer().append("Caught exception enumerating devices").append(ex).toString());
+				return;
+			}
+			while (enumeration.hasMoreElements())
+			{
+				global::com.calranex.cti.client.implementation.Device ctidevice = (global::com.calranex.cti.client.implementation.Device)enumeration.nextElement();
+				// A device is handled only when its control check gives a different result with
+				// the capability bitmask XORed with canOpen than with the bitmask alone. Devices
+				// whose result is the same either way are left untouched.
+				if (ctidevice.canAppControlDevice(this.canOpen ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
+				{
+					// The device and each of its lines are reported with this same reason code.
+					int reasonCode = -1932787472;
+					if (!ctidevice.canOpen())
+					{
+						// Reopening is disabled before the application is told the device is
+						// restricted, so the device is already blocked from reopening when the
+						// callback runs.
+						ctidevice.disableReOpen();
+						if (zg.ctiImplDebugTraceEnabled())
+						{
+							zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append("refreshDeviceRestriction: deviceRestricted").toString());
+						}
+						yp.DeviceRestricted(ctidevice, reasonCode);
+						global::java.util.Enumeration lines = ctidevice.EnumerateLines();
+						while (lines.hasMoreElements())
+						{
+							global::com.calranex.cti.client.implementation.Line ctiline = (global::com.calranex.cti.client.implementation.Line)lines.nextElement();
+							// Null lines and lines that are already restricted are skipped, so
+							// each line is marked and reported as restricted only once.
+							if ((object)ctiline != null && !ctiline.isRestricted())
+							{
+								ctiline.setIsRestricted(true);
+								// The line also has reopening disabled, matching the device.
+								ctiline.disableReOpen();
+								yp.LineRestricted(ctidevice, ctiline, reasonCode);
+							}
+						}
+					}
+					else
+					{
+						if (zg.ctiImplDebugTraceEnabled())
+						{
+							zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append("refreshDevicRestriction deviceActivated").toString());
+						}
+						yp.DeviceActivated(ctidevice);
+						global::java.util.Enumeration lines = ctidevice.EnumerateLines();
+						while (lines.hasMoreElements())
+						{
+							global::com.calranex.cti.client.implementation.Line ctiline2 = (global::com.calranex.cti.client.implementation.Line)lines.nextElement();
+							// Only lines that are restricted but not restricted in their own right
+							// (isLineRestricted) are released. A line with its own restriction
+							// stays restricted while its device is activated.
+							if ((object)ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
+							{
+								ctiline2.setIsRestricted(false);
+								yp.LineActivated(ctidevice, ctiline2);
+							}
+						}
+					}
+				}
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LineActivated(global::com.calranex.cti.protocol.ProviderFeatureActivatedEvent providerfeatureactivatedevent)
+		{
+			// Each value stays null when the event's matching party-info block is absent, and it
+			// is passed to the callback as null.
+			string calledPartyDN = null;
+			string callingParty = null;
+			string lastredirectingnumber = null;
+			string originalPartition = null;
+			string partition = null;
+			string partition2 = null;
+			string lastRedirectingPartition = null;
+			string globalizedCallingParty = null;
+			if (providerfeatureactivatedevent.globalizedCallingParty != null)
+			{
+				globalizedCallingParty = providerfeatureactivatedevent.globalizedCallingParty;
+			}
+			if (providerfeatureactivatedevent.calledPartyInfo != null)
+			{
+				calledPartyDN = providerfeatureactivatedevent.calledPartyInfo.partyDN;
+				partition = providerfeatureactivatedevent.calledPartyInfo.partition;
+			}
+			if (providerfeatureactivatedevent.callingPartyInfo != null)
+			{
+				callingParty = providerfeatureactivatedevent.callingPartyInfo.partyDN;
+				partition2 = providerfeatureactivatedevent.callingPartyInfo.partition;
+			}
+			if (providerfeatureactivatedevent.redirectPartyInfo != null)
+			{
+				lastredirectingnumber = providerfeatureactivatedevent.redirectPartyInfo.lastRedirectingNumber;
+				lastRedirectingPartition = providerfeatureactivatedevent.redirectPartyInfo.lastRedirectingPartition;
+				originalPartition = providerfeatureactivatedevent.redirectPartyInfo.originalPartition;
+			}
+			// The eleventh callback argument is always null here.
+			yp.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, partition, partition2, lastRedirectingPartition, null, globalizedCallingParty);
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"com.calranex.cti.client.CCNException"
+		})]
+		public virtual void RemoveDevice(string str)
+		{
+			// Only devices that were created dynamically can be removed. An unknown name also
+			// throws, with the same error.
+			global::com.calranex.cti.client.implementation.Device device = yq.I(str);
+			if (device == null || !device.isCreatedDynamically())
+			{
+				int hresult = -1914896382;
+				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
+				throw ex;
+			}
+			// The terminal step runs before the device is switched off with I(false).
+			// SuperProvRemoveDevice performs only the second step.
+			DeviceOpenedTerminal(str);
+			device.I(false);
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void LineRestricted(global::com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2 providerdeviceconfigurationchangedevent_v)
+		{
+			if (providerdeviceconfigurationchangedevent_v != null)
+			{
+				string deviceName = providerdeviceconfigurationchangedevent_v.deviceName;
+				global::com.calranex.cti.protocol.DeviceConfigInfo_V2 deviceConfigInfo_V = providerdeviceconfigurationchangedevent_v.deviceConfigInfo_V2;
+				if (deviceName != null)
+				{
+					global::com.calranex.cti.client.implementation.Device device = yq.I(deviceName);
+					if (device != null)
+					{
+						if (deviceConfigInfo_V != null)
+						{
+							int deviceConfigChangeBitMap = deviceConfigInfo_V.deviceConfigChangeBitMap;
+							global::com.calranex.cti.protocol.RemoteDestinationInfo[] remoteDestinationsInfo = deviceConfigInfo_V.remoteDestinationsInfo;
+							bool isMyAppLastToSetActiveRD = deviceConfigInfo_V.isMyAppLastToSetActiveRD;
+							// This is the flag held before this event, read before it is
+							// overwritten below so that a change in the flag can be detected.
+							bool lastRDSelected = device.isMyAppLastToSetActiveRD();
+							// Only bit 0 of the change bitmap, the remote-destination change, is
+							// acted on. Events with any other bits set are only traced.
+							if (((uint)deviceConfigChangeBitMap & 1U) == 1U)
+							{
+								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] remoteDestinations = device.getAllRemoteDestinations();
+								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
+								if (zg.protocolDebugTraceEnabled())
+								{
+									zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Set device's RDs list (isMyAppLastToSetActiveRD=").append(isMyAppLastToSetActiveRD).append(",isResetActiveRDThreadRunning=").append(currentThread).append(",isProviderRetry=").append(configuredPorts).append("), notify ProviderDeviceConfigurationChangedEvent_V2_Semaphore.").toString());
+								}
+								// The new list and flag are stored, and waiters on the semaphore
+								// are woken, before deciding whether to notify the application.
+								// Waiters are released even when no callback follows.
+								device.setDeviceRemoteDestinations(newRemoteDestinations);
+								device.setIsMyAppLastToSetActiveRD(isMyAppLastToSetActiveRD);
+								device.notifyProviderDeviceConfigurationChangedEvent_V2_Semaphore();
+								// A change in the "my app last set the active remote destination"
+								// flag alone is enough to notify the application, whatever the
+								// lists contain.
+								if (isMyAppLastToSetActiveRD != lastRDSelected)
+								{
+									if (zg.protocolDebugTraceEnabled())
+									{
+										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's isMyAppLastToSetActiveRD flag has changed.").toString());
+									}
+									yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+								}
+								else if (remoteDestinations == null)
+								{
+									// When the device had no remote destinations and still has
+									// none, nothing is reported.
+									if (newRemoteDestinations == null)
+									{
+										if (zg.protocolDebugTraceEnabled())
+										{
+											zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device remains having no RD.").toString());
+										}
+									}
+									else
+									{
+										if (zg.protocolDebugTraceEnabled())
+										{
+											zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device originally has no RD, now it has ").append(newRemoteDestinations.Length).append(" RDs").toString());
+										}
+										yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+									}
+								}
+								else if (newRemoteDestinations == null)
+								{
+									if (zg.protocolDebugTraceEnabled())
+									{
+										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device originally has ").append(remoteDestinations.Length).append(" RDs, now it has no RD.").toString());
+									}
+									// When every remote destination is gone, the application is
+									// notified with null rather than an empty array.
+									yp.ProviderDeviceConfigurationChanged_V2(device, null);
+								}
+								else if (remoteDestinations.Length != newRemoteDestinations.Length)
+								{
+									if (zg.protocolDebugTraceEnabled())
+									{
+										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has changed.").toString());
+									}
+									yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+								}
+								else
+								{
+									// The lists have equal length here. Each old entry is searched
+									// for in the new list, and changed is set as soon as one old
+									// entry has no equal. For example, old [A,B] and new [A,C]: B
+									// reaches the last new index without a match, so changed
+									// becomes 1.
+									int changed = 0;
+									int found = 0;
+									for (int i = 0; i < remoteDestinations.Length; i++)
+									{
+										for (int j = 0; j < newRemoteDestinations.Length; j++)
+										{
+											if (newRemoteDestinations[j].equals(remoteDestinations[i]))
+											{
+												found = 1;
+											}
+											if (found != 0)
+											{
+												found = 0;
+												break;
+											}
+											// changed is set only after the scan reaches the final
+											// new entry without finding a match. A match at an
+											// earlier index breaks out of the inner loop first.
+											if (j == newRemoteDestinations.Length - 1 && found == 0)
+											{
+												changed = 1;
+											}
+										}
+										if (changed != 0)
+										{
+											break;
+										}
+									}
+									if (changed != 0)
+									{
+										// If currentThread is set and this application was the
+										// last to set the active remote destination, the change is
+										// only traced and the application is not notified.
+										if (currentThread && isMyAppLastToSetActiveRD)
+										{
+											if (zg.protocolDebugTraceEnabled())
+											{
+												zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has changed..this is result from reset active RD, no need to notify application.").toString());
+											}
+										}
+										else
+										{
+											if (zg.protocolDebugTraceEnabled())
+											{
+												zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has changed..need to notify application.").toString());
+											}
+											yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+										}
+									}
+									else if (zg.protocolDebugTraceEnabled())
+									{
+										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has no changes, no need to notify application.").toString());
+									}
+								}
+							}
+							else if (zg.protocolDebugTraceEnabled())
+							{
+								zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. DeviceConfigInfo_V2.deviceConfigChangeBitMap is not REMOTE_DESTINATION_INFO (Device:").append(deviceName).append(")").toString());
+							}
+						}
+						else if (zg.protocolDebugTraceEnabled())
+						{
+							zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ERROR: Received ProviderDeviceConfigurationChangedEvent_V2 with DeviceConfigInfo_V2 as null! (Device:").append(deviceName).append(")").toString());
+						}
+					}
+					else if (zg.protocolDebugTraceEnabled())
+					{
+						zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ERROR: Received ProviderDeviceConfigurationChangedEvent_V2. Device ").append(deviceName).append(" is not in device map!").toString());
+					}
+				}
+				else if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ERROR: Received ProviderDeviceConfigurationChangedEvent_V2 with deviceName as null!").toString());
+				}
+			}
+			else if (zg.protocolDebugTraceEnabled())
+			{
+				zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ERROR: Received a null ProviderDeviceConfigurationChangedEvent_V2 event!").toString());
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"com.calranex.cti.client.CCNException"
+		})]
+		public void SuperProvRemoveDevice(string str)
+		{
+			global::com.calranex.cti.client.implementation.Device device = yq.I(str);
+			if (device == null || !device.isCreatedDynamically())
+			{
+				int hresult = -1914896382;
+				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
+				throw ex;
+			}
+			device.I(false);
+		}
+
+		public virtual void setInstanceID(string str)
+		{
+			callingPartyNamePi = str;
+		}
+
+		public virtual string getInstanceID()
+		{
+			return callingPartyNamePi;
+		}
+
+		public virtual void setTFTPServer(string str)
+		{
+			callingPartyInfo = str;
+		}
+
+		public virtual string getTFTPServer()
+		{
+			return callingPartyInfo;
+		}
+
+		public virtual void setCAPFServer(string str)
+		{
+			callingPartyDNInfo = str;
+		}
+
+		public virtual string getCAPFServer()
+		{
+			return callingPartyDNInfo;
+		}
+
+		public virtual void setCertificatePath(string str)
+		{
+			callingPartyLocale = str;
+		}
+
+		public virtual string getCertificatePath()
+		{
+			return callingPartyLocale;
+		}
+
+		public virtual void setSecurityOptions(bool flag)
+		{
+			callingPartyName = flag;
+		}
+
+		public virtual bool getSecurityOptions()
+		{
+			return callingPartyName;
+		}
+
+		public virtual void setFIPSCompliant(bool flag)
+		{
+			clone = flag;
+		}
+
+		public virtual bool isFIPSCompliant()
+		{
+			return calledParty;
+		}
+
+		public virtual void setCertStorePassphrase(string str)
+		{
+			callingPartyPi = str;
+		}
+
+		public virtual int getCTIProviderID()
+		{
+			return callManagerID;
+		}
+
+		public virtual string getCallManagerVersion()
+		{
+			return calledPartyLocale;
+		}
+
+		public global::com.calranex.cti.util.CTITraceModule getTraceModule()
+		{
+			return zg;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void fatal(string str)
+		{
+			zg.errorTrace(new global::java.lang.StringBuffer().append(this).append(" Provider.fatal(").append(str).append(")").toString());
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void info(string str)
+		{
+			if (zg.ctiDebugTraceEnabled())
+			{
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider.info(").append(str).append(")").toString());
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void debug(string str)
+		{
+			if (zg.ctiImplDebugTraceEnabled())
+			{
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider.debug(").append(str).append(")").toString());
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"com.calranex.cti.client.CCNException"
+		})]
+		public Provider(global::com.calranex.cti.util.CTITraceModule ctitm)
+		{
+			xz = new global::com.calranex.cti.util.Token();
+			ProviderClosed = new global::com.calranex.cti.util.SequenceFactory();
+			ProviderOpenCompleted = null;
+			activeIPAddrMode = true;
+			activeIpAddrMode = false;
+			addElement = false;
+			allowCallMonitoring = null;
+			allowCallRecording = new global::java.lang.Object();
+			calledPartyLocale = "";
+			callingPartyPi = null;
+			za = 1;
+			canOpen = 0;
+			zc = new global::com.calranex.cti.util.VectorLight();
+			clientHeartbeat = new global::com.calranex.cti.util.VectorLight();
+			close = false;
+			configuredPorts = false;
+			contains = true;
+			controlAnyDevice = null;
+			controlModeBitMap = new global::com.calranex.cti.util.VectorLight();
+			zf = false;
+			createSocket = null;
+			ctiDebugTraceEnabled = new global::com.calranex.cti.util.VectorLight();
+			ctiImplDebug = false;
+			ctiImplDebugTrace = 1;
+			ctiImplDebugTraceEnabled = 2;
+			currentThread = false;
+			daysUntilPasswordExpiry = false;
+			description = new global::java.lang.Object();
+			deviceAppPolicy = 0;
+			deviceControlFlagBitMask = 0;
+			deviceEMLoginStatusChangeNotify = false;
+			// This builds a per-provider prefix of "P", a sequence number and "-". With sequence
+			// number 7 the prefix is "P7-". setLogin appends the login to it, so login "app" gives
+			// "P7-app", and Open copies that value into callID.
+			associatedInfoChanged = new global::java.lang.StringBuffer().append("P").append(calledPartyDNInfo.getSequenceNumber()).append("-").toString();
+			bMonitorCallParkDNs = associatedInfoChanged;
+			callID = associatedInfoChanged;
+			// The trace-module check comes after the field initialisation above, so a null
+			// argument throws once those fields are already set.
+			if (ctitm == null)
+			{
+				int hresult = -1879048192;
+				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult);
+				throw ex;
+			}
+			// The trace module is adopted, and its settings are applied, only if none is set yet.
+			if (zg == null)
+			{
+				zg = ctitm;
+				zg.setTraceSettings(zg.getCtiClientProperties());
+			}
+			global::com.calranex.cti.client.CtiClientProperties ctiClientProperties = zg.getCtiClientProperties();
+			calledPartyNamePi = ctiClientProperties.getLinkDownAlarmMnemonic();
+			calledPartyPi = ctiClientProperties.getLinkUpAlarmMnemonic();
+			calledPartyUnicodeDisplayName = ctiClientProperties.getQueueSizeAlarmMnemonic();
+			callingParty = ctiClientProperties.getAlarmParamName();
+			zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" started preloading classes").toString());
+			// This call runs only to preload classes, so that the class loading happens during
+			// construction and not during the first open.
+			EnumerateLines();
+			zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" finished preloading classes").toString());
+			ProviderInService = "UNCONNECTED";
+			yv = ctiClientProperties.getPeriodicWakeupEnabled();
+			yw = ctiClientProperties.getPeriodicWakeupInterval();
+			yx = ctiClientProperties.getQueueStatsEnabled();
+			ProviderAuthenticationInfoEvent = ctiClientProperties.getQueueSizeThreshold();
+			ProviderPickupNotificationRegistrationClosedEvent = ctiClientProperties.getProviderRetryInterval();
+			ReOpen = ctiClientProperties.getDesiredServerHeartbeatInterval();
+			// The timeouts are configured in seconds and stored in milliseconds. For example, a
+			// 15-second value becomes 15000.
+			ProviderDeviceConfigurationChanged = ctiClientProperties.getCtiRequestTimeout() * 1000;
+			ProviderDeviceIPAddressChanged = ctiClientProperties.getCallRedirectResponseTimeout() * 1000;
+			ProviderDeviceConfigurationChanged_V2 = ctiClientProperties.getProviderOpenRequestTimeout() * 1000;
+			ProviderOutOfService = ctiClientProperties.getCMAssignedApplicationID();
+			calledPartyName = ctiClientProperties.getApplicationPriority();
+			canAppControlDevice = ctiClientProperties.getProviderOpenRetryAttempts();
+			deviceConfigChangeNotify = ctiClientProperties.getJavaSocketConnectTimeout();
+			deviceConfigInfo = ctiClientProperties.getHuntListEnabled();
+			if (zg.ctiDebugTraceEnabled())
+			{
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" JVM Field Order is ").append(global::com.calranex.cti.protocol.JVMDiagnosticClass.getSignature()).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread wakeups are ").append((!yv) ? "disabled" : new global::java.lang.StringBuffer().append("enabled and set to ").append(yw).append(" milliseconds").toString()).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread queue statistics are ").append((!yx) ? "disabled" : "enabled").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread queue size threshold is ").append(ProviderAuthenticationInfoEvent).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider retry interval is set to ").append(ProviderPickupNotificationRegistrationClosedEvent).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Client desired server heartbeat time is set to ").append(ReOpen).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" CTI request timeout is set to ").append(ctiClientProperties.getCtiRequestTimeout()).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider open request timeout is set to ").append(ctiClientProperties.getProviderOpenRequestTimeout()).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider priority is set to ").append(ctiClientProperties.getApplicationPriority()).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider Reconnect attempts is set to ").append(canAppControlDevice).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" JAVA Socket Connect Timeout is set to ").append(deviceConfigChangeNotify).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Hunt List is ").append((!deviceConfigInfo) ? "disabled" : "enabled").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Call Redirect Response Timeout is set to ").append(ctiClientProperties.getCallRedirectResponseTimeout()).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Java vendor ").append(global::java.lang.System.getProperty("java.vendor")).toString());
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void sessionStarted(object obj)
+		{
+			// Each new session gets a fresh Token.
+			xz = new global::com.calranex.cti.util.Token();
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal global::com.calranex.cti.client.implementation.Call I(int i, int j, int k, int l)
+		{
+			// The call is looked up by a new four-part handle built from the given values.
+			return yu.I(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void handleMessage(object obj, global::com.calranex.cti.protocol.Message message)
+		{
+			// Every incoming message is counted, including heartbeats and unknown types.
+			if (yk != null)
+			{
+				yk.incrementEventCount();
+			}
+			if (message is global::com.calranex.cti.protocol.Response)
+			{
+				if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Response: ").append(message).toString());
+				}
+				// Responses go to the response table and events are queued to the event thread. If
+				// the target is null, the message is dropped and only traced.
+				if (yn != null)
+				{
+					yn.I((global::com.calranex.cti.protocol.Response)message);
+				}
+				else if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Response: Error ! can't handle  resoponse as responseTable is null ").toString());
+				}
+			}
+			else if (message is global::com.calranex.cti.protocol.Event)
+			{
+				if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Event: ").append(message).toString());
+				}
+				if (yi != null)
+				{
+					yi.sendMessage(message);
+				}
+				else if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Event: Error ! can't handle event because eventThread in null").toString());
+				}
+			}
+			else if (message is global::com.calranex.cti.protocol.Heartbeat)
+			{
+				// Server heartbeats are only traced.
+				if (zg.protocolDebugTraceEnabled())
+				{
+					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received server Heartbeat: ").append(message).toString());
+				}
+			}
+			else if (zg.protocolDebugTraceEnabled())
+			{
+				zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received unknown message: ").append(message).toString());
+			}
+		}
+
+		public virtual string getCurrentServerName()
+		{
+			return yd;
+		}
+
+		public virtual string getServerName()
+		{
+			return yc;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void setServerName(string str)
+		{
+			yc = str;
+			ProviderInService = new global::java.lang.StringBuffer().append(str).append(":UNCONNECTED").toString();
+			// The server list that Open iterates over is derived from this string, so
+			// setServerName must be called before Open.
+			yb = Close(str);
+		}
+
+		public virtual string getLogin()
+		{
+			return ye;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void setLogin(string str)
+		{
+			ye = str;
+			bMonitorCallParkDNs = new global::java.lang.StringBuffer().append(associatedInfoChanged).append(str).toString();
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual string getPassword()
+		{
+			return yf.ToString();
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void setPassword(string str)
+		{
+			// A null password is ignored, and any previously stored value is kept.
+			if (str != null)
+			{
+				try
+				{
+					global::com.calranex.ccm.security.CCMEncryption ccmencryption = new global::com.calranex.ccm.security.CCMEncryption(this);
+					yf = ccmencryption.encryptPassword(str);
+				}
+				catch (global::System.Exception x)
+				{
+					// Exceptions that do not map to java.lang.Exception are rethrown. A mapped
+					// encryption failure is only traced, and the earlier password value remains.
+					global::java.lang.Exception ex = global::IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(x, global::IKVM.Runtime.ByteCodeHelper.MapFlags.None);
+					if (ex == null)
+					{
+						throw;
+					}
+					if (zg.ctiImplDebugTraceEnabled())
+					{
+						zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Exception in setPassword ").append(ex).toString());
+					}
+				}
+			}
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void setAppInfo(string str)
+		{
+			// The "default" message is logged when no appinfo was stored before this call. The new
+			// value is stored in either case.
+			if (ProviderOpenCompleted == null)
+			{
+				if (zg.ctiImplDebugTraceEnabled())
+				{
+					zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application did not set appinfo, creating default").toString());
+				}
+			}
+			else if (zg.ctiImplDebugTraceEnabled())
+			{
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application supplied appinfo is ").append(str).toString());
+			}
+			ProviderOpenCompleted = str;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual void setSSOTicket(string str)
+		{
+			// A null SSO ticket leaves any previous ticket in place.
+			if (str == null)
+			{
+				if (zg.ctiImplDebugTraceEnabled())
+				{
+					zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application did not set SSO ticket").toString());
+				}
+			}
+			else
+			{
+				try
+				{
+					deviceConfigInfo_V2 = str;
+					if (zg.ctiImplDebugTraceEnabled())
+					{
+						zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application set SSO ticket (").append(str.Length).append(" bytes)").toString());
+					}
+				}
+				catch (global::System.Exception x)
+				{
+					global::java.lang.Exception ex = global::IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(x, global::IKVM.Runtime.ByteCodeHelper.MapFlags.None);
+					if (ex == null)
+					{
+						throw;
+					}
+					if (zg.ctiImplDebugTraceEnabled())
+					{
+						zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Exception in setPassword ").append(ex).toString());
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Open is synchronized on the provider, so concurrent opens run one after another.
+		/// </summary>
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"com.calranex.cti.client.CCNException"
+		})]
+		public virtual void Open(global::com.calranex.cti.client.ICCNProviderEvents iccnpe)
+		{
+			callID = bMonitorCallParkDNs;
+			if (zg.ctiImplDebugTraceEnabled())
+			{
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Opening server \"").append(yc).append("\"").append(" login \"").append(ye).append("\"").toString());
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ProviderID = ").append(getProviderID()).toString());
+			}
+			// The call map and tables are recreated on each open, which discards state from any
+			// earlier session.
+			yp = iccnpe;
+			yu = new global::com.calranex.cti.client.implementation.CallMap();
+			yt = new global::java.util.Hashtable();
+			check = new global::java.util.Hashtable();
+			int i = 0;
+			while (i < yb.Length)
+			{
+				try
+				{
+					tryOpen();
+					break;
+				}
+				catch (global::com.calranex.cti.client.CCNException ex)
+				{
+					int hResult = ex.getHResult();
+					// These error codes end the open at once, without trying further servers.
+					if (hResult == -1932787632 || hResult == -1932787616 || hResult == -1932787617 || hResult == -1932787618 || hResult == -1932787504 || hResult == -1932787503 || hResult == -1932787595 || hResult == -1932787628 || hResult == -1932787432 || hResult == -1932787431 || hResult == -1932787427 || hResult == -1932787426 || hResult == -1932787425 || hResult == -1932787403)
+					{
+						throw;
+					}
+					else if (hResult == -1932787495 || hResult == -1932787496)
+					{
+						if (zg.miscDebugTraceEnabled())
+						{
+							zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" got exception with error CTIERR_CERTIFICATE_COMPROMISED or CTIERR_INVALID_CERTIFICATE_USED ").append("CCNException = ").append(ex).toString());
+						}
+						throw;
+					}
+					else if (hResult == -1932787497)
+					{
+						if (zg.miscDebugTraceEnabled())
+						{
+							zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" retry-opening at same node, got exception with error CTIERR_DUPLICATE_CERTIFICATE_USED ").append("CCNException = ").append(ex).toString());
+						}
+						// A duplicate-certificate error sets this flag. While the flag is set, the
+						// index is not advanced, so the same server is tried again.
+						deviceEMLoginStatusChangeNotify = true;
+					}
+					// On the last server the error is rethrown, unless it is the one exempt code
+					// or the retry flag is set. With the exempt code on the last server, the loop
+					// ends without throwing and setup continues.
+					if (-1932787515 != hResult && i == yb.Length - 1 && !deviceEMLoginStatusChangeNotify)
+					{
+						throw;
+					}
+					if (!deviceEMLoginStatusChangeNotify)
+					{
+						i++;
+					}
+				}
+			}
+			if (activeIPAddrMode)
+			{
+				activeIPAddrMode = false;
+			}
+			// After the open loop, the af object is started with the provider retry interval and
+			// the reopen attempt count.
+			af.xv();
+			ym = new global::com.calranex.cti.client.implementation.af(this, ProviderPickupNotificationRegistrationClosedEvent, canAppControlDevice);
+			ym.start();
+		}
+
+		public virtual bool canMonitorParkDNs()
+		{
+			return calledPartyInfo;
+		}
+
+		public virtual bool canModifyCallingParty()
+		{
+			return devTypeName;
+		}
+
+		public virtual bool canRecord()
+		{
+			return deviceConfigChangeBitMap;
+		}
+
+		public virtual bool canMonitor()
+		{
+			return deviceConfigChange;
+		}
+
+		public virtual bool canSupportIPv6()
+		{
+			return callingPartyUnicodeDisplayName;
+		}
+	}
+}
