@@ -1,0 +1,126 @@
+using java.io;
+
+namespace com.calranex.jtapi
+{
+	/// <summary>
+	/// The client's settings, kept in jtapi.ini in the working directory as name=value lines.
+	/// Every setting has a default, used when the file does not name it.
+	/// </summary>
+	public class JTAPIProperties : java.lang.Object
+	{
+		public const string FILE_NAME = "jtapi.ini";
+
+		private static readonly string[][] DEFAULTS = new string[][]
+		{
+			new string[] { "CTIManagers", "" },
+			new string[] { "Traces", "WARNING;INFORMATIONAL;DEBUG" },
+			new string[] { "Debugging", "JTAPI_DEBUGGING;JTAPIIMPL_DEBUGGING;CTI_DEBUGGING;CTIIMPL_DEBUGGING;PROTOCOL_DEBUGGING;MISC_DEBUGGING" },
+			new string[] { "UseJavaConsoleTrace", "false" },
+			new string[] { "UseFileTrace", "false" },
+			new string[] { "TraceFileSize", "1048576" },
+			new string[] { "NumTraceFiles", "10" },
+			new string[] { "UseSameDir", "true" },
+			new string[] { "TracePath", "." },
+			new string[] { "TraceDirectory", "" },
+			new string[] { "FileNameBase", "CalranexJtapi" },
+			new string[] { "FileNameExtension", "log" },
+			new string[] { "UseSyslog", "false" },
+			new string[] { "SyslogCollector", "" },
+			new string[] { "SyslogCollectorUDPPort", "514" },
+			new string[] { "SecurityTraceEnable", "false" },
+			new string[] { "SecurityTraceLevel", "0" },
+			new string[] { "JtapiPostConditionTimeout", "15" },
+			new string[] { "UseProgressAsDisconnectedCauses", "" },
+			new string[] { "PeriodicWakeupEnabled", "false" },
+			new string[] { "PeriodicWakeupInterval", "50" },
+			new string[] { "QueueStatsEnabled", "false" },
+			new string[] { "QueueSizeThreshold", "25" },
+			new string[] { "CtiRequestTimeout", "15" },
+			new string[] { "CallRedirectResponseTimeout", "15" },
+			new string[] { "ProviderOpenRequestTimeout", "10" },
+			new string[] { "ProviderOpenRetryAttempts", "3" },
+			new string[] { "ProviderRetryInterval", "30" },
+			new string[] { "DesiredServerHeartbeatInterval", "30" },
+			new string[] { "JavaSocketConnectTimeout", "15" },
+			new string[] { "RouteSelectTimeout", "5000" },
+			new string[] { "CMAssignedApplicationID", "" },
+			new string[] { "ApplicationPriority", "2" },
+			new string[] { "HuntListEnabled", "false" },
+			new string[] { "ProcessOfferingAfterNewcallevent", "false" },
+			new string[] { "IgnoreFwdDestination", "false" },
+			new string[] { "UseAlarmService", "false" },
+			new string[] { "AlarmServiceHostname", "" },
+			new string[] { "AlarmServicePort", "1444" },
+			new string[] { "LinkDownAlarmMnemonic", "LinkDown" },
+			new string[] { "LinkUpAlarmMnemonic", "LinkUp" },
+			new string[] { "QueueSizeAlarmMnemonic", "QueueSize" },
+			new string[] { "AlarmParamName", "Param" },
+			new string[] { "LanguageTFTPServerIP", "" },
+			new string[] { "JTAPINotificationPort", "8000" }
+		};
+
+		private readonly string[] values;
+
+		public JTAPIProperties()
+		{
+			values = new string[DEFAULTS.Length];
+			for (int i = 0; i < DEFAULTS.Length; i++)
+			{
+				values[i] = DEFAULTS[i][1];
+			}
+		}
+
+		/// <summary>Reads jtapi.ini from the working directory when it exists; unknown names are ignored.</summary>
+		public virtual void load()
+		{
+			if (!global::System.IO.File.Exists(FILE_NAME))
+			{
+				return;
+			}
+			foreach (string line in global::System.IO.File.ReadAllLines(FILE_NAME))
+			{
+				int eq = line.IndexOf('=');
+				if (eq > 0 && !line.StartsWith("#"))
+				{
+					setValue(line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim());
+				}
+			}
+		}
+
+		/// <summary>Writes every setting as a name=value line.</summary>
+		public virtual void save(PrintStream ps)
+		{
+			for (int i = 0; i < DEFAULTS.Length; i++)
+			{
+				ps.println(new java.lang.StringBuffer().append(DEFAULTS[i][0]).append("=").append(values[i]).toString());
+			}
+			ps.flush();
+		}
+
+		protected internal virtual string getValue(string name)
+		{
+			return values[indexOf(name)];
+		}
+
+		protected internal virtual void setValue(string name, string value)
+		{
+			int i = indexOf(name);
+			if (i >= 0)
+			{
+				values[i] = value;
+			}
+		}
+
+		private static int indexOf(string name)
+		{
+			for (int i = 0; i < DEFAULTS.Length; i++)
+			{
+				if (string.Equals(DEFAULTS[i][0], name, global::System.StringComparison.OrdinalIgnoreCase))
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+	}
+}

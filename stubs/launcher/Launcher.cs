@@ -1,0 +1,58 @@
+// Stand-in for the Java launcher: "launcher [-Dname=value ...] CLASS [args...]" sets the
+// system properties, finds CLASS by its Java name in the project's assemblies and calls its
+// static main(string[]).
+using System;
+using System.Linq;
+using System.Reflection;
+
+public static class Launcher
+{
+	public static int Main(string[] args)
+	{
+		int i = 0;
+		for (; i < args.Length && args[i].StartsWith("-D"); i++)
+		{
+			int eq = args[i].IndexOf('=');
+			string name = eq < 0 ? args[i].Substring(2) : args[i].Substring(2, eq - 2);
+			java.lang.System.setProperty(name, eq < 0 ? "" : args[i].Substring(eq + 1));
+		}
+		if (i >= args.Length)
+		{
+			Console.Error.WriteLine("Usage: launcher [-Dname=value ...] CLASS [args...]");
+			return 1;
+		}
+		string className = args[i];
+		Type type = FindClass(className);
+		MethodInfo main = type?.GetMethod("main", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string[]) }, null);
+		if (main == null)
+		{
+			Console.Error.WriteLine("Error: Could not find or load main class " + className);
+			return 1;
+		}
+		try
+		{
+			main.Invoke(null, new object[] { args.Skip(i + 1).ToArray() });
+		}
+		catch (TargetInvocationException e)
+		{
+			Console.Error.WriteLine("Exception in thread \"main\" " + e.InnerException);
+			return 1;
+		}
+		java.lang.System.@out.flush();
+		return 0;
+	}
+
+	private static Type FindClass(string name)
+	{
+		foreach (string file in new[] { "Calranex.Jtapi.dll" })
+		{
+			Assembly assembly = Assembly.LoadFrom(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+			Type type = assembly.GetType(name, false);
+			if (type != null)
+			{
+				return type;
+			}
+		}
+		return null;
+	}
+}
