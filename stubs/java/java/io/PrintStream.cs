@@ -1,30 +1,8 @@
-// Stand-in for the Java class library's java.io package, built on .NET: only the members
-// that the project's code calls.
+// Stand-in for the Java class library (java.io), built on .NET: only the members that the project's code calls.
 using System.Text;
 
 namespace java.io
 {
-	public abstract partial class OutputStream : java.lang.Object
-	{
-		public abstract void write(int b);
-
-		public virtual void write(byte[] b, int off, int len)
-		{
-			for (int i = 0; i < len; i++)
-			{
-				write(b[off + i]);
-			}
-		}
-
-		public virtual void flush()
-		{
-		}
-
-		public virtual void close()
-		{
-		}
-	}
-
 	public partial class PrintStream : OutputStream
 	{
 		private readonly OutputStream target;

@@ -1,0 +1,23 @@
+// Stand-in for the Java class library (java.lang), built on .NET: only the members that the project's code calls.
+namespace java.lang
+{
+	[global::System.Serializable]
+	public partial class ClassCastException : RuntimeException
+	{
+		public ClassCastException()
+		{
+		}
+
+		public ClassCastException(string message) : base(message)
+		{
+		}
+
+		public ClassCastException(string message, global::System.Exception cause) : base(message, cause)
+		{
+		}
+
+		protected ClassCastException(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the Java class library (java.lang), built on .NET: only the members that the project's code calls.
+namespace java.lang
+{
+	[global::System.Serializable]
+	public partial class InterruptedException : Exception
+	{
+		public InterruptedException()
+		{
+		}
+
+		public InterruptedException(string message) : base(message)
+		{
+		}
+
+		public InterruptedException(string message, global::System.Exception cause) : base(message, cause)
+		{
+		}
+
+		protected InterruptedException(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Java class library (java.lang), built on .NET: only the members that the project's code calls.
+namespace java.lang
+{
+	public interface Runnable
+	{
+		void run();
+	}
+}

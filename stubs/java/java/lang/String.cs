@@ -1,0 +1,52 @@
+// Stand-in for the Java class library (java.lang), built on .NET: only the members that the project's code calls.
+namespace java.lang
+{
+	/// <summary>IKVM maps java.lang.String to System.String; its instance methods are these helpers.</summary>
+	public static partial class String
+	{
+		public static bool instancehelper_startsWith(string s, string prefix)
+		{
+			return s.StartsWith(prefix, global::System.StringComparison.Ordinal);
+		}
+
+		public static bool instancehelper_equals(string s, object obj)
+		{
+			return obj is string other && string.Equals(s, other, global::System.StringComparison.Ordinal);
+		}
+
+		public static bool instancehelper_equalsIgnoreCase(string s, string other)
+		{
+			return other != null && string.Equals(s, other, global::System.StringComparison.OrdinalIgnoreCase);
+		}
+
+		public static int instancehelper_length(string s)
+		{
+			return s.Length;
+		}
+
+		public static int instancehelper_indexOf(string s, string str)
+		{
+			return s.IndexOf(str, global::System.StringComparison.Ordinal);
+		}
+
+		public static int instancehelper_indexOf(string s, int ch)
+		{
+			return s.IndexOf((char)ch);
+		}
+
+		public static string instancehelper_trim(string s)
+		{
+			return s.Trim();
+		}
+
+		public static char[] instancehelper_toCharArray(string s)
+		{
+			return s.ToCharArray();
+		}
+
+		public static string valueOf(object obj)
+		{
+			return obj == null ? "null" : obj is bool b ? (b ? "true" : "false") : obj.ToString();
+		}
+	}
+}
