@@ -26,6 +26,7 @@ namespace com.calranex.jtapi
 		})]
 		public InvalidArgumentExceptionImpl(string s, int cause) : base(s)
 		{
+			this.cause = cause;
 		}
 
 		[LineNumberTable(new byte[]
@@ -59,12 +60,12 @@ namespace com.calranex.jtapi
 		})]
 		public InvalidArgumentExceptionImpl(int cause) : base(string.Empty)
 		{
+			this.cause = cause;
 		}
 
-		// Returns 0 for every instance, whatever constructor built it.
 		public virtual int getErrorCode()
 		{
-			return 0;
+			return cause;
 		}
 
 		[LineNumberTable(45)]

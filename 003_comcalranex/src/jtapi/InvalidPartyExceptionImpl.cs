@@ -17,10 +17,28 @@ namespace com.calranex.jtapi
 	{
 		internal int cause;
 
-		// Returns 0 for every instance; the name and description accessors below return null.
+		public InvalidPartyExceptionImpl(string s, int cause) : base(s)
+		{
+			this.cause = cause;
+		}
+
+		public InvalidPartyExceptionImpl(string s) : base(s)
+		{
+		}
+
+		public InvalidPartyExceptionImpl() : base(string.Empty)
+		{
+		}
+
+		public InvalidPartyExceptionImpl(int cause) : base(string.Empty)
+		{
+			this.cause = cause;
+		}
+
+		// The name and description accessors below return null.
 		public virtual int getErrorCode()
 		{
-			return 0;
+			return cause;
 		}
 
 		[LineNumberTable(45)]

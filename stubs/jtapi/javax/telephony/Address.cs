@@ -1,0 +1,8 @@
+// Stand-in for the JTAPI telephony API (javax.telephony): only the members that the project's code calls.
+namespace javax.telephony
+{
+	public interface Address
+	{
+		string getName();
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the JTAPI telephony API (javax.telephony): only the members that the project's code calls.
+namespace javax.telephony
+{
+	public interface Connection
+	{
+		Address getAddress();
+
+		Call getCall();
+
+		TerminalConnection[] getTerminalConnections();
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the JTAPI telephony API (javax.telephony.events): only the members that the project's code calls.
+namespace javax.telephony.events
+{
+	public interface ProvEv : Ev
+	{
+	}
+}
