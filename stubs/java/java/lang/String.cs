@@ -44,6 +44,19 @@ namespace java.lang
 			return s.ToCharArray();
 		}
 
+		/// <summary>The parts around each match of the regular expression; trailing empty parts are dropped.</summary>
+		public static string[] instancehelper_split(string s, string regex)
+		{
+			string[] parts = global::System.Text.RegularExpressions.Regex.Split(s, regex);
+			int n = parts.Length;
+			while (n > 1 && parts[n - 1].Length == 0)
+			{
+				n--;
+			}
+			global::System.Array.Resize(ref parts, n);
+			return parts;
+		}
+
 		public static string valueOf(object obj)
 		{
 			return obj == null ? "null" : obj is bool b ? (b ? "true" : "false") : obj.ToString();

@@ -5,7 +5,7 @@ namespace java.lang
 {
 	public partial class StringBuffer : Object
 	{
-		private readonly StringBuilder sb = new StringBuilder();
+		private readonly global::System.Text.StringBuilder sb = new global::System.Text.StringBuilder();
 
 		public StringBuffer()
 		{

@@ -18,6 +18,12 @@ namespace java.lang
 			}
 		}
 
+		/// <summary>The property, or def when it is not set.</summary>
+		public static string getProperty(string key, string def)
+		{
+			return getProperty(key) ?? def;
+		}
+
 		public static string setProperty(string key, string value)
 		{
 			lock (properties)

@@ -1,5 +1,4 @@
 using System;
-using ikvm.@internal;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using IKVM.Attributes;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Security;
-using ikvm.@internal;
 using System.Runtime.CompilerServices;
 using cli = System;
 using IKVM.Attributes;

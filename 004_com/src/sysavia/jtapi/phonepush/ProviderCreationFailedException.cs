@@ -1,6 +1,5 @@
 using System;
 using System.Security;
-using ikvm.@internal;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using cli = System;

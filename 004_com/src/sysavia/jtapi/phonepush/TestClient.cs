@@ -1,6 +1,5 @@
 using System;
 using System.Security;
-using ikvm.@internal;
 using System.Runtime.CompilerServices;
 using Console = System.Console;
 using cli = System;
@@ -30,7 +29,7 @@ namespace com.sysavia.jtapi.phonepush
 		{
 			// The last argument is the timeout in milliseconds, which appears as 10 seconds in any
 			// timeout message.
-			JTAPICredential jtapicredential = new JTAPICredential("10.5.1.112;10.5.1.113", "demo_account", "<password>", "SEP3C5EC30DCC2D", 10000);
+			JTAPICredential jtapicredential = new JTAPICredential(java.lang.System.getProperty("phonepush.servers", "10.5.1.112;10.5.1.113"), "demo_account", "<password>", "SEP3C5EC30DCC2D", 10000);
 			try
 			{
 				string text = JTAPIPhonePush.testCredential(jtapicredential);
