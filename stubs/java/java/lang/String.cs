@@ -34,6 +34,11 @@ namespace java.lang
 			return s.IndexOf((char)ch);
 		}
 
+		public static string instancehelper_substring(string s, int beginIndex)
+		{
+			return s.Substring(beginIndex);
+		}
+
 		public static string instancehelper_trim(string s)
 		{
 			return s.Trim();

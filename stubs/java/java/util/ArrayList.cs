@@ -13,6 +13,7 @@ namespace java.util
 		public virtual bool isEmpty() { return items.Count == 0; }
 		public virtual bool add(object o) { items.Add(o); return true; }
 		public virtual bool remove(object o) { return items.Remove(o); }
+		public virtual bool contains(object o) { return items.Contains(o); }
 		public virtual object get(int index) { return items[index]; }
 
 		public virtual Iterator iterator()

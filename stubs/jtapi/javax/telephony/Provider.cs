@@ -25,6 +25,10 @@ namespace javax.telephony
 		{
 			/// <summary>The provider's state once it is in service (16, as JTAPIWorker compares getState()).</summary>
 			public const int IN_SERVICE = 16;
+
+			public const int OUT_OF_SERVICE = 17;
+
+			public const int SHUTDOWN = 18;
 		}
 	}
 }

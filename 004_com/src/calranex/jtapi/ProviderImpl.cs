@@ -1,0 +1,229 @@
+using com.calranex.cti.client;
+using com.calranex.jtapi.extensions;
+using javax.telephony;
+using javax.telephony.events;
+
+namespace com.calranex.jtapi
+{
+	/// <summary>
+	/// The JTAPI provider of one CTI Manager login. It opens a CTI provider, is in service while
+	/// that is, and gives the devices of the login out as terminals and their lines as addresses.
+	/// Its observers and those of its terminals hear their events on the provider's observer thread.
+	/// </summary>
+	public sealed class ProviderImpl : java.lang.Object, CalranexProvider, ICCNProviderEvents
+	{
+		private readonly com.calranex.cti.client.implementation.Provider ctiProvider;
+		private readonly JTAPIProperties properties;
+		private readonly ObserverThread observerThread;
+		private readonly java.util.ArrayList observers = new java.util.ArrayList();
+		private readonly java.util.HashMap terminals = new java.util.HashMap();
+		private readonly java.util.HashMap addresses = new java.util.HashMap();
+		private int state = Provider.__Fields.OUT_OF_SERVICE;
+
+		/// <summary>
+		/// Opens the CTI provider on the servers (";"-separated, tried in turn) with the login and
+		/// password; returns once it is open, or throws why it could not open.
+		/// </summary>
+		internal ProviderImpl(string serverName, string login, string password)
+		{
+			com.calranex.cti.util.CTITraceModule traceModule = new com.calranex.cti.util.CTITraceModule();
+			properties = traceModule.getCtiClientProperties();
+			ctiProvider = new com.calranex.cti.client.implementation.Provider(traceModule);
+			ctiProvider.setServerName(serverName);
+			ctiProvider.setLogin(login);
+			ctiProvider.setPassword(password);
+			observerThread = new ObserverThread(new java.lang.StringBuffer().append("ObserverThread(").append(ctiProvider).append(")").toString());
+			observerThread.start();
+			try
+			{
+				ctiProvider.Open(this);
+			}
+			catch (global::System.Exception)
+			{
+				observerThread.close();
+				throw;
+			}
+		}
+
+		public int getState()
+		{
+			return state;
+		}
+
+		public void addObserver(ProviderObserver observer)
+		{
+			lock (observers)
+			{
+				if (!observers.contains(observer))
+				{
+					observers.add(observer);
+				}
+			}
+		}
+
+		public void removeObserver(ProviderObserver observer)
+		{
+			lock (observers)
+			{
+				observers.remove(observer);
+			}
+		}
+
+		/// <summary>The terminal of a device of the login; any other name throws InvalidArgumentException.</summary>
+		public Terminal getTerminal(string name)
+		{
+			lock (terminals)
+			{
+				TerminalImpl terminal = (TerminalImpl)terminals.get(name);
+				if (terminal == null)
+				{
+					java.util.Enumeration devices = ctiProvider.EnumerateDevices();
+					while (devices.hasMoreElements())
+					{
+						ICCNDevice device = (ICCNDevice)devices.nextElement();
+						if (java.lang.String.instancehelper_equals(device.getName(), name))
+						{
+							terminal = new TerminalImpl(this, device);
+							terminals.put(name, terminal);
+						}
+					}
+				}
+				if (terminal == null)
+				{
+					throw new InvalidArgumentExceptionImpl(new java.lang.StringBuffer().append("Terminal ").append(name).append(" is not in the provider's domain").toString());
+				}
+				return terminal;
+			}
+		}
+
+		public CalranexTerminal createTerminal(string name)
+		{
+			return (CalranexTerminal)getTerminal(name);
+		}
+
+		public ProviderCapabilities getCapabilities()
+		{
+			return new ProviderCapabilitiesImpl(false);
+		}
+
+		/// <summary>The address of a line of the login's devices; any other number throws InvalidArgumentException.</summary>
+		public Address getAddress(string number)
+		{
+			lock (addresses)
+			{
+				AddressImpl address = (AddressImpl)addresses.get(number);
+				if (address == null)
+				{
+					java.util.Enumeration lines = ctiProvider.EnumerateLines();
+					while (lines.hasMoreElements())
+					{
+						ICCNLine line = (ICCNLine)lines.nextElement();
+						if (java.lang.String.instancehelper_equals(line.getName(), number))
+						{
+							address = new AddressImpl(line);
+							addresses.put(number, address);
+						}
+					}
+				}
+				if (address == null)
+				{
+					throw new InvalidArgumentExceptionImpl(new java.lang.StringBuffer().append("Address ").append(number).append(" is not in the provider's domain").toString());
+				}
+				return address;
+			}
+		}
+
+		public Call createCall()
+		{
+			throw new MethodNotSupportedException("Calls are not made yet");
+		}
+
+		/// <summary>Closes the CTI provider and stops the observer thread; a second call does nothing.</summary>
+		public void shutdown()
+		{
+			lock (this)
+			{
+				if (state == Provider.__Fields.SHUTDOWN)
+				{
+					return;
+				}
+				state = Provider.__Fields.SHUTDOWN;
+			}
+			try
+			{
+				ctiProvider.Close();
+			}
+			finally
+			{
+				observerThread.close();
+			}
+		}
+
+		public JTAPIProperties getJTAPIProperties()
+		{
+			return properties;
+		}
+
+		/// <summary>Queues the events for the observer on the observer thread.</summary>
+		internal void deliver(TerminalObserver observer, TermEv[] events)
+		{
+			observerThread.deliver(observer, events);
+		}
+
+		public bool getDeviceRegisteredEnabled()
+		{
+			return false;
+		}
+
+		public void ProviderInService()
+		{
+			state = Provider.__Fields.IN_SERVICE;
+			lock (observers)
+			{
+				java.util.Iterator iterator = observers.iterator();
+				while (iterator.hasNext())
+				{
+					observerThread.deliver((ProviderObserver)iterator.next(), new ProvEv[] { new ProvInServiceEvImpl() });
+				}
+			}
+		}
+
+		public void ProviderOutOfService(int reason)
+		{
+			state = Provider.__Fields.OUT_OF_SERVICE;
+		}
+
+		public void ProviderCapabilityChanged(ProviderCapability capability)
+		{
+		}
+
+		public void DeviceRestricted(ICCNDevice device, int reason)
+		{
+		}
+
+		public void LineRestricted(ICCNDevice device, ICCNLine line, int reason)
+		{
+		}
+
+		public void DeviceActivated(ICCNDevice device)
+		{
+		}
+
+		public void LineActivated(ICCNDevice device, ICCNLine line)
+		{
+		}
+
+		public void FeatureActivated(int featureID, string deviceName, string dialedDigits, string calledParty, string callingParty, string lastRedirectingParty, string originalCalledPartition, string calledPartition, string callingPartition, string lastRedirectingPartition, string reserved, string globalizedCallingParty)
+		{
+		}
+
+		public void ProviderDeviceConfigurationChanged_V2(ICCNDevice device, CCNRemoteDestinationInfo[] remoteDestinations)
+		{
+		}
+
+		public override string toString()
+		{
+			return ctiProvider.toString();
+		}
+	}
+}
