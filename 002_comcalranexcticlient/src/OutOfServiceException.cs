@@ -8,5 +8,12 @@ namespace com.calranex.cti.client
 	[Serializable]
 	public class OutOfServiceException : CCNException
 	{
+		public OutOfServiceException()
+		{
+		}
+
+		public OutOfServiceException(string message) : base(message)
+		{
+		}
 	}
 }

@@ -23,7 +23,7 @@ namespace com.calranex.cti.client.implementation
 				// A device is handled only when its control check gives a different result with
 				// the capability bitmask XORed with canOpen than with the bitmask alone. Devices
 				// whose result is the same either way are left untouched.
-				if (ctidevice.canAppControlDevice(this.canOpen ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
+				if (ctidevice.canAppControlDevice(this.zt ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
 				{
 					// The device and each of its lines are reported with this same reason code.
 					int reasonCode = -1932787472;
@@ -37,7 +37,7 @@ namespace com.calranex.cti.client.implementation
 						{
 							zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append("refreshDeviceRestriction: deviceRestricted").toString());
 						}
-						yp.DeviceRestricted(ctidevice, reasonCode);
+						ze.DeviceRestricted(ctidevice, reasonCode);
 						global::java.util.Enumeration lines = ctidevice.EnumerateLines();
 						while (lines.hasMoreElements())
 						{
@@ -49,7 +49,7 @@ namespace com.calranex.cti.client.implementation
 								ctiline.setIsRestricted(true);
 								// The line also has reopening disabled, matching the device.
 								ctiline.disableReOpen();
-								yp.LineRestricted(ctidevice, ctiline, reasonCode);
+								ze.LineRestricted(ctidevice, ctiline, reasonCode);
 							}
 						}
 					}
@@ -59,7 +59,7 @@ namespace com.calranex.cti.client.implementation
 						{
 							zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append("refreshDevicRestriction deviceActivated").toString());
 						}
-						yp.DeviceActivated(ctidevice);
+						ze.DeviceActivated(ctidevice);
 						global::java.util.Enumeration lines = ctidevice.EnumerateLines();
 						while (lines.hasMoreElements())
 						{
@@ -70,7 +70,7 @@ namespace com.calranex.cti.client.implementation
 							if ((object)ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
 							{
 								ctiline2.setIsRestricted(false);
-								yp.LineActivated(ctidevice, ctiline2);
+								ze.LineActivated(ctidevice, ctiline2);
 							}
 						}
 					}
@@ -112,7 +112,7 @@ namespace com.calranex.cti.client.implementation
 				originalPartition = providerfeatureactivatedevent.redirectPartyInfo.originalPartition;
 			}
 			// The eleventh callback argument is always null here.
-			yp.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, partition, partition2, lastRedirectingPartition, null, globalizedCallingParty);
+			ze.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, partition, partition2, lastRedirectingPartition, null, globalizedCallingParty);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			// Only devices that were created dynamically can be removed. An unknown name also
 			// throws, with the same error.
-			global::com.calranex.cti.client.implementation.Device device = yq.I(str);
+			global::com.calranex.cti.client.implementation.Device device = deviceMap.I(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
 				int hresult = -1914896382;
@@ -146,7 +146,7 @@ namespace com.calranex.cti.client.implementation
 				global::com.calranex.cti.protocol.DeviceConfigInfo_V2 deviceConfigInfo_V = providerdeviceconfigurationchangedevent_v.deviceConfigInfo_V2;
 				if (deviceName != null)
 				{
-					global::com.calranex.cti.client.implementation.Device device = yq.I(deviceName);
+					global::com.calranex.cti.client.implementation.Device device = deviceMap.I(deviceName);
 					if (device != null)
 					{
 						if (deviceConfigInfo_V != null)
@@ -165,7 +165,7 @@ namespace com.calranex.cti.client.implementation
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
 								if (zg.protocolDebugTraceEnabled())
 								{
-									zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Set device's RDs list (isMyAppLastToSetActiveRD=").append(isMyAppLastToSetActiveRD).append(",isResetActiveRDThreadRunning=").append(currentThread).append(",isProviderRetry=").append(configuredPorts).append("), notify ProviderDeviceConfigurationChangedEvent_V2_Semaphore.").toString());
+									zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Set device's RDs list (isMyAppLastToSetActiveRD=").append(isMyAppLastToSetActiveRD).append(",isResetActiveRDThreadRunning=").append(currentThread).append(",isProviderRetry=").append(clientHeartbeat).append("), notify ProviderDeviceConfigurationChangedEvent_V2_Semaphore.").toString());
 								}
 								// The new list and flag are stored, and waiters on the semaphore
 								// are woken, before deciding whether to notify the application.
@@ -182,7 +182,7 @@ namespace com.calranex.cti.client.implementation
 									{
 										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's isMyAppLastToSetActiveRD flag has changed.").toString());
 									}
-									yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+									ze.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
 								}
 								else if (remoteDestinations == null)
 								{
@@ -201,7 +201,7 @@ namespace com.calranex.cti.client.implementation
 										{
 											zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device originally has no RD, now it has ").append(newRemoteDestinations.Length).append(" RDs").toString());
 										}
-										yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+										ze.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
 									}
 								}
 								else if (newRemoteDestinations == null)
@@ -212,7 +212,7 @@ namespace com.calranex.cti.client.implementation
 									}
 									// When every remote destination is gone, the application is
 									// notified with null rather than an empty array.
-									yp.ProviderDeviceConfigurationChanged_V2(device, null);
+									ze.ProviderDeviceConfigurationChanged_V2(device, null);
 								}
 								else if (remoteDestinations.Length != newRemoteDestinations.Length)
 								{
@@ -220,7 +220,7 @@ namespace com.calranex.cti.client.implementation
 									{
 										zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has changed.").toString());
 									}
-									yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+									ze.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
 								}
 								else
 								{
@@ -275,7 +275,7 @@ namespace com.calranex.cti.client.implementation
 											{
 												zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ").append(device).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Device's RD(s) has changed..need to notify application.").toString());
 											}
-											yp.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
+											ze.ProviderDeviceConfigurationChanged_V2(device, newRemoteDestinations);
 										}
 									}
 									else if (zg.protocolDebugTraceEnabled())
@@ -317,7 +317,7 @@ namespace com.calranex.cti.client.implementation
 		})]
 		public void SuperProvRemoveDevice(string str)
 		{
-			global::com.calranex.cti.client.implementation.Device device = yq.I(str);
+			global::com.calranex.cti.client.implementation.Device device = deviceMap.I(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
 				int hresult = -1914896382;
@@ -329,77 +329,77 @@ namespace com.calranex.cti.client.implementation
 
 		public virtual void setInstanceID(string str)
 		{
-			callingPartyNamePi = str;
+			callingPartyLocale = str;
 		}
 
 		public virtual string getInstanceID()
 		{
-			return callingPartyNamePi;
+			return callingPartyLocale;
 		}
 
 		public virtual void setTFTPServer(string str)
 		{
-			callingPartyInfo = str;
+			tftpServer = str;
 		}
 
 		public virtual string getTFTPServer()
 		{
-			return callingPartyInfo;
+			return tftpServer;
 		}
 
 		public virtual void setCAPFServer(string str)
 		{
-			callingPartyDNInfo = str;
+			calledPartyUnicodeDisplayName = str;
 		}
 
 		public virtual string getCAPFServer()
 		{
-			return callingPartyDNInfo;
+			return calledPartyUnicodeDisplayName;
 		}
 
 		public virtual void setCertificatePath(string str)
 		{
-			callingPartyLocale = str;
+			callingPartyDNInfo = str;
 		}
 
 		public virtual string getCertificatePath()
 		{
-			return callingPartyLocale;
+			return callingPartyDNInfo;
 		}
 
 		public virtual void setSecurityOptions(bool flag)
 		{
-			callingPartyName = flag;
+			callingPartyInfo = flag;
 		}
 
 		public virtual bool getSecurityOptions()
 		{
-			return callingPartyName;
+			return callingPartyInfo;
 		}
 
 		public virtual void setFIPSCompliant(bool flag)
 		{
-			clone = flag;
+			check = flag;
 		}
 
 		public virtual bool isFIPSCompliant()
 		{
-			return calledParty;
+			return callID;
 		}
 
 		public virtual void setCertStorePassphrase(string str)
 		{
-			callingPartyPi = str;
+			callingPartyName = str;
 		}
 
 		public virtual int getCTIProviderID()
 		{
-			return callManagerID;
+			return bMonitorCallParkDNs;
 		}
 
 		public virtual string getCallManagerVersion()
 		{
-			return calledPartyLocale;
+			return calledPartyDNInfo;
 		}
 
 		public global::com.calranex.cti.util.CTITraceModule getTraceModule()
@@ -438,43 +438,43 @@ namespace com.calranex.cti.client.implementation
 		})]
 		public Provider(global::com.calranex.cti.util.CTITraceModule ctitm)
 		{
-			xz = new global::com.calranex.cti.util.Token();
-			ProviderClosed = new global::com.calranex.cti.util.SequenceFactory();
-			ProviderOpenCompleted = null;
-			activeIPAddrMode = true;
-			activeIpAddrMode = false;
-			addElement = false;
+			yn = new global::com.calranex.cti.util.Token();
+			zp = new global::com.calranex.cti.util.SequenceFactory();
+			ProviderDeviceMultimediaCapabilityChanged = null;
+			zr = true;
+			activeIPAddrMode = false;
+			addElement5 = false;
 			allowCallMonitoring = null;
-			allowCallRecording = new global::java.lang.Object();
-			calledPartyLocale = "";
-			callingPartyPi = null;
-			za = 1;
-			canOpen = 0;
-			zc = new global::com.calranex.cti.util.VectorLight();
-			clientHeartbeat = new global::com.calranex.cti.util.VectorLight();
-			close = false;
-			configuredPorts = false;
-			contains = true;
-			controlAnyDevice = null;
-			controlModeBitMap = new global::com.calranex.cti.util.VectorLight();
+			addHandshakeCompletedListener = new global::java.lang.Object();
+			calledPartyDNInfo = "";
+			callingPartyName = null;
+			za5 = 1;
+			zt = 0;
+			zu = new global::com.calranex.cti.util.VectorLight();
+			certificate = new global::com.calranex.cti.util.VectorLight();
+			clear = false;
+			clientHeartbeat = false;
+			close = true;
+			configuredPorts = null;
+			connect = new global::com.calranex.cti.util.VectorLight();
 			zf = false;
-			createSocket = null;
-			ctiDebugTraceEnabled = new global::com.calranex.cti.util.VectorLight();
-			ctiImplDebug = false;
-			ctiImplDebugTrace = 1;
-			ctiImplDebugTraceEnabled = 2;
+			copyInto = null;
+			contains = new global::com.calranex.cti.util.VectorLight();
+			controlModeBitMap = false;
+			ctiDebugTrace = 1;
+			ctiDebugTraceEnabled = 2;
 			currentThread = false;
 			daysUntilPasswordExpiry = false;
 			description = new global::java.lang.Object();
-			deviceAppPolicy = 0;
-			deviceControlFlagBitMask = 0;
-			deviceEMLoginStatusChangeNotify = false;
+			deviceConfigInfo = 0;
+			deviceInfoDynamic = 0;
+			deviceInfoStatic = false;
 			// This builds a per-provider prefix of "P", a sequence number and "-". With sequence
 			// number 7 the prefix is "P7-". setLogin appends the login to it, so login "app" gives
 			// "P7-app", and Open copies that value into callID.
-			associatedInfoChanged = new global::java.lang.StringBuffer().append("P").append(calledPartyDNInfo.getSequenceNumber()).append("-").toString();
-			bMonitorCallParkDNs = associatedInfoChanged;
-			callID = associatedInfoChanged;
+			altScript = new global::java.lang.StringBuffer().append("P").append(providerSequence.getSequenceNumber()).append("-").toString();
+			associatedInfoChanged = altScript;
+			providerID = altScript;
 			// The trace-module check comes after the field initialisation above, so a null
 			// argument throws once those fields are already set.
 			if (ctitm == null)
@@ -491,45 +491,45 @@ namespace com.calranex.cti.client.implementation
 			}
 			global::com.calranex.cti.client.CtiClientProperties ctiClientProperties = zg.getCtiClientProperties();
 			calledPartyNamePi = ctiClientProperties.getLinkDownAlarmMnemonic();
-			calledPartyPi = ctiClientProperties.getLinkUpAlarmMnemonic();
-			calledPartyUnicodeDisplayName = ctiClientProperties.getQueueSizeAlarmMnemonic();
-			callingParty = ctiClientProperties.getAlarmParamName();
+			calledPartyName = ctiClientProperties.getLinkUpAlarmMnemonic();
+			queueSizeAlarmMnemonic = ctiClientProperties.getQueueSizeAlarmMnemonic();
+			calledPartyPi = ctiClientProperties.getAlarmParamName();
 			zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" started preloading classes").toString());
 			// This call runs only to preload classes, so that the class loading happens during
 			// construction and not during the first open.
 			EnumerateLines();
 			zg.miscDebugTrace(new global::java.lang.StringBuffer().append(this).append(" finished preloading classes").toString());
-			ProviderInService = "UNCONNECTED";
-			yv = ctiClientProperties.getPeriodicWakeupEnabled();
-			yw = ctiClientProperties.getPeriodicWakeupInterval();
-			yx = ctiClientProperties.getQueueStatsEnabled();
+			ProviderDeviceIPAddressChanged = "UNCONNECTED";
+			periodicWakeupEnabled = ctiClientProperties.getPeriodicWakeupEnabled();
+			periodicWakeupInterval = ctiClientProperties.getPeriodicWakeupInterval();
+			queueStatsEnabled = ctiClientProperties.getQueueStatsEnabled();
 			ProviderAuthenticationInfoEvent = ctiClientProperties.getQueueSizeThreshold();
-			ProviderPickupNotificationRegistrationClosedEvent = ctiClientProperties.getProviderRetryInterval();
-			ReOpen = ctiClientProperties.getDesiredServerHeartbeatInterval();
+			providerRetryInterval = ctiClientProperties.getProviderRetryInterval();
+			ProviderOutOfService = ctiClientProperties.getDesiredServerHeartbeatInterval();
 			// The timeouts are configured in seconds and stored in milliseconds. For example, a
 			// 15-second value becomes 15000.
 			ProviderDeviceConfigurationChanged = ctiClientProperties.getCtiRequestTimeout() * 1000;
-			ProviderDeviceIPAddressChanged = ctiClientProperties.getCallRedirectResponseTimeout() * 1000;
+			callRedirectResponseTimeout = ctiClientProperties.getCallRedirectResponseTimeout() * 1000;
 			ProviderDeviceConfigurationChanged_V2 = ctiClientProperties.getProviderOpenRequestTimeout() * 1000;
-			ProviderOutOfService = ctiClientProperties.getCMAssignedApplicationID();
-			calledPartyName = ctiClientProperties.getApplicationPriority();
-			canAppControlDevice = ctiClientProperties.getProviderOpenRetryAttempts();
-			deviceConfigChangeNotify = ctiClientProperties.getJavaSocketConnectTimeout();
-			deviceConfigInfo = ctiClientProperties.getHuntListEnabled();
+			ProviderInService = ctiClientProperties.getCMAssignedApplicationID();
+			calledPartyInfo = ctiClientProperties.getApplicationPriority();
+			providerOpenRetryAttempts = ctiClientProperties.getProviderOpenRetryAttempts();
+			deviceEMLoginStatusChangeNotify = ctiClientProperties.getJavaSocketConnectTimeout();
+			huntListEnabled = ctiClientProperties.getHuntListEnabled();
 			if (zg.ctiDebugTraceEnabled())
 			{
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" JVM Field Order is ").append(global::com.calranex.cti.protocol.JVMDiagnosticClass.getSignature()).toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread wakeups are ").append((!yv) ? "disabled" : new global::java.lang.StringBuffer().append("enabled and set to ").append(yw).append(" milliseconds").toString()).toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread queue statistics are ").append((!yx) ? "disabled" : "enabled").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread wakeups are ").append((!periodicWakeupEnabled) ? "disabled" : new global::java.lang.StringBuffer().append("enabled and set to ").append(periodicWakeupInterval).append(" milliseconds").toString()).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread queue statistics are ").append((!queueStatsEnabled) ? "disabled" : "enabled").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" EventThread queue size threshold is ").append(ProviderAuthenticationInfoEvent).toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider retry interval is set to ").append(ProviderPickupNotificationRegistrationClosedEvent).append(" seconds").toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Client desired server heartbeat time is set to ").append(ReOpen).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider retry interval is set to ").append(providerRetryInterval).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Client desired server heartbeat time is set to ").append(ProviderOutOfService).append(" seconds").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" CTI request timeout is set to ").append(ctiClientProperties.getCtiRequestTimeout()).append(" seconds").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider open request timeout is set to ").append(ctiClientProperties.getProviderOpenRequestTimeout()).append(" seconds").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider priority is set to ").append(ctiClientProperties.getApplicationPriority()).toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider Reconnect attempts is set to ").append(canAppControlDevice).toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" JAVA Socket Connect Timeout is set to ").append(deviceConfigChangeNotify).append(" seconds").toString());
-				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Hunt List is ").append((!deviceConfigInfo) ? "disabled" : "enabled").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Provider Reconnect attempts is set to ").append(providerOpenRetryAttempts).toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" JAVA Socket Connect Timeout is set to ").append(deviceEMLoginStatusChangeNotify).append(" seconds").toString());
+				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Hunt List is ").append((!huntListEnabled) ? "disabled" : "enabled").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Call Redirect Response Timeout is set to ").append(ctiClientProperties.getCallRedirectResponseTimeout()).append(" seconds").toString());
 				zg.ctiDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Java vendor ").append(global::java.lang.System.getProperty("java.vendor")).toString());
 			}
@@ -539,23 +539,23 @@ namespace com.calranex.cti.client.implementation
 		public virtual void sessionStarted(object obj)
 		{
 			// Each new session gets a fresh Token.
-			xz = new global::com.calranex.cti.util.Token();
+			yn = new global::com.calranex.cti.util.Token();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal global::com.calranex.cti.client.implementation.Call I(int i, int j, int k, int l)
 		{
 			// The call is looked up by a new four-part handle built from the given values.
-			return yu.I(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
+			return callMap.I(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void handleMessage(object obj, global::com.calranex.cti.protocol.Message message)
 		{
 			// Every incoming message is counted, including heartbeats and unknown types.
-			if (yk != null)
+			if (yz != null)
 			{
-				yk.incrementEventCount();
+				yz.incrementEventCount();
 			}
 			if (message is global::com.calranex.cti.protocol.Response)
 			{
@@ -565,9 +565,9 @@ namespace com.calranex.cti.client.implementation
 				}
 				// Responses go to the response table and events are queued to the event thread. If
 				// the target is null, the message is dropped and only traced.
-				if (yn != null)
+				if (zc != null)
 				{
-					yn.I((global::com.calranex.cti.protocol.Response)message);
+					zc.I((global::com.calranex.cti.protocol.Response)message);
 				}
 				else if (zg.protocolDebugTraceEnabled())
 				{
@@ -580,9 +580,9 @@ namespace com.calranex.cti.client.implementation
 				{
 					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Event: ").append(message).toString());
 				}
-				if (yi != null)
+				if (yx != null)
 				{
-					yi.sendMessage(message);
+					yx.sendMessage(message);
 				}
 				else if (zg.protocolDebugTraceEnabled())
 				{
@@ -605,7 +605,7 @@ namespace com.calranex.cti.client.implementation
 
 		public virtual string getCurrentServerName()
 		{
-			return yd;
+			return ys;
 		}
 
 		public virtual string getServerName()
@@ -617,28 +617,28 @@ namespace com.calranex.cti.client.implementation
 		public virtual void setServerName(string str)
 		{
 			yc = str;
-			ProviderInService = new global::java.lang.StringBuffer().append(str).append(":UNCONNECTED").toString();
+			ProviderDeviceIPAddressChanged = new global::java.lang.StringBuffer().append(str).append(":UNCONNECTED").toString();
 			// The server list that Open iterates over is derived from this string, so
 			// setServerName must be called before Open.
-			yb = Close(str);
+			yq = Close(str);
 		}
 
 		public virtual string getLogin()
 		{
-			return ye;
+			return yt;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void setLogin(string str)
 		{
-			ye = str;
-			bMonitorCallParkDNs = new global::java.lang.StringBuffer().append(associatedInfoChanged).append(str).toString();
+			yt = str;
+			associatedInfoChanged = new global::java.lang.StringBuffer().append(altScript).append(str).toString();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual string getPassword()
 		{
-			return yf.ToString();
+			return devTypeName.ToString();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -650,7 +650,7 @@ namespace com.calranex.cti.client.implementation
 				try
 				{
 					global::com.calranex.ccm.security.CCMEncryption ccmencryption = new global::com.calranex.ccm.security.CCMEncryption(this);
-					yf = ccmencryption.encryptPassword(str);
+					devTypeName = ccmencryption.encryptPassword(str);
 				}
 				catch (global::System.Exception x)
 				{
@@ -674,7 +674,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			// The "default" message is logged when no appinfo was stored before this call. The new
 			// value is stored in either case.
-			if (ProviderOpenCompleted == null)
+			if (ProviderDeviceMultimediaCapabilityChanged == null)
 			{
 				if (zg.ctiImplDebugTraceEnabled())
 				{
@@ -685,7 +685,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application supplied appinfo is ").append(str).toString());
 			}
-			ProviderOpenCompleted = str;
+			ProviderDeviceMultimediaCapabilityChanged = str;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -703,7 +703,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				try
 				{
-					deviceConfigInfo_V2 = str;
+					deviceId = str;
 					if (zg.ctiImplDebugTraceEnabled())
 					{
 						zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" application set SSO ticket (").append(str.Length).append(" bytes)").toString());
@@ -734,20 +734,20 @@ namespace com.calranex.cti.client.implementation
 		})]
 		public virtual void Open(global::com.calranex.cti.client.ICCNProviderEvents iccnpe)
 		{
-			callID = bMonitorCallParkDNs;
+			providerID = associatedInfoChanged;
 			if (zg.ctiImplDebugTraceEnabled())
 			{
-				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Opening server \"").append(yc).append("\"").append(" login \"").append(ye).append("\"").toString());
+				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Opening server \"").append(yc).append("\"").append(" login \"").append(yt).append("\"").toString());
 				zg.ctiImplDebugTrace(new global::java.lang.StringBuffer().append(this).append(" ProviderID = ").append(getProviderID()).toString());
 			}
 			// The call map and tables are recreated on each open, which discards state from any
 			// earlier session.
-			yp = iccnpe;
-			yu = new global::com.calranex.cti.client.implementation.CallMap();
-			yt = new global::java.util.Hashtable();
-			check = new global::java.util.Hashtable();
+			ze = iccnpe;
+			callMap = new global::com.calranex.cti.client.implementation.CallMap();
+			zi = new global::java.util.Hashtable();
+			check5 = new global::java.util.Hashtable();
 			int i = 0;
-			while (i < yb.Length)
+			while (i < yq.Length)
 			{
 				try
 				{
@@ -778,55 +778,55 @@ namespace com.calranex.cti.client.implementation
 						}
 						// A duplicate-certificate error sets this flag. While the flag is set, the
 						// index is not advanced, so the same server is tried again.
-						deviceEMLoginStatusChangeNotify = true;
+						deviceInfoStatic = true;
 					}
 					// On the last server the error is rethrown, unless it is the one exempt code
 					// or the retry flag is set. With the exempt code on the last server, the loop
 					// ends without throwing and setup continues.
-					if (-1932787515 != hResult && i == yb.Length - 1 && !deviceEMLoginStatusChangeNotify)
+					if (-1932787515 != hResult && i == yq.Length - 1 && !deviceInfoStatic)
 					{
 						throw;
 					}
-					if (!deviceEMLoginStatusChangeNotify)
+					if (!deviceInfoStatic)
 					{
 						i++;
 					}
 				}
 			}
-			if (activeIPAddrMode)
+			if (zr)
 			{
-				activeIPAddrMode = false;
+				zr = false;
 			}
 			// After the open loop, the af object is started with the provider retry interval and
 			// the reopen attempt count.
 			af.xv();
-			ym = new global::com.calranex.cti.client.implementation.af(this, ProviderPickupNotificationRegistrationClosedEvent, canAppControlDevice);
+			ym = new global::com.calranex.cti.client.implementation.af(this, providerRetryInterval, providerOpenRetryAttempts);
 			ym.start();
 		}
 
 		public virtual bool canMonitorParkDNs()
 		{
-			return calledPartyInfo;
+			return calledParty;
 		}
 
 		public virtual bool canModifyCallingParty()
 		{
-			return devTypeName;
+			return deviceConfigChangeNotify;
 		}
 
 		public virtual bool canRecord()
 		{
-			return deviceConfigChangeBitMap;
+			return deviceControlFlagBitMask;
 		}
 
 		public virtual bool canMonitor()
 		{
-			return deviceConfigChange;
+			return deviceConfigInfo_V2;
 		}
 
 		public virtual bool canSupportIPv6()
 		{
-			return callingPartyUnicodeDisplayName;
+			return callingPartyNamePi;
 		}
 	}
 }
