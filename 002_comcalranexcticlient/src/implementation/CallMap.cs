@@ -15,12 +15,13 @@ namespace com.calranex.cti.client.implementation {
         [LineNumberTable(new byte[]{159, 152, 8, 171})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal CallMap() {
+            map = new global::com.calranex.cti.util.Map();
         }
 
         [LineNumberTable(26)]
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         internal Call getCall(CallHandle handle) {
-            return default(Call);
+            return (Call)map.get(handle);
         }
 
         /// <summary>
@@ -30,17 +31,22 @@ namespace com.calranex.cti.client.implementation {
         [LineNumberTable(18)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal global::java.util.Enumeration calls() {
-            return default(global::java.util.Enumeration);
+            return map.elements();
         }
 
         [LineNumberTable(new byte[]{159, 164, 111})]
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         internal void addCall(Call call, CallHandle handle) {
+            map.put(handle, call);
         }
 
         [LineNumberTable(new byte[]{159, 177, 109})]
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         internal void removeCall(Call call) {
+            CallHandle handle = getHandle(call);
+            if (handle != null) {
+                map.remove(handle);
+            }
         }
 
         /// <summary>
@@ -49,13 +55,20 @@ namespace com.calranex.cti.client.implementation {
         [LineNumberTable(14)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool isEmpty() {
-            return true;
+            return map.isEmpty();
         }
 
         [LineNumberTable(new byte[]{159, 172, 114})]
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         internal CallHandle getHandle(Call call) {
-            return default(CallHandle);
+            global::java.util.Enumeration handles = map.keys();
+            while (handles.hasMoreElements()) {
+                object handle = handles.nextElement();
+                if (map.get(handle) == call) {
+                    return (CallHandle)handle;
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -64,6 +77,7 @@ namespace com.calranex.cti.client.implementation {
         [LineNumberTable(new byte[]{159, 181, 111})]
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         internal void removeCall(CallHandle handle) {
+            map.remove(handle);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -111,6 +111,37 @@ namespace com.calranex.jtapi
 			}
 		}
 
+		public virtual bool getPeriodicWakeupEnabled() { return getBoolean("PeriodicWakeupEnabled"); }
+		public virtual int getPeriodicWakeupInterval() { return getInt("PeriodicWakeupInterval"); }
+		public virtual bool getQueueStatsEnabled() { return getBoolean("QueueStatsEnabled"); }
+		public virtual int getQueueSizeThreshold() { return getInt("QueueSizeThreshold"); }
+		public virtual int getCtiRequestTimeout() { return getInt("CtiRequestTimeout"); }
+		public virtual int getCallRedirectResponseTimeout() { return getInt("CallRedirectResponseTimeout"); }
+		public virtual int getProviderOpenRequestTimeout() { return getInt("ProviderOpenRequestTimeout"); }
+		public virtual int getProviderOpenRetryAttempts() { return getInt("ProviderOpenRetryAttempts"); }
+		public virtual int getProviderRetryInterval() { return getInt("ProviderRetryInterval"); }
+		public virtual int getDesiredServerHeartbeatInterval() { return getInt("DesiredServerHeartbeatInterval"); }
+		public virtual int getJavaSocketConnectTimeout() { return getInt("JavaSocketConnectTimeout"); }
+		public virtual int getCMAssignedApplicationID() { return getInt("CMAssignedApplicationID"); }
+		public virtual int getApplicationPriority() { return getInt("ApplicationPriority"); }
+		public virtual bool getHuntListEnabled() { return getBoolean("HuntListEnabled"); }
+		public virtual string getLinkDownAlarmMnemonic() { return getValue("LinkDownAlarmMnemonic"); }
+		public virtual string getLinkUpAlarmMnemonic() { return getValue("LinkUpAlarmMnemonic"); }
+		public virtual string getQueueSizeAlarmMnemonic() { return getValue("QueueSizeAlarmMnemonic"); }
+		public virtual string getAlarmParamName() { return getValue("AlarmParamName"); }
+
+		/// <summary>The setting as a number; an empty or malformed value reads as 0.</summary>
+		private int getInt(string name)
+		{
+			int value;
+			return int.TryParse(getValue(name), out value) ? value : 0;
+		}
+
+		private bool getBoolean(string name)
+		{
+			return string.Equals(getValue(name), "true", global::System.StringComparison.OrdinalIgnoreCase);
+		}
+
 		private static int indexOf(string name)
 		{
 			for (int i = 0; i < DEFAULTS.Length; i++)

@@ -12,26 +12,20 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final)]
 		internal int deviceID;
 
-		/// <summary>
-		/// Returns true for any argument, including null, so every handle compares equal to every
-		/// other object.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 160, 107, 103, 159, 2 })]
 		public override bool equals(object rhs)
 		{
-			return true;
+			return rhs is DeviceHandle other && other.callManagerID == callManagerID && other.deviceID == deviceID;
 		}
 
-		/// <summary>
-		/// Delegates to the no-argument constructor; neither parameter is stored here, so both
-		/// fields keep their default of zero.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 150, 104, 103, 103 })]
 		internal DeviceHandle(int callManagerID, int deviceID)
 			: this()
 		{
+			this.callManagerID = callManagerID;
+			this.deviceID = deviceID;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -44,17 +38,13 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(26)]
 		public override string toString()
 		{
-			return null;
+			return new global::java.lang.StringBuffer().append("(").append(callManagerID).append(",").append(deviceID).append(")").toString();
 		}
 
-		/// <summary>
-		/// Always 0, which agrees with equals returning true: objects that compare equal share one
-		/// hash code.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			return 0;
+			return callManagerID * 31 + deviceID;
 		}
 	}
 }

@@ -25,21 +25,20 @@ namespace com.calranex.cti.client.implementation
 		private global::com.calranex.cti.client.implementation.Provider provider;
 
 		/// <summary>
-		/// Not synchronized, unlike the lookup and mutating methods, and always returns 0
-		/// regardless of contents.
+		/// Not synchronized, unlike the lookup and mutating methods.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(40)]
 		internal int size()
 		{
-			return 0;
+			return nameHash.size();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(33)]
 		internal global::java.util.Enumeration devices()
 		{
-			return null;
+			return nameHash.elements();
 		}
 
 		/// <summary>
@@ -50,22 +49,25 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 31, 103 })]
 		internal global::com.calranex.cti.client.implementation.Device getDevice(string name)
 		{
-			return null;
+			return (global::com.calranex.cti.client.implementation.Device)nameHash.get(name);
 		}
 
 		/// <summary>
-		/// Synchronized with every other mutating call on this map; as shown it changes no state.
+		/// Synchronized with every other mutating call on this map.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 189, 103, 135, 110, 174 })]
 		internal void addDevice(global::com.calranex.cti.client.implementation.Device device)
 		{
+			nameHash.put(device.getName(), device);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 10, 103, 135, 110, 169 })]
 		internal void removeDevice(global::com.calranex.cti.client.implementation.Device device)
 		{
+			nameHash.remove(device.getName());
+			closeDevice(device);
 		}
 
 		/// <summary>
@@ -76,6 +78,7 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 23, 114, 159, 47, 109, 111 })]
 		internal void openDevice(global::com.calranex.cti.client.implementation.Device device, global::com.calranex.cti.client.implementation.DeviceHandle handle)
 		{
+			map.put(handle, device);
 		}
 
 		/// <summary>
@@ -86,45 +89,56 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 45, 114, 159, 47, 109 })]
 		internal void closeDevice(global::com.calranex.cti.client.implementation.Device device)
 		{
+			global::com.calranex.cti.client.implementation.DeviceHandle handle = getHandle(device);
+			if (handle != null)
+			{
+				map.remove(handle);
+			}
 		}
 
-		/// <summary>
-		/// Always reports true, so callers see the map as empty whatever has been added.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(26)]
 		internal bool isEmpty()
 		{
-			return true;
+			return nameHash.isEmpty();
 		}
 
-		/// <summary>
-		/// The capacity argument is not stored by the body shown, and the final fields keep their
-		/// defaults.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 157, 232, 61, 203, 103, 140, 100, 140, 108 })]
 		internal DeviceMap(global::com.calranex.cti.client.implementation.Provider owner, int capacity)
 		{
+			provider = owner;
+			providerID = owner.getProviderID();
+			map = new global::com.calranex.cti.util.Map();
+			nameHash = new global::java.util.Hashtable(capacity);
 		}
 
 		/// <summary>
-		/// Reverse of getHandle: resolves a server handle to its Device. Always returns null here.
+		/// Reverse of getHandle: resolves a server handle to its Device.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(86)]
 		internal global::com.calranex.cti.client.implementation.Device getDevice(global::com.calranex.cti.client.implementation.DeviceHandle handle)
 		{
-			return null;
+			return (global::com.calranex.cti.client.implementation.Device)map.get(handle);
 		}
 
 		/// <summary>
-		/// Returns null for every device, so callers must handle a null handle.
+		/// Null for a device that is not open, so callers must handle a null handle.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 40, 114 })]
 		internal global::com.calranex.cti.client.implementation.DeviceHandle getHandle(global::com.calranex.cti.client.implementation.Device device)
 		{
+			global::java.util.Enumeration handles = map.keys();
+			while (handles.hasMoreElements())
+			{
+				object handle = handles.nextElement();
+				if (map.get(handle) == device)
+				{
+					return (global::com.calranex.cti.client.implementation.DeviceHandle)handle;
+				}
+			}
 			return null;
 		}
 
@@ -135,6 +149,7 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 52, 111 })]
 		internal void closeDevice(global::com.calranex.cti.client.implementation.DeviceHandle handle)
 		{
+			map.remove(handle);
 		}
 	}
 }

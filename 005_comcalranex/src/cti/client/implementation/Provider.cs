@@ -124,7 +124,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			// Only devices that were created dynamically can be removed. An unknown name also
 			// throws, with the same error.
-			global::com.calranex.cti.client.implementation.Device device = deviceMap.I(str);
+			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
 				int hresult = -1914896382;
@@ -134,7 +134,7 @@ namespace com.calranex.cti.client.implementation
 			// The terminal step runs before the device is switched off with I(false).
 			// SuperProvRemoveDevice performs only the second step.
 			DeviceOpenedTerminal(str);
-			device.I(false);
+			device.setIsControlled(false);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -146,7 +146,7 @@ namespace com.calranex.cti.client.implementation
 				global::com.calranex.cti.protocol.DeviceConfigInfo_V2 deviceConfigInfo_V = providerdeviceconfigurationchangedevent_v.deviceConfigInfo_V2;
 				if (deviceName != null)
 				{
-					global::com.calranex.cti.client.implementation.Device device = deviceMap.I(deviceName);
+					global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(deviceName);
 					if (device != null)
 					{
 						if (deviceConfigInfo_V != null)
@@ -317,14 +317,14 @@ namespace com.calranex.cti.client.implementation
 		})]
 		public void SuperProvRemoveDevice(string str)
 		{
-			global::com.calranex.cti.client.implementation.Device device = deviceMap.I(str);
+			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
 				int hresult = -1914896382;
 				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
 				throw ex;
 			}
-			device.I(false);
+			device.setIsControlled(false);
 		}
 
 		public virtual void setInstanceID(string str)
@@ -546,7 +546,7 @@ namespace com.calranex.cti.client.implementation
 		internal global::com.calranex.cti.client.implementation.Call I(int i, int j, int k, int l)
 		{
 			// The call is looked up by a new four-part handle built from the given values.
-			return callMap.I(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
+			return callMap.getCall(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

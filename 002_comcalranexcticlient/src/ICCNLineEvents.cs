@@ -1,0 +1,7 @@
+namespace com.calranex.cti.client
+{
+	/// <summary>The observer of an open line.</summary>
+	public interface ICCNLineEvents
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.calranex.ccm.security
+{
+	/// <summary>Where CCMAsymmetricEncryption reports its steps and failures.</summary>
+	public interface IAsymEncLogger
+	{
+		void fatal(string str);
+
+		void debug(string str);
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.calranex.ccm.security
+{
+	/// <summary>Where CCMEncryption reports its steps and failures.</summary>
+	public interface IEncLogger
+	{
+		void fatal(string str);
+
+		void debug(string str);
+	}
+}

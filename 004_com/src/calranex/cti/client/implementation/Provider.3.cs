@@ -1,0 +1,160 @@
+namespace com.calranex.cti.client.implementation
+{
+	/// <summary>
+	/// The fields of Provider, declared once for its three partial files under the names of
+	/// Provider.cs and Provider.2.cs; Provider.cs of 005 refers to them by these names too.
+	/// </summary>
+	public partial class Provider
+	{
+		// Trace module, and the name 005 uses for it.
+		internal com.calranex.cti.util.CTITraceModule zz;
+
+		internal com.calranex.cti.util.CTITraceModule zg
+		{
+			get { return zz; }
+			set { zz = value; }
+		}
+
+		// The application's listener, and the observer of the park lines.
+		internal ICCNProviderEvents ze;
+		internal ICCNLineEvents zh;
+
+		// Session: its token, request numbers, servers, socket, streams and threads.
+		internal com.calranex.cti.util.Token yn;
+		internal com.calranex.cti.util.SequenceFactory zp;
+		internal string yc;
+		internal string[] yq;
+		internal string ys;
+		internal int deviceInfoDynamic;
+		internal bool deviceInfoStatic;
+		internal java.net.Socket yv;
+		internal ReceiveThread yw;
+		internal com.calranex.cti.protocol.MessageOutputStream zd;
+		internal ResponseTable zc;
+		internal ac yx;
+		internal ae yy;
+		internal ad yz;
+		internal aa za;
+		internal af ym;
+		internal bool yp;
+		internal bool zs;
+		internal int callingPartyUnicodeDisplayName;
+		internal object addHandshakeCompletedListener;
+
+		// Names: shown by toString, the provider ID and its "P<n>-" prefix.
+		internal string ProviderDeviceIPAddressChanged;
+		internal string associatedInfoChanged;
+		internal string altScript;
+		internal string providerID;
+		private static com.calranex.cti.util.SequenceFactory providerSequence = new com.calranex.cti.util.SequenceFactory();
+
+		// Login: user, password (kept encrypted, and as sent), application info, SSO ticket and
+		// token, authentication type, and the encrypted session key.
+		internal string yt;
+		internal string devTypeName;
+		internal byte[] yu;
+		internal string ProviderDeviceMultimediaCapabilityChanged;
+		internal string deviceId;
+		internal string deviceConfigChangeBitMap;
+		internal int deviceInfo;
+		internal byte[] deviceAppPolicy;
+		internal byte[] deviceConfigChange;
+
+		// Security options: TLS, FIPS, certificate path and passphrase, instance ID, CAPF and TFTP
+		// servers, and the two further arguments of the SSO socket factory.
+		internal bool callingPartyInfo;
+		internal bool check;
+		internal string callingPartyDNInfo;
+		internal string callingPartyName;
+		internal string callingPartyLocale;
+		internal string calledPartyUnicodeDisplayName;
+		internal string tftpServer;
+		internal bool daysUntilPasswordExpiry;
+		internal bool currentThread;
+
+		// Settings of the CTI client: timeouts in milliseconds, heartbeats and the retry interval
+		// in seconds.
+		internal int ProviderDeviceConfigurationChanged;
+		internal int ProviderDeviceConfigurationChanged_V2;
+		internal int callRedirectResponseTimeout;
+		internal int zq;
+		internal int ProviderOutOfService;
+		internal int ProviderInService;
+		internal int calledPartyInfo;
+		internal int deviceEMLoginStatusChangeNotify;
+		internal int providerRetryInterval;
+		internal int providerOpenRetryAttempts;
+		internal bool periodicWakeupEnabled;
+		internal int periodicWakeupInterval;
+		internal bool queueStatsEnabled;
+		internal int ProviderAuthenticationInfoEvent;
+		internal bool huntListEnabled;
+		internal string calledPartyName;
+		internal string calledPartyNamePi;
+		internal string calledPartyPi;
+		internal string queueSizeAlarmMnemonic;
+
+		// What the server said at open: heartbeats, provider id, FIPS, CallManager version.
+		internal int ProviderPickupNotificationRegistrationClosedEvent;
+		internal int ReOpen;
+		internal int bMonitorCallParkDNs;
+		internal bool callID;
+		internal string calledPartyDNInfo;
+		internal bool clear;
+
+		// Open progress: the open-completed event and its condition, the device fetch, the
+		// devices that failed and their retry count, events kept for later, first open.
+		internal com.calranex.cti.util.Condition activeIpAddrMode;
+		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent addElement;
+		internal com.calranex.cti.util.Condition configuredPorts;
+		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent copyInto;
+		internal int controlAnyDevice;
+		internal bool controlModeBitMap;
+		internal com.calranex.cti.util.VectorLight connect;
+		internal com.calranex.cti.util.VectorLight contains;
+		internal com.calranex.cti.util.VectorLight certificate;
+		internal int ctiDebugTrace;
+		internal int ctiDebugTraceEnabled;
+		internal bool clientHeartbeat;
+		internal bool close;
+		internal bool activeIPAddrMode;
+		internal bool zr;
+
+		// Rights and capabilities, and their changes.
+		internal com.calranex.cti.protocol.ProviderCapabilitiesInfo allowCallMonitoring;
+		internal bool allowCallRecording;
+		internal bool calledParty;
+		internal bool deviceConfigChangeNotify;
+		internal bool deviceControlFlagBitMask;
+		internal bool deviceConfigInfo_V2;
+		internal bool callingPartyNamePi;
+		internal bool zw;
+		internal int canAppControlDevice;
+		internal int deviceConfigInfo;
+		internal int zt;
+
+		// Devices, calls, park lines, pickup groups.
+		internal DeviceMap deviceMap;
+		internal CallMap callMap;
+		internal java.util.Hashtable zi;
+		internal com.calranex.cti.util.VectorLight zu;
+
+		// Set by 005's constructor and Open; nothing in the tree reads them.
+		internal int za5;
+		internal bool addElement5;
+		internal bool zf;
+		internal object description;
+		internal java.util.Hashtable check5;
+
+		// Reply classes, looked up by name once.
+		private static java.lang.Class deviceMultiMediaCapability;
+		private static java.lang.Class deviceMultiMediaCapabilityBitMask;
+		private static java.lang.Class deviceMultiMediaCapabilityChangedNotify;
+		private static java.lang.Class deviceName;
+		private static java.lang.Class aab;
+		private static java.lang.Class deviceRegistered;
+		private static java.lang.Class deviceRegistrationInfo;
+		private static java.lang.Class deviceRegistrationStatus;
+		private static java.lang.Class directoryChangeNotify;
+	}
+}
