@@ -9,5 +9,12 @@ namespace com.calranex.cti.client
 	[Serializable]
 	public class TimeoutException : CCNException
 	{
+		public TimeoutException()
+		{
+		}
+
+		public TimeoutException(int hresult, string message) : base(hresult, message)
+		{
+		}
 	}
 }

@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 namespace com.calranex.ccm.security
@@ -7,10 +6,9 @@ namespace com.calranex.ccm.security
 	/// <summary>
 	/// The session encryption of a secret sent at provider open. getKey() makes a fresh AES-128 key
 	/// (32 hex digits); the secret is encrypted with it (AES-CBC, PKCS7, the 16-byte IV first); the
-	/// key followed by the server's nonce is encrypted with the RSA public key of the certificate
-	/// the server sent (DER X.509), with OAEP-SHA1 padding in FIPS mode, else PKCS#1 v1.5. Only the
-	/// holder of the certificate's private key can read the key, and the nonce ties it to this
-	/// session.
+	/// key followed by the server's nonce is encrypted with the RSA public key the server sent at
+	/// init (a CSP public key blob), with OAEP padding, which FIPS mode allows too. Only the holder
+	/// of the private key can read the key, and the nonce ties it to this session.
 	/// </summary>
 	public class CCMAsymmetricEncryption : java.lang.Object
 	{
@@ -68,11 +66,11 @@ namespace com.calranex.ccm.security
 		{
 			try
 			{
-				X509Certificate2 serverCertificate = new X509Certificate2(certificate);
-				logger?.debug(new java.lang.StringBuffer().append("CCMAsymmetricEncryption: encrypting for ").append(serverCertificate.Subject).toString());
-				using (RSA rsa = serverCertificate.GetRSAPublicKey())
+				using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
 				{
-					return rsa.Encrypt(Encoding.UTF8.GetBytes(text), fips ? RSAEncryptionPadding.OaepSHA1 : RSAEncryptionPadding.Pkcs1);
+					rsa.ImportCspBlob(certificate);
+					logger?.debug(new java.lang.StringBuffer().append("CCMAsymmetricEncryption: encrypting with a ").append(rsa.KeySize).append("-bit server key").toString());
+					return rsa.Encrypt(Encoding.UTF8.GetBytes(text), true);
 				}
 			}
 			catch (global::System.Exception e)

@@ -92,189 +92,226 @@ namespace com.calranex.cti.client.implementation
         }
         
         // The Throws attribute declares CCNException as a checked exception, so Java callers must
-        // catch or declare it when constructing a device. The body sets no fields, so every field
-        // keeps its default value: null, zero or false.
+        // catch or declare it when constructing a device.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         [LineNumberTable(new byte[] {159, 100, 70, 232, 9, 135, 235, 70, 139, 103, 103, 103, 199, 103, 103, 103, 103, 167, 103, 103, 135, 167, 103, 199, 103, 103, 199, 139, 199, 231, 160, 190, 235, 159, 74, 103, 108, 103, 103, 103, 103, 103, 103, 103, 103, 103, 103, 103, 103})]
         internal Device(Provider provider, string name, int type, bool allowsRegistration, bool visitingDevice)
         {
+            this.provider = provider;
+            this.name = name;
+            this.type = type;
+            this.allowsRegistration = allowsRegistration;
+            this.visitingDevice = visitingDevice;
+            providerID = provider.getProviderID();
+            lines = new Hashtable();
+            handle = INVALID_HANDLE;
+            deviceLock = new object();
         }
         
-        // Returns null whatever name was passed to the constructor.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getName()
         {
-            return default(string);
+            return name;
         }
         
-        // Always returns true, whatever setIsCreatedDynamically was given.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isCreatedDynamically()
         {
-            return true;
+            return createdDynamically;
         }
         
-        // Always returns 0; setDeviceControlFlag has no effect on it.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getDeviceControlFlag()
         {
-            return default(int);
+            return deviceControlFlag;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void setIsControlled(bool controlled)
         {
+            deviceControlFlag = controlled ? deviceControlFlag | DEVICECONTROLFLAGBITMASK.CONTROLLED : deviceControlFlag & ~DEVICECONTROLFLAGBITMASK.CONTROLLED;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setDeviceControlFlag(int deviceControlFlag)
         {
+            this.deviceControlFlag = deviceControlFlag;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 38, 130, 114, 191, 11, 103, 106})]
         internal void updateLineInfo(com.calranex.cti.protocol.LineInfo[] lineInfo, bool moreLines)
         {
+            createLineInfo(moreLines, lineInfo);
+            refreshLines(moreLines);
         }
         
-        // This overload takes the full set of settings, but its body stores none of them, so the
-        // getters still return their fixed values.
+        // This overload takes the full set of settings.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 95, 76, 233, 159, 181, 135, 235, 70, 139, 103, 103, 103, 199, 103, 103, 103, 103, 167, 103, 103, 135, 167, 103, 199, 103, 103, 199, 139, 199, 231, 160, 190, 235, 159, 94, 103, 108, 103, 103, 103, 104, 104, 103, 103, 104, 104, 104, 104, 104, 104, 103, 104, 104, 167, 107})]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         internal Device(Provider provider, string name, int type, bool allowsRegistration, int locale, int encoding, bool visitingDevice, int protocol, string altScript, int ctiControl, int supportsFeature, int ipAddressingMode, int roleOverMode, bool builtInBridgeEnabled, int deviceControlFlag, com.calranex.cti.protocol.LineInfo[] lineInfo, bool moreLines)
+            : this(provider, name, type, allowsRegistration, visitingDevice)
         {
+            this.locale = locale;
+            this.encoding = encoding;
+            this.protocol = protocol;
+            this.altScript = altScript;
+            this.ctiControl = ctiControl;
+            this.supportsFeature = supportsFeature;
+            this.ipAddressingMode = ipAddressingMode;
+            this.roleOverMode = roleOverMode;
+            this.builtInBridgeEnabled = builtInBridgeEnabled;
+            this.deviceControlFlag = deviceControlFlag;
+            createLineInfo(moreLines, lineInfo);
+            createLines(moreLines);
         }
         
-        // Always returns 0, so it does not reflect setIPAddressingMode.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getIPAddressingMode()
         {
-            return default(int);
+            return ipAddressingMode;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getType()
         {
-            return default(int);
+            return type;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setIPAddressingMode(int mode)
         {
+            ipAddressingMode = mode;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getSupportsFeature()
         {
-            return default(int);
+            return supportsFeature;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getRoleOverMode()
         {
-            return default(int);
+            return roleOverMode;
         }
         
-        // Always returns true, whatever setDeviceRestricted was given.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isRestricted()
         {
-            return true;
+            return restricted;
         }
         
-        // Returns true for every combination of arguments, so none of the mask, feature, mode or
-        // restriction inputs can make it refuse.
+        // A restricted device cannot be controlled, nor a device in roll-over mode that supports it
+        // unless the provider may observe terminals with roll-over mode.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool canAppControlDevice(int providerCapMask, int deviceSupportsFeature, int roleOverMode, bool isRestricted)
         {
-            return true;
+            if (isRestricted)
+            {
+                return false;
+            }
+            return roleOverMode == DEVICECALLROLEOVERMODE.NOROLEOVER || (deviceSupportsFeature & DEVICESUPPORTSFEATUREBITMASK.ROLL_OVER_MODE) == 0 || (providerCapMask & PROVIDERCAPABILITYBITMASK.OBSERVE_TERMINALS_WITH_ROLL_OVER) != 0;
         }
         
-        // Has no effect, so ReOpen stays callable afterwards.
+        // The device is not opened again after a failover.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {162, 85, 103, 103, 127, 13})]
         public void disableReOpen()
         {
+            needsReopeningAfterFailover = false;
+            needsReRegisteringAfterFailover = false;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void setDeviceRestricted(bool restricted)
         {
+            this.restricted = restricted;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void setRoleOverMode(int mode)
         {
+            roleOverMode = mode;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setSupportsFeature(int supportsFeature_)
         {
+            supportsFeature = supportsFeature_;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void setIsCreatedDynamically(bool createdDynamically)
         {
+            this.createdDynamically = createdDynamically;
         }
         
-        // Always returns true, even before setIsControlled is called.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isControlled()
         {
-            return true;
+            return (deviceControlFlag & DEVICECONTROLFLAGBITMASK.CONTROLLED) != 0;
         }
         
-        // Returns null rather than the lines table, so callers must allow for null.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Hashtable GetLines()
         {
-            return default(Hashtable);
+            return lines;
         }
         
-        // Returns null, not INVALID_HANDLE, so comparing the result against INVALID_HANDLE will
-        // not match.
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal DeviceHandle getHandle()
         {
-            return default(DeviceHandle);
+            return handle;
         }
         
-        // This overload takes a reason; the parameterless closed() is a separate method, and
-        // neither one changes any state.
+        // This overload takes a reason and tells the observer; the parameterless closed() is a
+        // separate method.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {162, 249, 117, 104, 114, 136, 235, 70, 103, 104, 236, 69, 103, 130, 109, 150, 135})]
         internal void closed(int reason)
         {
+            closed();
+            fireDeviceClosed(reason);
         }
         
-        // Declares CCNException, but the body never throws and does nothing.
+        // Opens the device again after a failover, for the observer it had.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {162, 93, 112, 127, 11, 129, 107, 150, 255, 47, 83, 229, 47, 97, 108, 107, 108, 114, 159, 21, 104, 134, 103, 101, 104, 134, 120, 129, 104, 180, 159, 11, 109, 108, 142, 114, 159, 18, 251, 69, 226, 60, 98, 114, 191, 35, 133})]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         public void ReOpen()
         {
+            if (needsReopeningAfterFailover && observer != null)
+            {
+                closed();
+                Open(observer, softkeyApplicationId);
+            }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void setIsRegistered(bool registered)
         {
+            this.registered = registered;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setRegistrationType(int registrationType)
         {
+            this.registrationType = registrationType;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setBuiltInBridgeEnabled(bool isBuiltInBridgeEnabled)
         {
+            builtInBridgeEnabled = isBuiltInBridgeEnabled;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setRegisteredIPAddressingMode(int mode)
         {
+            registeredIPAddressingMode = mode;
         }
         
         // The address is passed as an int, but nothing is stored, so getIPV4Address still returns
@@ -295,60 +332,61 @@ namespace com.calranex.cti.client.implementation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setDeviceUserPolicy(int userPolicy)
         {
+            deviceUserPolicy = userPolicy;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setDeviceAppPolicy(int appPolicy)
         {
+            deviceAppPolicy = appPolicy;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getCtiControl()
         {
-            return default(int);
+            return ctiControl;
         }
         
-        // Always returns true, whatever the device state is.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(246)]
         public bool canOpen()
         {
-            return true;
+            return canAppControlDevice(provider.getProviderCapabilityBitmask(), supportsFeature, roleOverMode, restricted);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setCtiControl(int ctiControl_)
         {
+            ctiControl = ctiControl_;
         }
         
-        // Returns null rather than an empty Enumeration; callers that iterate the result must
-        // check for null first.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(904)]
         public Enumeration EnumerateLines()
         {
-            return null;
+            return lines.elements();
         }
         
-        // Always returns true, even before RegisterDevice is called.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isRegistered()
         {
-            return true;
+            return registered;
         }
         
-        // Returns null for any directory name and partition, including unknown ones.
+        // Null for an unknown directory name and partition.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {163, 31, 104, 114})]
         public ICCNLine GetLine(string directoryName, string partition)
         {
-            return null;
+            return (ICCNLine)lines.get(new com.calranex.cti.util.PartitionDN(directoryName, partition));
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 43, 162, 99, 103, 121, 14, 230, 72, 104, 114, 149, 103, 141})]
         private void createLineInfo(bool moreLines, com.calranex.cti.protocol.LineInfo[] lineInfo)
         {
+            this.lineInfo = lineInfo;
+            this.moreLines = moreLines;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -356,31 +394,46 @@ namespace com.calranex.cti.client.implementation
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         private void createLines(bool moreLines)
         {
+            for (int i = 0; lineInfo != null && i < lineInfo.Length; i++)
+            {
+                lines.put(new com.calranex.cti.util.PartitionDN(lineInfo[i].name, lineInfo[i].partition), new Line(provider, this, lineInfo[i].name, lineInfo[i].partition, false, false));
+            }
         }
         
-        // Always returns 0 as the request id, so ids are not unique across calls.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         [LineNumberTable(332)]
         internal int sendRequest(com.calranex.cti.protocol.Request request)
         {
-            return default(int);
+            return provider.sendRequest(request);
         }
         
-        // Returns null for every request id and response class; callers that cast the result get
-        // null.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         [LineNumberTable(336)]
         internal object receiveResponse(int requestId, java.lang.Class responseClass)
         {
-            return null;
+            return provider.waitUntilReceived(requestId, responseClass);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 35, 162, 102, 102, 102, 108, 141, 146, 109, 103, 135, 108, 110, 169, 105, 107, 144, 103, 201, 159, 28, 136, 112, 137, 159, 11, 137, 140, 136, 229, 70, 105, 104, 105, 108, 174, 117, 206, 103, 107, 157, 156, 101, 103, 194, 104, 104, 104, 108, 110, 169, 105, 139, 181, 176, 107, 157, 156, 165, 104, 104, 104, 108, 110, 137, 144, 116, 191, 35, 110, 99, 105, 103, 105, 104, 199, 167, 144, 106, 174, 133, 105, 104, 105, 105, 110, 105, 112, 116, 99, 142, 162, 105, 104, 105, 105, 110, 105, 112, 148, 99, 149, 165, 102, 114, 255, 80, 69})]
         private void refreshLines(bool moreLines)
         {
+            Hashtable current = new Hashtable();
+            for (int i = 0; lineInfo != null && i < lineInfo.Length; i++)
+            {
+                com.calranex.cti.util.PartitionDN key = new com.calranex.cti.util.PartitionDN(lineInfo[i].name, lineInfo[i].partition);
+                Line line = (Line)lines.get(key);
+                current.put(key, line != null ? line : new Line(provider, this, lineInfo[i].name, lineInfo[i].partition, false, false));
+            }
+            lines.clear();
+            Enumeration keys = current.keys();
+            while (keys.hasMoreElements())
+            {
+                object key = keys.nextElement();
+                lines.put(key, current.get(key));
+            }
         }
         
         // Returns null for any source, start and end, including when both markers are present.
@@ -391,20 +444,18 @@ namespace com.calranex.cti.client.implementation
             return null;
         }
         
-        // Always returns true, even after Close.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(312)]
         public bool isOpen()
         {
-            return true;
+            return opened;
         }
         
-        // Returns null, so ChangeEventFilter callers cannot rely on a filter object from here.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {163, 41, 102, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113, 113})]
         internal com.calranex.cti.protocol.DeviceEventFilter createFilter()
         {
-            return null;
+            return new com.calranex.cti.protocol.DeviceEventFilter();
         }
         
         // Returns null for every message, including a well-formed one.
@@ -422,6 +473,23 @@ namespace com.calranex.cti.client.implementation
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         public void Open(ICCNDeviceEvents observer, int softkeyApplicationId)
         {
+            if (opened)
+            {
+                return;
+            }
+            this.observer = observer;
+            this.softkeyApplicationId = softkeyApplicationId;
+            // The device map stays locked until the handle is in it, so an event the server sends right
+            // after its answer finds the device.
+            lock (provider.deviceMap)
+            {
+                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceOpenRequest(provider.I(), name, createFilter(), softkeyApplicationId));
+                com.calranex.cti.protocol.DeviceOpenResponse response = (com.calranex.cti.protocol.DeviceOpenResponse)receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceOpenResponse"));
+                handle = new DeviceHandle(response.callManagerID, response.deviceID);
+                opened = true;
+                needsReopeningAfterFailover = true;
+                provider.deviceMap.openDevice(this, handle);
+            }
         }
         
         // Shares the instance lock with Open and Close. None of its arguments are stored, so the
@@ -440,25 +508,30 @@ namespace com.calranex.cti.client.implementation
             return 0;
         }
         
-        // Returns null, so string concatenation of a device in Java gives "null".
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(284)]
         public override string toString()
         {
-            return null;
+            return name;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {162, 245, 105})]
         internal void closed()
         {
+            opened = false;
+            provider.deviceMap.closeDevice(this);
+            handle = INVALID_HANDLE;
         }
         
-        // Does not notify the observer, and setObserver stores nothing, so no callback ever runs.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {164, 117, 104, 104, 143, 207})]
         internal void fireDeviceClosed(int reason)
         {
+            if (observer != null)
+            {
+                observer.DeviceClosed(this, reason);
+            }
         }
         
         // The media event methods take the source event plus its unpacked fields. None of them
@@ -505,12 +578,20 @@ namespace com.calranex.cti.client.implementation
         [LineNumberTable(new byte[] {164, 113, 111})]
         internal void fireDeviceOutOfService(int cause)
         {
+            if (observer != null)
+            {
+                observer.DeviceOutOfService(this, cause);
+            }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {164, 105, 108, 108, 108, 108, 127, 7})]
         internal void fireDeviceInService(com.calranex.cti.protocol.DeviceInServiceEvent evt)
         {
+            if (observer != null)
+            {
+                observer.DeviceInService(this);
+            }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -645,53 +726,52 @@ namespace com.calranex.cti.client.implementation
             return null;
         }
         
-        // Returns null, not the deviceLock field; synchronizing on the result throws a
-        // NullPointerException in Java or an ArgumentNullException in C#.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object getDeviceLock()
         {
-            return null;
+            return deviceLock;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getProtocol()
         {
-            return 0;
+            return protocol;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setObserver(ICCNDeviceEvents observer_)
         {
+            observer = observer_;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getLocale()
         {
-            return 0;
+            return locale;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getsupportedEncoding()
         {
-            return 0;
+            return encoding;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string getAltScript()
         {
-            return null;
+            return altScript;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getAllowsRegistration()
         {
-            return true;
+            return allowsRegistration;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isVisitingDevice()
         {
-            return true;
+            return visitingDevice;
         }
         
         // Declares CCNException, but does not refresh lines.
@@ -710,26 +790,41 @@ namespace com.calranex.cti.client.implementation
         }
         
         // Synchronized on the instance like Open, so a Close waits for an Open already in
-        // progress. It does not clear the opened flag, and isOpen still returns true.
+        // progress.
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         [LineNumberTable(new byte[] {162, 232, 103, 103, 146, 191, 59, 73, 98, 130})]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         public void Close()
         {
+            if (opened)
+            {
+                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceCloseRequest(provider.I(), handle.callManagerID, handle.deviceID));
+                receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceCloseResponse"));
+                closed();
+            }
         }
         
-        // This one-argument overload also returns null for any directory name.
+        // This one-argument overload gives the first line with that directory name.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(908)]
         public ICCNLine GetLine(string directoryName)
         {
+            Enumeration all = lines.elements();
+            while (all.hasMoreElements())
+            {
+                Line line = (Line)all.nextElement();
+                if (line.getName() == directoryName)
+                {
+                    return line;
+                }
+            }
             return null;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICCNProvider getProvider()
         {
-            return null;
+            return provider;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -746,13 +841,14 @@ namespace com.calranex.cti.client.implementation
         {
         }
         
-        // Returns null rather than a response buffer, whatever object and resource id are passed.
+        // Returns the device's reply, or null when it gave none.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {163, 90, 191, 62})]
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         public byte[] SendDeviceDataObject(byte[] deviceDataObj, int mediaResourceId)
         {
-            return null;
+            int requestId = sendRequest(new com.calranex.cti.protocol.DeviceSendDataRequest(provider.I(), handle.callManagerID, handle.deviceID, deviceDataObj, mediaResourceId));
+            return ((com.calranex.cti.protocol.DeviceSendDataResponse)receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceSendDataResponse"))).data;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -797,12 +893,16 @@ namespace com.calranex.cti.client.implementation
         {
         }
         
-        // The one event entry point ignores the event, so none of the fire methods are reached
-        // from here.
+        // The one event entry point; the in-service event reaches fireDeviceInService, the other
+        // events are not handled here yet.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {163, 135, 107, 103, 102, 98, 98, 108, 140, 119, 252, 69, 229, 60, 98, 114, 159, 12, 101, 107, 103, 104, 110, 99, 114, 105, 114, 105, 114, 105, 114, 167, 99, 109, 109, 105, 110, 117, 100, 98, 130, 159, 16, 112, 104, 102, 98, 98, 109, 141, 120, 252, 69, 229, 60, 98, 114, 159, 12, 101, 108, 104, 104, 111, 99, 114, 105, 114, 105, 114, 105, 114, 167, 99, 109, 109, 105, 110, 119, 100, 98, 130, 159, 37, 112, 104, 99, 109, 109, 105, 110, 119, 100, 98, 130, 120, 112, 104, 99, 109, 109, 105, 110, 119, 100, 98, 130, 120, 133, 107, 136, 99, 109, 109, 105, 110, 119, 100, 98, 130, 106, 133, 107, 136, 99, 109, 109, 105, 110, 119, 100, 98, 130, 106, 133, 104, 104, 109, 109, 104, 104, 133, 104, 104, 109, 109, 104, 104, 112, 104, 99, 109, 109, 105, 110, 119, 100, 98, 130, 111, 109, 104, 109, 109, 104, 109, 109, 104, 116, 109, 104, 109, 109, 104, 123, 109, 104, 109, 109, 104, 116, 109, 104, 104, 109, 104, 104, 133, 104, 107, 104, 107, 104, 107, 104, 107, 104, 107, 104, 104, 109, 108, 106, 104, 109, 108, 106, 104, 191, 1})]
         internal void handleEvent(com.calranex.cti.protocol.DeviceEvent evt)
         {
+            if (evt is com.calranex.cti.protocol.DeviceInServiceEvent)
+            {
+                fireDeviceInService((com.calranex.cti.protocol.DeviceInServiceEvent)evt);
+            }
         }
         
         // This spelling is a separate method from fireDeviceSnapshotCompletedEvent; both ignore
@@ -863,7 +963,7 @@ namespace com.calranex.cti.client.implementation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getRegisteredIPAddressingMode()
         {
-            return 0;
+            return registeredIPAddressingMode;
         }
         
         // Each roll-over, transfer and join check returns true for any user value.
@@ -906,15 +1006,47 @@ namespace com.calranex.cti.client.implementation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int getRegistrationType()
         {
-            return 0;
+            return registrationType;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool isBuiltInBridgeEnabled()
         {
-            return true;
+            return builtInBridgeEnabled;
         }
         
+        private CCNRemoteDestinationInfo[] remoteDestinations;
+        private bool myAppLastToSetActiveRD;
+
+        public CCNRemoteDestinationInfo[] getAllRemoteDestinations()
+        {
+            return remoteDestinations;
+        }
+
+        internal void setDeviceRemoteDestinations(CCNRemoteDestinationInfo[] remoteDestinations)
+        {
+            this.remoteDestinations = remoteDestinations;
+        }
+
+        public bool isMyAppLastToSetActiveRD()
+        {
+            return myAppLastToSetActiveRD;
+        }
+
+        internal void setIsMyAppLastToSetActiveRD(bool myAppLastToSetActiveRD)
+        {
+            this.myAppLastToSetActiveRD = myAppLastToSetActiveRD;
+        }
+
+        // Wakes whoever waits on the device lock for the remote destinations to change.
+        internal void notifyProviderDeviceConfigurationChangedEvent_V2_Semaphore()
+        {
+            lock (deviceLock)
+            {
+                System.Threading.Monitor.PulseAll(deviceLock);
+            }
+        }
+
         // The static constructor runs once per AppDomain, before first use, so INVALID_HANDLE is
         // never null when instances exist.
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -75,6 +75,18 @@ namespace com.calranex.cti.client.implementation
 			return null;
 		}
 
+		/// <summary>
+		/// Overload for the single sign-on paths (SSO cookie and OAuth token), which have no client
+		/// certificate of their own: the passphrase, the debug buffer, the FIPS flag and two further
+		/// flags of the provider.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[ThrowsAttribute(new string[] { "java.io.IOException" })]
+		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certStorePassphrase, java.lang.StringBuffer debugPrint, bool fipsCompliant, bool firstFlag, bool secondFlag)
+		{
+			return null;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 180, 200 })]
 		private JTAPISSLSocketFactory()

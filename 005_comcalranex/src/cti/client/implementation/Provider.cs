@@ -509,6 +509,7 @@ namespace com.calranex.cti.client.implementation
 			// The timeouts are configured in seconds and stored in milliseconds. For example, a
 			// 15-second value becomes 15000.
 			ProviderDeviceConfigurationChanged = ctiClientProperties.getCtiRequestTimeout() * 1000;
+			zq = ProviderDeviceConfigurationChanged;
 			callRedirectResponseTimeout = ctiClientProperties.getCallRedirectResponseTimeout() * 1000;
 			ProviderDeviceConfigurationChanged_V2 = ctiClientProperties.getProviderOpenRequestTimeout() * 1000;
 			ProviderInService = ctiClientProperties.getCMAssignedApplicationID();
@@ -744,6 +745,7 @@ namespace com.calranex.cti.client.implementation
 			// earlier session.
 			ze = iccnpe;
 			callMap = new global::com.calranex.cti.client.implementation.CallMap();
+			deviceMap = new global::com.calranex.cti.client.implementation.DeviceMap(this, 16);
 			zi = new global::java.util.Hashtable();
 			check5 = new global::java.util.Hashtable();
 			int i = 0;

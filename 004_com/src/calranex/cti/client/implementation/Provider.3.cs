@@ -40,6 +40,7 @@ namespace com.calranex.cti.client.implementation
 		internal bool zs;
 		internal int callingPartyUnicodeDisplayName;
 		internal object addHandshakeCompletedListener;
+		internal int sessionEndReason = PROVIDERCLOSEREASON.UNEXPECTEDSHUTDOWN;
 
 		// Names: shown by toString, the provider ID and its "P<n>-" prefix.
 		internal string ProviderDeviceIPAddressChanged;
