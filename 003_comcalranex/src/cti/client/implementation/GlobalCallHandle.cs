@@ -13,34 +13,35 @@ namespace com.calranex.cti.client.implementation
 		internal int callID;
 
 		/// <summary>
-		/// Converts to the CCN global call ID form; always returns null here.
+		/// Converts to the CCN global call ID form.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(36)]
-		internal global::com.calranex.cti.client.implementation.CCNGlobalCallID toCCNGlobalCallID()
+		internal global::com.calranex.cti.client.CCNGlobalCallID toCCNGlobalCallID()
 		{
-			return null;
+			return new global::com.calranex.cti.client.CCNGlobalCallID(callManagerID, callID);
 		}
 
 		/// <summary>
-		/// Static converse of toCCNGlobalCallID; returns null for any input, including null.
+		/// Static converse of toCCNGlobalCallID; null for null.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(40)]
-		internal static global::com.calranex.cti.client.implementation.GlobalCallHandle fromCCNGlobalCallID(global::com.calranex.cti.client.implementation.CCNGlobalCallID globalCallID)
+		internal static global::com.calranex.cti.client.implementation.GlobalCallHandle fromCCNGlobalCallID(global::com.calranex.cti.client.CCNGlobalCallID globalCallID)
 		{
-			return null;
+			return globalCallID == null ? null : new global::com.calranex.cti.client.implementation.GlobalCallHandle(globalCallID.getCallManagerID(), globalCallID.getCallID());
 		}
 
 		/// <summary>
-		/// Chains to the no-argument constructor; neither argument is stored, so both IDs stay
-		/// zero.
+		/// Chains to the no-argument constructor.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 152, 104, 103, 103 })]
 		internal GlobalCallHandle(int callManagerID, int callID)
 			: this()
 		{
+			this.callManagerID = callManagerID;
+			this.callID = callID;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -49,30 +50,24 @@ namespace com.calranex.cti.client.implementation
 		{
 		}
 
-		/// <summary>
-		/// True for any argument, null included, so all handles compare equal.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 162, 107, 103, 159, 2 })]
 		public override bool equals(object rhs)
 		{
-			return true;
+			return rhs is GlobalCallHandle other && other.callManagerID == callManagerID && other.callID == callID;
 		}
 
-		/// <summary>
-		/// Constant 0, consistent with equals treating all objects as equal.
-		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override int hashCode()
 		{
-			return 0;
+			return callManagerID * 31 + callID;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(32)]
 		public override string toString()
 		{
-			return null;
+			return new global::java.lang.StringBuffer().append("(").append(callManagerID).append(",").append(callID).append(")").toString();
 		}
 	}
 }
