@@ -205,7 +205,20 @@ namespace com.calranex.cti.client
         /// <returns>readable string of the CALL details</returns>
         public static string parseCalls(global::java.util.Enumeration callsEnum)
         {
-            return null;
+            if (callsEnum == null)
+            {
+                return "null";
+            }
+            global::java.lang.StringBuffer buffer = new global::java.lang.StringBuffer().append("[");
+            while (callsEnum.hasMoreElements())
+            {
+                buffer.append(callToString((global::com.calranex.cti.client.ICCNCall)callsEnum.nextElement()));
+                if (callsEnum.hasMoreElements())
+                {
+                    buffer.append(", ");
+                }
+            }
+            return buffer.append("]").toString();
         }
         
         /// <summary>
@@ -215,7 +228,35 @@ namespace com.calranex.cti.client
         /// <returns>readable string of the CCF details</returns>
         public static string parseForwardInfo(global::java.util.Hashtable forwardInfo)
         {
-            return null;
+            if (forwardInfo == null)
+            {
+                return "null";
+            }
+            global::java.lang.StringBuffer buffer = new global::java.lang.StringBuffer().append("{");
+            global::java.util.Enumeration keys = forwardInfo.keys();
+            while (keys.hasMoreElements())
+            {
+                object key = keys.nextElement();
+                object value = forwardInfo.get(key);
+                buffer.append(key).append("=");
+                if (value is global::com.calranex.cti.client.CCNCallForwardInformation[] array)
+                {
+                    buffer.append(callForwardInfoToString(array));
+                }
+                else if (value is global::com.calranex.cti.client.CCNCallForwardInformation info)
+                {
+                    buffer.append(callForwardInfoToString(info));
+                }
+                else
+                {
+                    buffer.append(value);
+                }
+                if (keys.hasMoreElements())
+                {
+                    buffer.append(", ");
+                }
+            }
+            return buffer.append("}").toString();
         }
         
         /// <summary>
@@ -225,7 +266,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the origin</returns>
         public static string callOrigin(int origin)
         {
-            return null;
+            return global::java.lang.String.valueOf(origin);
         }
         
         /// <summary>
@@ -235,7 +276,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call reason</returns>
         public static string callReason(int reason)
         {
-            return null;
+            return global::java.lang.String.valueOf(reason);
         }
         
         /// <summary>
@@ -245,7 +286,11 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call ID</returns>
         public static string callIDToString(global::com.calranex.cti.client.CCNCallID callID)
         {
-            return null;
+            if (callID == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("(").append(callID.getCallManagerID()).append(",").append(callID.getCallID()).append(")").toString();
         }
         
         /// <summary>
@@ -255,7 +300,11 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the global call ID</returns>
         public static string globalCallIDToString(global::com.calranex.cti.client.CCNGlobalCallID globalCallID)
         {
-            return null;
+            if (globalCallID == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("(").append(globalCallID.getCallManagerID()).append(",").append(globalCallID.getCallID()).append(")").toString();
         }
         
         /// <summary>
@@ -265,7 +314,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the destination type</returns>
         public static string destinationType(int type)
         {
-            return null;
+            return constantName(typeof(DESTINATIONTYPE), type);
         }
         
         /// <summary>
@@ -275,7 +324,11 @@ namespace com.calranex.cti.client
         /// <returns>Readable string containing CCN participant info</returns>
         public static string participantInfoToString(global::com.calranex.cti.client.CCNParticipantInfo info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("number=").append(info.number).append(" name=").append(info.name).append(" partition=").append(info.partition).append(" state=").append(callState(info.state)).toString();
         }
         
         /// <summary>
@@ -285,7 +338,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call forward type</returns>
         public static string callForwardType(int type)
         {
-            return null;
+            return global::java.lang.String.valueOf(type);
         }
         
         /// <summary>
@@ -295,7 +348,11 @@ namespace com.calranex.cti.client
         /// <returns>A string of the recursive information</returns>
         public static string callForwardInfoToString(global::com.calranex.cti.client.CCNCallForwardInformation info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("type=").append(callForwardType(info.callForwardType)).append(" destination=").append(info.destination).toString();
         }
         
         /// <summary>
@@ -303,6 +360,22 @@ namespace com.calranex.cti.client
         /// </summary>
         private CTITrace()
         {
+        }
+
+        /// <summary>
+        /// "INTERFACE.NAME" of the first constant of the interface that has the value, else the
+        /// value as a number.
+        /// </summary>
+        private static string constantName(global::System.Type constants, int value)
+        {
+            foreach (global::System.Reflection.FieldInfo field in constants.GetFields(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Static))
+            {
+                if (field.IsLiteral && field.FieldType == typeof(int) && (int)field.GetRawConstantValue() == value)
+                {
+                    return constants.Name + "." + field.Name;
+                }
+            }
+            return global::java.lang.String.valueOf(value);
         }
         
         /// <summary>
@@ -312,7 +385,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string</returns>
         public static string deviceMode(int mode)
         {
-            return null;
+            return constantName(typeof(DEVICEMODE), mode);
         }
         
         /// <summary>
@@ -322,7 +395,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the button</returns>
         public static string featureButton(int button)
         {
-            return null;
+            return constantName(typeof(STIMULUSBUTTON), button);
         }
         
         /// <summary>
@@ -332,7 +405,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string for the lamp mode.</returns>
         public static string lampMode(int mode)
         {
-            return null;
+            return global::java.lang.String.valueOf(mode);
         }
         
         /// <summary>
@@ -342,7 +415,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string for ring mode.</returns>
         public static string ringMode(int mode)
         {
-            return null;
+            return constantName(typeof(RINGMODE), mode);
         }
         
         /// <summary>
@@ -352,7 +425,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call state.</returns>
         public static string callState(int state)
         {
-            return null;
+            return global::java.lang.String.valueOf(state);
         }
         
         /// <summary>
@@ -362,7 +435,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call state cause</returns>
         public static string callStateCause(int cause)
         {
-            return null;
+            return global::java.lang.String.valueOf(cause);
         }
         
         /// <summary>
@@ -372,7 +445,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string for the park state.</returns>
         public static string parkState(int mode)
         {
-            return null;
+            return constantName(typeof(PARKSTATUS), mode);
         }
         
         /// <summary>
@@ -382,7 +455,11 @@ namespace com.calranex.cti.client
         /// <returns>readable string containing the line info</returns>
         public static string decodeLineInfo(global::com.calranex.cti.client.ICCNLineInfo info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("name=").append(info.getName()).append(" partition=").append(info.getPartition()).toString();
         }
         
         /// <summary>
@@ -392,7 +469,11 @@ namespace com.calranex.cti.client
         /// <returns>readable string containing the Call Info</returns>
         public static string decodeCallInfo(global::com.calranex.cti.client.ICCNCallInfo info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("callingParty=").append(info.getCallingParty()).append(" calledParty=").append(info.getCalledParty()).append(" origin=").append(callOrigin(info.getOrigin())).append(" reason=").append(callReason(info.getReason())).toString();
         }
         
         /// <summary>
@@ -402,7 +483,11 @@ namespace com.calranex.cti.client
         /// <returns>Readable string containing call details</returns>
         public static string callToString(global::com.calranex.cti.client.ICCNCall call)
         {
-            return null;
+            if (call == null)
+            {
+                return "null";
+            }
+            return new global::java.lang.StringBuffer().append("callID=").append(callIDToString(call.getCallID())).append(" globalCallID=").append(globalCallIDToString(call.getGlobalCallID())).append(" state=").append(callState(call.getState())).append(" destination=").append(destinationType(call.getDestinationType())).toString();
         }
         
         /// <summary>
@@ -412,7 +497,16 @@ namespace com.calranex.cti.client
         /// <returns>Readable string containing CCN participant info</returns>
         public static string participantInfoToString(global::com.calranex.cti.client.CCNParticipantInfo[] info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            global::java.lang.StringBuffer buffer = new global::java.lang.StringBuffer().append("[");
+            for (int i = 0; i < info.Length; i++)
+            {
+                buffer.append(i == 0 ? "" : ", ").append(participantInfoToString(info[i]));
+            }
+            return buffer.append("]").toString();
         }
         
         /// <summary>
@@ -422,7 +516,16 @@ namespace com.calranex.cti.client
         /// <returns>A string containing the information</returns>
         public static string callForwardInfoToString(global::com.calranex.cti.client.CCNCallForwardInformation[] info)
         {
-            return null;
+            if (info == null)
+            {
+                return "null";
+            }
+            global::java.lang.StringBuffer buffer = new global::java.lang.StringBuffer().append("[");
+            for (int i = 0; i < info.Length; i++)
+            {
+                buffer.append(i == 0 ? "" : ", ").append(callForwardInfoToString(info[i]));
+            }
+            return buffer.append("]").toString();
         }
         
         /// <summary>
@@ -432,7 +535,8 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of tone.</returns>
         public static string tone(int tone)
         {
-            return null;
+            // Only values below MAX are tones; MAX itself names none.
+            return tone >= 0 && tone < CTITONE.MAX ? constantName(typeof(CTITONE), tone) : global::java.lang.String.valueOf(tone);
         }
         
         /// <summary>
@@ -441,7 +545,7 @@ namespace com.calranex.cti.client
         /// <param name="featureID">The feature ID.</param>
         public static string featureID(int featureID)
         {
-            return null;
+            return global::java.lang.String.valueOf(featureID);
         }
         
         /// <summary>
@@ -450,7 +554,7 @@ namespace com.calranex.cti.client
         /// <param name="whichCodeRequired">Which code is required.</param>
         public static string whichCodeRequired(int whichCodeRequired)
         {
-            return null;
+            return constantName(typeof(CTICODEREQUIRED), whichCodeRequired);
         }
         
         /// <summary>
@@ -459,15 +563,7 @@ namespace com.calranex.cti.client
         /// <param name="recordingConfig">The recording configuration.</param>
         public static string recordConfig(int recordingConfig)
         {
-            return null;
+            return constantName(typeof(RECORDCONFIG), recordingConfig);
         }
-    }
-
-    /// <summary>
-    /// The module that decodes various CTI Java objects and interfaces
-    /// into readable strings.
-    /// </summary>
-    public sealed class CTITraceModule : global::com.calranex.cti.client.implementation.TraceModuleImpl
-    {
     }
 }

@@ -119,7 +119,24 @@ namespace com.calranex.services.tracing
 
 		public int[] getTraceLevels()
 		{
-			return null;
+			int count = 0;
+			for (int level = 0; level < 32; level++)
+			{
+				if ((traceMask & (1 << level)) != 0)
+				{
+					count++;
+				}
+			}
+			int[] levels = new int[count];
+			count = 0;
+			for (int level = 0; level < 32; level++)
+			{
+				if ((traceMask & (1 << level)) != 0)
+				{
+					levels[count++] = level;
+				}
+			}
+			return levels;
 		}
 	}
 }

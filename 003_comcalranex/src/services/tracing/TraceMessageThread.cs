@@ -490,7 +490,7 @@ namespace com.calranex.services.tracing
 						global::System.Threading.Monitor.Enter(this);
 						try
 						{
-							if (!this.running)
+							if (!this.running && this.queue.size() == 0)
 							{
 								flag = true;
 							}

@@ -70,6 +70,49 @@ namespace com.calranex.jtapi
 			}
 		}
 
+		public virtual bool getUseJavaConsoleTrace() { return getBoolean("UseJavaConsoleTrace"); }
+		public virtual bool getUseFileTrace() { return getBoolean("UseFileTrace"); }
+		public virtual int getTraceFileSize() { return getInt("TraceFileSize"); }
+		public virtual int getNumTraceFiles() { return getInt("NumTraceFiles"); }
+		public virtual bool getUseSameDir() { return getBoolean("UseSameDir"); }
+		public virtual string getTracePath() { return getValue("TracePath"); }
+		public virtual string getTraceDirectory() { return getValue("TraceDirectory"); }
+		public virtual string getFileNameBase() { return getValue("FileNameBase"); }
+		public virtual string getFileNameExtension() { return getValue("FileNameExtension"); }
+		public virtual bool getUseSyslog() { return getBoolean("UseSyslog"); }
+		public virtual string getSyslogCollector() { return getValue("SyslogCollector"); }
+		public virtual int getSyslogCollectorUDPPort() { return getInt("SyslogCollectorUDPPort"); }
+
+		/// <summary>Whether the trace level (WARNING, INFORMATIONAL, DEBUG) is listed in Traces.</summary>
+		public virtual bool getTraceValue(string name) { return isListed("Traces", name); }
+
+		/// <summary>Whether the debugging name (CTI_DEBUGGING, ...) is listed in Debugging.</summary>
+		public virtual bool getDebuggingValue(string name) { return isListed("Debugging", name); }
+
+		private bool isListed(string setting, string name)
+		{
+			foreach (string item in getValue(setting).Split(';'))
+			{
+				if (string.Equals(item.Trim(), name, global::System.StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>The setting as a number; an empty or malformed value reads as 0.</summary>
+		private int getInt(string name)
+		{
+			int value;
+			return int.TryParse(getValue(name), out value) ? value : 0;
+		}
+
+		private bool getBoolean(string name)
+		{
+			return string.Equals(getValue(name), "true", global::System.StringComparison.OrdinalIgnoreCase);
+		}
+
 		/// <summary>Reads jtapi.ini from the working directory when it exists; unknown names are ignored.</summary>
 		public virtual void load()
 		{

@@ -39,6 +39,16 @@ namespace java.io
 			target.write(b);
 		}
 
+		public override void write(byte[] b, int off, int len)
+		{
+			if (target == null)
+			{
+				text(Encoding.UTF8.GetString(b, off, len));
+				return;
+			}
+			target.write(b, off, len);
+		}
+
 		public virtual void print(string s) { text(s ?? "null"); }
 		public virtual void print(object o) { text(java.lang.String.valueOf(o)); }
 		public virtual void println() { text("\n"); flush(); }

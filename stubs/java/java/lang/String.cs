@@ -44,6 +44,12 @@ namespace java.lang
 			return s.ToCharArray();
 		}
 
+		/// <summary>The text in the platform's charset, UTF-8.</summary>
+		public static byte[] instancehelper_getBytes(string s)
+		{
+			return global::System.Text.Encoding.UTF8.GetBytes(s);
+		}
+
 		public static string valueOf(object obj)
 		{
 			return obj == null ? "null" : obj is bool b ? (b ? "true" : "false") : obj.ToString();

@@ -12,6 +12,7 @@ namespace java.lang
 		private string name;
 		private bool daemon;
 		private volatile bool interruptFlag;
+		private global::System.Threading.ThreadPriority priority = global::System.Threading.ThreadPriority.Normal;
 
 		public Thread() : this(null, null)
 		{
@@ -59,6 +60,7 @@ namespace java.lang
 					}
 				});
 				thread.IsBackground = daemon;
+				thread.Priority = priority;
 				thread.Name = name;
 				thread.Start();
 			}
@@ -119,6 +121,20 @@ namespace java.lang
 		public virtual void join(long millis)
 		{
 			thread?.Join(global::System.TimeSpan.FromMilliseconds(millis));
+		}
+
+		/// <summary>Java priorities 1 to 10 (5 normal) on the .NET scale of five.</summary>
+		public void setPriority(int newPriority)
+		{
+			priority = newPriority < 3 ? global::System.Threading.ThreadPriority.Lowest
+				: newPriority < 5 ? global::System.Threading.ThreadPriority.BelowNormal
+				: newPriority == 5 ? global::System.Threading.ThreadPriority.Normal
+				: newPriority < 8 ? global::System.Threading.ThreadPriority.AboveNormal
+				: global::System.Threading.ThreadPriority.Highest;
+			if (thread != null)
+			{
+				thread.Priority = priority;
+			}
 		}
 
 		public virtual void setDaemon(bool on)

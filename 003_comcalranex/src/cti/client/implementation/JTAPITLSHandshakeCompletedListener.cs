@@ -1,6 +1,7 @@
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
+using com.calranex.cti.util;
 
 namespace com.calranex.cti.client.implementation
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using com.calranex.services.CAPFClient.client.implementation;
+using com.calranex.services.tracing.implementation;
 using IKVM.Attributes;
 
 namespace com.calranex.services.CAPFClient.client

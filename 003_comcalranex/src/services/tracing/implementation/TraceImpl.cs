@@ -66,7 +66,7 @@ namespace com.calranex.services.tracing.implementation
 				string facility = traceManagerImpl.getFacility();
 				// The line is built as the subfacility text, a space, then the formatted mnemonic
 				// and message.
-				traceManagerImpl.println(facility, traceManagerImpl.getSubFacility(this.subFacility) + " " + this.format(mnemonic, message));
+				traceManagerImpl.println(facility, traceManagerImpl.getSubFacility(this.subFacility) + " " + this.format(mnemonic, message), this.severity);
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace com.calranex.services.tracing.implementation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int getType()
 		{
-			return 1;
+			return this.severity;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,26 @@
+namespace com.calranex.cti.client
+{
+	/// <summary>A call across its legs: the CallManager that holds it and its number there.</summary>
+	public class CCNGlobalCallID : java.lang.Object
+	{
+		private readonly int callManagerID;
+
+		private readonly int callID;
+
+		public CCNGlobalCallID(int callManagerID, int callID)
+		{
+			this.callManagerID = callManagerID;
+			this.callID = callID;
+		}
+
+		public virtual int getCallManagerID()
+		{
+			return callManagerID;
+		}
+
+		public virtual int getCallID()
+		{
+			return callID;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+namespace com.calranex.cti.util
+{
+	/// <summary>
+	/// A growable list without locking of its own; callers that share one synchronize on it.
+	/// </summary>
+	public class VectorLight : java.lang.Object
+	{
+		private object[] elementData;
+
+		private int elementCount;
+
+		public VectorLight()
+		{
+			elementData = new object[10];
+		}
+
+		public virtual void addElement(object obj)
+		{
+			if (elementCount == elementData.Length)
+			{
+				object[] larger = new object[elementData.Length * 2];
+				global::System.Array.Copy(elementData, larger, elementCount);
+				elementData = larger;
+			}
+			elementData[elementCount++] = obj;
+		}
+
+		public virtual void removeAllElements()
+		{
+			for (int i = 0; i < elementCount; i++)
+			{
+				elementData[i] = null;
+			}
+			elementCount = 0;
+		}
+
+		/// <summary>
+		/// Walks the elements in order as they stand when each one is read.
+		/// </summary>
+		public virtual global::java.util.Enumeration enumerate()
+		{
+			return new Enumerator(this);
+		}
+
+		private sealed class Enumerator : java.lang.Object, global::java.util.Enumeration
+		{
+			private readonly VectorLight vector;
+
+			private int index;
+
+			internal Enumerator(VectorLight vector)
+			{
+				this.vector = vector;
+			}
+
+			public bool hasMoreElements()
+			{
+				return index < vector.elementCount;
+			}
+
+			public object nextElement()
+			{
+				if (index >= vector.elementCount)
+				{
+					throw new global::java.util.NoSuchElementException();
+				}
+				return vector.elementData[index++];
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Java class library (java.util), built on .NET: only the members that the project's code calls.
+namespace java.util
+{
+	public partial interface Enumeration
+	{
+		bool hasMoreElements();
+
+		object nextElement();
+	}
+}

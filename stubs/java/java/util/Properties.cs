@@ -1,0 +1,7 @@
+// Stand-in for the Java class library (java.util), built on .NET: only the members that the project's code calls.
+namespace java.util
+{
+	public partial class Properties : Hashtable
+	{
+	}
+}
