@@ -37,6 +37,10 @@ namespace com.calranex.cti.protocol {
         
         public bool requestOldDeviceLineFetch;
         
+        public byte[] encryptedKey;
+        
+        public byte[] encryptedToken;
+        
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
         private static global::java.lang.reflect.Field[] serializableFields;
         

@@ -3,6 +3,9 @@ namespace java.lang
 {
 	public static partial class Integer
 	{
+		/// <summary>The class of the primitive int.</summary>
+		public static readonly Class TYPE = Class.forType(typeof(int));
+
 		public static string toHexString(int i)
 		{
 			return ((uint)i).ToString("x");

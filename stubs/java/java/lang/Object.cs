@@ -3,6 +3,11 @@ namespace java.lang
 {
 	public partial class Object
 	{
+		public Class getClass()
+		{
+			return Class.forType(GetType());
+		}
+
 		public virtual string toString()
 		{
 			return new StringBuffer().append(GetType().FullName).append("@").append(Integer.toHexString(hashCode())).toString();
