@@ -72,7 +72,13 @@ namespace ctimanager
 						users[words[1]] = new User { password = words.Length > 2 ? words[2] : "", phones = words.Skip(3).ToArray() };
 						break;
 					case "phone":
-						phones[words[1]] = Array.ConvertAll(words.Skip(2).ToArray(), line => new LineInfo { name = line.Split(':')[0], partition = line.Contains(":") ? line.Substring(line.IndexOf(':') + 1) : "" });
+						LineInfo[] lines = new LineInfo[words.Length - 2];
+						for (int i = 2; i < words.Length; i++)
+						{
+							int colon = words[i].IndexOf(':');
+							lines[i - 2] = new LineInfo { name = colon < 0 ? words[i] : words[i].Substring(0, colon), partition = colon < 0 ? "" : words[i].Substring(colon + 1) };
+						}
+						phones[words[1]] = lines;
 						break;
 					default:
 						throw new FormatException(settingsFile + ": unknown setting \"" + words[0] + "\"");
