@@ -7,13 +7,13 @@ namespace java.net
 	/// <summary>A UDP socket on any free local port, over a .NET socket.</summary>
 	public partial class DatagramSocket : java.lang.Object
 	{
-		private readonly Socket socket;
+		private readonly global::System.Net.Sockets.Socket socket;
 
 		public DatagramSocket()
 		{
 			try
 			{
-				socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+				socket = new global::System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 				socket.Bind(new IPEndPoint(IPAddress.Any, 0));
 			}
 			catch (global::System.Net.Sockets.SocketException e)
