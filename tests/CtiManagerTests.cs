@@ -32,7 +32,8 @@ namespace Calranex.Tests
 			using (Aes aes = Aes.Create())
 			{
 				aes.Key = key;
-				byte[] cipher = aes.CreateEncryptor().TransformFinalBlock(Encoding.UTF8.GetBytes(password), 0, Encoding.UTF8.GetByteCount(password));
+				byte[] kept = Encoding.UTF8.GetBytes(new com.calranex.ccm.security.CCMEncryption(null).encryptPassword(password));
+				byte[] cipher = aes.CreateEncryptor().TransformFinalBlock(kept, 0, kept.Length);
 				byte[] encrypted = new byte[16 + cipher.Length];
 				aes.IV.CopyTo(encrypted, 0);
 				cipher.CopyTo(encrypted, 16);

@@ -226,7 +226,7 @@ namespace ctimanager
 				found = null;
 				refusal = "Unknown user " + login;
 			}
-			else if (found.password != password(r))
+			else if (new com.calranex.ccm.security.CCMEncryption(null).encryptPassword(found.password) != password(r))
 			{
 				refusal = "Wrong password for user " + login;
 			}
@@ -255,7 +255,8 @@ namespace ctimanager
 		/// <summary>
 		/// The password of an open request, or null if it does not decrypt. The client encrypts it
 		/// with a key of 32 hex digits (16 bytes) of its choosing: the password field holds a
-		/// 16-byte IV, then the UTF-8 password encrypted with AES-128-CBC (PKCS#7 padding); the
+		/// 16-byte IV, then the password as the client keeps it (CCMEncryption: its SHA-256 digest in
+		/// Base64), UTF-8, encrypted with AES-128-CBC (PKCS#7 padding); the
 		/// encryptedKey field holds the key followed by the init nonce, UTF-8, encrypted with the
 		/// server's public key (RSA, OAEP padding).
 		/// </summary>

@@ -19,6 +19,13 @@ namespace com.calranex.cti.util
 
 		private readonly ConditionalTrace miscDebug;
 
+		private readonly ConditionalTrace protocolDebug;
+
+		private readonly ConditionalTrace alarm;
+
+		/// <summary>The error trace, for the code that writes to a Trace directly.</summary>
+		public Trace aan;
+
 		/// <summary>
 		/// Reads the jtapi.ini settings; they apply once setTraceSettings is called with them.
 		/// Error traces are always on; the debug traces start off.
@@ -32,6 +39,10 @@ namespace com.calranex.cti.util
 			ctiDebug = manager.getConditionalTrace("CTI", Trace.__Fields.DEBUGGING);
 			ctiImplDebug = manager.getConditionalTrace("CTIIMPL", Trace.__Fields.DEBUGGING);
 			miscDebug = manager.getConditionalTrace("MISC", Trace.__Fields.DEBUGGING);
+			protocolDebug = manager.getConditionalTrace("PROTOCOL", Trace.__Fields.DEBUGGING);
+			alarm = manager.getConditionalTrace("ALARM", Trace.__Fields.INFORMATIONAL);
+			alarm.enable();
+			aan = error;
 		}
 
 		public CtiClientProperties getCtiClientProperties()
@@ -85,6 +96,7 @@ namespace com.calranex.cti.util
 			setEnabled(ctiDebug, debug && settings.getDebuggingValue("CTI_DEBUGGING"));
 			setEnabled(ctiImplDebug, debug && settings.getDebuggingValue("CTIIMPL_DEBUGGING"));
 			setEnabled(miscDebug, debug && settings.getDebuggingValue("MISC_DEBUGGING"));
+			setEnabled(protocolDebug, debug && settings.getDebuggingValue("PROTOCOL_DEBUGGING"));
 		}
 
 		private static void setEnabled(ConditionalTrace trace, bool enabled)
@@ -127,6 +139,27 @@ namespace com.calranex.cti.util
 		public void miscDebugTrace(string message)
 		{
 			miscDebug.println(message);
+		}
+
+		public bool miscDebugTraceEnabled()
+		{
+			return miscDebug.isEnabled();
+		}
+
+		public bool protocolDebugTraceEnabled()
+		{
+			return protocolDebug.isEnabled();
+		}
+
+		public void protocolDebugTrace(string message)
+		{
+			protocolDebug.println(message);
+		}
+
+		/// <summary>An informational alarm: its mnemonic and one named parameter.</summary>
+		public void sendInfoAlarm(string mnemonic, string paramName, string paramValue)
+		{
+			alarm.println(new java.lang.StringBuffer().append(mnemonic).append(": ").append(paramName).append("=").append(paramValue).toString());
 		}
 	}
 }

@@ -9,6 +9,11 @@ namespace com.calranex.cti.util
 
 		private readonly string name;
 
+		/// <summary>An open gate without a name, such as the token of a provider session.</summary>
+		public Token()
+		{
+		}
+
 		public Token(bool suspended, string name)
 		{
 			this.suspended = suspended;

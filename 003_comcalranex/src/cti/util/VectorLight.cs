@@ -34,6 +34,46 @@ namespace com.calranex.cti.util
 			elementCount = 0;
 		}
 
+		public virtual int size()
+		{
+			return elementCount;
+		}
+
+		public virtual bool isEmpty()
+		{
+			return elementCount == 0;
+		}
+
+		public virtual object firstElement()
+		{
+			if (elementCount == 0)
+			{
+				throw new global::java.util.NoSuchElementException();
+			}
+			return elementData[0];
+		}
+
+		/// <summary>Whether an element equals obj.</summary>
+		public virtual bool contains(object obj)
+		{
+			for (int i = 0; i < elementCount; i++)
+			{
+				if (obj.Equals(elementData[i]))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Walks the elements in order as they stand when each one is read.
+		/// </summary>
+		public virtual Iterator elements()
+		{
+			return new Enumerator(this);
+		}
+
 		/// <summary>
 		/// Walks the elements in order as they stand when each one is read.
 		/// </summary>
@@ -42,7 +82,7 @@ namespace com.calranex.cti.util
 			return new Enumerator(this);
 		}
 
-		private sealed class Enumerator : java.lang.Object, global::java.util.Enumeration
+		private sealed class Enumerator : java.lang.Object, global::java.util.Enumeration, Iterator
 		{
 			private readonly VectorLight vector;
 

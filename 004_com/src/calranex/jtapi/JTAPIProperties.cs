@@ -173,18 +173,6 @@ namespace com.calranex.jtapi
 		public virtual string getQueueSizeAlarmMnemonic() { return getValue("QueueSizeAlarmMnemonic"); }
 		public virtual string getAlarmParamName() { return getValue("AlarmParamName"); }
 
-		/// <summary>The setting as a number; an empty or malformed value reads as 0.</summary>
-		private int getInt(string name)
-		{
-			int value;
-			return int.TryParse(getValue(name), out value) ? value : 0;
-		}
-
-		private bool getBoolean(string name)
-		{
-			return string.Equals(getValue(name), "true", global::System.StringComparison.OrdinalIgnoreCase);
-		}
-
 		private static int indexOf(string name)
 		{
 			for (int i = 0; i < DEFAULTS.Length; i++)

@@ -50,6 +50,12 @@ namespace java.lang
 			return global::System.Text.Encoding.UTF8.GetBytes(s);
 		}
 
+		/// <summary>new String(bytes): the bytes read as UTF-8.</summary>
+		public static string newhelper(byte[] bytes)
+		{
+			return global::System.Text.Encoding.UTF8.GetString(bytes);
+		}
+
 		public static string valueOf(object obj)
 		{
 			return obj == null ? "null" : obj is bool b ? (b ? "true" : "false") : obj.ToString();

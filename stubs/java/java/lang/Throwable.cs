@@ -8,6 +8,8 @@ namespace java.lang
 	{
 		private readonly string message;
 
+		private global::System.Exception cause;
+
 		public Throwable()
 		{
 		}
@@ -55,6 +57,24 @@ namespace java.lang
 		public static void instancehelper_printStackTrace(global::System.Exception e)
 		{
 			System.err.println(instancehelper_toString(e) + "\n" + e.StackTrace);
+		}
+
+		/// <summary>Prints e, its stack and the cause initCause gave it.</summary>
+		public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintWriter s)
+		{
+			s.println(instancehelper_toString(e) + "\n" + e.StackTrace);
+			if (e is Throwable t && t.cause != null)
+			{
+				s.println("Caused by: " + instancehelper_toString(t.cause));
+			}
+		}
+
+		/// <summary>Gives e (a Throwable) its cause and returns it.</summary>
+		public static Throwable instancehelper_initCause(global::System.Exception e, global::System.Exception cause)
+		{
+			Throwable t = (Throwable)e;
+			t.cause = cause;
+			return t;
 		}
 	}
 }

@@ -13,6 +13,11 @@ namespace java.util
 		{
 		}
 
+		public Hashtable(int initialCapacity)
+		{
+			entries = new Dictionary<object, object>(initialCapacity);
+		}
+
 		public virtual object put(object key, object value)
 		{
 			if (key == null || value == null)
@@ -32,6 +37,49 @@ namespace java.util
 			lock (entries)
 			{
 				return entries.TryGetValue(key, out object value) ? value : null;
+			}
+		}
+
+		public virtual object remove(object key)
+		{
+			lock (entries)
+			{
+				if (!entries.TryGetValue(key, out object value))
+				{
+					return null;
+				}
+				entries.Remove(key);
+				return value;
+			}
+		}
+
+		public virtual void clear()
+		{
+			lock (entries)
+			{
+				entries.Clear();
+			}
+		}
+
+		public virtual int size()
+		{
+			lock (entries)
+			{
+				return entries.Count;
+			}
+		}
+
+		public virtual bool isEmpty()
+		{
+			return size() == 0;
+		}
+
+		/// <summary>The values, from a copy taken when it is called.</summary>
+		public virtual Enumeration elements()
+		{
+			lock (entries)
+			{
+				return new ArrayEnumeration(new List<object>(entries.Values).ToArray());
 			}
 		}
 
