@@ -63,8 +63,23 @@ namespace Calranex.Tests
 		[Fact]
 		public void ProviderOpensListsPhonesOpensOneSendsDataAndCloses()
 		{
+			// The provider traces as jtapi.ini in the working directory says: here to the console.
+			string dir = Path.Combine(Path.GetTempPath(), "jtapi-provider-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string saved = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(dir);
+			File.WriteAllText("jtapi.ini", "UseJavaConsoleTrace=true\nTraces=DEBUG\nDebugging=CTIIMPL_DEBUGGING\n");
 			Listener listener = new Listener();
-			Provider cti = provider("127.0.0.1", "s3cret");
+			Provider cti = null;
+			try
+			{
+				VersionToolTests.Run(() => cti = provider("127.0.0.1", "s3cret"));
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(saved);
+				Directory.Delete(dir, true);
+			}
 			string printed = VersionToolTests.Run(() => withManager(manager =>
 			{
 				cti.Open(listener);
@@ -105,7 +120,10 @@ namespace Calranex.Tests
 				}
 				return 0;
 			}));
+			cti.getTraceModule().getTraceWriterManager().removeAllTraceWriters();
 			Assert.Contains("SEP0001: Key:KeyPad1", printed);
+			Assert.Contains("CTI:CTIIMPL 127.0.0.1(tests) connected to CTIManager version", printed);
+			Assert.DoesNotContain("CTI:MISC", printed);
 		}
 
 		[Fact]
