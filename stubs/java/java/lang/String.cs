@@ -62,6 +62,18 @@ namespace java.lang
 			return parts;
 		}
 
+		/// <summary>The text in the platform's charset, UTF-8.</summary>
+		public static byte[] instancehelper_getBytes(string s)
+		{
+			return global::System.Text.Encoding.UTF8.GetBytes(s);
+		}
+
+		/// <summary>new String(bytes): the bytes read as UTF-8.</summary>
+		public static string newhelper(byte[] bytes)
+		{
+			return global::System.Text.Encoding.UTF8.GetString(bytes);
+		}
+
 		public static string valueOf(object obj)
 		{
 			return obj == null ? "null" : obj is bool b ? (b ? "true" : "false") : obj.ToString();

@@ -6,6 +6,8 @@ using java.lang;
 using java.net;
 using java.util;
 using java.util.concurrent;
+using Iterator = java.util.Iterator;
+using Map = java.util.Map;
 using javax.telephony;
 
 namespace com.sysavia.jtapi.phonepush

@@ -9,6 +9,7 @@ using com.calranex.cti.util;
 using com.calranex.jtapi.extensions;
 using java.lang;
 using java.util;
+using Iterator = java.util.Iterator;
 using javax.telephony;
 using javax.telephony.events;
 
