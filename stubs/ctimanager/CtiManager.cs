@@ -24,6 +24,8 @@ namespace ctimanager
 
 		internal readonly Dictionary<string, User> users = new Dictionary<string, User>();
 		internal readonly Dictionary<string, LineInfo[]> phones = new Dictionary<string, LineInfo[]>();
+		internal readonly HashSet<string> unregistered = new HashSet<string>();
+		internal readonly HashSet<string> superproviders = new HashSet<string>();
 		internal string version = "ctimanager";
 		internal int heartbeat = 30;
 		private int port = com.calranex.cti.client.implementation.Provider.WELL_KNOWN_SERVER_PORT;
@@ -45,6 +47,8 @@ namespace ctimanager
 		///   heartbeat SECONDS          the heartbeat interval, each way
 		///   user LOGIN PASSWORD PHONE...   a user and the phones it controls
 		///   phone NAME LINE...         a phone and its lines, each NUMBER or NUMBER:PARTITION
+		///   unregistered NAME...       phones that open but never come into service
+		///   superprovider LOGIN...     users that may control any phone, not only their own
 		/// </summary>
 		public CtiManager(string settingsFile)
 		{
@@ -70,6 +74,12 @@ namespace ctimanager
 						break;
 					case "user":
 						users[words[1]] = new User { password = words.Length > 2 ? words[2] : "", phones = words.Skip(3).ToArray() };
+						break;
+					case "superprovider":
+						superproviders.UnionWith(words.Skip(1));
+						break;
+					case "unregistered":
+						unregistered.UnionWith(words.Skip(1));
 						break;
 					case "phone":
 						LineInfo[] lines = new LineInfo[words.Length - 2];

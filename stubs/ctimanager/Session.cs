@@ -135,7 +135,7 @@ namespace ctimanager
 					open(r);
 					break;
 				case ProviderGetCapabilitiesRequest r:
-					send(new ProviderGetCapabilitiesResponse { sequenceNumber = r.sequenceNumber, providerCapabilitiesInfo = new ProviderCapabilitiesInfo() });
+					send(new ProviderGetCapabilitiesResponse { sequenceNumber = r.sequenceNumber, providerCapabilitiesInfo = new ProviderCapabilitiesInfo { controlAnyDevice = manager.superproviders.Contains(login) } });
 					break;
 				case ProviderGetAllDevicesAndLinesRequest r:
 					send(new ProviderGetAllDevicesAndLinesResponse { sequenceNumber = r.sequenceNumber });
@@ -147,7 +147,7 @@ namespace ctimanager
 					break;
 				case ProviderGetSingleDeviceAndLinesRequest r:
 					send(new ProviderGetSingleDeviceAndLinesResponse { sequenceNumber = r.sequenceNumber });
-					bool controlled = Array.IndexOf(user.phones, r.deviceName) >= 0;
+					bool controlled = controls(r.deviceName);
 					if (controlled)
 					{
 						send(deviceInfo(r.deviceName));
@@ -155,7 +155,7 @@ namespace ctimanager
 					send(new ProviderGetSingleDeviceAndLinesCompletedEvent { requestId = r.sequenceNumber, result = controlled ? 0 : UNKNOWN_DEVICE });
 					break;
 				case DeviceOpenRequest r:
-					if (Array.IndexOf(user.phones, r.deviceName) < 0)
+					if (!controls(r.deviceName))
 					{
 						fail(r, UNKNOWN_DEVICE, "Device " + r.deviceName + " is not controlled by " + login);
 						break;
@@ -166,7 +166,10 @@ namespace ctimanager
 						devices[id] = r.deviceName;
 					}
 					send(new DeviceOpenResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, deviceID = id });
-					send(new DeviceInServiceEvent { callManagerID = CALL_MANAGER_ID, deviceID = id });
+					if (!manager.unregistered.Contains(r.deviceName))
+					{
+						send(new DeviceInServiceEvent { callManagerID = CALL_MANAGER_ID, deviceID = id });
+					}
 					break;
 				case DeviceSendDataRequest r:
 					string name;
@@ -205,6 +208,12 @@ namespace ctimanager
 					fail(request, NOT_SUPPORTED, request.getClass().getName() + " is not supported");
 					break;
 			}
+		}
+
+		/// <summary>Whether the user controls the phone: one of its own, or any known one for a superprovider.</summary>
+		private bool controls(string phone)
+		{
+			return Array.IndexOf(user.phones, phone) >= 0 || (manager.superproviders.Contains(login) && manager.phones.ContainsKey(phone));
 		}
 
 		private void fail(Request request, int result, string description)

@@ -96,14 +96,32 @@ namespace com.calranex.jtapi
 			}
 		}
 
+		/// <summary>
+		/// The terminal of the named device: a known one, or else the device the CTI Manager gives a
+		/// login that can control any device; any other name throws InvalidArgumentException.
+		/// </summary>
 		public CalranexTerminal createTerminal(string name)
 		{
-			return (CalranexTerminal)getTerminal(name);
+			lock (terminals)
+			{
+				TerminalImpl terminal = (TerminalImpl)terminals.get(name);
+				if (terminal == null)
+				{
+					ICCNDevice device = ctiProvider.fetchDevice(name);
+					if (device == null)
+					{
+						throw new InvalidArgumentExceptionImpl(new java.lang.StringBuffer().append("Terminal ").append(name).append(" could not be created").toString());
+					}
+					terminal = new TerminalImpl(this, device);
+					terminals.put(name, terminal);
+				}
+				return terminal;
+			}
 		}
 
 		public ProviderCapabilities getCapabilities()
 		{
-			return new ProviderCapabilitiesImpl(false);
+			return new ProviderCapabilitiesImpl(ctiProvider.canControlAnyDevice());
 		}
 
 		/// <summary>The address of a line of the login's devices; any other number throws InvalidArgumentException.</summary>

@@ -806,6 +806,11 @@ namespace com.calranex.cti.client.implementation
 			ym.start();
 		}
 
+		public virtual bool canControlAnyDevice()
+		{
+			return allowCallRecording;
+		}
+
 		public virtual bool canMonitorParkDNs()
 		{
 			return calledParty;

@@ -109,6 +109,8 @@ namespace com.calranex.cti.client.implementation
 		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent addElement;
 		internal com.calranex.cti.util.Condition configuredPorts;
 		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent copyInto;
+		internal com.calranex.cti.util.Condition singleDeviceFetched;
+		internal com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent singleDeviceCompleted;
 		internal int controlAnyDevice;
 		internal bool controlModeBitMap;
 		internal com.calranex.cti.util.VectorLight connect;

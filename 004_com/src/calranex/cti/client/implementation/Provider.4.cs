@@ -99,6 +99,11 @@ namespace com.calranex.cti.client.implementation
 				copyInto = (com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)providerEvent;
 				configuredPorts.set();
 			}
+			else if (providerEvent is com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent && singleDeviceFetched != null)
+			{
+				singleDeviceCompleted = (com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent)providerEvent;
+				singleDeviceFetched.set();
+			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderOutOfServiceEvent)
 			{
 				zz.errorTrace(new java.lang.StringBuffer().append(this).append(" CTIManager going out of service").toString());
@@ -262,6 +267,24 @@ namespace com.calranex.cti.client.implementation
 				throw new OutOfServiceException("Provider is not open");
 			}
 			return deviceMap.devices();
+		}
+
+		/// <summary>
+		/// Fetches a device the login does not control, with its lines, into the device map (a
+		/// right of a login that can control any device); null when the CTI Manager does not give
+		/// it within the CTI request timeout.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		public virtual Device fetchDevice(string name)
+		{
+			singleDeviceFetched = new com.calranex.cti.util.Condition();
+			int requestId = sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(I(), name));
+			waitUntilReceived(requestId, lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse"));
+			if (!singleDeviceFetched.waitTrue(ProviderDeviceConfigurationChanged) || singleDeviceCompleted.requestId != requestId || singleDeviceCompleted.result != 0)
+			{
+				return null;
+			}
+			return deviceMap.getDevice(name);
 		}
 
 		/// <summary>The lines of every device; none before the provider is open.</summary>
