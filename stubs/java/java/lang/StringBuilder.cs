@@ -10,7 +10,6 @@ namespace java.lang
 		}
 
 		public StringBuilder append(string s) { sb.Append(s ?? "null"); return this; }
-		public StringBuilder append(object o) { sb.Append(String.valueOf(o)); return this; }
 		public StringBuilder append(int i) { sb.Append(i); return this; }
 		public override string toString() { return sb.ToString(); }
 	}

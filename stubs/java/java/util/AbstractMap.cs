@@ -59,14 +59,6 @@ namespace java.util
 			}
 		}
 
-		public virtual bool isEmpty()
-		{
-			lock (entries)
-			{
-				return entries.Count == 0;
-			}
-		}
-
 		public virtual Set keySet()
 		{
 			return new View(this, true);

@@ -13,8 +13,6 @@ namespace java.util
 
 		bool containsValue(object value);
 
-		bool isEmpty();
-
 		/// <summary>The keys, a view: removing one removes its entry.</summary>
 		Set keySet();
 
