@@ -7,10 +7,16 @@ namespace java.util
 	/// and iterators walk a copy taken when they are made, so changing the map while iterating is allowed.</summary>
 	public abstract partial class AbstractMap : java.lang.Object, Map
 	{
-		private readonly Dictionary<object, object> entries = new Dictionary<object, object>();
+		internal readonly Dictionary<object, object> entries;
 
 		protected AbstractMap()
 		{
+			entries = new Dictionary<object, object>();
+		}
+
+		protected AbstractMap(int initialCapacity)
+		{
+			entries = new Dictionary<object, object>(initialCapacity);
 		}
 
 		public virtual object get(object key)

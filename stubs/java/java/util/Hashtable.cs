@@ -3,54 +3,25 @@ using System.Collections.Generic;
 
 namespace java.util
 {
-	/// <summary>A synchronized map over a .NET dictionary; keys are compared by equals/hashCode.
-	/// keys() walks a copy taken when it is called.</summary>
-	public partial class Hashtable : java.lang.Object
+	/// <summary>A synchronized map (see AbstractMap) that takes no null key or value; elements() and
+	/// keys() walk a copy taken when they are called.</summary>
+	public partial class Hashtable : AbstractMap
 	{
-		private readonly Dictionary<object, object> entries = new Dictionary<object, object>();
-
 		public Hashtable()
 		{
 		}
 
-		public Hashtable(int initialCapacity)
+		public Hashtable(int initialCapacity) : base(initialCapacity)
 		{
-			entries = new Dictionary<object, object>(initialCapacity);
 		}
 
-		public virtual object put(object key, object value)
+		public override object put(object key, object value)
 		{
 			if (key == null || value == null)
 			{
 				throw new java.lang.NullPointerException();
 			}
-			lock (entries)
-			{
-				entries.TryGetValue(key, out object old);
-				entries[key] = value;
-				return old;
-			}
-		}
-
-		public virtual object get(object key)
-		{
-			lock (entries)
-			{
-				return entries.TryGetValue(key, out object value) ? value : null;
-			}
-		}
-
-		public virtual object remove(object key)
-		{
-			lock (entries)
-			{
-				if (!entries.TryGetValue(key, out object value))
-				{
-					return null;
-				}
-				entries.Remove(key);
-				return value;
-			}
+			return base.put(key, value);
 		}
 
 		public virtual void clear()
@@ -88,31 +59,6 @@ namespace java.util
 			lock (entries)
 			{
 				return new ArrayEnumeration(new List<object>(entries.Keys).ToArray());
-			}
-		}
-
-		private sealed class ArrayEnumeration : java.lang.Object, Enumeration
-		{
-			private readonly object[] items;
-			private int next;
-
-			internal ArrayEnumeration(object[] items)
-			{
-				this.items = items;
-			}
-
-			public bool hasMoreElements()
-			{
-				return next < items.Length;
-			}
-
-			public object nextElement()
-			{
-				if (next >= items.Length)
-				{
-					throw new NoSuchElementException();
-				}
-				return items[next++];
 			}
 		}
 	}

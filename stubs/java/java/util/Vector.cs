@@ -55,33 +55,7 @@ namespace java.util
 			{
 				copy = items.ToArray();
 			}
-			return new Snapshot(copy);
-		}
-
-		private sealed class Snapshot : java.lang.Object, Enumeration
-		{
-			private readonly object[] items;
-
-			private int next;
-
-			internal Snapshot(object[] items)
-			{
-				this.items = items;
-			}
-
-			public bool hasMoreElements()
-			{
-				return next < items.Length;
-			}
-
-			public object nextElement()
-			{
-				if (next >= items.Length)
-				{
-					throw new NoSuchElementException();
-				}
-				return items[next++];
-			}
+			return new ArrayEnumeration(copy);
 		}
 	}
 }
