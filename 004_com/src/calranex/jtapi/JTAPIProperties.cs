@@ -126,6 +126,7 @@ namespace com.calranex.jtapi
 				if (eq > 0 && !line.StartsWith("#"))
 				{
 					setValue(line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim());
+					loadSecurity(line.Substring(0, eq).Trim().Split('.'), line.Substring(eq + 1).Trim());
 				}
 			}
 		}
@@ -133,11 +134,36 @@ namespace com.calranex.jtapi
 		/// <summary>Writes every setting as a name=value line.</summary>
 		public virtual void save(PrintStream ps)
 		{
-			for (int i = 0; i < DEFAULTS.Length; i++)
+			foreach (string line in lines())
 			{
-				ps.println(new java.lang.StringBuffer().append(DEFAULTS[i][0]).append("=").append(values[i]).toString());
+				ps.println(line);
 			}
 			ps.flush();
+		}
+
+		/// <summary>Writes every setting to the file at path, in the form load reads.</summary>
+		public virtual void save(string path)
+		{
+			global::System.IO.File.WriteAllLines(path, lines());
+		}
+
+		/// <summary>The settings as name=value lines, then each security instance's fields as
+		/// Security.N.FIELD=value lines.</summary>
+		private global::System.Collections.Generic.List<string> lines()
+		{
+			global::System.Collections.Generic.List<string> lines = new global::System.Collections.Generic.List<string>();
+			for (int i = 0; i < DEFAULTS.Length; i++)
+			{
+				lines.Add(DEFAULTS[i][0] + "=" + values[i]);
+			}
+			for (int n = 0; n < security.Count; n++)
+			{
+				for (int f = 0; f < SECURITY_FIELDS.Length; f++)
+				{
+					lines.Add("Security." + n + "." + SECURITY_FIELDS[f] + "=" + security[n][f]);
+				}
+			}
+			return lines;
 		}
 
 		protected internal virtual string getValue(string name)
@@ -155,15 +181,15 @@ namespace com.calranex.jtapi
 		}
 
 		public virtual bool getPeriodicWakeupEnabled() { return getBoolean("PeriodicWakeupEnabled"); }
-		public virtual int getPeriodicWakeupInterval() { return getInt("PeriodicWakeupInterval"); }
+		public virtual int getPeriodicWakeupInterval() { return getClamped("PeriodicWakeupInterval", 10, 3600); }
 		public virtual bool getQueueStatsEnabled() { return getBoolean("QueueStatsEnabled"); }
-		public virtual int getQueueSizeThreshold() { return getInt("QueueSizeThreshold"); }
-		public virtual int getCtiRequestTimeout() { return getInt("CtiRequestTimeout"); }
+		public virtual int getQueueSizeThreshold() { return getClamped("QueueSizeThreshold", 1, 1000); }
+		public virtual int getCtiRequestTimeout() { return getClamped("CtiRequestTimeout", 5, 300); }
 		public virtual int getCallRedirectResponseTimeout() { return getInt("CallRedirectResponseTimeout"); }
-		public virtual int getProviderOpenRequestTimeout() { return getInt("ProviderOpenRequestTimeout"); }
+		public virtual int getProviderOpenRequestTimeout() { return getClamped("ProviderOpenRequestTimeout", 5, 300); }
 		public virtual int getProviderOpenRetryAttempts() { return getInt("ProviderOpenRetryAttempts"); }
-		public virtual int getProviderRetryInterval() { return getInt("ProviderRetryInterval"); }
-		public virtual int getDesiredServerHeartbeatInterval() { return getInt("DesiredServerHeartbeatInterval"); }
+		public virtual int getProviderRetryInterval() { return getClamped("ProviderRetryInterval", 5, 3600); }
+		public virtual int getDesiredServerHeartbeatInterval() { return getClamped("DesiredServerHeartbeatInterval", 30, 300); }
 		public virtual int getJavaSocketConnectTimeout() { return getInt("JavaSocketConnectTimeout"); }
 		public virtual int getCMAssignedApplicationID() { return getInt("CMAssignedApplicationID"); }
 		public virtual int getApplicationPriority() { return getInt("ApplicationPriority"); }
@@ -172,6 +198,169 @@ namespace com.calranex.jtapi
 		public virtual string getLinkUpAlarmMnemonic() { return getValue("LinkUpAlarmMnemonic"); }
 		public virtual string getQueueSizeAlarmMnemonic() { return getValue("QueueSizeAlarmMnemonic"); }
 		public virtual string getAlarmParamName() { return getValue("AlarmParamName"); }
+
+		/// <summary>The CTI Manager addresses listed in CTIManagers.</summary>
+		public virtual string[] getServices() { return getValue("CTIManagers").Split(new char[] { ';' }, global::System.StringSplitOptions.RemoveEmptyEntries); }
+
+		/// <summary>Lists the non-empty addresses in CTIManagers.</summary>
+		public virtual void setServices(string[] services)
+		{
+			setValue("CTIManagers", string.Join(";", global::System.Array.FindAll(services, s => !string.IsNullOrEmpty(s))));
+		}
+
+		/// <summary>The trace levels that Traces may list.</summary>
+		public virtual string[] getTraceNames() { return DEFAULTS[indexOf("Traces")][1].Split(';'); }
+
+		/// <summary>The debugging names that Debugging may list.</summary>
+		public virtual string[] getDebuggingNames() { return DEFAULTS[indexOf("Debugging")][1].Split(';'); }
+
+		public virtual void setTraceValue(string name, bool on) { setListed("Traces", name, on); }
+		public virtual void setDebuggingValue(string name, bool on) { setListed("Debugging", name, on); }
+
+		/// <summary>Adds name to, or takes it out of, the ;-separated list of the setting.</summary>
+		private void setListed(string setting, string name, bool on)
+		{
+			global::System.Collections.Generic.List<string> items = new global::System.Collections.Generic.List<string>(getValue(setting).Split(new char[] { ';' }, global::System.StringSplitOptions.RemoveEmptyEntries));
+			items.RemoveAll(item => string.Equals(item.Trim(), name, global::System.StringComparison.OrdinalIgnoreCase));
+			if (on)
+			{
+				items.Add(name);
+			}
+			setValue(setting, string.Join(";", items));
+		}
+
+		public virtual void setUseJavaConsoleTrace(bool on) { setValue("UseJavaConsoleTrace", on ? "true" : "false"); }
+		public virtual void setUseFileTrace(bool on) { setValue("UseFileTrace", on ? "true" : "false"); }
+		public virtual void setUseSameDir(bool on) { setValue("UseSameDir", on ? "true" : "false"); }
+		public virtual void setUseSyslog(bool on) { setValue("UseSyslog", on ? "true" : "false"); }
+		public virtual void setPeriodicWakeupEnabled(bool on) { setValue("PeriodicWakeupEnabled", on ? "true" : "false"); }
+		public virtual void setQueueStatsEnabled(bool on) { setValue("QueueStatsEnabled", on ? "true" : "false"); }
+		public virtual void setUseAlarmService(bool on) { setValue("UseAlarmService", on ? "true" : "false"); }
+		public virtual void setSecurityTraceEnable(bool on) { setValue("SecurityTraceEnable", on ? "true" : "false"); }
+		public virtual void setTraceFileSize(int bytes) { setValue("TraceFileSize", bytes.ToString()); }
+		public virtual void setNumTraceFiles(int n) { setValue("NumTraceFiles", n.ToString()); }
+		public virtual void setJtapiPostConditionTimeout(int s) { setValue("JtapiPostConditionTimeout", s.ToString()); }
+		public virtual void setJTAPINotificationPort(int port) { setValue("JTAPINotificationPort", port.ToString()); }
+		public virtual void setPeriodicWakeupInterval(int s) { setValue("PeriodicWakeupInterval", s.ToString()); }
+		public virtual void setQueueSizeThreshold(int n) { setValue("QueueSizeThreshold", n.ToString()); }
+		public virtual void setCtiRequestTimeout(int s) { setValue("CtiRequestTimeout", s.ToString()); }
+		public virtual void setProviderOpenRequestTimeout(int s) { setValue("ProviderOpenRequestTimeout", s.ToString()); }
+		public virtual void setProviderRetryInterval(int s) { setValue("ProviderRetryInterval", s.ToString()); }
+		public virtual void setDesiredServerHeartbeatInterval(int s) { setValue("DesiredServerHeartbeatInterval", s.ToString()); }
+		public virtual void setRouteSelectTimeout(int ms) { setValue("RouteSelectTimeout", ms.ToString()); }
+		public virtual void setAlarmServicePort(int port) { setValue("AlarmServicePort", port.ToString()); }
+		public virtual void setSecurityTracelevel(int level) { setValue("SecurityTraceLevel", level.ToString()); }
+		public virtual void setTracePath(string s) { setValue("TracePath", s); }
+		public virtual void setTraceDirectory(string s) { setValue("TraceDirectory", s); }
+		public virtual void setFileNameBase(string s) { setValue("FileNameBase", s); }
+		public virtual void setFileNameExtension(string s) { setValue("FileNameExtension", s); }
+		public virtual void setSyslogCollector(string s) { setValue("SyslogCollector", s); }
+		public virtual void setSyslogCollectorUDPPort(string s) { setValue("SyslogCollectorUDPPort", s); }
+		public virtual void setUseProgressAsDisconnectedCauses(string s) { setValue("UseProgressAsDisconnectedCauses", s); }
+		public virtual void setLanguageTFTPServerIP(string s) { setValue("LanguageTFTPServerIP", s); }
+		public virtual void setAlarmServiceHostname(string s) { setValue("AlarmServiceHostname", s); }
+
+		public virtual bool getUseAlarmService() { return getBoolean("UseAlarmService"); }
+		public virtual bool getSecurityTraceEnable() { return getBoolean("SecurityTraceEnable"); }
+		public virtual int getSecurityTracelevel() { return getInt("SecurityTraceLevel"); }
+		public virtual int getJtapiPostConditionTimeout() { return getInt("JtapiPostConditionTimeout"); }
+		public virtual int getJTAPINotificationPort() { return getInt("JTAPINotificationPort"); }
+		public virtual string getUseProgressAsDisconnectedCauses() { return getValue("UseProgressAsDisconnectedCauses"); }
+		public virtual string getLanguageTFTPServerIP() { return getValue("LanguageTFTPServerIP"); }
+
+		/// <summary>The alarm service host, or null when none is set.</summary>
+		public virtual string getAlarmServiceHostname()
+		{
+			string host = getValue("AlarmServiceHostname").Trim();
+			return host.Length == 0 ? null : host;
+		}
+
+		/// <summary>The setting as a number, brought into min..max: a value past a bound reads as that bound.</summary>
+		private int getClamped(string name, int min, int max)
+		{
+			return global::System.Math.Min(max, global::System.Math.Max(min, getInt(name)));
+		}
+
+		// Validating getters (as also getPeriodicWakeupInterval 10..3600 s, getQueueSizeThreshold 1..1000,
+		// getCtiRequestTimeout and getProviderOpenRequestTimeout 5..300 s, getProviderRetryInterval 5..3600 s,
+		// getDesiredServerHeartbeatInterval 30..300 s): a stored value out of range reads as the nearest bound.
+		public virtual int getRouteSelectTimeout() { return getClamped("RouteSelectTimeout", 100, 60000); }
+		public virtual int getAlarmServicePort() { return getClamped("AlarmServicePort", 1, 65535); }
+
+		/// <summary>Names of a security instance's fields, in the order setSecurityPropertyForInstance takes them.</summary>
+		public const string SECURITY_USER = "UserName", SECURITY_INSTANCE_ID = "InstanceID", SECURITY_AUTHORIZATION_CODE = "AuthorizationCode",
+			SECURITY_CAPF_SERVER = "CAPFServer", SECURITY_CAPF_PORT = "CAPFServerPort", SECURITY_CERTIFICATE_PATH = "CertificatePath",
+			SECURITY_TFTP_SERVER = "TFTPServer", SECURITY_CERT_STORE_PASSPHRASE = "CertStorePassphrase", SECURITY_TLS_ENABLED = "TLSEnabled",
+			SECURITY_TFTP_PORT = "TFTPServerPort", SECURITY_FIPS = "FIPSCompliant";
+
+		private static readonly string[] SECURITY_FIELDS = new string[] { SECURITY_USER, SECURITY_INSTANCE_ID, SECURITY_AUTHORIZATION_CODE,
+			SECURITY_CAPF_SERVER, SECURITY_CAPF_PORT, SECURITY_CERTIFICATE_PATH, SECURITY_TFTP_SERVER, SECURITY_CERT_STORE_PASSPHRASE,
+			SECURITY_TLS_ENABLED, SECURITY_TFTP_PORT, SECURITY_FIPS };
+
+		/// <summary>The security instances, each its field values in SECURITY_FIELDS order.</summary>
+		private readonly global::System.Collections.Generic.List<string[]> security = new global::System.Collections.Generic.List<string[]>();
+
+		/// <summary>Takes a Security.N.FIELD=value line into instance N.</summary>
+		private void loadSecurity(string[] key, string value)
+		{
+			int n, f = key.Length == 3 && key[0] == "Security" ? global::System.Array.IndexOf(SECURITY_FIELDS, key[2]) : -1;
+			if (f < 0 || !int.TryParse(key[1], out n) || n < 0)
+			{
+				return;
+			}
+			while (security.Count <= n)
+			{
+				security.Add(new string[SECURITY_FIELDS.Length]);
+			}
+			security[n][f] = value;
+		}
+
+		private int findSecurityInstance(string user, string instanceID)
+		{
+			return security.FindIndex(fields => fields[0] == user && fields[1] == instanceID);
+		}
+
+		/// <summary>Sets the security instance of user and instanceID, adding it when there is none.</summary>
+		public virtual void setSecurityPropertyForInstance(string user, string instanceID, string authorizationCode, string capfServer, string capfPort,
+			string certificatePath, string tftpServer, string certStorePassphrase, bool tlsEnabled, string tftpPort, bool fipsCompliant)
+		{
+			string[] fields = new string[] { user, instanceID, authorizationCode, capfServer, capfPort, certificatePath, tftpServer, certStorePassphrase,
+				tlsEnabled ? "true" : "false", tftpPort, fipsCompliant ? "true" : "false" };
+			int i = findSecurityInstance(user, instanceID);
+			if (i < 0)
+			{
+				security.Add(fields);
+			}
+			else
+			{
+				security[i] = fields;
+			}
+		}
+
+		/// <summary>Removes the security instance of user and instanceID (its certificate path and pass phrase
+		/// are those the frame shows; the instance is found by user and instance ID).</summary>
+		public virtual void deleteSecurityPropertyForInstance(string user, string instanceID, string certificatePath, string certStorePassphrase)
+		{
+			int i = findSecurityInstance(user, instanceID);
+			if (i >= 0)
+			{
+				security.RemoveAt(i);
+			}
+		}
+
+		/// <summary>The instance IDs of user's security instances, in file order.</summary>
+		public virtual string[] getSecurityInstanceIDs(string user)
+		{
+			return security.FindAll(fields => fields[0] == user).ConvertAll(fields => fields[1]).ToArray();
+		}
+
+		/// <summary>One field (a SECURITY_* name) of the security instance of user and instanceID, or null when
+		/// there is no such instance.</summary>
+		public virtual string getSecurityPropertyForInstance(string user, string instanceID, string field)
+		{
+			int i = findSecurityInstance(user, instanceID);
+			return i < 0 ? null : security[i][global::System.Array.IndexOf(SECURITY_FIELDS, field)];
+		}
 
 		private static int indexOf(string name)
 		{
