@@ -13,7 +13,7 @@ using com.calranex.cti.protocol;
 
 namespace ctimanager
 {
-	public sealed class CtiManager
+	public sealed partial class CtiManager
 	{
 		/// <summary>A user of the settings file: its password and the phones it controls.</summary>
 		internal sealed class User
@@ -81,6 +81,9 @@ namespace ctimanager
 					case "unregistered":
 						unregistered.UnionWith(words.Skip(1));
 						break;
+					case "tls":
+						tlsSetting(settingsFile, words);
+						break;
 					case "phone":
 						LineInfo[] lines = new LineInfo[words.Length - 2];
 						for (int i = 2; i < words.Length; i++)
@@ -101,19 +104,20 @@ namespace ctimanager
 		{
 			server = new java.net.ServerSocket(port, 50, java.net.InetAddress.getByName("127.0.0.1"));
 			port = server.getLocalPort();
-			new Thread(accept) { IsBackground = true, Name = "ctimanager accept" }.Start();
+			new Thread(() => accept(server)) { IsBackground = true, Name = "ctimanager accept" }.Start();
 			Console.WriteLine("ctimanager: listening on 127.0.0.1:" + port);
+			startTls();
 			return port;
 		}
 
-		private void accept()
+		private void accept(java.net.ServerSocket listening)
 		{
 			while (true)
 			{
 				java.net.Socket socket;
 				try
 				{
-					socket = server.accept();
+					socket = listening.accept();
 				}
 				catch (java.io.IOException)
 				{
@@ -132,6 +136,7 @@ namespace ctimanager
 		public void stop()
 		{
 			server.close();
+			tlsServer?.close();
 			lock (sessions)
 			{
 				foreach (Session session in sessions.ToArray())

@@ -2,6 +2,7 @@ using ikvm.@internal;
 using System;
 using System.Runtime.CompilerServices;
 using com.calranex.services.CAPFClient.client;
+using com.calranex.services.CAPFClient.client.implementation;
 using ikvm.runtime;
 using IKVM.Attributes;
 using java.net;
@@ -51,6 +52,9 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public CAPFEventHandlerFIPS(string certPassword)
 		{
+			// The store is the one JTAPISSLSocketFactory opens the TLS connection with.
+			clientCertStoreName = com.calranex.cti.client.implementation.JTAPISSLSocketFactory.getClientCertStoreName();
+			clientCertStorePassPhrase = certPassword == null ? new char[0] : java.lang.String.instancehelper_toCharArray(certPassword);
 		}
 
 		// Builds a handler with no store password passed in.
@@ -61,7 +65,7 @@ namespace com.calranex.services.CAPFClient
 			190,
 			105
 		})]
-		public CAPFEventHandlerFIPS()
+		public CAPFEventHandlerFIPS() : this(null)
 		{
 		}
 
@@ -89,6 +93,32 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void autherizationEv(object sender, int sessionId, byte version, byte authenticationType, byte[] random)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: authorization request, version ").append((int)version).append(", authentication type ").append((int)authenticationType).toString());
+			byte[] answer = new byte[0];
+			if (authenticationType == CAPFAuthenticationType.AUTHENTICATIONSTRING && server.getAuthenticationString() != null)
+			{
+				answer = java.lang.String.instancehelper_getBytes(server.getAuthenticationString());
+			}
+			else if (authenticationType == CAPFAuthenticationType.DIGITALSIGNATURE)
+			{
+				// Signed with the key of the certificate already stored for the instance.
+				try
+				{
+					Key key = loadStore().getKey(server.getCertificateAlias(), clientCertStorePassPhrase);
+					if (key != null)
+					{
+						javax.crypto.Cipher cipher = javax.crypto.Cipher.getInstance("RSA/ECB/PKCS1Padding");
+						cipher.init(javax.crypto.Cipher.ENCRYPT_MODE, key);
+						answer = cipher.doFinal(random);
+					}
+				}
+				catch (System.Exception e) when (e is java.io.IOException || e is GeneralSecurityException)
+				{
+					CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: no signature: ").append(e).toString());
+				}
+			}
+			server.respond(CAPFClientMgrImpl.AUTH_RESPONSE, sessionId, authenticationType, answer);
 		}
 
 		// The server asks for a new key pair of the given size in bits; this step has to finish
@@ -133,6 +163,20 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void keyGenerationEv(object sender, int sessionId, short keySize)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			try
+			{
+				KeyPairGenerator generator = KeyPairGenerator.getInstance("RSA");
+				generator.initialize(keySize);
+				keypair = generator.generateKeyPair();
+			}
+			catch (GeneralSecurityException e)
+			{
+				CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: key generation failed: ").append(e).toString());
+				server.respond(CAPFClientMgrImpl.KEY_GEN_RESPONSE, sessionId, CAPFReason.CAPF_REASON_KEY_GEN_FAIL, null);
+				return;
+			}
+			server.respond(CAPFClientMgrImpl.KEY_GEN_RESPONSE, sessionId, CAPFReason.CAPF_REASON_SUCCESS, keypair.getPublic().getEncoded());
 		}
 
 		// Encrypts a data block that the server sends, and the result goes back to the server in
@@ -178,6 +222,8 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void encryptionEv(object sender, int sessionId, byte[] dataBlock)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			respondWithPrivateKey(CAPFClientMgrImpl.ENCRYPT_RESPONSE, sessionId, javax.crypto.Cipher.ENCRYPT_MODE, dataBlock);
 		}
 
 		// Decrypts a block that the server sends, which only works after a key pair exists.
@@ -220,6 +266,8 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void decryptionEv(object sender, int sessionId, byte[] encryptedBlock)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			respondWithPrivateKey(CAPFClientMgrImpl.DECRYPT_RESPONSE, sessionId, javax.crypto.Cipher.DECRYPT_MODE, encryptedBlock);
 		}
 
 		// Stores the certificates that the server issues; certType is one of the
@@ -304,6 +352,28 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void storeCertEv(object sender, int sessionId, byte certType, X509Certificate[] certs)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			byte reason = CAPFReason.CAPF_REASON_CERT_UPDATE_FAIL;
+			if (certType != CAPFCertificateType.FIELDINSTALLED)
+			{
+				reason = CAPFReason.CAPF_REASON_WRONG_CERT_TYPE;
+			}
+			else if (keypair != null && certs.Length > 0)
+			{
+				try
+				{
+					KeyStore keyStore = loadStore();
+					keyStore.setKeyEntry(server.getCertificateAlias(), keypair.getPrivate(), clientCertStorePassPhrase, certs);
+					saveStore(keyStore);
+					CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: stored ").append(certs[0]).append(" as ").append(server.getCertificateAlias()).toString());
+					reason = CAPFReason.CAPF_REASON_SUCCESS;
+				}
+				catch (System.Exception e) when (e is java.io.IOException || e is GeneralSecurityException)
+				{
+					CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: could not store the certificate: ").append(e).toString());
+				}
+			}
+			server.respond(CAPFClientMgrImpl.STORE_CERT_RESPONSE, sessionId, reason, null);
 		}
 
 		// The server looks up a certificate by its issuer name and serial number.
@@ -410,6 +480,15 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void fetchCertEv(object sender, int sessionId, byte[] issuerName, byte[] serialNumber)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			KeyStore keyStore = loadStore();
+			string alias = findAlias(keyStore, issuerName, serialNumber);
+			if (alias == null)
+			{
+				server.respond(CAPFClientMgrImpl.FETCH_CERT_RESPONSE, sessionId, CAPFReason.CAPF_REASON_UNSPECIFIED, null);
+				return;
+			}
+			server.respond(CAPFClientMgrImpl.FETCH_CERT_RESPONSE, sessionId, CAPFReason.CAPF_REASON_SUCCESS, keyStore.getCertificate(alias).getEncoded());
 		}
 
 		// Removes the certificate that matches the issuer and serial number; reason is a
@@ -438,6 +517,16 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void deleteCertEv(object sender, int sessionId, byte[] issuerName, byte[] serialNumber, byte reason, string reasonInfo)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: delete certificate, ").append(CAPFClientMgrImpl.reasonName(reason)).append(" ").append(reasonInfo).toString());
+			KeyStore keyStore = loadStore();
+			string alias = findAlias(keyStore, issuerName, serialNumber);
+			if (alias != null)
+			{
+				keyStore.deleteEntry(alias);
+				saveStore(keyStore);
+			}
+			server.respond(CAPFClientMgrImpl.DELETE_CERT_RESPONSE, sessionId, alias == null ? CAPFReason.CAPF_REASON_UNSPECIFIED : CAPFReason.CAPF_REASON_SUCCESS, null);
 		}
 
 		[LineNumberTable(new byte[]
@@ -453,6 +542,10 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void abortProcessEv(object sender, int sessionId)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			CAPFClientMgrImpl.trace.println("CAPF: the server aborted the process");
+			keypair = null;
+			server.respond(CAPFClientMgrImpl.ABORT_RESPONSE, sessionId, CAPFReason.CAPF_REASON_SUCCESS, null);
 		}
 
 		[LineNumberTable(new byte[]
@@ -469,6 +562,10 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void endSessionEv(object sender, int sessionId, byte reason, string reasonInfo)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			keypair = null;
+			global::System.Array.Clear(clientCertStorePassPhrase, 0, clientCertStorePassPhrase.Length);
+			server.sessionEnded(reason, reasonInfo);
 		}
 
 		// The server is busy, and delay gives the time to wait before trying again.
@@ -490,6 +587,9 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void retryLaterEv(object sender, int sessionId, short delay)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: the server is busy, retry in ").append((int)delay).append(" s").toString());
+			server.retryLater(delay);
 		}
 
 		[LineNumberTable(new byte[]
@@ -505,6 +605,70 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public virtual void statusEnquiryEv(object sender, int sessionId)
 		{
+			server = (CAPFServerIntFIPS)sender;
+			server.respond(CAPFClientMgrImpl.STATUS_RESPONSE, sessionId, CAPFReason.CAPF_REASON_SUCCESS, null);
+		}
+
+		/// <summary>Answers with the block encrypted or decrypted by the private key generated in
+		/// this session.</summary>
+		private void respondWithPrivateKey(byte type, int sessionId, int mode, byte[] block)
+		{
+			if (keypair == null)
+			{
+				server.respond(type, sessionId, CAPFReason.CAPF_REASON_INVALID_ENCRYPT_OPERATION, null);
+				return;
+			}
+			try
+			{
+				javax.crypto.Cipher cipher = javax.crypto.Cipher.getInstance("RSA/ECB/PKCS1Padding");
+				cipher.init(mode, keypair.getPrivate());
+				server.respond(type, sessionId, CAPFReason.CAPF_REASON_SUCCESS, cipher.doFinal(block));
+			}
+			catch (GeneralSecurityException e)
+			{
+				CAPFClientMgrImpl.trace.println(new java.lang.StringBuffer().append("CAPF: ").append(e).toString());
+				server.respond(type, sessionId, CAPFReason.CAPF_REASON_INVALID_ENCRYPT_OPERATION, null);
+			}
+		}
+
+		private java.io.File storeFile()
+		{
+			return new java.io.File(server.getCertificatePath(), clientCertStoreName);
+		}
+
+		private KeyStore loadStore()
+		{
+			return CAPFClientMgrImpl.loadCertStore(storeFile(), clientCertStorePassPhrase);
+		}
+
+		private void saveStore(KeyStore keyStore)
+		{
+			new java.io.File(server.getCertificatePath()).mkdirs();
+			java.io.FileOutputStream output = new java.io.FileOutputStream(storeFile().getPath());
+			try
+			{
+				keyStore.store(output, clientCertStorePassPhrase);
+			}
+			finally
+			{
+				output.close();
+			}
+		}
+
+		/// <summary>The alias whose certificate has that issuer and serial number, or null.</summary>
+		private static string findAlias(KeyStore keyStore, byte[] issuerName, byte[] serialNumber)
+		{
+			for (java.util.Enumeration aliases = keyStore.aliases(); aliases.hasMoreElements(); )
+			{
+				string alias = (string)aliases.nextElement();
+				X509Certificate certificate = (X509Certificate)keyStore.getCertificate(alias);
+				if (global::System.Linq.Enumerable.SequenceEqual(certificate.getIssuerX500Principal().getEncoded(), issuerName)
+					&& global::System.Linq.Enumerable.SequenceEqual(certificate.getSerialNumber().toByteArray(), serialNumber))
+				{
+					return alias;
+				}
+			}
+			return null;
 		}
 	}
 }

@@ -32,6 +32,18 @@ namespace com.calranex.jtapi
 			ctiProvider.setServerName(serverName);
 			ctiProvider.setLogin(login);
 			ctiProvider.setPassword(password);
+			string[] instances = properties.getSecurityInstanceIDs(login);
+			if (instances.Length > 0)
+			{
+				// The login's first security instance in jtapi.ini: TLS, its certificate store and CAPF server.
+				ctiProvider.setSecurityOptions("true".Equals(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_TLS_ENABLED)));
+				ctiProvider.setInstanceID(instances[0]);
+				ctiProvider.setCertificatePath(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_CERTIFICATE_PATH));
+				ctiProvider.setCertStorePassphrase(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_CERT_STORE_PASSPHRASE));
+				ctiProvider.setCAPFServer(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_CAPF_SERVER));
+				ctiProvider.setTFTPServer(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_TFTP_SERVER));
+				ctiProvider.setFIPSCompliant("true".Equals(properties.getSecurityPropertyForInstance(login, instances[0], JTAPIProperties.SECURITY_FIPS)));
+			}
 			observerThread = new ObserverThread(new java.lang.StringBuffer().append("ObserverThread(").append(ctiProvider).append(")").toString());
 			observerThread.start();
 			try

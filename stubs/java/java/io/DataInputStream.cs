@@ -30,7 +30,7 @@ namespace java.io
 			}
 		}
 
-		private int readByte()
+		private int next()
 		{
 			int b = @in.read();
 			if (b < 0)
@@ -42,17 +42,27 @@ namespace java.io
 
 		public bool readBoolean()
 		{
-			return readByte() != 0;
+			return next() != 0;
+		}
+
+		public byte readByte()
+		{
+			return (byte)next();
+		}
+
+		public short readShort()
+		{
+			return (short)((next() << 8) | next());
 		}
 
 		public int readInt()
 		{
-			return (readByte() << 24) | (readByte() << 16) | (readByte() << 8) | readByte();
+			return (next() << 24) | (next() << 16) | (next() << 8) | next();
 		}
 
 		public string readUTF()
 		{
-			byte[] bytes = new byte[(readByte() << 8) | readByte()];
+			byte[] bytes = new byte[(next() << 8) | next()];
 			readFully(bytes);
 			global::System.Text.StringBuilder text = new global::System.Text.StringBuilder(bytes.Length);
 			for (int i = 0; i < bytes.Length; )

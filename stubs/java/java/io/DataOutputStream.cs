@@ -32,6 +32,17 @@ namespace java.io
 			@out.write(v ? 1 : 0);
 		}
 
+		public void writeByte(int v)
+		{
+			@out.write(v);
+		}
+
+		public void writeShort(int v)
+		{
+			@out.write(v >> 8);
+			@out.write(v);
+		}
+
 		public void writeInt(int v)
 		{
 			@out.write(v >> 24);

@@ -26,5 +26,9 @@ namespace java.io
 			}
 			return i;
 		}
+
+		public virtual void close()
+		{
+		}
 	}
 }

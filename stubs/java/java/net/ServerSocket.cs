@@ -28,7 +28,7 @@ namespace java.net
 		}
 
 		/// <summary>Waits for the next connection; throws SocketException once closed.</summary>
-		public Socket accept()
+		public virtual Socket accept()
 		{
 			try
 			{

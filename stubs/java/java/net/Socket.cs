@@ -6,7 +6,7 @@ namespace java.net
 	/// <summary>A TCP connection, over a .NET socket.</summary>
 	public partial class Socket : java.lang.Object
 	{
-		private global::System.Net.Sockets.Socket socket;
+		internal global::System.Net.Sockets.Socket socket;
 
 		/// <summary>An unconnected socket; connect() connects it.</summary>
 		public Socket()
@@ -70,12 +70,24 @@ namespace java.net
 
 		public java.io.InputStream getInputStream()
 		{
-			return new SocketInputStream(socket);
+			return new SocketInputStream(this);
 		}
 
 		public java.io.OutputStream getOutputStream()
 		{
-			return new SocketOutputStream(socket);
+			return new SocketOutputStream(this);
+		}
+
+		/// <summary>Reads wait at most timeout milliseconds (0: for ever), then throw SocketTimeoutException.</summary>
+		public virtual void setSoTimeout(int timeout)
+		{
+			socket.ReceiveTimeout = timeout;
+		}
+
+		/// <summary>The stream the socket's input and output streams read and write.</summary>
+		internal virtual global::System.IO.Stream dataStream()
+		{
+			return new NetworkStream(socket, false);
 		}
 
 		public void close()

@@ -6,11 +6,18 @@ namespace java.net
 	/// <summary>What a socket reads, as Java's package-private stream class gives it.</summary>
 	internal sealed class SocketInputStream : java.io.InputStream
 	{
-		private readonly NetworkStream stream;
+		private readonly Socket owner;
 
-		internal SocketInputStream(global::System.Net.Sockets.Socket socket)
+		private global::System.IO.Stream opened;
+
+		internal SocketInputStream(Socket owner)
 		{
-			stream = new NetworkStream(socket, false);
+			this.owner = owner;
+		}
+
+		private global::System.IO.Stream stream
+		{
+			get { return opened ?? (opened = owner.dataStream()); }
 		}
 
 		public override int read()
@@ -26,7 +33,11 @@ namespace java.net
 				int n = stream.Read(b, off, len);
 				return n == 0 && len > 0 ? -1 : n;
 			}
-			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException)
+			catch (global::System.IO.IOException e) when (e.InnerException is global::System.Net.Sockets.SocketException && ((global::System.Net.Sockets.SocketException)e.InnerException).SocketErrorCode == SocketError.TimedOut)
+			{
+				throw new SocketTimeoutException("Read timed out");
+			}
+			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException || e is global::System.AggregateException)
 			{
 				throw new SocketException(e is global::System.ObjectDisposedException ? "Socket closed" : e.Message);
 			}

@@ -6,11 +6,18 @@ namespace java.net
 	/// <summary>What a socket writes, as Java's package-private stream class takes it.</summary>
 	internal sealed class SocketOutputStream : java.io.OutputStream
 	{
-		private readonly NetworkStream stream;
+		private readonly Socket owner;
 
-		internal SocketOutputStream(global::System.Net.Sockets.Socket socket)
+		private global::System.IO.Stream opened;
+
+		internal SocketOutputStream(Socket owner)
 		{
-			stream = new NetworkStream(socket, false);
+			this.owner = owner;
+		}
+
+		private global::System.IO.Stream stream
+		{
+			get { return opened ?? (opened = owner.dataStream()); }
 		}
 
 		public override void write(int b)
@@ -24,7 +31,7 @@ namespace java.net
 			{
 				stream.Write(b, off, len);
 			}
-			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException)
+			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.ObjectDisposedException || e is global::System.AggregateException)
 			{
 				throw new SocketException(e is global::System.ObjectDisposedException ? "Socket closed" : e.Message);
 			}

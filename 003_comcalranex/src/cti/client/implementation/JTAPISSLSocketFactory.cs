@@ -1,6 +1,8 @@
 using IKVM.Attributes;
 using IKVM.Runtime;
 using System.Runtime.CompilerServices;
+using com.calranex.services.CAPFClient.client;
+using com.calranex.services.CAPFClient.client.implementation;
 
 namespace com.calranex.cti.client.implementation
 {
@@ -58,7 +60,33 @@ namespace com.calranex.cti.client.implementation
 		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, string userName, string instanceID,
 			java.lang.StringBuffer debugPrint, bool fipsCompliant)
 		{
-			return null;
+			char[] passPhrase = passPhraseOf(certStorePassphrase);
+			string alias = CAPFClientMgrImpl.certificateAlias(userName, instanceID);
+			java.io.File storeFile = new java.io.File(certPath, clientCertStoreName);
+			debugPrint.append("JTAPISSLSocketFactory: client certificate ").append(alias).append(" in ").append(storeFile.getPath()).append(", FIPS ").append(fipsCompliant).append(EOL);
+			java.security.KeyStore clientStore = CAPFClientMgrImpl.loadCertStore(storeFile, passPhrase);
+			if (!clientStore.containsAlias(alias))
+			{
+				// No certificate yet: enrol with the CAPF server first, with the authentication
+				// string and CAPF port of the user's security instance in jtapi.ini.
+				com.calranex.jtapi.JTAPIProperties properties = new com.calranex.jtapi.JTAPIProperties();
+				properties.load();
+				string port = properties.getSecurityPropertyForInstance(userName, instanceID, com.calranex.jtapi.JTAPIProperties.SECURITY_CAPF_PORT);
+				debugPrint.append("JTAPISSLSocketFactory: no certificate, enrolling with CAPF server ").append(server).append(EOL);
+				CAPFClientMgrImpl capfClient = new CAPFClientMgrImpl();
+				com.calranex.services.CAPFClient.CAPFCertInstallStatus status = capfClient.installCertificate(server, port == null || port.Length == 0 ? CAPFClientMgr.CAPF_SERVER_PORT : java.lang.Integer.parseInt(port), userName, instanceID,
+					properties.getSecurityPropertyForInstance(userName, instanceID, com.calranex.jtapi.JTAPIProperties.SECURITY_AUTHORIZATION_CODE), certPath, new string(passPhrase));
+				if (!status.isSuccess())
+				{
+					throw new java.io.IOException(new java.lang.StringBuffer().append("Certificate enrolment of ").append(alias).append(" with CAPF server ").append(server).append(" failed: ")
+						.append(CAPFClientMgrImpl.reasonName(status.getReason())).append(" (").append(capfClient.getReasonInfo()).append(")").toString());
+				}
+				clientStore = CAPFClientMgrImpl.loadCertStore(storeFile, passPhrase);
+			}
+			java.security.KeyStore keys = java.security.KeyStore.getInstance("PKCS12");
+			keys.load(null, passPhrase);
+			keys.setKeyEntry(alias, clientStore.getKey(alias, passPhrase), passPhrase, clientStore.getCertificateChain(alias));
+			return build(keys, passPhrase, trustStore(certPath, clientStore), debugPrint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,7 +100,9 @@ namespace com.calranex.cti.client.implementation
 		})]
 		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, java.lang.StringBuffer debugPrint, bool fipsCompliant)
 		{
-			return null;
+			char[] passPhrase = passPhraseOf(certStorePassphrase);
+			java.security.KeyStore clientStore = CAPFClientMgrImpl.loadCertStore(new java.io.File(certPath, clientCertStoreName), passPhrase);
+			return build(clientStore, passPhrase, trustStore(certPath, clientStore), debugPrint);
 		}
 
 		/// <summary>
@@ -84,7 +114,55 @@ namespace com.calranex.cti.client.implementation
 		[ThrowsAttribute(new string[] { "java.io.IOException" })]
 		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certStorePassphrase, java.lang.StringBuffer debugPrint, bool fipsCompliant, bool firstFlag, bool secondFlag)
 		{
-			return null;
+			return build(null, null, trustStore(null, null), debugPrint);
+		}
+
+		/// <summary>The given pass phrase, or the default one when none is given.</summary>
+		private static char[] passPhraseOf(string certStorePassphrase)
+		{
+			return certStorePassphrase == null || certStorePassphrase.Length == 0 ? clientCertStorePassPhrase : java.lang.String.instancehelper_toCharArray(certStorePassphrase);
+		}
+
+		/// <summary>The server certificate store in certPath (if there is one) and the issuers of
+		/// the client store's certificates: the certificates the CTI Manager's may chain to.</summary>
+		private static java.security.KeyStore trustStore(string certPath, java.security.KeyStore clientStore)
+		{
+			java.security.KeyStore trust = CAPFClientMgrImpl.loadCertStore(new java.io.File(certPath, serverCertStoreName), serverCertStorePassPhrase);
+			for (java.util.Enumeration aliases = clientStore == null ? new java.util.Vector().elements() : clientStore.aliases(); aliases.hasMoreElements(); )
+			{
+				string alias = (string)aliases.nextElement();
+				java.security.cert.Certificate[] chain = clientStore.getCertificateChain(alias);
+				for (int i = 1; chain != null && i < chain.Length; i++)
+				{
+					trust.setCertificateEntry(new java.lang.StringBuffer().append(alias).append(" issuer ").append(i).toString(), chain[i]);
+				}
+			}
+			return trust;
+		}
+
+		/// <summary>A TLS socket factory showing the key entries of keys (none when null) and
+		/// trusting the certificates of trust.</summary>
+		private static javax.net.ssl.SSLSocketFactory build(java.security.KeyStore keys, char[] passPhrase, java.security.KeyStore trust, java.lang.StringBuffer debugPrint)
+		{
+			javax.net.ssl.KeyManager[] keyManagers = null;
+			if (keys != null)
+			{
+				javax.net.ssl.KeyManagerFactory keyManagerFactory = javax.net.ssl.KeyManagerFactory.getInstance("SunX509");
+				keyManagerFactory.init(keys, passPhrase);
+				keyManagers = keyManagerFactory.getKeyManagers();
+			}
+			javax.net.ssl.TrustManagerFactory trustManagerFactory = javax.net.ssl.TrustManagerFactory.getInstance("SunX509");
+			trustManagerFactory.init(trust);
+			javax.net.ssl.SSLContext context = javax.net.ssl.SSLContext.getInstance("TLS");
+			context.init(keyManagers, trustManagerFactory.getTrustManagers(), null);
+			debugPrint.append("JTAPISSLSocketFactory: TLS socket factory built").append(EOL);
+			return context.getSocketFactory();
+		}
+
+		/// <summary>The name of the client certificate store, which the CAPF client writes.</summary>
+		internal static string getClientCertStoreName()
+		{
+			return clientCertStoreName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,7 +180,7 @@ namespace com.calranex.cti.client.implementation
 		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, string userName, string instanceID,
 			java.lang.StringBuffer debugPrint)
 		{
-			return null;
+			return getFactoryInstance(certPath, certStorePassphrase, server, userName, instanceID, debugPrint, false);
 		}
 
 		/// <summary>
@@ -113,7 +191,7 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(147)]
 		public static javax.net.ssl.SSLSocketFactory getFactoryInstance(string certPath, string certStorePassphrase, string server, java.lang.StringBuffer debugPrint)
 		{
-			return null;
+			return getFactoryInstance(certPath, certStorePassphrase, server, debugPrint, false);
 		}
 
 		/// <summary>

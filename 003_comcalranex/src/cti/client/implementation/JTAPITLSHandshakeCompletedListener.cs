@@ -14,12 +14,11 @@ namespace com.calranex.cti.client.implementation
 	{
 		private CTITraceModule @out;
 
-		// The trace module argument is not stored by the body shown, so the trace field keeps its
-		// default of null.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 166, 8, 167, 103 })]
 		public JTAPITLSHandshakeCompletedListener(CTITraceModule traceModule)
 		{
+			@out = traceModule;
 		}
 
 		// Called by the SSL layer after every completed handshake on a socket this listener is
@@ -28,6 +27,10 @@ namespace com.calranex.cti.client.implementation
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 172, 109, 159, 8 })]
 		public virtual void handshakeCompleted(javax.net.ssl.HandshakeCompletedEvent @event)
 		{
+			if (@out.ctiImplDebugTraceEnabled())
+			{
+				@out.ctiImplDebugTrace(new java.lang.StringBuffer().append("TLS handshake completed with ").append(@event.getPeerPrincipal()).append(": ").append(@event.getCipherSuite()).toString());
+			}
 		}
 	}
 }

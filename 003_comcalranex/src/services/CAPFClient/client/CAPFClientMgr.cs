@@ -19,7 +19,7 @@ namespace com.calranex.services.CAPFClient.client
 
 		public const long RECONNECT_TIMEOUT = 90000L;
 
-		public static readonly CAPFTraceModule OUT;
+		public static readonly CAPFTraceModule OUT = new CAPFTraceModule();
 
 		byte getCAPFProtocolVersion();
 

@@ -4,6 +4,11 @@ namespace javax.net.ssl
 	/// <summary>A TLS connection; its factory gives the concrete class.</summary>
 	public abstract partial class SSLSocket : java.net.Socket
 	{
+		/// <summary>Unconnected (connect() connects it), or over a connection a server accepted.</summary>
+		internal SSLSocket(global::System.Net.Sockets.Socket accepted) : base(accepted)
+		{
+		}
+
 		public abstract void addHandshakeCompletedListener(HandshakeCompletedListener listener);
 
 		public abstract string[] getSupportedProtocols();
