@@ -21,6 +21,16 @@ namespace com.calranex.services.jtprefs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void itemStateChanged(global::java.awt.@event.ItemEvent itemEvent)
 		{
+			// The language list acts on the newly selected entry; the option boxes enable their fields.
+			if (frame.isLanguageList(itemEvent.getSource()))
+			{
+				if (itemEvent.getStateChange() == global::java.awt.@event.ItemEvent.SELECTED)
+				{
+					frame.languageChosen();
+				}
+				return;
+			}
+			frame.enableDependentFields();
 		}
 	}
 }

@@ -19,6 +19,11 @@ namespace com.calranex.services.jtprefs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void keyReleased(global::java.awt.@event.KeyEvent keyEvent)
 		{
+			// Enter in the address box adds the address.
+			if (keyEvent.getKeyCode() == global::java.awt.@event.KeyEvent.VK_ENTER)
+			{
+				frame.addAddress();
+			}
 		}
 	}
 }

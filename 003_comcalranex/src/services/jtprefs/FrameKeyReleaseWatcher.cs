@@ -19,6 +19,7 @@ namespace com.calranex.services.jtprefs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void keyReleased(global::java.awt.@event.KeyEvent keyEvent)
 		{
+			frame.securityFieldsEdited();
 		}
 	}
 }

@@ -19,6 +19,23 @@ namespace com.calranex.services.jtprefs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void mouseReleased(global::java.awt.@event.MouseEvent mouseEvent)
 		{
+			object source = mouseEvent.getSource();
+			if (source == frame.addButton)
+			{
+				frame.addAddress();
+			}
+			else if (source == frame.saveButton)
+			{
+				frame.saveAll();
+			}
+			else if (source == frame.localeButton)
+			{
+				frame.updateLocale();
+			}
+			else if (source == frame.cancelButton)
+			{
+				global::java.lang.System.exit(0);
+			}
 		}
 	}
 }

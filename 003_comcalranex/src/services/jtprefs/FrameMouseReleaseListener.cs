@@ -20,6 +20,16 @@ namespace com.calranex.services.jtprefs
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void mouseReleased(global::java.awt.@event.MouseEvent mouseEvent)
 		{
+			// The security instance's buttons.
+			object source = mouseEvent.getSource();
+			if (source == frame.certificateButton)
+			{
+				frame.saveSecurityInstance();
+			}
+			else if (source == frame.deleteInstanceButton)
+			{
+				frame.deleteSecurityInstance();
+			}
 		}
 	}
 }

@@ -5,6 +5,11 @@ namespace java.io
 	{
 		public abstract void write(int b);
 
+		public virtual void write(byte[] b)
+		{
+			write(b, 0, b.Length);
+		}
+
 		public virtual void write(byte[] b, int off, int len)
 		{
 			for (int i = 0; i < len; i++)

@@ -11,6 +11,31 @@ namespace java.lang
 			return ((uint)i).ToString("x");
 		}
 
+		/// <summary>A number in base radix (2 to 36).</summary>
+		public static int parseInt(string s, int radix)
+		{
+			if (radix == 10)
+			{
+				return parseInt(s);
+			}
+			long value = 0;
+			bool negative = s != null && s.StartsWith("-");
+			for (int i = negative ? 1 : 0; s != null && i < s.Length; i++)
+			{
+				int digit = global::System.Char.IsDigit(s[i]) ? s[i] - '0' : global::System.Char.IsLetter(s[i]) ? global::System.Char.ToLowerInvariant(s[i]) - 'a' + 10 : radix;
+				value = value * radix + digit;
+				if (digit >= radix || value > (long)int.MaxValue + 1)
+				{
+					throw new NumberFormatException(new StringBuffer().append("For input string: \"").append(s).append("\"").toString());
+				}
+			}
+			if (s == null || s.Length == (negative ? 1 : 0) || !negative && value > int.MaxValue)
+			{
+				throw new NumberFormatException(new StringBuffer().append("For input string: \"").append(s).append("\"").toString());
+			}
+			return (int)(negative ? -value : value);
+		}
+
 		public static int parseInt(string s)
 		{
 			if (s == null || !int.TryParse(s, global::System.Globalization.NumberStyles.AllowLeadingSign, global::System.Globalization.CultureInfo.InvariantCulture, out int value))

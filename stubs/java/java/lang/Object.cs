@@ -28,6 +28,12 @@ namespace java.lang
 			return toString();
 		}
 
+		/// <summary>o.toString() for any object.</summary>
+		public static string instancehelper_toString(object o)
+		{
+			return o.ToString();
+		}
+
 		public override bool Equals(object obj)
 		{
 			return equals(obj);

@@ -44,6 +44,11 @@ namespace java.lang
 			return text == null ? GetType().FullName : GetType().FullName + ": " + text;
 		}
 
+		public virtual string toString()
+		{
+			return ToString();
+		}
+
 		public static string instancehelper_toString(global::System.Exception e)
 		{
 			return e is Throwable ? e.ToString() : e.GetType().FullName + ": " + e.Message;

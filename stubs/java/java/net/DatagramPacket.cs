@@ -1,13 +1,20 @@
 // Stand-in for the Java class library (java.net), built on .NET: only the members that the project's code calls.
 namespace java.net
 {
-	/// <summary>A datagram to send: length bytes of buf, for address and port.</summary>
+	/// <summary>A datagram: length bytes of buf, to send to or received from address and port.</summary>
 	public partial class DatagramPacket : java.lang.Object
 	{
 		internal readonly byte[] buf;
-		internal readonly int length;
-		internal readonly InetAddress address;
-		internal readonly int port;
+		internal int length;
+		internal InetAddress address;
+		internal int port;
+
+		/// <summary>A packet to receive into buf, at most length bytes.</summary>
+		public DatagramPacket(byte[] buf, int length)
+		{
+			this.buf = buf;
+			this.length = length;
+		}
 
 		public DatagramPacket(byte[] buf, int length, InetAddress address, int port)
 		{
@@ -15,6 +22,26 @@ namespace java.net
 			this.length = length;
 			this.address = address;
 			this.port = port;
+		}
+
+		public virtual byte[] getData()
+		{
+			return buf;
+		}
+
+		public virtual int getLength()
+		{
+			return length;
+		}
+
+		public virtual InetAddress getAddress()
+		{
+			return address;
+		}
+
+		public virtual int getPort()
+		{
+			return port;
 		}
 	}
 }

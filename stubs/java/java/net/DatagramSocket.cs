@@ -34,6 +34,33 @@ namespace java.net
 			}
 		}
 
+		/// <summary>How long receive waits, in milliseconds (0: without end).</summary>
+		public virtual void setSoTimeout(int timeout)
+		{
+			socket.ReceiveTimeout = timeout;
+		}
+
+		/// <summary>Waits for a datagram and puts it, its length and its sender into p; a wait past the timeout
+		/// throws SocketTimeoutException.</summary>
+		public virtual void receive(DatagramPacket p)
+		{
+			EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+			try
+			{
+				p.length = socket.ReceiveFrom(p.buf, 0, p.buf.Length, SocketFlags.None, ref from);
+			}
+			catch (global::System.Net.Sockets.SocketException e)
+			{
+				if (e.SocketErrorCode == SocketError.TimedOut || e.SocketErrorCode == SocketError.WouldBlock)
+				{
+					throw new SocketTimeoutException("Receive timed out");
+				}
+				throw new SocketException(e.Message);
+			}
+			p.address = InetAddress.getByName(((IPEndPoint)from).Address.ToString());
+			p.port = ((IPEndPoint)from).Port;
+		}
+
 		public virtual void close()
 		{
 			socket.Close();

@@ -19,6 +19,11 @@ namespace java.net
 			connect(new InetSocketAddress(address, port), 0);
 		}
 
+		/// <summary>Connects to that host and port.</summary>
+		public Socket(string host, int port) : this(InetAddress.getByName(host), port)
+		{
+		}
+
 		internal Socket(global::System.Net.Sockets.Socket accepted)
 		{
 			socket = accepted;

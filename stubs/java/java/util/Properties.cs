@@ -3,5 +3,10 @@ namespace java.util
 {
 	public partial class Properties : Hashtable
 	{
+		/// <summary>The value of key, or null.</summary>
+		public virtual string getProperty(string key)
+		{
+			return get(key) as string;
+		}
 	}
 }

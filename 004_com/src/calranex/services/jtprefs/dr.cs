@@ -1,0 +1,20 @@
+namespace com.calranex.services.jtprefs
+{
+	/// <summary>
+	/// Listens to the DEBUG trace box: the debug options are enabled only while it is ticked.
+	/// </summary>
+	sealed class dr : java.lang.Object, java.awt.@event.ItemListener
+	{
+		private readonly jtprefsFrame frame;
+
+		internal dr(jtprefsFrame frame)
+		{
+			this.frame = frame;
+		}
+
+		public void itemStateChanged(java.awt.@event.ItemEvent itemEvent)
+		{
+			frame.enableDebugOptions();
+		}
+	}
+}
