@@ -320,10 +320,15 @@ namespace com.calranex.jtapi
 			return security.FindIndex(fields => fields[0] == user && fields[1] == instanceID);
 		}
 
-		/// <summary>Sets the security instance of user and instanceID, adding it when there is none.</summary>
+		/// <summary>Sets the security instance of user and instanceID, adding it when there is none; without a
+		/// user or an instance ID there is no instance to set.</summary>
 		public virtual void setSecurityPropertyForInstance(string user, string instanceID, string authorizationCode, string capfServer, string capfPort,
 			string certificatePath, string tftpServer, string certStorePassphrase, bool tlsEnabled, string tftpPort, bool fipsCompliant)
 		{
+			if (string.IsNullOrEmpty(user) || string.IsNullOrEmpty(instanceID))
+			{
+				return;
+			}
 			string[] fields = new string[] { user, instanceID, authorizationCode, capfServer, capfPort, certificatePath, tftpServer, certStorePassphrase,
 				tlsEnabled ? "true" : "false", tftpPort, fipsCompliant ? "true" : "false" };
 			int i = findSecurityInstance(user, instanceID);

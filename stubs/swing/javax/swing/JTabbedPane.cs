@@ -41,13 +41,13 @@ namespace javax.swing
 			page.Controls.Add(comp.getPeer());
 			tabs.TabPages.Add(page);
 			// Wide enough for every tab's title and the largest page.
-			int titles = 0;
+			int width = 0;
 			foreach (TabPage p in tabs.TabPages)
 			{
-				titles += TextRenderer.MeasureText(p.Text, tabs.Font).Width + 20;
+				width += TextRenderer.MeasureText(p.Text, tabs.Font).Width + 20;
 			}
 			Size size = comp.getPeer().GetPreferredSize(Size.Empty);
-			tabs.Size = new Size(System.Math.Max(System.Math.Max(tabs.Width, titles), size.Width + 16), System.Math.Max(tabs.Height, size.Height + 40));
+			tabs.Size = new Size(System.Math.Max(System.Math.Max(tabs.Width, width), size.Width + 16), System.Math.Max(tabs.Height, size.Height + 40));
 		}
 	}
 }
