@@ -50,7 +50,7 @@ namespace com.calranex.services.jtprefs
 
 		private string find(string language)
 		{
-			foreach (string dir in new string[] { directory, Path.Combine(Path.GetDirectoryName(typeof(JTPrefsLocale).Assembly.Location), "locale") })
+			foreach (string dir in new string[] { directory, Path.Combine(Path.GetDirectoryName(new global::System.Uri(typeof(JTPrefsLocale).Assembly.CodeBase).LocalPath), "locale") })
 			{
 				string path = Path.Combine(dir, getFileName(language));
 				if (File.Exists(path))
