@@ -633,9 +633,10 @@ namespace TelsaNex.VisualStyles
                 else
                 {
                     // 32-bit Bitmap; 
-                    // create managed bitmap around native (unmanaged) section
+                    // copy the native (unmanaged) section into a managed bitmap before DeleteObject frees it,
                     // and flip it vertically since the section is stored bottom-up
-                    image = new Bitmap(bmi.bmWidth, bmi.bmHeight, (bmi.bmWidth * 4), PixelFormat.Format32bppPArgb, bmi.bmBits);
+                    using(Bitmap section = new Bitmap(bmi.bmWidth, bmi.bmHeight, (bmi.bmWidth * 4), PixelFormat.Format32bppPArgb, bmi.bmBits))
+                    image = section.Clone(new Rectangle(0, 0, bmi.bmWidth, bmi.bmHeight), PixelFormat.Format32bppPArgb);
                     // A 180 degree rotation followed by a horizontal flip is the same as one
                     // vertical flip.
                     image.RotateFlip(RotateFlipType.Rotate180FlipX);
@@ -1030,7 +1031,7 @@ namespace TelsaNex.VisualStyles
 
         public IEnumerator GetEnumerator()
         {
-            return null;
+            return _elements.GetEnumerator();
         }
 
         public object Clone()
