@@ -7,7 +7,7 @@ using TelsaNex.VisualStyles;
 namespace TelsaNex.Example
 {
     /// <summary>
-    /// Example for TelsaNex (J11): <c>telsanex THEMEFILE</c> lists the themes of a visual style file
+    /// Example for TelsaNex (J11): <c>telsanex-example THEMEFILE</c> lists the themes of a visual style file
     /// with their sections and images, converts a few colours with HSLColor, then opens the skinned
     /// form of FormPart.cs.
     /// </summary>
@@ -18,7 +18,7 @@ namespace TelsaNex.Example
         {
             if (args.Length != 1)
             {
-                Console.Error.WriteLine("usage: telsanex THEMEFILE");
+                Console.Error.WriteLine("usage: telsanex-example THEMEFILE");
                 return 2;
             }
             int result = ListThemes(args[0]);
