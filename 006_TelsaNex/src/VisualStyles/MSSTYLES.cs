@@ -636,7 +636,7 @@ namespace TelsaNex.VisualStyles
                     // copy the native (unmanaged) section into a managed bitmap before DeleteObject frees it,
                     // and flip it vertically since the section is stored bottom-up
                     using(Bitmap section = new Bitmap(bmi.bmWidth, bmi.bmHeight, (bmi.bmWidth * 4), PixelFormat.Format32bppPArgb, bmi.bmBits))
-                    image = section.Clone(new Rectangle(0, 0, bmi.bmWidth, bmi.bmHeight), PixelFormat.Format32bppPArgb);
+                        image = section.Clone(new Rectangle(0, 0, bmi.bmWidth, bmi.bmHeight), PixelFormat.Format32bppPArgb);
                     // A 180 degree rotation followed by a horizontal flip is the same as one
                     // vertical flip.
                     image.RotateFlip(RotateFlipType.Rotate180FlipX);
