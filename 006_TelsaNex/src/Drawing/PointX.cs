@@ -4,7 +4,8 @@ using System.Drawing;
 namespace TelsaNex.Drawing
 {
     /// <summary>
-    /// A point in client or screen coordinates.
+    /// A point in client or screen coordinates. Empty (and default) hold no point; every point made
+    /// by the constructor or by arithmetic is a point, (0, 0) as well.
     /// </summary>
     internal struct PointX
     {
@@ -12,19 +13,21 @@ namespace TelsaNex.Drawing
 
         private int _x;
         private int _y;
+        private bool _set;
 
         public PointX(int x, int y)
         {
             _x = x;
             _y = y;
+            _set = true;
         }
 
-        public int X { get { return _x; } set { _x = value; } }
-        public int Y { get { return _y; } set { _y = value; } }
+        public int X { get { return _x; } }
+        public int Y { get { return _y; } }
 
         public bool IsEmpty
         {
-            get { return _x == 0 && _y == 0; }
+            get { return !_set; }
         }
 
         public static explicit operator Size(PointX point)

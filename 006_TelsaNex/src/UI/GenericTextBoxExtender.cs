@@ -92,9 +92,7 @@ namespace TelsaNex.UI {
                 }
                 if(backColor.IsSystemColor) {
                     NativeMethods.SetBkColor(hDC, _renderer.GetSystemColor(backColor.ColorIndex).Value);
-                    // The background colour comes from the mapped system colour while the brush is
-                    // the disabled brush, so the two can differ.
-                    m.Result = _renderer.DisabledBkgrdBrush.Handle;
+                    m.Result = _renderer.GetSystemBrush(backColor.ColorIndex).Handle;
                     return;
                 }
                 NativeMethods.SetBkColor(hDC, backColor.Value);

@@ -311,9 +311,7 @@ namespace TelsaNex.UI {
 				this.ExecScrollCommand(_hitCode, false);
 				NativeMethods.SetTimer(m.HWnd, new UIntPtr(SCROLLBAR_TIMER_ID), SCROLLBAR_MOUSE_DELAY, IntPtr.Zero);
 			} else {
-				// Offset of the press point inside the thumb, used while dragging. If the press
-				// lands exactly on the thumb's top-left corner the offset is empty, and the drag
-				// is then treated as no drag.
+				// Offset of the press point inside the thumb, used while dragging.
 				_dragPos = mousePos - ((Size)_HScrollLayout.Thumb.Location);
 				this.ExecScrollCommand(_hitCode, false);
 			}

@@ -370,8 +370,7 @@ namespace TelsaNex.UI
             }
             else
             {
-                // The offset is taken from the thumb's top-left corner. A press exactly on that
-                // corner gives an empty offset, so no drag starts.
+                // The offset is taken from the thumb's top-left corner.
                 _dragPos = pt - (Size)_VScrollLayout.Thumb.Location; 
                 ExecScrollCommand(_hitCode, false);
             }

@@ -12,8 +12,9 @@ namespace TelsaNex.UI
     /// <summary>
     /// Base of the extenders of WinForms controls. Once the control has a handle and a renderer is
     /// set, it subclasses the handle, hands the messages to WndProc and calls InitializeControl;
-    /// RestoreControl runs when it lets go of the handle on Dispose. It also subclasses the parent to
-    /// reflect WM_CTLCOLOREDIT and WM_CTLCOLORSTATIC to the control as SM_REFLECT + message.
+    /// RestoreControl runs when it lets go of the handle (Dispose, or the handle is destroyed). It
+    /// also subclasses the parent to reflect WM_CTLCOLOREDIT and WM_CTLCOLORSTATIC to the control
+    /// as SM_REFLECT + message.
     /// </summary>
     internal abstract class WinFormsExtenderControl : Component, IExtenderControl
     {
@@ -175,10 +176,6 @@ namespace TelsaNex.UI
         protected override void Dispose(bool disposing)
         {
             if (disposing && !_disposed) {
-                IntPtr handle = Handle;
-                if (handle != IntPtr.Zero) {
-                    RestoreControl(handle);
-                }
                 Detach();
                 _control.HandleCreated -= new EventHandler(control_HandleCreated);
                 _control.HandleDestroyed -= new EventHandler(control_HandleDestroyed);
@@ -209,6 +206,10 @@ namespace TelsaNex.UI
 
         private void Detach()
         {
+            IntPtr handle = Handle;
+            if (handle != IntPtr.Zero) {
+                RestoreControl(handle);
+            }
             _window.ReleaseHandle();
             _parentWindow.ReleaseHandle();
             _parent = null;
