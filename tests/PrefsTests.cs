@@ -16,7 +16,7 @@ namespace Calranex.Tests
 	public class PrefsTests : IDisposable
 	{
 		/// <summary>Turns the window's exit after a save into an exception the window catches and prints.</summary>
-		private sealed class NoExit : java.lang.SecurityManager
+		internal sealed class NoExit : java.lang.SecurityManager
 		{
 			public override void checkExit(int status)
 			{
@@ -41,17 +41,17 @@ namespace Calranex.Tests
 			Directory.Delete(dir, true);
 		}
 
-		private static T F<T>(jtprefsFrame frame, string name)
+		internal static T F<T>(jtprefsFrame frame, string name)
 		{
 			return (T)typeof(jtprefsFrame).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frame);
 		}
 
-		private static string Click(JButton button)
+		internal static string Click(JButton button)
 		{
 			return VersionToolTests.Run(() => button.getMouseListeners()[0].mouseReleased(new MouseEvent(button, MouseEvent.MOUSE_RELEASED, 0, 0, 1, 1, 1, false)));
 		}
 
-		private static void Type(JTextField field, string text, int key = 'A')
+		internal static void Type(JTextField field, string text, int key = 'A')
 		{
 			field.setText(text);
 			field.getKeyListeners()[0].keyReleased(new KeyEvent(field, KeyEvent.KEY_RELEASED, 0, 0, key, '\0'));

@@ -52,9 +52,9 @@ namespace com.calranex.services.CAPFClient
 		})]
 		public CAPFEventHandlerFIPS(string certPassword)
 		{
-			// The store is the one JTAPISSLSocketFactory opens the TLS connection with.
+			// The store (and its default pass phrase) JTAPISSLSocketFactory opens the TLS connection with.
 			clientCertStoreName = com.calranex.cti.client.implementation.JTAPISSLSocketFactory.getClientCertStoreName();
-			clientCertStorePassPhrase = certPassword == null ? new char[0] : java.lang.String.instancehelper_toCharArray(certPassword);
+			clientCertStorePassPhrase = com.calranex.cti.client.implementation.JTAPISSLSocketFactory.passPhraseOf(certPassword);
 		}
 
 		// Builds a handler with no store password passed in.

@@ -75,7 +75,7 @@ namespace com.calranex.cti.client.implementation
 				debugPrint.append("JTAPISSLSocketFactory: no certificate, enrolling with CAPF server ").append(server).append(EOL);
 				CAPFClientMgrImpl capfClient = new CAPFClientMgrImpl();
 				com.calranex.services.CAPFClient.CAPFCertInstallStatus status = capfClient.installCertificate(server, port == null || port.Length == 0 ? CAPFClientMgr.CAPF_SERVER_PORT : java.lang.Integer.parseInt(port), userName, instanceID,
-					properties.getSecurityPropertyForInstance(userName, instanceID, com.calranex.jtapi.JTAPIProperties.SECURITY_AUTHORIZATION_CODE), certPath, new string(passPhrase));
+					properties.getSecurityPropertyForInstance(userName, instanceID, com.calranex.jtapi.JTAPIProperties.SECURITY_AUTHORIZATION_CODE), certPath, certStorePassphrase);
 				if (!status.isSuccess())
 				{
 					throw new java.io.IOException(new java.lang.StringBuffer().append("Certificate enrolment of ").append(alias).append(" with CAPF server ").append(server).append(" failed: ")
@@ -117,10 +117,11 @@ namespace com.calranex.cti.client.implementation
 			return build(null, null, trustStore(null, null), debugPrint);
 		}
 
-		/// <summary>The given pass phrase, or the default one when none is given.</summary>
-		private static char[] passPhraseOf(string certStorePassphrase)
+		/// <summary>The client store's pass phrase: the given one, or the default one when none is
+		/// given (the CAPF client stores with the same).</summary>
+		internal static char[] passPhraseOf(string certStorePassphrase)
 		{
-			return certStorePassphrase == null || certStorePassphrase.Length == 0 ? clientCertStorePassPhrase : java.lang.String.instancehelper_toCharArray(certStorePassphrase);
+			return certStorePassphrase == null || certStorePassphrase.Length == 0 ? (char[])clientCertStorePassPhrase.Clone() : java.lang.String.instancehelper_toCharArray(certStorePassphrase);
 		}
 
 		/// <summary>The server certificate store in certPath (if there is one) and the issuers of
