@@ -21,11 +21,6 @@ namespace java.security.cert
 			return new javax.security.auth.x500.X500Principal(certificate.IssuerName);
 		}
 
-		public virtual javax.security.auth.x500.X500Principal getSubjectX500Principal()
-		{
-			return new javax.security.auth.x500.X500Principal(certificate.SubjectName);
-		}
-
 		public virtual java.math.BigInteger getSerialNumber()
 		{
 			// .NET gives the serial number's bytes least significant first.

@@ -4,22 +4,14 @@ namespace javax.net.ssl
 	/// <summary>Tells a listener that a TLS handshake completed.</summary>
 	public partial class HandshakeCompletedEvent : java.lang.Object
 	{
-		private readonly SSLSocket socket;
-
 		private readonly string cipherSuite;
 
 		private readonly java.security.Principal peer;
 
 		internal HandshakeCompletedEvent(SSLSocket socket, string cipherSuite, java.security.Principal peer)
 		{
-			this.socket = socket;
 			this.cipherSuite = cipherSuite;
 			this.peer = peer;
-		}
-
-		public SSLSocket getSocket()
-		{
-			return socket;
 		}
 
 		/// <summary>What .NET says of the connection: its protocol, cipher, hash and key exchange.</summary>
