@@ -110,6 +110,8 @@ namespace Calranex.Tests
 				Assert.Equal(new[] { "SEP0001: Key:KeyPad1" }, manager.getDeviceData());
 
 				cti.Close();
+				// The receive thread may be the one that ends the session: its device events can follow Close.
+				for (int i = 0; i < 100 && !listener.heard.ToString().Contains(" closed "); i++) java.lang.Thread.sleep(50);
 				Assert.Contains("SEP0001 closed " + DEVICECLOSEREASON.PROVIDER_CLOSING + ";", listener.heard.ToString());
 				Assert.DoesNotContain("out of service", listener.heard.ToString());
 				foreach (string name in new[] { "yw", "yx", "yy", "yz", "za", "ym" })
