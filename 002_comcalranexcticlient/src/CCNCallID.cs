@@ -22,5 +22,16 @@ namespace com.calranex.cti.client
 		{
 			return callID;
 		}
+
+		public override bool equals(object obj)
+		{
+			CCNCallID other = obj as CCNCallID;
+			return other != null && other.callManagerID == callManagerID && other.callID == callID;
+		}
+
+		public override int hashCode()
+		{
+			return callManagerID * 31 + callID;
+		}
 	}
 }

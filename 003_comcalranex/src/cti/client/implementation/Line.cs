@@ -49,6 +49,31 @@ namespace com.calranex.cti.client.implementation
 			throw new UnsupportedOperationException();
 		}
 
+		public virtual ICCNDevice getDevice()
+		{
+			return device;
+		}
+
+		public virtual void Close()
+		{
+			throw new UnsupportedOperationException();
+		}
+
+		public virtual bool isOpen()
+		{
+			return false;
+		}
+
+		public virtual java.util.Enumeration EnumerateCalls()
+		{
+			throw new UnsupportedOperationException();
+		}
+
+		public virtual ICCNCall StartMonitor(CCNCallID monitoredCall, int monitorMode, int toneDirection)
+		{
+			throw new UnsupportedOperationException();
+		}
+
 		public virtual bool isRestricted()
 		{
 			return restricted;
