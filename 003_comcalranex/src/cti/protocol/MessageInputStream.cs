@@ -58,6 +58,15 @@ namespace com.calranex.cti.protocol
 				readFully(bytes);
 				return bytes;
 			}
+			if (type.isArray() && type.getComponentType() == j.lang.Integer.TYPE)
+			{
+				int[] ints = new int[readInt()];
+				for (int i = 0; i < ints.Length; i++)
+				{
+					ints[i] = readInt();
+				}
+				return ints;
+			}
 			if (type.isArray())
 			{
 				object[] items = (object[])j.lang.reflect.Array.newInstance(type.getComponentType(), readInt());

@@ -6,8 +6,8 @@ namespace com.calranex.cti.protocol
 	/// <summary>
 	/// Writes whole messages: the message's class name, then its serializable fields in order. An
 	/// int goes as four bytes and a boolean as one; a string, byte array, array or element goes as a
-	/// boolean telling whether it is there, then a string as writeUTF, a byte array or array as its
-	/// length and its items, an element as its own fields. MessageInputStream reads it back.
+	/// boolean telling whether it is there, then a string as writeUTF, a byte array, int array or array
+	/// as its length and its items, an element as its own fields. MessageInputStream reads it back.
 	/// </summary>
 	public class MessageOutputStream : j.io.DataOutputStream
 	{
@@ -60,6 +60,15 @@ namespace com.calranex.cti.protocol
 				byte[] bytes = (byte[])value;
 				writeInt(bytes.Length);
 				write(bytes, 0, bytes.Length);
+			}
+			else if (type.isArray() && type.getComponentType() == j.lang.Integer.TYPE)
+			{
+				int[] ints = (int[])value;
+				writeInt(ints.Length);
+				for (int i = 0; i < ints.Length; i++)
+				{
+					writeInt(ints[i]);
+				}
 			}
 			else if (type.isArray())
 			{

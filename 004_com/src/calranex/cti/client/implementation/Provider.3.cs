@@ -136,18 +136,19 @@ namespace com.calranex.cti.client.implementation
 		internal int deviceConfigInfo;
 		internal int zt;
 
-		// Devices, calls, park lines, pickup groups.
+		// Devices, calls, park lines, pickup groups; the open lines by the line id the server
+		// gave them (005's Open creates that table).
 		internal DeviceMap deviceMap;
 		internal CallMap callMap;
 		internal java.util.Hashtable zi;
 		internal com.calranex.cti.util.VectorLight zu;
+		internal java.util.Hashtable check5;
 
 		// Set by 005's constructor and Open; nothing in the tree reads them.
 		internal int za5;
 		internal bool addElement5;
 		internal bool zf;
 		internal object description;
-		internal java.util.Hashtable check5;
 
 		// Reply classes, looked up by name once.
 		private static java.lang.Class deviceMultiMediaCapability;

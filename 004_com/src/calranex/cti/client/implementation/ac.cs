@@ -6,7 +6,8 @@ namespace com.calranex.cti.client.implementation
 	/// <summary>
 	/// The event thread of a provider session: events from the receive thread queue up here and
 	/// are handled one after another, provider events by the provider, device events by their
-	/// device, so a slow listener never holds up the connection.
+	/// device, line and call events by their open line, so a slow listener never holds up the
+	/// connection.
 	/// </summary>
 	internal sealed class ac : java.lang.Thread
 	{
@@ -89,6 +90,22 @@ namespace com.calranex.cti.client.implementation
 				else if (provider.zz.ctiImplDebugTraceEnabled())
 				{
 					provider.zz.ctiImplDebugTrace(new java.lang.StringBuffer().append(provider).append(" no open device for ").append(message).toString());
+				}
+			}
+			else if (message is com.calranex.cti.protocol.LineEvent)
+			{
+				Line line;
+				lock (provider.check5)
+				{
+					line = (Line)provider.check5.get(((com.calranex.cti.protocol.LineEvent)message).lineID);
+				}
+				if (line != null)
+				{
+					line.handleEvent((com.calranex.cti.protocol.LineEvent)message);
+				}
+				else if (provider.zz.ctiImplDebugTraceEnabled())
+				{
+					provider.zz.ctiImplDebugTrace(new java.lang.StringBuffer().append(provider).append(" no open line for ").append(message).toString());
 				}
 			}
 		}

@@ -1,0 +1,23 @@
+using System;
+using j = java;
+
+namespace com.calranex.cti.protocol
+{
+	/// <summary>
+	/// A monitoring session on a line's call has started.
+	/// </summary>
+	[Serializable]
+	public sealed class CallMonitoringStartedEvent : com.calranex.cti.protocol.CallEvent
+	{
+		public int monitorMode;
+
+		public int toneDirection;
+
+		private static readonly j.lang.reflect.Field[] serializableFields = ProtocolElement.calculateSerializableFields(LoadClass("com.calranex.cti.protocol.CallMonitoringStartedEvent"));
+
+		internal override j.lang.reflect.Field[] getSerializableFields()
+		{
+			return serializableFields;
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using j = java;
+
+namespace com.calranex.cti.protocol
+{
+	/// <summary>
+	/// A conference has ended; the legs that went idle in it.
+	/// </summary>
+	[Serializable]
+	public sealed class LineConferenceEndedEvent : com.calranex.cti.protocol.LineEvent
+	{
+		public int transactionID;
+
+		public bool success;
+
+		public int[] idleCallIDs;
+
+		private static readonly j.lang.reflect.Field[] serializableFields = ProtocolElement.calculateSerializableFields(LoadClass("com.calranex.cti.protocol.LineConferenceEndedEvent"));
+
+		internal override j.lang.reflect.Field[] getSerializableFields()
+		{
+			return serializableFields;
+		}
+	}
+}
