@@ -1,8 +1,8 @@
 // Stand-in for the CTI Manager, the server that commands the phones: it listens on 127.0.0.1,
 // speaks the project's wire format through the project's own protocol classes and streams, and
 // serves the users, phones and lines of a small settings file (see README.md). It prints and keeps
-// the data pushed to a phone. Its console takes the call commands ring, answer, drop and monitor
-// (not played yet) and quit.
+// the data pushed to a phone. It plays calls on its phones' lines (Calls.cs) from its console or
+// from a test, and answers its clients' line and call requests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +13,7 @@ using com.calranex.cti.protocol;
 
 namespace ctimanager
 {
-	public sealed class CtiManager
+	public sealed partial class CtiManager
 	{
 		/// <summary>A user of the settings file: its password and the phones it controls.</summary>
 		internal sealed class User
@@ -26,6 +26,9 @@ namespace ctimanager
 		internal readonly Dictionary<string, LineInfo[]> phones = new Dictionary<string, LineInfo[]>();
 		internal readonly HashSet<string> unregistered = new HashSet<string>();
 		internal readonly HashSet<string> superproviders = new HashSet<string>();
+		// Every handle names this server.
+		internal const int CALL_MANAGER_ID = 1;
+
 		internal string version = "ctimanager";
 		internal int heartbeat = 30;
 		private int port = com.calranex.cti.client.implementation.Provider.WELL_KNOWN_SERVER_PORT;
@@ -49,6 +52,8 @@ namespace ctimanager
 		///   phone NAME LINE...         a phone and its lines, each NUMBER or NUMBER:PARTITION
 		///   unregistered NAME...       phones that open but never come into service
 		///   superprovider LOGIN...     users that may control any phone, not only their own
+		///   park NUMBER...             park numbers, each NUMBER or NUMBER:PARTITION
+		///   parkmonitor LOGIN...       users that may watch the park numbers
 		/// </summary>
 		public CtiManager(string settingsFile)
 		{
@@ -82,18 +87,25 @@ namespace ctimanager
 						unregistered.UnionWith(words.Skip(1));
 						break;
 					case "phone":
-						LineInfo[] lines = new LineInfo[words.Length - 2];
-						for (int i = 2; i < words.Length; i++)
-						{
-							int colon = words[i].IndexOf(':');
-							lines[i - 2] = new LineInfo { name = colon < 0 ? words[i] : words[i].Substring(0, colon), partition = colon < 0 ? "" : words[i].Substring(colon + 1) };
-						}
-						phones[words[1]] = lines;
+						phones[words[1]] = words.Skip(2).Select(lineInfo).ToArray();
+						break;
+					case "park":
+						parkNumbers.AddRange(words.Skip(1).Select(lineInfo));
+						break;
+					case "parkmonitor":
+						parkMonitors.UnionWith(words.Skip(1));
 						break;
 					default:
 						throw new FormatException(settingsFile + ": unknown setting \"" + words[0] + "\"");
 				}
 			}
+		}
+
+		/// <summary>A line as NUMBER or NUMBER:PARTITION.</summary>
+		private static LineInfo lineInfo(string word)
+		{
+			int colon = word.IndexOf(':');
+			return new LineInfo { name = colon < 0 ? word : word.Substring(0, colon), partition = colon < 0 ? "" : word.Substring(colon + 1) };
 		}
 
 		/// <summary>Starts listening; returns the port.</summary>
@@ -181,32 +193,63 @@ namespace ctimanager
 			}
 		}
 
+		/// <summary>Prints what the server plays.</summary>
+		private static void show(string text)
+		{
+			Console.WriteLine(text);
+		}
+
+		// The arguments each call command needs at least.
+		private static readonly Dictionary<string, int> ARGUMENTS = new Dictionary<string, int> { { "ring", 2 }, { "answer", 1 }, { "drop", 1 }, { "transfer", 2 }, { "conference", 2 }, { "park", 1 }, { "pickup", 2 }, { "monitor", 4 } };
+
 		/// <summary>Carries out a console command; false for quit.</summary>
 		public bool command(string line)
 		{
 			string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-			switch (words.Length == 0 ? "" : words[0])
+			string arg1 = words.Length > 1 ? words[1] : null;
+			string arg2 = words.Length > 2 ? words[2] : null;
+			int needed;
+			try
 			{
-				case "":
-					return true;
-				case "quit":
-					return false;
-				case "ring":
-				case "answer":
-				case "drop":
-				case "monitor":
-					playCall(words[0], words.Skip(1).ToArray());
-					return true;
-				default:
-					Console.WriteLine("commands: ring, answer, drop, monitor, quit");
-					return true;
+				switch (words.Length == 0 || !ARGUMENTS.TryGetValue(words[0], out needed) || words.Length > needed ? (words.Length == 0 ? "" : words[0]) : "?")
+				{
+					case "":
+						return true;
+					case "quit":
+						return false;
+					case "ring":
+						ring(arg1, arg2);
+						return true;
+					case "answer":
+						answer(arg1);
+						return true;
+					case "drop":
+						drop(arg1);
+						return true;
+					case "transfer":
+						transfer(arg1, arg2);
+						return true;
+					case "conference":
+						conference(arg1, arg2);
+						return true;
+					case "park":
+						park(arg1, arg2);
+						return true;
+					case "pickup":
+						pickup(arg1, arg2);
+						return true;
+					case "monitor":
+						monitor(arg1, arg2, int.Parse(words[3]), int.Parse(words[4]));
+						return true;
+				}
 			}
-		}
-
-		/// <summary>Plays a call event on a phone's line; the call messages do not exist yet.</summary>
-		private void playCall(string eventName, string[] args)
-		{
-			Console.WriteLine(eventName + ": call events are not played yet");
+			catch (Exception e) when (e is ArgumentException || e is FormatException)
+			{
+				Console.WriteLine(words[0] + ": " + e.Message);
+				return true;
+			}
+			Console.WriteLine("commands: ring FROM LINE, answer LINE, drop NUMBER, transfer LINE TO, conference LINE TO, park LINE [PARK], pickup LINE PARK, monitor LINE MONITORED-LINE MODE TONE, quit");
+			return true;
 		}
 
 		public static int Main(string[] args)

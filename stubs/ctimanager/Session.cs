@@ -3,6 +3,7 @@
 // once the provider is open.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -17,9 +18,11 @@ namespace ctimanager
 		internal const int LOGIN_REFUSED = unchecked((int)0x8CCC0050);
 		internal const int UNKNOWN_DEVICE = unchecked((int)0x8CCC0010);
 		internal const int NOT_SUPPORTED = unchecked((int)0x8CCC0020);
+		internal const int UNKNOWN_LINE = unchecked((int)0x8CCC0011);
+		internal const int UNKNOWN_CALL = unchecked((int)0x8CCC0012);
+		internal const int CALL_REFUSED = unchecked((int)0x8CCC0013);
 
-		// Every device handle names this server.
-		private const int CALL_MANAGER_ID = 1;
+		private const int CALL_MANAGER_ID = CtiManager.CALL_MANAGER_ID;
 
 		private readonly CtiManager manager;
 		private readonly java.net.Socket socket;
@@ -29,6 +32,7 @@ namespace ctimanager
 		private string login;
 		private CtiManager.User user;
 		private readonly Dictionary<int, string> devices = new Dictionary<int, string>();
+		private readonly Dictionary<int, LineInfo> lines = new Dictionary<int, LineInfo>();
 		private bool closed;
 
 		internal Session(CtiManager manager, java.net.Socket socket)
@@ -135,7 +139,17 @@ namespace ctimanager
 					open(r);
 					break;
 				case ProviderGetCapabilitiesRequest r:
-					send(new ProviderGetCapabilitiesResponse { sequenceNumber = r.sequenceNumber, providerCapabilitiesInfo = new ProviderCapabilitiesInfo { controlAnyDevice = manager.superproviders.Contains(login) } });
+					send(new ProviderGetCapabilitiesResponse { sequenceNumber = r.sequenceNumber, providerCapabilitiesInfo = new ProviderCapabilitiesInfo { controlAnyDevice = manager.superproviders.Contains(login), monitorParkDN = manager.parkMonitors.Contains(login), allowCallMonitoring = true } });
+					break;
+				case ProviderGetMonitorDNInfoRequest r:
+					send(new ProviderGetMonitorDNInfoResponse { sequenceNumber = r.sequenceNumber, monitorDNenumerationHandle = manager.nextId() });
+					break;
+				case GetMonitorDNFetchRequest r:
+					// One batch holds every park number the user may watch.
+					send(new GetMonitorDNFetchResponse { sequenceNumber = r.sequenceNumber, dninfo = manager.parkMonitors.Contains(login) ? manager.parkNumbers.Select(n => new DNInfo { name = n.name, partition = n.partition }).ToArray() : new DNInfo[0] });
+					break;
+				case GetMonitorDNCloseRequest r:
+					send(new GetMonitorDNCloseResponse { sequenceNumber = r.sequenceNumber });
 					break;
 				case ProviderGetAllDevicesAndLinesRequest r:
 					send(new ProviderGetAllDevicesAndLinesResponse { sequenceNumber = r.sequenceNumber });
@@ -200,6 +214,33 @@ namespace ctimanager
 						fail(r, UNKNOWN_DEVICE, "Device " + r.deviceID + " is not open");
 					}
 					break;
+				case LineOpenRequest r:
+					openLine(r);
+					break;
+				case LineCloseRequest r:
+					bool lineRemoved;
+					lock (lines)
+					{
+						lineRemoved = lines.Remove(r.lineID);
+					}
+					if (lineRemoved)
+					{
+						send(new LineCloseResponse { sequenceNumber = r.sequenceNumber });
+					}
+					else
+					{
+						fail(r, UNKNOWN_LINE, "Line " + r.lineID + " is not open");
+					}
+					break;
+				case CallAnswerRequest r:
+					callRequest(r, r.lineID, r.callID, leg => manager.answer(leg), new CallAnswerResponse { sequenceNumber = r.sequenceNumber });
+					break;
+				case CallDropRequest r:
+					callRequest(r, r.lineID, r.callID, leg => manager.drop(leg), new CallDropResponse { sequenceNumber = r.sequenceNumber });
+					break;
+				case LineStartMonitorRequest r:
+					monitor(r);
+					break;
 				case ProviderCloseRequest r:
 					send(new ProviderCloseResponse { sequenceNumber = r.sequenceNumber });
 					close();
@@ -207,6 +248,122 @@ namespace ctimanager
 				default:
 					fail(request, NOT_SUPPORTED, request.getClass().getName() + " is not supported");
 					break;
+			}
+		}
+
+		/// <summary>
+		/// Opens a line of a phone the user controls, or a park number it may watch; the line is in
+		/// service, and is told of the calls it has.
+		/// </summary>
+		private void openLine(LineOpenRequest r)
+		{
+			bool known = controls(r.deviceName) && manager.phones[r.deviceName].Any(l => l.name == r.lineName && l.partition == r.partition)
+				|| manager.parkMonitors.Contains(login) && manager.parkNumbers.Any(n => n.name == r.lineName && n.partition == r.partition);
+			if (!known)
+			{
+				fail(r, UNKNOWN_LINE, "Line " + r.lineName + ":" + r.partition + " of " + r.deviceName + " is not controlled by " + login);
+				return;
+			}
+			lock (manager.callLock)
+			{
+				int id = manager.nextId();
+				lock (lines)
+				{
+					lines[id] = new LineInfo { name = r.lineName, partition = r.partition };
+				}
+				send(new LineOpenResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, lineID = id });
+				send(new LineInServiceEvent { callManagerID = CALL_MANAGER_ID, lineID = id });
+				foreach (ExistingCallEvent e in manager.existingCalls(r.lineName, r.partition))
+				{
+					e.callManagerID = CALL_MANAGER_ID;
+					e.lineID = id;
+					send(e);
+				}
+				send(new LineExistingCallCompletedEvent { callManagerID = CALL_MANAGER_ID, lineID = id });
+			}
+		}
+
+		/// <summary>Carries out a request on a call of one of the session's open lines, then answers it.</summary>
+		private void callRequest(Request r, int lineID, int callID, Action<CtiManager.Party> play, Response response)
+		{
+			lock (manager.callLock)
+			{
+				CtiManager.Party leg = this.leg(r, lineID, callID);
+				if (leg == null)
+				{
+					return;
+				}
+				try
+				{
+					play(leg);
+				}
+				catch (ArgumentException e)
+				{
+					fail(r, CALL_REFUSED, e.Message);
+					return;
+				}
+				send(response);
+			}
+		}
+
+		/// <summary>The leg of a call on an open line of the session; a failure answers the request when there is none.</summary>
+		private CtiManager.Party leg(Request r, int lineID, int callID)
+		{
+			LineInfo line;
+			lock (lines)
+			{
+				lines.TryGetValue(lineID, out line);
+			}
+			CtiManager.Party leg = manager.leg(callID);
+			if (line == null || leg == null || leg.number != line.name || leg.partition != line.partition)
+			{
+				fail(r, UNKNOWN_CALL, "Call " + callID + " is not on line " + lineID);
+				return null;
+			}
+			return leg;
+		}
+
+		/// <summary>Starts a monitoring call from an open line on a call the user may see; answers with the new leg.</summary>
+		private void monitor(LineStartMonitorRequest r)
+		{
+			lock (manager.callLock)
+			{
+				LineInfo line;
+				lock (lines)
+				{
+					lines.TryGetValue(r.lineID, out line);
+				}
+				CtiManager.Party monitored = manager.leg(r.monitoredCallID);
+				if (line == null || monitored == null)
+				{
+					fail(r, UNKNOWN_CALL, "No call " + r.monitoredCallID + " to monitor from line " + r.lineID);
+					return;
+				}
+				try
+				{
+					CtiManager.Party supervisor = manager.monitor(manager.party(line.name), monitored, r.monitorMode, r.toneDirection);
+					send(new LineStartMonitorResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, callID = supervisor.callID });
+				}
+				catch (ArgumentException e)
+				{
+					fail(r, CALL_REFUSED, e.Message);
+				}
+			}
+		}
+
+		/// <summary>Sends a line event to each of the session's open lines with this number.</summary>
+		internal void tell(string number, string partition, LineEvent e)
+		{
+			int[] ids;
+			lock (lines)
+			{
+				ids = lines.Where(l => l.Value.name == number && l.Value.partition == partition).Select(l => l.Key).ToArray();
+			}
+			foreach (int id in ids)
+			{
+				e.callManagerID = CALL_MANAGER_ID;
+				e.lineID = id;
+				send(e);
 			}
 		}
 
@@ -252,6 +409,7 @@ namespace ctimanager
 				failureDescription = refusal,
 				providerId = providerId,
 				loginUserName = new UnicodeString(login),
+				bMonitorCallParkDNs = refusal == null && manager.parkMonitors.Contains(login),
 				totalControllableDevices = refusal == null ? found.phones.Length : 0
 			});
 			if (refusal == null)
