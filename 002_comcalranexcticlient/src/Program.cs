@@ -425,7 +425,7 @@ namespace com.calranex.cti.client
         /// <returns>Readable string of the call state.</returns>
         public static string callState(int state)
         {
-            return global::java.lang.String.valueOf(state);
+            return constantName(typeof(CALLSTATE), state);
         }
         
         /// <summary>

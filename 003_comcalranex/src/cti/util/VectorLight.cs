@@ -25,6 +25,34 @@ namespace com.calranex.cti.util
 			elementData[elementCount++] = obj;
 		}
 
+		/// <summary>Removes the first element that equals obj; false when there is none.</summary>
+		public virtual bool removeElement(object obj)
+		{
+			for (int i = 0; i < elementCount; i++)
+			{
+				if (obj.Equals(elementData[i]))
+				{
+					global::System.Array.Copy(elementData, i + 1, elementData, i, elementCount - i - 1);
+					elementData[--elementCount] = null;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>Adds each element of the iterator that is not in the list yet.</summary>
+		public virtual void addConditionally(Iterator elements)
+		{
+			while (elements.hasMoreElements())
+			{
+				object obj = elements.nextElement();
+				if (!contains(obj))
+				{
+					addElement(obj);
+				}
+			}
+		}
+
 		public virtual void removeAllElements()
 		{
 			for (int i = 0; i < elementCount; i++)
