@@ -46,6 +46,8 @@ namespace Calranex.Tests
 			MessageOutputStream output = new MessageOutputStream(sink);
 			output.writeMessage(open);
 			output.writeMessage(fetch);
+			output.writeMessage(new ExistingCallEvent { lineID = 3, callID = 4, cause = 5, info = new com.calranex.cti.protocol.CallInfo { callingParty = "1001" } });
+			output.writeMessage(new LineTransferEndedEvent { idleCallIDs = new[] { 8, -1 } });
 			output.writeMessage(new Heartbeat());
 
 			MessageInputStream input = new MessageInputStream(new Source(sink.bytes.ToArray()));
@@ -66,6 +68,10 @@ namespace Calranex.Tests
 			Assert.Equal(2, fetchRead.dninfo.Length);
 			Assert.Equal("5001/P", fetchRead.dninfo[0].name + "/" + fetchRead.dninfo[0].partition);
 			Assert.Null(fetchRead.dninfo[1]);
+			ExistingCallEvent existing = (ExistingCallEvent)input.readMessage();
+			Assert.Equal(new[] { 3, 4, 5 }, new[] { existing.lineID, existing.callID, existing.cause });
+			Assert.Equal("1001", existing.info.callingParty);
+			Assert.Equal(new[] { 8, -1 }, ((LineTransferEndedEvent)input.readMessage()).idleCallIDs);
 			Assert.IsType<Heartbeat>(input.readMessage());
 			Assert.Throws<java.io.EOFException>(() => input.readMessage());
 		}
