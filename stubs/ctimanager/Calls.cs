@@ -227,7 +227,7 @@ namespace ctimanager
 		{
 			lock (callLock)
 			{
-				monitor(party(line), connected(monitoredLine), monitorMode, toneDirection);
+				monitor(party(line), connected(monitoredLine), monitorMode, toneDirection, null);
 			}
 		}
 
@@ -240,11 +240,16 @@ namespace ctimanager
 			}
 		}
 
-		internal Party monitor(Party supervisor, Party monitored, int monitorMode, int toneDirection)
+		/// <summary>The session starts; started (if given) learns the monitoring leg before the events are sent.</summary>
+		internal void monitor(Party supervisor, Party monitored, int monitorMode, int toneDirection, Action<Party> started)
 		{
 			if (supervisor.phone == null)
 			{
 				throw new ArgumentException(supervisor.number + " is not a line of a phone");
+			}
+			if (monitored.state != CALLSTATE.CONNECTED)
+			{
+				throw new ArgumentException("The call of " + monitored.number + " is not connected");
 			}
 			Call call = new Call { id = nextId(), monitored = monitored, monitorMode = monitorMode, toneDirection = toneDirection };
 			calls.Add(call);
@@ -252,11 +257,11 @@ namespace ctimanager
 			call.parties.Add(supervisor);
 			call.calling = supervisor;
 			call.called = new Party { number = monitored.number, partition = monitored.partition, name = "Monitoring " + monitored.number };
+			started?.Invoke(supervisor);
 			offer(supervisor);
 			setState(supervisor, CALLSTATE.CONNECTED);
 			tell(monitored, new CallMonitoringStartedEvent { monitorMode = monitorMode, toneDirection = toneDirection });
 			show("monitor: " + supervisor.number + " monitors " + monitored.number + " (call " + monitored.call.id + ")");
-			return supervisor;
 		}
 
 		/// <summary>A leg of a line by its call id, as a client's request names it.</summary>

@@ -25,6 +25,7 @@ namespace ctimanager
 		internal readonly Dictionary<string, User> users = new Dictionary<string, User>();
 		internal readonly Dictionary<string, LineInfo[]> phones = new Dictionary<string, LineInfo[]>();
 		internal readonly HashSet<string> unregistered = new HashSet<string>();
+		internal readonly HashSet<string> outOfService = new HashSet<string>();
 		internal readonly HashSet<string> superproviders = new HashSet<string>();
 		// Every handle names this server.
 		internal const int CALL_MANAGER_ID = 1;
@@ -51,6 +52,7 @@ namespace ctimanager
 		///   user LOGIN PASSWORD PHONE...   a user and the phones it controls
 		///   phone NAME LINE...         a phone and its lines, each NUMBER or NUMBER:PARTITION
 		///   unregistered NAME...       phones that open but never come into service
+		///   outofservice NUMBER...     lines that open but never come into service
 		///   superprovider LOGIN...     users that may control any phone, not only their own
 		///   park NUMBER...             park numbers, each NUMBER or NUMBER:PARTITION
 		///   parkmonitor LOGIN...       users that may watch the park numbers
@@ -85,6 +87,9 @@ namespace ctimanager
 						break;
 					case "unregistered":
 						unregistered.UnionWith(words.Skip(1));
+						break;
+					case "outofservice":
+						outOfService.UnionWith(words.Skip(1));
 						break;
 					case "phone":
 						phones[words[1]] = words.Skip(2).Select(lineInfo).ToArray();

@@ -253,7 +253,7 @@ namespace ctimanager
 
 		/// <summary>
 		/// Opens a line of a phone the user controls, or a park number it may watch; the line is in
-		/// service, and is told of the calls it has.
+		/// service (unless the settings keep it out of service), and is told of the calls it has.
 		/// </summary>
 		private void openLine(LineOpenRequest r)
 		{
@@ -272,7 +272,10 @@ namespace ctimanager
 					lines[id] = new LineInfo { name = r.lineName, partition = r.partition };
 				}
 				send(new LineOpenResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, lineID = id });
-				send(new LineInServiceEvent { callManagerID = CALL_MANAGER_ID, lineID = id });
+				if (!manager.outOfService.Contains(r.lineName))
+				{
+					send(new LineInServiceEvent { callManagerID = CALL_MANAGER_ID, lineID = id });
+				}
 				foreach (ExistingCallEvent e in manager.existingCalls(r.lineName, r.partition))
 				{
 					e.callManagerID = CALL_MANAGER_ID;
@@ -323,7 +326,7 @@ namespace ctimanager
 			return leg;
 		}
 
-		/// <summary>Starts a monitoring call from an open line on a call the user may see; answers with the new leg.</summary>
+		/// <summary>Starts a monitoring call from an open line; answers with the new leg before its events.</summary>
 		private void monitor(LineStartMonitorRequest r)
 		{
 			lock (manager.callLock)
@@ -341,8 +344,7 @@ namespace ctimanager
 				}
 				try
 				{
-					CtiManager.Party supervisor = manager.monitor(manager.party(line.name), monitored, r.monitorMode, r.toneDirection);
-					send(new LineStartMonitorResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, callID = supervisor.callID });
+					manager.monitor(manager.party(line.name), monitored, r.monitorMode, r.toneDirection, leg => send(new LineStartMonitorResponse { sequenceNumber = r.sequenceNumber, callManagerID = CALL_MANAGER_ID, callID = leg.callID }));
 				}
 				catch (ArgumentException e)
 				{
