@@ -1,0 +1,99 @@
+using com.calranex.cti.client;
+
+namespace com.calranex.jtapi
+{
+	/// <summary>
+	/// CallManager's conference and transfer members: the parties a conference or a transfer adds
+	/// to the call, and what a TransferManager or ConferenceManager asks of the call's manager.
+	/// </summary>
+	public sealed partial class CallManager
+	{
+		/// <summary>
+		/// Parties added by a conference: every participant outside the provider that the call
+		/// already knows is brought to the participant's state, with the conference's cause.
+		/// </summary>
+		internal void callReason(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
+		{
+			addParticipant(call, participant, reason);
+			for (int i = 0; participants != null && i < participants.Length; i++)
+			{
+				addParticipant(call, participants[i], reason);
+			}
+		}
+
+		/// <summary>Parties added by a barge, a park or a join: as for a conference.</summary>
+		internal void callState(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
+		{
+			callReason(call, address, participant, participants, controller, reason);
+		}
+
+		/// <summary>
+		/// Parties added by a transfer: as for a conference; the transfer controller, when it is
+		/// outside the provider, leaves the call.
+		/// </summary>
+		internal void callRecordingType(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, AddressImpl transferController)
+		{
+			callReason(call, address, participant, participants, null, 2);
+			if (transferController != null && !transferController.I() && addElement(transferController) != null)
+			{
+				addConnection(transferController, 1, call, 1, 100, 0, 212, 2);
+			}
+		}
+
+		private void addParticipant(ICCNCall call, JTAPICCNParticipantInfo participant, int reason)
+		{
+			if (participant == null)
+			{
+				return;
+			}
+			AddressImpl participantAddress = participant.huntMemberDn == null || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0
+				? I(participant.number, participant.partition, participant.endpointType, participant.name)
+				: I(participant.number, participant.partition);
+			if (!participantAddress.I() && addElement(participantAddress) != null)
+			{
+				addConnection(participantAddress, 1, call, participant.state, 100, 0, getCallID(100, reason), reason);
+			}
+		}
+
+		/// <summary>The call's terminal connections.</summary>
+		internal java.util.Enumeration C()
+		{
+			return callReferenceElements();
+		}
+
+		/// <summary>Binds the call to a transfer (events are sent as transferring) or unbinds it.</summary>
+		internal void I(bool transferring, TransferManager transferManager)
+		{
+			cry = transferring;
+			crz = transferManager;
+		}
+
+		/// <summary>Binds the call to a conference (events are sent as merging) or unbinds it.</summary>
+		internal void Z(bool merging, ConferenceManager conferenceManager)
+		{
+			csa = merging;
+			csb = conferenceManager;
+		}
+
+		/// <summary>Clears the call: every observed connection goes idle with the reason.</summary>
+		internal void I(int reason)
+		{
+			java.util.Enumeration connections = crt.elements();
+			while (connections.hasMoreElements())
+			{
+				ICCNCall call = ((ConnectionImpl)connections.nextElement()).C();
+				if (call != null)
+				{
+					Z(call, reason, 100);
+					return;
+				}
+			}
+		}
+
+		/// <summary>A state change the line did not report, made up for the address's leg.</summary>
+		internal void I(ICCNCall call, int state, int cause, AddressImpl address, string extraInfo, int reason, JTAPICallInfo callInfo)
+		{
+			CLEAR_SEMAPHORE(call, state, 0, address, cause, cause, extraInfo, reason, callInfo, crr.Q);
+		}
+	}
+}

@@ -1,0 +1,36 @@
+namespace com.calranex.jtapi
+{
+	/// <summary>
+	/// The transfer timer: a transfer whose events are held back for a hunt connection is given the
+	/// seconds to end; if it has not ended by then (I is not set), its manager is cleaned up so it
+	/// does not wait for ever.
+	/// </summary>
+	internal sealed class bn : java.lang.Thread
+	{
+		internal com.calranex.cti.util.Condition I = new com.calranex.cti.util.Condition();
+
+		private readonly TransferManager transferManager;
+
+		private readonly int seconds;
+
+		internal bn(TransferManager transferManager, int seconds)
+			: base(new java.lang.StringBuffer().append("TransferTimer ").append(transferManager.getTransactionID()).toString())
+		{
+			this.transferManager = transferManager;
+			this.seconds = seconds;
+			setDaemon(true);
+		}
+
+		public override void run()
+		{
+			if (!I.waitTrue(seconds * 1000L))
+			{
+				lock (transferManager.getTransferTimerLock())
+				{
+					transferManager.provider.jtapiImplDebugTrace(new java.lang.StringBuffer().append("TransferTimer: transfer not ended after ").append(seconds).append(" seconds, TransactionID=").append(transferManager.getTransactionID()).toString());
+					transferManager.cleanup();
+				}
+			}
+		}
+	}
+}
