@@ -1,6 +1,6 @@
-// Stand-in for the Java launcher: "launcher [-Dname=value ...] CLASS [args...]" sets the
-// system properties, finds CLASS by its Java name in the project's assemblies and calls its
-// static main(string[]).
+// Stand-in for the Java launcher: "launcher [-cp ASSEMBLY[:ASSEMBLY...]] [-Dname=value ...] CLASS
+// [args...]" sets the system properties, finds CLASS by its Java name in the project's assemblies
+// and those of the class path, and calls its static main(string[]).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -10,19 +10,25 @@ public static class Launcher
 	public static int Main(string[] args)
 	{
 		int i = 0;
-		for (; i < args.Length && args[i].StartsWith("-D"); i++)
+		string classPath = "";
+		for (; i < args.Length && (args[i].StartsWith("-D") || args[i] == "-cp"); i++)
 		{
+			if (args[i] == "-cp" && i + 1 < args.Length)
+			{
+				classPath = args[++i];
+				continue;
+			}
 			int eq = args[i].IndexOf('=');
 			string name = eq < 0 ? args[i].Substring(2) : args[i].Substring(2, eq - 2);
 			java.lang.System.setProperty(name, eq < 0 ? "" : args[i].Substring(eq + 1));
 		}
 		if (i >= args.Length)
 		{
-			Console.Error.WriteLine("Usage: launcher [-Dname=value ...] CLASS [args...]");
+			Console.Error.WriteLine("Usage: launcher [-cp ASSEMBLY[:ASSEMBLY...]] [-Dname=value ...] CLASS [args...]");
 			return 1;
 		}
 		string className = args[i];
-		Type type = FindClass(className);
+		Type type = FindClass(className, classPath);
 		MethodInfo main = type?.GetMethod("main", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string[]) }, null);
 		if (main == null)
 		{
@@ -42,11 +48,11 @@ public static class Launcher
 		return 0;
 	}
 
-	private static Type FindClass(string name)
+	private static Type FindClass(string name, string classPath)
 	{
-		foreach (string file in new[] { "Calranex.Jtapi.dll" })
+		foreach (string file in new[] { System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Calranex.Jtapi.dll") }.Concat(classPath.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries)))
 		{
-			Assembly assembly = Assembly.LoadFrom(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+			Assembly assembly = Assembly.LoadFrom(file);
 			Type type = assembly.GetType(name, false);
 			if (type != null)
 			{

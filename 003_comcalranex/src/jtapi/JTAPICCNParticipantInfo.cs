@@ -8,7 +8,7 @@ namespace com.calranex.jtapi
 	/// Sealed holder for one call participant's details. Every field is public and mutable except
 	/// unicodeUnModifiedNumberDisplayName and locale, which are internal.
 	/// </summary>
-	public sealed class JTAPICCNParticipantInfo : object
+	public sealed class JTAPICCNParticipantInfo : java.lang.Object
 	{
 		public string modifiedNumber;
 
@@ -113,15 +113,26 @@ namespace com.calranex.jtapi
 		})]
 		public override bool equals(object rhs)
 		{
-			// Returns true for any argument, null included.
-			return true;
+			// The same party of the same call: number, partition, call id and bridge participant.
+			JTAPICCNParticipantInfo other = rhs as JTAPICCNParticipantInfo;
+			return other != null && object.Equals(number, other.number) && object.Equals(partition, other.partition) && object.Equals(callId, other.callId) && object.Equals(bridgeParticipantID, other.bridgeParticipantID);
 		}
 
 		[LineNumberTable(84)]
 		public override int hashCode()
 		{
-			// Every instance hashes to 0.
-			return 0;
+			return (number == null ? 0 : number.GetHashCode()) ^ (callId == null ? 0 : callId.hashCode());
+		}
+
+		// CallManager reads the unicode display name as I and the locale as Z.
+		internal string I
+		{
+			get { return unicodeUnModifiedNumberDisplayName; }
+		}
+
+		internal int Z
+		{
+			get { return locale; }
 		}
 	}
 }

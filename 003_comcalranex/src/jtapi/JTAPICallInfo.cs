@@ -38,31 +38,25 @@ namespace com.calranex.jtapi
 		[LineNumberTable(131)]
 		public virtual int getReason()
 		{
-			// Numeric accessors such as this one, getOrigin, getActiveTone and getFeaturePriority
-			// return 0 in every case.
-			return 0;
+			return ccnCallInfo.getReason();
 		}
 
 		[LineNumberTable(203)]
 		public virtual bool getCalledPartyPi()
 		{
-			// Accessors ending in Pi return true in every case, as do getCallPresentable,
-			// isRemoteInUse and isPrivacyOn.
-			return true;
+			return ccnCallInfo.getCalledPartyPi();
 		}
 
 		[LineNumberTable(195)]
 		public virtual bool getCallingPartyPi()
 		{
-			return true;
+			return ccnCallInfo.getCallingPartyPi();
 		}
 
 		[LineNumberTable(85)]
 		public virtual string getOriginalParty()
 		{
-			// String accessors return null in every case, so callers comparing or formatting party
-			// data must check for null first.
-			return null;
+			return ccnCallInfo.getOriginalParty();
 		}
 
 		[LineNumberTable(new byte[]
@@ -75,13 +69,13 @@ namespace com.calranex.jtapi
 		})]
 		public virtual string getCalledPartyPartition()
 		{
-			return null;
+			return ccnCallInfo.getCalledPartyPartition();
 		}
 
 		[LineNumberTable(293)]
 		public virtual bool getCallPresentable()
 		{
-			return true;
+			return ccnCallInfo.getCallPresentable();
 		}
 
 		[LineNumberTable(new byte[]
@@ -93,63 +87,60 @@ namespace com.calranex.jtapi
 		})]
 		public virtual string getCallingParty()
 		{
-			return null;
+			return ccnCallInfo.getCallingParty();
 		}
 
-		/// <summary>
-		/// Returns null, so code that needs the wrapped info cannot get it through this accessor.
-		/// </summary>
 		public virtual ICCNCallInfo getCCNCallInfo()
 		{
-			return null;
+			return ccnCallInfo;
 		}
 
 		[LineNumberTable(110)]
 		public virtual string getCallingPartyName()
 		{
-			return null;
+			return ccnCallInfo.getCallingPartyName();
 		}
 
 		[LineNumberTable(231)]
 		public virtual string getCurrentCallingPartyUnicodeDisplayName()
 		{
-			return null;
+			return ccnCallInfo.getCurrentCallingPartyUnicodeDisplayName();
 		}
 
 		[LineNumberTable(239)]
 		public virtual int getCurrentCallingPartyUnicodeDisplayNamelocale()
 		{
-			return 0;
+			return ccnCallInfo.getCurrentCallingPartyUnicodeDisplayNamelocale();
 		}
 
 		[LineNumberTable(199)]
 		public virtual bool getCallingPartyNamePi()
 		{
-			return true;
+			return ccnCallInfo.getCallingPartyNamePi();
 		}
 
 		[LineNumberTable(127)]
 		public virtual string getCalledPartyName()
 		{
-			return null;
+			return ccnCallInfo.getCalledPartyName();
 		}
 
 		[LineNumberTable(227)]
 		public virtual string getCurrentCalledPartyUnicodeDisplayName()
 		{
-			return null;
+			return ccnCallInfo.getCurrentCalledPartyUnicodeDisplayName();
 		}
 
 		[LineNumberTable(235)]
 		public virtual int getCurrentCalledPartyUnicodeDisplayNamelocale()
 		{
-			return 0;
+			return ccnCallInfo.getCurrentCalledPartyUnicodeDisplayNamelocale();
 		}
 
 		[LineNumberTable(207)]
 		public virtual bool getCalledPartyNamePi()
 		{
-			return true;
+			return ccnCallInfo.getCalledPartyNamePi();
 		}
 
 		[LineNumberTable(new byte[]
@@ -161,25 +152,25 @@ namespace com.calranex.jtapi
 		})]
 		public virtual string getCalledParty()
 		{
-			return null;
+			return ccnCallInfo.getCalledParty();
 		}
 
 		[LineNumberTable(277)]
 		public virtual string getfwdDestinationPartyPartition()
 		{
-			return null;
+			return ccnCallInfo.getfwdDestinationPartyPartition();
 		}
 
 		[LineNumberTable(171)]
 		public virtual string getModifiedCallingParty()
 		{
-			return null;
+			return ccnCallInfo.getModifiedCallingParty();
 		}
 
 		[LineNumberTable(179)]
 		public virtual string getModifiedCalledParty()
 		{
-			return null;
+			return ccnCallInfo.getModifiedCalledParty();
 		}
 
 		[LineNumberTable(new byte[]
@@ -192,164 +183,176 @@ namespace com.calranex.jtapi
 		})]
 		public virtual string getCallingPartyPartition()
 		{
-			return null;
+			return ccnCallInfo.getCallingPartyPartition();
 		}
 
 		[LineNumberTable(289)]
 		public virtual string getGlobalizedCallingParty()
 		{
-			return null;
+			return ccnCallInfo.getGlobalizedCallingParty();
 		}
 
 		[LineNumberTable(135)]
 		public virtual int getOrigin()
 		{
-			return 0;
+			return ccnCallInfo.getOrigin();
 		}
 
 		[LineNumberTable(281)]
 		public virtual string getPrefixCode()
 		{
-			return null;
+			return ccnCallInfo.getPrefixCode();
 		}
 
 		[LineNumberTable(155)]
 		public virtual string getCallingPartyDeviceName()
 		{
-			return null;
+			return ccnCallInfo.getCallingPartyDeviceName();
 		}
 
 		[LineNumberTable(211)]
 		public virtual bool getOriginalCalledPartyPi()
 		{
-			return true;
+			return ccnCallInfo.getOriginalCalledPartyPi();
 		}
 
 		[LineNumberTable(215)]
 		public virtual bool getOriginalCalledPartyNamePi()
 		{
-			return true;
+			return ccnCallInfo.getOriginalCalledPartyNamePi();
 		}
 
 		[LineNumberTable(248)]
 		public virtual string getOriginalCalledPartyPartition()
 		{
-			return null;
+			return ccnCallInfo.getOriginalCalledPartyPartition();
 		}
 
 		[LineNumberTable(143)]
 		public virtual string getLastRedirectedParty()
 		{
-			return null;
+			return ccnCallInfo.getLastRedirectedParty();
 		}
 
 		[LineNumberTable(219)]
 		public virtual bool getLastRedirectingPartyPi()
 		{
-			return true;
+			return ccnCallInfo.getLastRedirectingPartyPi();
 		}
 
 		[LineNumberTable(223)]
 		public virtual bool getLastRedirectingPartyNamePi()
 		{
-			return true;
+			return ccnCallInfo.getLastRedirectingPartyNamePi();
 		}
 
 		[LineNumberTable(271)]
 		public virtual string getLastRedirectedPartyPartition()
 		{
-			return null;
+			return ccnCallInfo.getLastRedirectedPartyPartition();
 		}
 
 		[LineNumberTable(151)]
 		public virtual string getLastRedirectedPartyName()
 		{
-			return null;
+			return ccnCallInfo.getLastRedirectedPartyName();
 		}
 
-		/// <summary>
-		/// Returns null in every case; use the result only after a null check.
-		/// </summary>
 		public virtual ICCNCall getCall()
 		{
-			return null;
+			return call;
 		}
 
 		[LineNumberTable(81)]
 		public virtual string getDeviceName()
 		{
-			return null;
+			return ccnCallInfo.getDeviceName();
 		}
 
 		[LineNumberTable(93)]
 		public virtual string getOriginalPartyName()
 		{
-			return null;
+			return ccnCallInfo.getOriginalPartyName();
 		}
 
 		[LineNumberTable(139)]
 		public virtual int getActiveTone()
 		{
-			return 0;
+			return ccnCallInfo.getActiveTone();
 		}
 
 		[LineNumberTable(159)]
 		public virtual bool isRemoteInUse()
 		{
-			return true;
+			return ccnCallInfo.isRemoteInUse();
 		}
 
 		[LineNumberTable(163)]
 		public virtual bool isPrivacyOn()
 		{
-			return true;
+			return ccnCallInfo.isPrivacyOn();
 		}
 
 		[LineNumberTable(167)]
 		public virtual int getCallSelectStatus()
 		{
-			return 0;
+			return ccnCallInfo.getCallSelectStatus();
 		}
 
 		[LineNumberTable(187)]
 		public virtual string getModifiedOriginalCalledParty()
 		{
-			return null;
+			return ccnCallInfo.getModifiedOriginalCalledParty();
 		}
 
 		[LineNumberTable(191)]
 		public virtual string getModifiedLastRedirectedParty()
 		{
-			return null;
+			return ccnCallInfo.getModifiedLastRedirectedParty();
 		}
 
-		/// <summary>
-		/// Returns null in every case, as do the two InetAddress accessors below.
-		/// </summary>
 		[LineNumberTable(243)]
 		public virtual CCNPartyDnInfo getLrpDnInfo()
 		{
-			return null;
+			return ccnCallInfo.getLrpDnInfo();
 		}
 
 		[LineNumberTable(285)]
 		public virtual InetAddress getCallingPartyIpAddr()
 		{
-			// The IPv4 and IPv6 forms are separate accessors that both return
-			// java.net.InetAddress.
-			return null;
+			return ccnCallInfo.getCallingPartyIpAddr();
 		}
 
 		[LineNumberTable(297)]
 		public virtual int getFeaturePriority()
 		{
-			return 0;
+			return ccnCallInfo.getFeaturePriority();
 		}
 
 		[LineNumberTable(301)]
 		public virtual InetAddress getCallingPartyIpAddr_v6()
 		{
-			return null;
+			return ccnCallInfo.getCallingPartyIpAddr_v6();
+		}
+
+		public virtual CCNMultiMediaCapabilityInfo getCallingPartyMultiMediaCapabilityInfo()
+		{
+			return ccnCallInfo.getCallingPartyMultiMediaCapabilityInfo();
+		}
+
+		public virtual CCNMultiMediaCapabilityInfo getCalledPartyMultiMediaCapabilityInfo()
+		{
+			return ccnCallInfo.getCalledPartyMultiMediaCapabilityInfo();
+		}
+
+		public virtual int getCallingPartyMultiMediaBitMask()
+		{
+			return ccnCallInfo.getCallingPartyMultiMediaBitMask();
+		}
+
+		public virtual int getCalledPartyMultiMediaBitMask()
+		{
+			return ccnCallInfo.getCalledPartyMultiMediaBitMask();
 		}
 	}
 }

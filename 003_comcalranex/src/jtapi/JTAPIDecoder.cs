@@ -40,16 +40,37 @@ namespace com.calranex.jtapi
 		})]
 		public static string getCallCtlCause(int cause)
 		{
-			return null;
+			// The call-control causes (CallCtlEv, 202-214); other causes are the core ones.
+			string[] names = { "CAUSE_ALTERNATE", "CAUSE_BUSY", "CAUSE_CALL_BACK", "CAUSE_CALL_NOT_ANSWERED", "CAUSE_CALL_PICKUP", "CAUSE_CONFERENCE", "CAUSE_DO_NOT_DISTURB", "CAUSE_PARK", "CAUSE_REDIRECTED", "CAUSE_REORDER_TONE", "CAUSE_TRANSFER", "CAUSE_TRUNKS_BUSY", "CAUSE_UNHOLD" };
+			return cause >= 202 && cause <= 214 ? names[cause - 202] : getCause(cause);
 		}
 
 		/// <summary>
-		/// Maps a reason value to a call control cause code. Returns 0 for any input, including
-		/// unknown reasons.
+		/// Maps a CTI call reason to a call control cause code: transfer, conference, park, pickup
+		/// and the redirecting reasons; -1 for a reason that gives no call control cause.
 		/// </summary>
 		public static int getCallCtlCauseFromReason(int reason)
 		{
-			return 0;
+			switch (reason)
+			{
+				case 2:
+					return 212;
+				case 9:
+					return 207;
+				case 10:
+					return 209;
+				case 11:
+					return 206;
+				case 3:
+				case 5:
+				case 6:
+				case 7:
+				case 13:
+				case 21:
+					return 210;
+				default:
+					return -1;
+			}
 		}
 
 		/// <summary>
@@ -221,9 +242,9 @@ namespace com.calranex.jtapi
 		})]
 		public static string getCause(int cause)
 		{
-			// Returns null for any cause; getCallCtlCause and getCallCenterCause behave the same
-			// way.
-			return null;
+			// The core causes (Ev, 100-110); any other is given as its number.
+			string[] names = { "CAUSE_NORMAL", "CAUSE_UNKNOWN", "CAUSE_CALL_CANCELLED", "CAUSE_DEST_NOT_OBTAINABLE", "CAUSE_INCOMPATIBLE_DESTINATION", "CAUSE_LOCKOUT", "CAUSE_NEW_CALL", "CAUSE_RESOURCES_NOT_AVAILABLE", "CAUSE_NETWORK_CONGESTION", "CAUSE_NETWORK_NOT_OBTAINABLE", "CAUSE_SNAPSHOT" };
+			return cause >= 100 && cause <= 110 ? names[cause - 100] : java.lang.String.valueOf(cause);
 		}
 
 		[LineNumberTable(new byte[]
@@ -256,8 +277,9 @@ namespace com.calranex.jtapi
 		})]
 		public static string getMetaCode(int code)
 		{
-			// Returns null for any code.
-			return null;
+			// The meta codes (Ev, 128-136); any other is given as its number.
+			string[] names = { "META_CALL_STARTING", "META_CALL_PROGRESS", "META_CALL_ADDITIONAL_PARTY", "META_CALL_REMOVING_PARTY", "META_CALL_ENDING", "META_CALL_MERGING", "META_CALL_TRANSFERRING", "META_SNAPSHOT", "META_UNKNOWN" };
+			return code >= 128 && code <= 136 ? names[code - 128] : java.lang.String.valueOf(code);
 		}
 	}
 }

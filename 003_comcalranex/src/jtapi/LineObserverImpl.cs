@@ -12,16 +12,16 @@ namespace com.calranex.jtapi
     [Implements(new string[] { "com.calranex.cti.client.ICCNLineEvents" })]
     public sealed class LineObserverImpl : java.lang.Object, ICCNLineEvents
     {
-        // Provider this observer belongs to. It is null unless assigned elsewhere.
+        // Provider this observer belongs to.
         internal ProviderImpl provider;
 
-        // Observer the line events are meant for. It is null unless assigned elsewhere.
+        // Observer the line events are meant for.
         internal AddressCallObserver observer;
 
-        // Defaults to false. Neither enableEvents nor disableEvents changes it in the code shown.
+        // Whether the line's events are wanted: enableEvents sets it, disableEvents clears it.
         internal bool enabled;
 
-        // Client-side line whose events arrive here. It is null unless assigned elsewhere.
+        // Client-side line whose events arrive here.
         internal ICCNLine line;
 
         // Provider identifier string. It is null until assigned.
@@ -32,24 +32,38 @@ namespace com.calranex.jtapi
         [Throws(new string[] {"com.calranex.jtapi.LineOpenFailedException"})]
         internal LineObserverImpl(ProviderImpl a, AddressCallObserver b, ICCNLine c, bool d)
         {
+            provider = a;
+            observer = b;
+            line = c;
+            enabled = d;
         }
 
         [LineNumberTable(new byte[] {10, 255, 3, 69, 226, 60, 97, 104, 191, 5, 113, 108, 191, 47, 103 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void close()
         {
+            disableEvents();
+            line.Close();
         }
 
         [LineNumberTable(new byte[] {162, 97, 135, 107, 110, 113, 255, 65, 69, 2, 97, 159, 5 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void enableEvents()
         {
+            enabled = true;
         }
 
         [LineNumberTable(new byte[] {162, 114, 135, 189, 2, 97, 159, 5, 145, 108, 191, 47 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void disableEvents()
         {
+            enabled = false;
+        }
+
+        // The call of the CTI call's global call id, or null when no call has it.
+        private CallImpl getCall(ICCNCall call)
+        {
+            return provider.Z().C(call.getGlobalCallID());
         }
 
         // This returns 0 for every input, including negative and unknown reasons. Any two
@@ -73,18 +87,21 @@ namespace com.calranex.jtapi
         [Throws(new string[] {"com.calranex.jtapi.LineOpenFailedException"})]
         internal void open()
         {
+            line.Open(this);
         }
 
         [LineNumberTable(new byte[] {25, 108, 159, 31, 113, 108, 191, 47, 122 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineOutOfService(ICCNLine ccnLine, int reason)
         {
+            ((IntraProviderAddress)observer.getAddress()).setState(com.calranex.jtapi.extensions.CalranexAddress.__Fields.OUT_OF_SERVICE);
         }
 
         [LineNumberTable(new byte[] {37, 108, 159, 31, 104, 113, 108, 223, 47, 115 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineInService(ICCNLine ccnLine)
         {
+            ((IntraProviderAddress)observer.getAddress()).setState(com.calranex.jtapi.extensions.CalranexAddress.__Fields.IN_SERVICE);
         }
 
         [LineNumberTable(new byte[] {52, 108, 159, 26, 111 })]
@@ -97,6 +114,7 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineClosed(ICCNLine ccnLine, int reason)
         {
+            ((IntraProviderAddress)observer.getAddress()).setState(com.calranex.jtapi.extensions.CalranexAddress.__Fields.OUT_OF_SERVICE);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -114,18 +132,29 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallStateChanged(ICCNCall call, ICCNCallInfo callInfo, int state, int cause, string fwdDestination, string mediaDeviceName, int mediaResourceId, int overallCallSecurityStatus)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                if (provider.ctiDebugTraceEnabled())
+                {
+                    provider.ctiDebugTrace(new java.lang.StringBuffer().append("{Address:").append(observer.getAddress()).append('|').append(callImpl.toString(call)).append("} CallStateChanged [ state=").append(CTITrace.callState(state)).append(" cause=").append(CTITrace.callStateCause(cause)).append(" ]").toString());
+                }
+                callImpl.cqh.CLEAR_SEMAPHORE(call, state, cause, observer.getAddress(), CallManager.deliverEvents(cause), CallManager.decodeCallInfo(cause), fwdDestination, -1, new JTAPICallInfo(callInfo, provider), overallCallSecurityStatus);
+            }
         }
 
         [LineNumberTable(new byte[] {160, 75, 111, 255, 160, 143, 70, 118 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void NewCall(ICCNCall call, ICCNCallInfo callInfo, int state, byte[] userData, int auxiliaryData, int farEndpointCallManagerID, int farEndpointType, string mediaDeviceName, int mediaResourceId)
         {
+            observer.newCall(call, callInfo, state, userData, farEndpointCallManagerID, farEndpointType, callInfo.getReason());
         }
 
         [LineNumberTable(new byte[] {159, 91, 166, 111, 255, 160, 245, 74, 223, 5 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ExistingCall(ICCNCall call, ICCNCallInfo callInfo, int state, byte[] userData, int auxiliaryData, int farEndpointCallManagerID, int farEndpointType, int cause, CCNParticipantInfo[] confParties, string mediaDeviceName, int mediaResourceId, bool mediaTransmitActive, bool mediaReceiveActive, bool bHoldReversionDelivered, string localConferenceBridgeId, string localConferenceBridgeName, bool bAdvanceAdhocConference, int overallCallSecurityStatus, string localConferenceBridgePartition)
         {
+            observer.existingCall(call, callInfo, state, userData, farEndpointType, confParties, localConferenceBridgeId, localConferenceBridgeName, localConferenceBridgePartition);
         }
 
         [LineNumberTable(new byte[] {160, 111, 108, 191, 93, 111 })]
@@ -138,6 +167,11 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallClosed(ICCNCall call, CCNCallID callID, CCNGlobalCallID globalCallID, int reason)
         {
+            CallImpl callImpl = provider.Z().C(globalCallID);
+            if (callImpl != null)
+            {
+                callImpl.cqh.TYPE();
+            }
         }
 
         [LineNumberTable(new byte[] {160, 126, 108, 159, 83, 111 })]
@@ -156,30 +190,51 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GlobalCallIDChanged(ICCNCall call, ICCNCallInfo callInfo, CCNGlobalCallID oldCallID, CCNGlobalCallID newCallID)
         {
+            provider.Z().I(oldCallID, newCallID);
         }
 
         [LineNumberTable(new byte[] {160, 147, 111, 191, 114, 112 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PlayDTMFComplete(ICCNCall call, int completionID, int result)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, completionID, result);
+            }
         }
 
         [LineNumberTable(new byte[] {159, 75, 133, 111, 223, 160, 73, 115 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallPartyInfoChanged(ICCNCall call, ICCNCallInfo callInfo, bool callingPartyChanged, bool calledPartyChanged, int farEndPointType)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(observer.getAddress(), call);
+            }
         }
 
         [LineNumberTable(new byte[] {159, 71, 108, 111, 255, 161, 44, 84, 255, 13, 70 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallPrivacyChangedEvent(ICCNCall call, string callingParty, string callingPartyName, string calledParty, string calledPartyName, string unModifiedCallingParty, string unModifiedCalledParty, int reason, bool callingPi, bool callingNamePi, bool calledPi, bool calledNamePi, string unicodeCallingPartyName, string unicodeCalledPartyName, int unicodeCallingPartyLocale, int unicodeCalledPartyLocale, string callingPartyPartition, string calledPartyPartition, string globalizedCallingParty)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+            }
         }
 
         [LineNumberTable(new byte[] {159, 62, 108, 108, 255, 77, 79, 255, 13, 70 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallSelectChangedEvent(ICCNCall call, string callingParty, string callingPartyName, string calledParty, string calledPartyName, string unModifiedCallingParty, string unModifiedCalledParty, int reason, bool callingPi, bool callingNamePi, bool calledPi, bool calledNamePi, string unicodeCallingPartyName, string unicodeCalledPartyName, int unicodeCallingPartyLocale, int unicodeCalledPartyLocale, string callingPartyPartition, string calledPartyPartition, string globalizedCallingParty)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.Z(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+            }
         }
 
         [LineNumberTable(new byte[] {160, 232, 108, 159, 67, 110 })]
@@ -192,6 +247,11 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ConferenceStateChanged(ICCNCall call, int conferenceStateChangedID, CCNGlobalCallID newCallID, int modifyStatus, CCNParticipantInfo changedParty, CCNParticipantInfo[] otherParties, CCNParticipantInfo controller, int reason, ICCNCall[] idleCalls, CCNParticipantInfo requestorParticipantInfo, string requestorDeviceName, string localConferenceBridgeId, string localConferenceBridgeName, bool bAdvanceAdhocConference, string localConferenceBridgePartition)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
+            }
         }
 
         [LineNumberTable(new byte[] {161, 9, 108, 191, 82, 110 })]
@@ -264,6 +324,11 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallRecordingEndedEvent(ICCNCall call, int cause, int clearType)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null && cause != 0)
+            {
+                callImpl.cqh.C(call, observer.getAddress(), cause);
+            }
         }
 
         [LineNumberTable(new byte[] {161, 194, 108, 191, 89, 112 })]
@@ -324,24 +389,44 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallFeatureCancelledEvent(ICCNCall call, ICCNCall ccnConsultCall)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, ccnConsultCall);
+            }
         }
 
         [LineNumberTable(new byte[] {162, 42, 108, 191, 83, 143 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallOrphanStatusEvent(ICCNCall call, int status)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, status);
+            }
         }
 
         [LineNumberTable(new byte[] {162, 51, 108, 159, 67, 142 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallSendMediaToBIBStartedEvent(ICCNCall call)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress());
+            }
         }
 
         [LineNumberTable(new byte[] {162, 59, 108, 159, 73, 143 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallSendMediaToBIBEndedEvent(ICCNCall call, int result)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), result);
+            }
         }
 
         [LineNumberTable(new byte[] {162, 68, 111, 255, 160, 82, 69, 152 })]
@@ -360,98 +445,103 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallMonitorUpdatedEvent(ICCNCall ccnCall, int monitorType, int toneDirection)
         {
+            CallImpl callImpl = getCall(ccnCall);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(ccnCall, (javax.telephony.Address)observer.getAddress(), monitorType, toneDirection);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getGlobalCallIDChangedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getDTMFEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallStateChangedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallPartyInfoChangedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getExistingCallEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getNewCallEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getTransferStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getTransferEndedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
-        // Failed transfers are requested separately from ended transfers. Both return true.
+        // Failed transfers are requested separately from ended transfers. Both follow the enabled flag.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getTransferFailedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getConferenceStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getConferenceEndedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
-        // Failed conferences are requested separately from ended conferences. Both return true.
+        // Failed conferences are requested separately from ended conferences. Both follow the enabled flag.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getConferenceFailedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getBargeStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getBargeEndedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCBargeStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         // Unlike the other barge getter names, this one has no "Event" before "Enabled". The name
@@ -459,19 +549,19 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCBargeEndedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallSelectChangedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getPrivacyChangedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         // Unlike its neighbours, this getter returns an int rather than a bool, and it always
@@ -487,113 +577,113 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallSecurityStatusUpdateEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getLineForwardAllStatusEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getLineInfoChangedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getRingEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getExistingCallCompletedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getHoldReversionEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [LineNumberTable(866)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getIntercomInfoChangedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [LineNumberTable(870)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getIntercomInfoRestorationFailedEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallRecordingStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallRecordingEndedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallMonitoringStartedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallMonitoringEndedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallAttributeInfoEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallPresentEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallFeatureCancelledEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [LineNumberTable(902)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getParkStatusEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [LineNumberTable(906)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getMonitoringTerminatedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallOrphanStatusEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         // LineHuntCallStatus has no matching handler in this class, yet this getter still asks for
@@ -601,13 +691,13 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getLineHuntCallStatusEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallMonitorUpdatedEventEnabled()
         {
-            return true;
+            return enabled;
         }
 
         // The BIB getter covers both the started and ended BIB handlers above. Turning it off
@@ -615,7 +705,7 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool getCallSendMediaToBIBEventsEnabled()
         {
-            return true;
+            return enabled;
         }
     }
 }

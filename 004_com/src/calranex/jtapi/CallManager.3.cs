@@ -225,8 +225,9 @@ namespace com.calranex.jtapi
 					AddressImpl redirectAddress = null;
 					// The redirect handling below runs only when the called party is non-empty,
 					// the three state checks are false, and the current called address exists. Its
-					// name and partition are then compared against the reported called party.
-					if (calledParty != null && calledParty.Length > 0 && !getCallControlState() && !getCCNCallInfo() && !getAvailableTerminal() && currentCalled != null && !calledParty.Equals(currentCalled.getName()) && calledParty.Equals(currentCalled.getName()) && !getCallPtyInfoChg(calledPartition, currentCalled.getPartition())) {
+					// name and partition are then compared against the reported called party; a
+					// difference in either means the call was redirected.
+					if (calledParty != null && calledParty.Length > 0 && !getCallControlState() && !getCCNCallInfo() && !getAvailableTerminal() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
 						if (isCalledSide)
 							redirectAddress = I(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
 						else
@@ -480,10 +481,10 @@ namespace com.calranex.jtapi
 						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
-					// Connections for the dialed party are added only for pattern usage 4 while
-					// csb is null. The check on line 401 repeats that condition, so inside this
-					// block the dialed address is always resolved by name and partition only.
-					if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 4 && csb == null) {
+					// Connections for the dialed party are added while csb is null, as for ringback
+					// and progressing; a hunt pattern (usage 4) resolves the dialed address by name
+					// and partition only.
+					if (csb == null) {
 						string dialedParty = callInfo.getCalledParty();
 						string dialedName = callInfo.getCalledPartyName();
 						if (calledAddress == null)

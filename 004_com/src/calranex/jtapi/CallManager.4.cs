@@ -327,12 +327,12 @@ namespace com.calranex.jtapi
 					{
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.updateCurrentCallInfo:updating modifiedCalledParty to " + text6);
 					}
-					crr.Z(addressImpl6);
+					crr.setModifiedCalledAddress(addressImpl6);
 				}
 				else
 				{
 					AddressImpl addressImpl7 = Z(0);
-					crr.Z(addressImpl7);
+					crr.setModifiedCalledAddress(addressImpl7);
 				}
 			}
 			crr.C(text11);

@@ -247,7 +247,7 @@ namespace com.calranex.jtapi
 							if (index < participants.Length)
 							{
 								string number = participants[index].number;
-								if (!java.lang.String.instancehelper_equals(address.getName(), number) && java.lang.String.instancehelper_equals(address.getName(), number) && !getCallPtyInfoChg(participants[index].partition, address.getPartition()))
+								if (!java.lang.String.instancehelper_equals(address.getName(), number) || !getCallPtyInfoChg(participants[index].partition, address.getPartition()))
 								{
 									oldActAddr = I(number, participants[index].partition, participants[index].endpointType, participants[index].name);
 									otherName = participants[index].name;
@@ -318,7 +318,7 @@ namespace com.calranex.jtapi
 				// The park check compares the called party's display name with the literal "Park
 				// Number", so a park is recognised by name and not by number; any other display
 				// text for the same call leaves isPark at 0.
-				if (calledPartyName.Equals("Park Number"))
+				if ("Park Number".Equals(calledPartyName))
 				{
 					isPark = 1;
 				}
@@ -345,7 +345,7 @@ namespace com.calranex.jtapi
 					otherNumberPI = 1;
 					otherNamePI = 1;
 				}
-				else if (calledPartyName.Equals("Park Number"))
+				else if ("Park Number".Equals(calledPartyName))
 				{
 					oldActAddr.I(true);
 					isPark = 1;

@@ -243,7 +243,7 @@ namespace com.calranex.jtapi
                                 // The loop does not stop at the first match, so when several
                                 // connections map to the same address, the last one returned by
                                 // the iterator wins.
-                                Iterator iterator = cru.keySet().iterator();
+                                java.util.Iterator iterator = cru.keySet().iterator();
                                 while (iterator.hasNext())
                                 {
                                     ConnectionImpl otherConnection = (ConnectionImpl)iterator.next();

@@ -168,6 +168,8 @@ namespace com.calranex.jtapi
 		public virtual int getCMAssignedApplicationID() { return getInt("CMAssignedApplicationID"); }
 		public virtual int getApplicationPriority() { return getInt("ApplicationPriority"); }
 		public virtual bool getHuntListEnabled() { return getBoolean("HuntListEnabled"); }
+		public virtual bool getProcessOfferingAfterNewcallevent() { return getBoolean("ProcessOfferingAfterNewcallevent"); }
+		public virtual bool getIgnoreFwdDestination() { return getBoolean("IgnoreFwdDestination"); }
 		public virtual string getLinkDownAlarmMnemonic() { return getValue("LinkDownAlarmMnemonic"); }
 		public virtual string getLinkUpAlarmMnemonic() { return getValue("LinkUpAlarmMnemonic"); }
 		public virtual string getQueueSizeAlarmMnemonic() { return getValue("QueueSizeAlarmMnemonic"); }

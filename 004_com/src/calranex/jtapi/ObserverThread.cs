@@ -4,7 +4,7 @@ using javax.telephony.events;
 namespace com.calranex.jtapi
 {
 	/// <summary>
-	/// Delivers a provider's events (its own and its terminals') to their observers, in the order
+	/// Delivers a provider's events (its own, its terminals', its addresses' and its calls') to their observers, in the order
 	/// they were queued, on a thread of its own; an observer that throws does not stop the others.
 	/// </summary>
 	internal sealed class ObserverThread : java.lang.Thread
@@ -23,6 +23,16 @@ namespace com.calranex.jtapi
 		}
 
 		internal void deliver(TerminalObserver observer, TermEv[] events)
+		{
+			queueDelivery(observer, events);
+		}
+
+		internal void deliver(AddressObserver observer, AddrEv[] events)
+		{
+			queueDelivery(observer, events);
+		}
+
+		internal void deliver(CallObserver observer, CallEv[] events)
 		{
 			queueDelivery(observer, events);
 		}
@@ -69,6 +79,14 @@ namespace com.calranex.jtapi
 					if (delivery[1] is ProvEv[])
 					{
 						((ProviderObserver)delivery[0]).providerChangedEvent((ProvEv[])delivery[1]);
+					}
+					else if (delivery[1] is AddrEv[])
+					{
+						((AddressObserver)delivery[0]).addressChangedEvent((AddrEv[])delivery[1]);
+					}
+					else if (delivery[1] is CallEv[])
+					{
+						((CallObserver)delivery[0]).callChangedEvent((CallEv[])delivery[1]);
 					}
 					else
 					{

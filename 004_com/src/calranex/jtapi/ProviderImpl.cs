@@ -18,6 +18,12 @@ namespace com.calranex.jtapi
 		private readonly java.util.ArrayList observers = new java.util.ArrayList();
 		private readonly java.util.HashMap terminals = new java.util.HashMap();
 		private readonly java.util.HashMap addresses = new java.util.HashMap();
+		private readonly java.util.HashMap extraAddresses = new java.util.HashMap();
+		private readonly CallFactory callFactory;
+		private readonly ConferenceChainManager conferenceChainManager;
+		private readonly com.calranex.cti.util.CTITraceModule traceModule;
+		private readonly com.calranex.services.tracing.ConditionalTrace jtapiDebug;
+		private readonly com.calranex.services.tracing.ConditionalTrace jtapiImplDebug;
 		private int state = Provider.__Fields.OUT_OF_SERVICE;
 
 		/// <summary>
@@ -26,8 +32,21 @@ namespace com.calranex.jtapi
 		/// </summary>
 		internal ProviderImpl(string serverName, string login, string password)
 		{
-			com.calranex.cti.util.CTITraceModule traceModule = new com.calranex.cti.util.CTITraceModule();
+			traceModule = new com.calranex.cti.util.CTITraceModule();
 			properties = traceModule.getCtiClientProperties();
+			bool debug = properties.getTraceValue("DEBUG");
+			jtapiDebug = traceModule.getTraceManager().getConditionalTrace("JTAPI", com.calranex.services.tracing.Trace.__Fields.DEBUGGING);
+			jtapiImplDebug = traceModule.getTraceManager().getConditionalTrace("JTAPIIMPL", com.calranex.services.tracing.Trace.__Fields.DEBUGGING);
+			if (debug && properties.getDebuggingValue("JTAPI_DEBUGGING"))
+			{
+				jtapiDebug.enable();
+			}
+			if (debug && properties.getDebuggingValue("JTAPIIMPL_DEBUGGING"))
+			{
+				jtapiImplDebug.enable();
+			}
+			callFactory = new CallFactory(this);
+			conferenceChainManager = new ConferenceChainManager(this);
 			ctiProvider = new com.calranex.cti.client.implementation.Provider(traceModule);
 			ctiProvider.setServerName(serverName);
 			ctiProvider.setLogin(login);
@@ -129,20 +148,7 @@ namespace com.calranex.jtapi
 		{
 			lock (addresses)
 			{
-				AddressImpl address = (AddressImpl)addresses.get(number);
-				if (address == null)
-				{
-					java.util.Enumeration lines = ctiProvider.EnumerateLines();
-					while (lines.hasMoreElements())
-					{
-						ICCNLine line = (ICCNLine)lines.nextElement();
-						if (java.lang.String.instancehelper_equals(line.getName(), number))
-						{
-							address = new AddressImpl(line);
-							addresses.put(number, address);
-						}
-					}
-				}
+				AddressImpl address = I(number, null);
 				if (address == null)
 				{
 					throw new InvalidArgumentExceptionImpl(new java.lang.StringBuffer().append("Address ").append(number).append(" is not in the provider's domain").toString());
@@ -151,9 +157,136 @@ namespace com.calranex.jtapi
 			}
 		}
 
+		/// <summary>A new idle call; it takes its global call id when the CTI Manager gives one.</summary>
 		public Call createCall()
 		{
-			throw new MethodNotSupportedException("Calls are not made yet");
+			return new CallImpl(this, null);
+		}
+
+		/// <summary>The address of the line: one per line of the provider's devices.</summary>
+		internal IntraProviderAddress getAddress(ICCNLine line)
+		{
+			lock (addresses)
+			{
+				string key = new java.lang.StringBuffer().append(line.getName()).append(':').append(line.getPartition()).toString();
+				IntraProviderAddress address = (IntraProviderAddress)addresses.get(key);
+				if (address == null)
+				{
+					address = new IntraProviderAddress(this, line);
+					addresses.put(key, address);
+				}
+				return address;
+			}
+		}
+
+		/// <summary>The address of the provider's line with the number in the partition (any partition for null), or null.</summary>
+		internal IntraProviderAddress I(string number, string partition)
+		{
+			java.util.Enumeration lines = ctiProvider.EnumerateLines();
+			while (lines.hasMoreElements())
+			{
+				ICCNLine line = (ICCNLine)lines.nextElement();
+				if (java.lang.String.instancehelper_equals(line.getName(), number) && (partition == null || CallManager.getCallPtyInfoChg(line.getPartition(), partition)))
+				{
+					return getAddress(line);
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The address of a number in a partition: the provider's line, or else a party outside it of the type.</summary>
+		internal AddressImpl Z(string number, string partition, int type)
+		{
+			AddressImpl address = I(number, partition);
+			return address != null ? address : C(number, partition, type);
+		}
+
+		/// <summary>The address of a hunt pilot.</summary>
+		internal AddressImpl Z(string number, string partition)
+		{
+			return C(number, partition, 6);
+		}
+
+		/// <summary>The address of a party outside the provider, one per number and partition.</summary>
+		internal AddressImpl C(string number, string partition, int type)
+		{
+			lock (extraAddresses)
+			{
+				string key = new java.lang.StringBuffer().append(number).append(':').append(partition == null ? "" : partition).toString();
+				AddressImpl address = (AddressImpl)extraAddresses.get(key);
+				if (address == null)
+				{
+					address = new ExtraProviderAddress(number, partition, type);
+					extraAddresses.put(key, address);
+				}
+				return address;
+			}
+		}
+
+		/// <summary>The terminal of the device, if the provider has made it; else null.</summary>
+		internal TerminalImpl Z(string deviceName)
+		{
+			lock (terminals)
+			{
+				return deviceName == null ? null : (TerminalImpl)terminals.get(deviceName);
+			}
+		}
+
+		/// <summary>The conference chains of the provider's calls.</summary>
+		internal ConferenceChainManager J()
+		{
+			return conferenceChainManager;
+		}
+
+		internal CallFactory Z()
+		{
+			return callFactory;
+		}
+
+		/// <summary>The CTI provider under this one.</summary>
+		internal object S()
+		{
+			return ctiProvider;
+		}
+
+		internal bool getIgnoreFwdDestination()
+		{
+			return properties.getIgnoreFwdDestination();
+		}
+
+		internal bool jtapiDebugTraceEnabled()
+		{
+			return jtapiDebug.isEnabled();
+		}
+
+		internal void jtapiDebugTrace(string message)
+		{
+			jtapiDebug.println(message);
+		}
+
+		internal bool jtapiImplDebugTraceEnabled()
+		{
+			return jtapiImplDebug.isEnabled();
+		}
+
+		internal void jtapiImplDebugTrace(string message)
+		{
+			jtapiImplDebug.println(message);
+		}
+
+		internal bool ctiDebugTraceEnabled()
+		{
+			return traceModule.ctiDebugTraceEnabled();
+		}
+
+		internal void ctiDebugTrace(string message)
+		{
+			traceModule.ctiDebugTrace(message);
+		}
+
+		internal void errorTrace(string message)
+		{
+			traceModule.errorTrace(message);
 		}
 
 		/// <summary>Closes the CTI provider and stops the observer thread; a second call does nothing.</summary>
@@ -184,6 +317,16 @@ namespace com.calranex.jtapi
 
 		/// <summary>Queues the events for the observer on the observer thread.</summary>
 		internal void deliver(TerminalObserver observer, TermEv[] events)
+		{
+			observerThread.deliver(observer, events);
+		}
+
+		internal void deliver(CallObserver observer, CallEv[] events)
+		{
+			observerThread.deliver(observer, events);
+		}
+
+		internal void deliver(AddressObserver observer, AddrEv[] events)
 		{
 			observerThread.deliver(observer, events);
 		}

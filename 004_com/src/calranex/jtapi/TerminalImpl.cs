@@ -15,6 +15,10 @@ namespace com.calranex.jtapi
 		private readonly ICCNDevice device;
 		private readonly java.util.ArrayList observers = new java.util.ArrayList();
 		private int state = CalranexTerminal.__Fields.OUT_OF_SERVICE;
+		private readonly java.util.ArrayList callObservers = new java.util.ArrayList();
+		private readonly java.util.ArrayList addresses = new java.util.ArrayList();
+		private readonly java.util.ArrayList terminalConnections = new java.util.ArrayList();
+		private readonly com.calranex.cti.util.Condition pickupCondition = new com.calranex.cti.util.Condition();
 
 		internal TerminalImpl(ProviderImpl provider, ICCNDevice device)
 		{
@@ -32,10 +36,38 @@ namespace com.calranex.jtapi
 			return provider;
 		}
 
-		/// <summary>None: calls are not followed yet.</summary>
+		/// <summary>The phone's terminal connections in calls, or null for none.</summary>
 		public TerminalConnection[] getTerminalConnections()
 		{
-			return null;
+			lock (terminalConnections)
+			{
+				if (terminalConnections.isEmpty())
+				{
+					return null;
+				}
+				TerminalConnection[] result = new TerminalConnection[terminalConnections.size()];
+				for (int i = 0; i < result.Length; i++)
+				{
+					result[i] = (TerminalConnection)terminalConnections.get(i);
+				}
+				return result;
+			}
+		}
+
+		internal void addTerminalConnection(TerminalConnectionImpl terminalConnection)
+		{
+			lock (terminalConnections)
+			{
+				terminalConnections.add(terminalConnection);
+			}
+		}
+
+		internal void removeTerminalConnection(TerminalConnectionImpl terminalConnection)
+		{
+			lock (terminalConnections)
+			{
+				terminalConnections.remove(terminalConnection);
+			}
 		}
 
 		public int getState()
@@ -71,14 +103,84 @@ namespace com.calranex.jtapi
 			}
 		}
 
+		/// <summary>
+		/// Adds the observer of the phone's calls; the first one opens the phone's lines, whose call
+		/// events then reach the calls' observers on the observer thread.
+		/// </summary>
 		public void addCallObserver(CallObserver observer)
 		{
-			throw new MethodNotSupportedException("Calls are not observed yet");
+			lock (this)
+			{
+				lock (callObservers)
+				{
+					if (callObservers.contains(observer))
+					{
+						return;
+					}
+					callObservers.add(observer);
+				}
+				if (addresses.isEmpty())
+				{
+					java.util.Enumeration lines = device.EnumerateLines();
+					while (lines.hasMoreElements())
+					{
+						IntraProviderAddress address = provider.getAddress((ICCNLine)lines.nextElement());
+						addresses.add(address);
+						address.open();
+					}
+				}
+			}
 		}
 
+		/// <summary>
+		/// Removes the observer; it gets CallObservationEndedEv for the calls it was observing, and
+		/// the last one closes the phone's lines.
+		/// </summary>
 		public void removeCallObserver(CallObserver observer)
 		{
-			throw new MethodNotSupportedException("Calls are not observed yet");
+			lock (this)
+			{
+				lock (callObservers)
+				{
+					if (!callObservers.remove(observer))
+					{
+						return;
+					}
+				}
+				TerminalConnection[] current = getTerminalConnections();
+				for (int i = 0; current != null && i < current.Length; i++)
+				{
+					((CallImpl)current[i].getConnection().getCall()).removeObserver(observer);
+				}
+				if (callObservers.isEmpty())
+				{
+					while (!addresses.isEmpty())
+					{
+						IntraProviderAddress address = (IntraProviderAddress)addresses.get(0);
+						addresses.remove(address);
+						address.close();
+					}
+				}
+			}
+		}
+
+		internal CallObserver[] getCallObservers()
+		{
+			lock (callObservers)
+			{
+				CallObserver[] result = new CallObserver[callObservers.size()];
+				for (int i = 0; i < result.Length; i++)
+				{
+					result[i] = (CallObserver)callObservers.get(i);
+				}
+				return result;
+			}
+		}
+
+		/// <summary>A call was offered to the phone for pickup.</summary>
+		internal void setPickupCondition()
+		{
+			pickupCondition.set();
 		}
 
 		/// <summary>Pushes the text (UTF-8) to the phone; returns its reply, or null for none.</summary>

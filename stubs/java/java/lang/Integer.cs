@@ -1,8 +1,35 @@
 // Stand-in for the Java class library (java.lang), built on .NET: only the members that the project's code calls.
 namespace java.lang
 {
-	public static partial class Integer
+	public sealed partial class Integer : Object
 	{
+		private readonly int value;
+
+		public Integer(int value)
+		{
+			this.value = value;
+		}
+
+		public int intValue()
+		{
+			return value;
+		}
+
+		public override bool equals(object obj)
+		{
+			return obj is Integer && ((Integer)obj).value == value;
+		}
+
+		public override int hashCode()
+		{
+			return value;
+		}
+
+		public override string toString()
+		{
+			return value.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>The class of the primitive int.</summary>
 		public static readonly Class TYPE = Class.forType(typeof(int));
 

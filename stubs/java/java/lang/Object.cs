@@ -23,6 +23,16 @@ namespace java.lang
 			return global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 		}
 
+		/// <summary>obj.equals(other) for any object, as IKVM calls it (a null obj throws NullPointerException).</summary>
+		public static bool instancehelper_equals(object obj, object other)
+		{
+			if (obj == null)
+			{
+				throw new NullPointerException();
+			}
+			return obj.Equals(other);
+		}
+
 		public override string ToString()
 		{
 			return toString();

@@ -69,6 +69,12 @@ namespace java.lang
 		}
 
 		/// <summary>new String(bytes): the bytes read as UTF-8.</summary>
+		/// <summary>new String(s): a copy of the text.</summary>
+		public static string newhelper(string s)
+		{
+			return new string(s.ToCharArray());
+		}
+
 		public static string newhelper(byte[] bytes)
 		{
 			return global::System.Text.Encoding.UTF8.GetString(bytes);

@@ -9,7 +9,9 @@ namespace java.lang
 		{
 		}
 
+		public StringBuilder(string s) { sb.Append(s); }
 		public StringBuilder append(string s) { sb.Append(s ?? "null"); return this; }
+		public StringBuilder append(object o) { return append(o == null ? null : o.ToString()); }
 		public StringBuilder append(int i) { sb.Append(i); return this; }
 		public override string toString() { return sb.ToString(); }
 	}

@@ -65,6 +65,14 @@ namespace java.util
 			}
 		}
 
+		public virtual void clear()
+		{
+			lock (entries)
+			{
+				entries.Clear();
+			}
+		}
+
 		public virtual Set keySet()
 		{
 			return new View(this, true);

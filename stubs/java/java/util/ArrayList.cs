@@ -21,6 +21,12 @@ namespace java.util
 			return new Itr(items);
 		}
 
+		/// <summary>The elements as Java prints a list: "[a, b]".</summary>
+		public override string toString()
+		{
+			return "[" + string.Join(", ", items) + "]";
+		}
+
 		private sealed class Itr : java.lang.Object, Iterator
 		{
 			private readonly global::System.Collections.Generic.List<object> items;

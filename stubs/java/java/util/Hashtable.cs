@@ -24,14 +24,6 @@ namespace java.util
 			return base.put(key, value);
 		}
 
-		public virtual void clear()
-		{
-			lock (entries)
-			{
-				entries.Clear();
-			}
-		}
-
 		public virtual int size()
 		{
 			lock (entries)
@@ -43,6 +35,12 @@ namespace java.util
 		public virtual bool isEmpty()
 		{
 			return size() == 0;
+		}
+
+		/// <summary>Whether a key maps to the value.</summary>
+		public virtual bool contains(object value)
+		{
+			return containsValue(value);
 		}
 
 		/// <summary>The values, from a copy taken when it is called.</summary>

@@ -18,5 +18,6 @@ namespace java.util
 
 		/// <summary>The values, a view: removing one removes the first entry holding it.</summary>
 		Collection values();
+		void clear();
 	}
 }

@@ -4,5 +4,9 @@ namespace javax.telephony
 	public interface Address
 	{
 		string getName();
+
+		void addObserver(AddressObserver observer);
+
+		void removeObserver(AddressObserver observer);
 	}
 }

@@ -3,5 +3,6 @@ namespace javax.telephony.events
 {
 	public interface CallEv : Ev
 	{
+		Call getCall();
 	}
 }

@@ -3,5 +3,10 @@ namespace javax.telephony.events
 {
 	public interface CallInvalidEv : CallEv
 	{
+		/// <summary>The interface's constants, in IKVM's form.</summary>
+		public static class __Fields
+		{
+			public const int ID = 102;
+		}
 	}
 }

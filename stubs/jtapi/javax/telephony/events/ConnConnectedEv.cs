@@ -1,7 +1,12 @@
 // Stand-in for the JTAPI telephony API (javax.telephony.events): only the members that the project's code calls.
 namespace javax.telephony.events
 {
-	public interface ConnConnectedEv : CallEv
+	public interface ConnConnectedEv : ConnEv
 	{
+		/// <summary>The interface's constants, in IKVM's form.</summary>
+		public static class __Fields
+		{
+			public const int ID = 105;
+		}
 	}
 }

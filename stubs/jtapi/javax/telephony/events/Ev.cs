@@ -4,5 +4,9 @@ namespace javax.telephony.events
 	public interface Ev
 	{
 		int getID();
+
+		int getCause();
+
+		int getMetaCode();
 	}
 }

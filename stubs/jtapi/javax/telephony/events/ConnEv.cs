@@ -1,0 +1,8 @@
+// Stand-in for the JTAPI telephony API (javax.telephony.events): only the members that the project's code calls.
+namespace javax.telephony.events
+{
+	public interface ConnEv : CallEv
+	{
+		Connection getConnection();
+	}
+}
