@@ -25,6 +25,9 @@ namespace ctimanager
 		// The name a park number shows as a party.
 		private const string PARK_NAME = "Park Number";
 
+		// The monitor mode of a whisper (coaching) session; the other mode is silent monitoring.
+		private const int WHISPER = 2;
+
 		/// <summary>A party of a call: a line of a phone (its leg, with its own call id) or an outside number.</summary>
 		internal sealed class Party
 		{
@@ -256,7 +259,7 @@ namespace ctimanager
 			supervisor.call = call;
 			call.parties.Add(supervisor);
 			call.calling = supervisor;
-			call.called = new Party { number = monitored.number, partition = monitored.partition, name = "Monitoring " + monitored.number };
+			call.called = new Party { number = monitored.number, partition = monitored.partition, name = (monitorMode == WHISPER ? "Coaching " : "Monitoring ") + monitored.number };
 			started?.Invoke(supervisor);
 			offer(supervisor);
 			setState(supervisor, CALLSTATE.CONNECTED);
