@@ -20,7 +20,7 @@ namespace Calranex.Tests
 			internal CalranexTerminal terminal(JTAPICredential cred) { return getTerminal(cred); }
 		}
 
-		private static void withManager(string settings, Action<ctimanager.CtiManager> action)
+		internal static void withManager(string settings, Action<ctimanager.CtiManager> action)
 		{
 			string file = Path.GetTempFileName();
 			File.WriteAllText(file, settings);

@@ -113,9 +113,13 @@ namespace com.calranex.jtapi
 			return terminalConnection;
 		}
 
-		/// <summary>Sets the terminal connection's call-control state (96-103).</summary>
+		/// <summary>Sets the terminal connection's (or the address's) call-control state (96-103).</summary>
 		private void ctiDebugTrace(AddressImpl address, ICCNCall call, int state, int cause, int metaCode, int callControlCause, ConnectionImpl connection, TerminalConnectionImpl terminalConnection, int reason)
 		{
+			if (terminalConnection == null)
+			{
+				terminalConnection = (TerminalConnectionImpl)crv.get(key(call, address));
+			}
 			if (terminalConnection == null)
 			{
 				return;
@@ -129,7 +133,8 @@ namespace com.calranex.jtapi
 
 		/// <summary>
 		/// Moves the connection (or the address's) to the core state (48-54) and queues its event; a
-		/// disconnected or failed connection leaves its call and address and wakes its waiter.
+		/// disconnected or failed connection leaves its call, its address and the engine's tables, and
+		/// wakes its waiter.
 		/// </summary>
 		private void clearWaitingSemaphores(ICCNCall call, AddressImpl address, int presentation, int state, int cause, int metaCode, ConnectionImpl connection, int reason)
 		{
@@ -148,7 +153,7 @@ namespace com.calranex.jtapi
 			}
 			if (state == 52 || state == 53)
 			{
-				crr.C(connection.getAddress(), false, false);
+				crr.C(connection.getAddress(), connection.I(), !connection.I());
 				if (connection.cyn != null)
 				{
 					connection.cyn.set();
@@ -304,7 +309,8 @@ namespace com.calranex.jtapi
 				return;
 			}
 			crr.cqe = Call.__Fields.INVALID;
-			crw.addElement(new CallInvalidEvImpl(crr, 100, crx, 0));
+			crw.addElement(new CallInvalidEvImpl(crr, 100, 132, 0));
+			crx = 132;
 			getAgentConnections();
 			crr.endObservation();
 			cse.Z(crr);

@@ -8,5 +8,11 @@ namespace javax.telephony.events
 		int getCause();
 
 		int getMetaCode();
+
+		/// <summary>The interface's constants, in IKVM's form.</summary>
+		public static class __Fields
+		{
+			public const int CAUSE_NORMAL = 100;
+		}
 	}
 }
