@@ -71,26 +71,25 @@ namespace com.calranex.jtapi
 		[LineNumberTable(45)]
 		public virtual string getErrorName(int errorCode)
 		{
-			// Returns null for any code, so callers that print the result must handle null.
-			return null;
+			return JTAPIDecoder.getErrorName(errorCode);
 		}
 
 		[LineNumberTable(49)]
 		public virtual string getErrorName()
 		{
-			return null;
+			return JTAPIDecoder.getErrorName(cause);
 		}
 
 		[LineNumberTable(54)]
 		public virtual string getErrorDescription(int errorCode)
 		{
-			return null;
+			return JTAPIDecoder.getErrorDescription(errorCode);
 		}
 
 		[LineNumberTable(58)]
 		public virtual string getErrorDescription()
 		{
-			return null;
+			return JTAPIDecoder.getErrorDescription(cause);
 		}
 
 		// Deserialization constructor for a Serializable exception; it hands both arguments to the

@@ -35,7 +35,6 @@ namespace com.calranex.jtapi
 			this.cause = cause;
 		}
 
-		// The name and description accessors below return null.
 		public virtual int getErrorCode()
 		{
 			return cause;
@@ -44,25 +43,25 @@ namespace com.calranex.jtapi
 		[LineNumberTable(45)]
 		public virtual string getErrorName(int errorCode)
 		{
-			return null;
+			return JTAPIDecoder.getErrorName(errorCode);
 		}
 
 		[LineNumberTable(49)]
 		public virtual string getErrorName()
 		{
-			return null;
+			return JTAPIDecoder.getErrorName(cause);
 		}
 
 		[LineNumberTable(54)]
 		public virtual string getErrorDescription(int errorCode)
 		{
-			return null;
+			return JTAPIDecoder.getErrorDescription(errorCode);
 		}
 
 		[LineNumberTable(58)]
 		public virtual string getErrorDescription()
 		{
-			return null;
+			return JTAPIDecoder.getErrorDescription(cause);
 		}
 	}
 }

@@ -11,8 +11,14 @@ namespace com.calranex.jtapi
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
 		public static string getErrorDescription(int errorCode)
 		{
-			return null;
+			int i = global::System.Array.IndexOf(errorCodes, errorCode);
+			return i < 0 ? new java.lang.StringBuffer().append("Unknown error ").append(errorCode).toString() : errorDescriptions[i];
 		}
+
+		// The CTI Manager's error codes (the HRESULT of a CCNException), their names and descriptions.
+		private static readonly int[] errorCodes = { unchecked((int)0x8CCC0001), unchecked((int)0x8CCC0010), unchecked((int)0x8CCC0011), unchecked((int)0x8CCC0012), unchecked((int)0x8CCC0013), unchecked((int)0x8CCC0020), unchecked((int)0x8CCC0050) };
+		private static readonly string[] errorNames = { "CTIERR_TIMEOUT", "CTIERR_UNKNOWN_DEVICE", "CTIERR_UNKNOWN_LINE", "CTIERR_UNKNOWN_CALL", "CTIERR_CALL_REFUSED", "CTIERR_NOT_SUPPORTED", "CTIERR_LOGIN_REFUSED" };
+		private static readonly string[] errorDescriptions = { "The CTI Manager did not answer the request in time", "The device is unknown or not open", "The line is unknown or not open", "The call is unknown or not on the line", "The CTI Manager refused the request on the call", "The request is not supported", "The login or password was refused" };
 
 		[LineNumberTable(new byte[]
 		{
@@ -123,8 +129,9 @@ namespace com.calranex.jtapi
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
 		public static string getErrorName(int errorCode)
 		{
-			// Returns null for any code, matching getErrorDescription above.
-			return null;
+			// An unknown code is given as its number.
+			int i = global::System.Array.IndexOf(errorCodes, errorCode);
+			return i < 0 ? java.lang.String.valueOf(errorCode) : errorNames[i];
 		}
 
 		[LineNumberTable(91)]

@@ -250,6 +250,11 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
+                // A party change of a transfer goes to the transfer the call is bound to first.
+                if (reason == 2)
+                {
+                    provider.getTransferFactory().conferenceStateChanged(callImpl, call, observer.getAddress(), newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), otherParties == null ? 0 : otherParties.Length);
+                }
                 callImpl.cqh.I(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
             }
         }
@@ -264,24 +269,28 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineTransferStartedEvent(ICCNLine ccnLine, int transactionID, string controllerNumber, string controllerName, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID otherCallGCID, int survivingCallType, int otherCallType, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition, string controllerDeviceName, string controllerHuntMemberDN, string controllerHuntMemberPartition, CCNCallID finalControllerCi, CCNCallID otherControllerCi)
         {
+            provider.getTransferFactory().transferStarted(observer, ccnLine, transactionID, controllerNumber, controllerName, survivingCallGCID, otherCallGCID, survivingCallType, otherCallType, bRemoteInUse, controllerPartition, controllerDeviceName, finalControllerCi, otherControllerCi);
         }
 
         [LineNumberTable(new byte[] {159, 41, 165, 111, 107, 100, 104, 63, 5, 198, 223, 125, 115 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineTransferEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse, ICCNCall[] idleCalls)
         {
+            provider.getTransferFactory().transferEnded(observer.getAddress(), ccnLine, transactionID, success, bRemoteInUse, idleCalls);
         }
 
         [LineNumberTable(new byte[] {159, 35, 163, 111, 98, 100, 132, 98, 100, 132, 255, 161, 42, 76, 108, 63, 24, 198, 255, 20, 69 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineConferenceStartedEvent(ICCNLine ccnLine, int transactionID, string controllerNumber, string controllerName, CCNGlobalCallID survivingCallGCID, CCNGlobalCallID[] otherCallGCIDs, bool bRemoteInUse, string unicodeControllerName, int controllerlocale, string controllerPartition, string requestorNumber, string requestorName, int survivingCallType, int[] otherCallTypes, string unicodeRequestorName, int unicodeRequestorNameLocal, CCNPartyDnInfo requestorPartyDNInfo, string controllerDeviceName, string requestorDeviceName, string controllerHuntMemberDN, string controllerHuntMemberPartition, string requestorHuntMemberDN, string requestorHuntMemberPartition)
         {
+            provider.getTransferFactory().conferenceStarted(observer.getAddress(), ccnLine, transactionID, survivingCallGCID, otherCallGCIDs);
         }
 
         [LineNumberTable(new byte[] {159, 26, 133, 111, 107, 100, 104, 63, 5, 198, 255, 160, 129, 69, 155 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LineConferenceEndedEvent(ICCNLine ccnLine, int transactionID, bool success, bool bRemoteInUse, ICCNCall[] idleCalls, string controllerHuntMemberDN, string controllerHuntMemberPartition, string requestorHuntMemberDN, string requestorHuntMemberPartition)
         {
+            provider.getTransferFactory().conferenceEnded(ccnLine, transactionID, success);
         }
 
         [LineNumberTable(new byte[] {159, 21, 163, 111, 255, 160, 163, 73, 217 })]
@@ -335,12 +344,22 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallMonitoringStartedEvent(ICCNCall call, int monitorMode, int toneDirection)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+            }
         }
 
         [LineNumberTable(new byte[] {161, 202, 111, 191, 123, 116 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallMonitoringEndedEvent(ICCNCall call, int monitorMode, int cause, int clearType, int toneDirection)
         {
+            CallImpl callImpl = getCall(call);
+            if (callImpl != null)
+            {
+                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+            }
         }
 
         [LineNumberTable(new byte[] {161, 210, 111, 255, 160, 140, 69, 111 })]

@@ -25,16 +25,13 @@ namespace com.calranex.jtapi
 		// this class.
 		internal string providerID;
 
-		// The provider passed to the constructor. The constructor body does not store it, so this
-		// field stays null unless set from outside.
+		// The provider passed to the constructor; park status goes to its observers.
 		internal ProviderImpl provider;
 
-		// On/off flag kept next to enableEvents and disableEvents. Neither the handlers nor the
-		// getters read it, so the getters report the same answers whatever it holds.
+		// On/off flag set by enableEvents and disableEvents; getParkStatusEventEnabled reports it.
 		internal bool enabled;
 
-		// Creates the observer for a provider. The body does nothing, so every field keeps its
-		// default: null references and enabled false.
+		// Creates the observer for a provider, with park status reporting on.
 		[LineNumberTable(new byte[]
 		{
 			159, 176, 232, 53, 231, 76, 103, 135,
@@ -43,9 +40,11 @@ namespace com.calranex.jtapi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal ParkDnObserverImpl(ProviderImpl provider)
 		{
+			this.provider = provider;
+			enableEvents();
 		}
 
-		// Every handler from here on has an empty body. An event is accepted and dropped with no
+		// Every handler from here on but LineParkStatusEvent has an empty body. An event is accepted and dropped with no
 		// effect on the fields, so receiving one in any order, twice, or with null arguments
 		// changes nothing.
 		[LineNumberTable(new byte[] { 0, 108, 191, 39 })]
@@ -92,7 +91,7 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		// Does nothing even though getLineInfoChangedEnabled reports line info changes as on.
+		// Does nothing; getLineInfoChangedEnabled reports line info changes as off.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void LineInfoChanged(ICCNLineInfo info)
 		{
@@ -104,7 +103,7 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		// Call state changes are reported as on, yet nothing happens here. This includes the
+		// Call state changes are reported as off, and nothing happens here. This includes the
 		// forward destination and media details.
 		[LineNumberTable(new byte[]
 		{
@@ -346,12 +345,13 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		// Park status is where events about parked calls arrive. The handler takes no action, and
-		// getParkStatusEventEnabled still reports the event as on.
+		// Park status is where events about parked calls arrive. The handler hands each to the
+		// provider's observers.
 		[LineNumberTable(new byte[] { 159, 13, 163, 111, 255, 160, 122, 70 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void LineParkStatusEvent(ICCNLine line, CCNGlobalCallID gcid, string transactionID, int parkState, string parkDN, string parkDNPartition, string parkedParty, string parkedPartyPartition, bool isExisting)
 		{
+			provider.deliverToObservers(new CalranexProvCallParkEvImpl(parkState, parkDN, parkedParty));
 		}
 
 		[LineNumberTable(new byte[] { 161, 160, 111, 255, 160, 84, 69 })]
@@ -390,77 +390,76 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		// Has an empty body and leaves the enabled flag unchanged. Calling it changes none of the
-		// get*Enabled answers.
+		// Turns park status reporting on.
 		[LineNumberTable(new byte[] { 161, 203, 135, 189, 2, 97, 159, 5 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void enableEvents()
 		{
+			enabled = true;
 		}
 
-		// Has an empty body, like enableEvents. Events keep being reported as on after this call,
-		// since every getter returns a constant.
+		// Turns park status reporting off.
 		[LineNumberTable(new byte[] { 161, 215, 135, 189, 2, 97, 159, 5 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void disableEvents()
 		{
+			enabled = false;
 		}
 
-		// From here to the end, each get*Enabled returns a fixed value. The caller is told to
-		// deliver all of these event types whether or not the matching handler acts. To drop one
-		// event type, change only its getter.
+		// From here to the end, each get*Enabled tells the line which events to deliver: only park
+		// status, while events are enabled.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getGlobalCallIDChangedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getDTMFEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallStateChangedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallPartyInfoChangedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getExistingCallEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getNewCallEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getLineForwardAllStatusEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getLineInfoChangedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int getToneChangedEnabled()
 		{
-			// Tone changes are the only event reported as off. This getter returns an int rather
+			// Tone changes are reported as off. This getter returns an int rather
 			// than a bool, so the zero here is a numeric setting and not false. Any other value
 			// turns tone reporting on with whatever meaning the line side gives that number.
 			return 0;
@@ -469,188 +468,188 @@ namespace com.calranex.jtapi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getRingEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getTransferStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getTransferEndedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getTransferFailedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getConferenceStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getConferenceEndedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getConferenceFailedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getBargeStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getBargeEndedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCBargeStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCBargeEndedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallSelectChangedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getPrivacyChangedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getExistingCallCompletedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getHoldReversionEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getIntercomInfoChangedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getIntercomInfoRestorationFailedEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallRecordingStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallRecordingEndedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallMonitoringStartedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallMonitoringEndedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallAttributeInfoEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallSecurityStatusUpdateEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallPresentEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getParkStatusEventEnabled()
 		{
-			return true;
+			return enabled;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallFeatureCancelledEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getMonitoringTerminatedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallOrphanStatusEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getLineHuntCallStatusEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallMonitorUpdatedEventEnabled()
 		{
-			return true;
+			return false;
 		}
 
-		// Last getter. Like the rest, it returns a constant and does not read the enabled field.
+		// Last getter. Like the rest but park status, it reports its event as off.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool getCallSendMediaToBIBEventsEnabled()
 		{
-			return true;
+			return false;
 		}
 	}
 }

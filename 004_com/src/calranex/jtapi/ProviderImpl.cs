@@ -21,6 +21,7 @@ namespace com.calranex.jtapi
 		private readonly java.util.HashMap extraAddresses = new java.util.HashMap();
 		private readonly CallFactory callFactory;
 		private readonly ConferenceChainManager conferenceChainManager;
+		private readonly TransferFactory transferFactory;
 		private readonly com.calranex.cti.util.CTITraceModule traceModule;
 		private readonly com.calranex.services.tracing.ConditionalTrace jtapiDebug;
 		private readonly com.calranex.services.tracing.ConditionalTrace jtapiImplDebug;
@@ -47,6 +48,7 @@ namespace com.calranex.jtapi
 			}
 			callFactory = new CallFactory(this);
 			conferenceChainManager = new ConferenceChainManager(this);
+			transferFactory = new TransferFactory(this);
 			ctiProvider = new com.calranex.cti.client.implementation.Provider(traceModule);
 			ctiProvider.setServerName(serverName);
 			ctiProvider.setLogin(login);
@@ -56,6 +58,11 @@ namespace com.calranex.jtapi
 			try
 			{
 				ctiProvider.Open(this);
+				// A login that may monitor park numbers hears their park status.
+				if (ctiProvider.canMonitorParkDNs())
+				{
+					ctiProvider.OpenParkDns(new ParkDnObserverImpl(this));
+				}
 			}
 			catch (global::System.Exception)
 			{
@@ -238,6 +245,12 @@ namespace com.calranex.jtapi
 			return conferenceChainManager;
 		}
 
+		/// <summary>The provider's transfer and conference transactions.</summary>
+		internal TransferFactory getTransferFactory()
+		{
+			return transferFactory;
+		}
+
 		internal CallFactory Z()
 		{
 			return callFactory;
@@ -339,12 +352,18 @@ namespace com.calranex.jtapi
 		public void ProviderInService()
 		{
 			state = Provider.__Fields.IN_SERVICE;
+			deliverToObservers(new ProvInServiceEvImpl());
+		}
+
+		/// <summary>Queues the event for each of the provider's observers on the observer thread.</summary>
+		internal void deliverToObservers(ProvEv ev)
+		{
 			lock (observers)
 			{
 				java.util.Iterator iterator = observers.iterator();
 				while (iterator.hasNext())
 				{
-					observerThread.deliver((ProviderObserver)iterator.next(), new ProvEv[] { new ProvInServiceEvImpl() });
+					observerThread.deliver((ProviderObserver)iterator.next(), new ProvEv[] { ev });
 				}
 			}
 		}
