@@ -22,12 +22,20 @@ namespace com.calranex.jtapi
 			{
 				throw new InvalidStateExceptionImpl(e.getMessage(), e.getHResult());
 			}
-			CallImpl call = cqh.crq.Z().bind(this, monitoringCall.getGlobalCallID());
+			// The monitoring call's global call id and its connection come with its NewCall, on the
+			// event thread: this call takes that id unless the NewCall made a call for it first.
 			long end = java.lang.System.currentTimeMillis() + cqh.crq.getJTAPIProperties().getCtiRequestTimeout() * 1000L;
-			javax.telephony.Connection connection;
-			while ((connection = call.C(initiatorAddress)) == null && java.lang.System.currentTimeMillis() < end)
+			javax.telephony.Connection connection = null;
+			while (connection == null && java.lang.System.currentTimeMillis() < end)
 			{
-				java.lang.Thread.sleep(50);
+				if (monitoringCall.getGlobalCallID() != null)
+				{
+					connection = cqh.crq.Z().bind(this, monitoringCall.getGlobalCallID()).C(initiatorAddress);
+				}
+				if (connection == null)
+				{
+					java.lang.Thread.sleep(50);
+				}
 			}
 			if (connection == null)
 			{
