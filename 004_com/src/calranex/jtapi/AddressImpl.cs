@@ -72,12 +72,7 @@ namespace com.calranex.jtapi
 		{
 			lock (connections)
 			{
-				Connection[] result = new Connection[connections.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (Connection)connections.get(i);
-				}
-				return result;
+				return (Connection[])connections.toArray(new Connection[0]);
 			}
 		}
 

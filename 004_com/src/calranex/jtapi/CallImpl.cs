@@ -128,12 +128,7 @@ namespace com.calranex.jtapi
 		{
 			lock (connections)
 			{
-				Connection[] result = new Connection[connections.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (Connection)connections.get(i);
-				}
-				return result;
+				return (Connection[])connections.toArray(new Connection[0]);
 			}
 		}
 
@@ -483,25 +478,15 @@ namespace com.calranex.jtapi
 		internal CalranexHuntConnection[] getHuntConnections()
 		{
 			Connection[] all = getConnections();
-			VectorLight hunts = new VectorLight();
+			java.util.ArrayList hunts = new java.util.ArrayList();
 			for (int i = 0; i < all.Length; i++)
 			{
 				if (all[i] is CalranexHuntConnection)
 				{
-					hunts.addElement(all[i]);
+					hunts.add(all[i]);
 				}
 			}
-			if (hunts.isEmpty())
-			{
-				return null;
-			}
-			CalranexHuntConnection[] result = new CalranexHuntConnection[hunts.size()];
-			Iterator elements = hunts.elements();
-			for (int i = 0; i < result.Length; i++)
-			{
-				result[i] = (CalranexHuntConnection)elements.nextElement();
-			}
-			return result;
+			return hunts.isEmpty() ? null : (CalranexHuntConnection[])hunts.toArray(new CalranexHuntConnection[0]);
 		}
 
 		/// <summary>The call's global call id and the CTI call on the line, for traces.</summary>

@@ -441,11 +441,7 @@ namespace com.calranex.jtapi
 			{
 				return;
 			}
-			CallEv[] delivered = new CallEv[batch.size()];
-			for (int i = 0; i < delivered.Length; i++)
-			{
-				delivered[i] = (CallEv)batch.get(i);
-			}
+			CallEv[] delivered = (CallEv[])batch.toArray(new CallEv[0]);
 			((EvImpl)delivered[0]).I();
 			if (crq.jtapiDebugTraceEnabled())
 			{

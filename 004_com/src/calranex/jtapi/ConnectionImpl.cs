@@ -92,16 +92,7 @@ namespace com.calranex.jtapi
 		{
 			lock (terminalConnections)
 			{
-				if (terminalConnections.isEmpty())
-				{
-					return null;
-				}
-				TerminalConnection[] result = new TerminalConnection[terminalConnections.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (TerminalConnection)terminalConnections.get(i);
-				}
-				return result;
+				return terminalConnections.isEmpty() ? null : (TerminalConnection[])terminalConnections.toArray(new TerminalConnection[0]);
 			}
 		}
 
@@ -157,12 +148,7 @@ namespace com.calranex.jtapi
 		{
 			lock (ccnCalls)
 			{
-				ICCNCall[] result = new ICCNCall[ccnCalls.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (ICCNCall)ccnCalls.get(i);
-				}
-				return result;
+				return (ICCNCall[])ccnCalls.toArray(new ICCNCall[0]);
 			}
 		}
 
@@ -308,16 +294,7 @@ namespace com.calranex.jtapi
 		{
 			lock (agents)
 			{
-				if (agents.isEmpty())
-				{
-					return null;
-				}
-				CalranexConnection[] result = new CalranexConnection[agents.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (CalranexConnection)agents.get(i);
-				}
-				return result;
+				return agents.isEmpty() ? null : (CalranexConnection[])agents.toArray(new CalranexConnection[0]);
 			}
 		}
 	}

@@ -95,11 +95,7 @@ namespace com.calranex.jtapi
 			{
 				list.add(elements.nextElement());
 			}
-			events = new CallEv[list.size()];
-			for (int i = 0; i < events.Length; i++)
-			{
-				events[i] = (CallEv)list.get(i);
-			}
+			events = (CallEv[])list.toArray(new CallEv[0]);
 		}
 
 		internal CallEv[] getEvents()

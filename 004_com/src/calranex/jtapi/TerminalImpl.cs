@@ -41,16 +41,7 @@ namespace com.calranex.jtapi
 		{
 			lock (terminalConnections)
 			{
-				if (terminalConnections.isEmpty())
-				{
-					return null;
-				}
-				TerminalConnection[] result = new TerminalConnection[terminalConnections.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (TerminalConnection)terminalConnections.get(i);
-				}
-				return result;
+				return terminalConnections.isEmpty() ? null : (TerminalConnection[])terminalConnections.toArray(new TerminalConnection[0]);
 			}
 		}
 
@@ -168,12 +159,7 @@ namespace com.calranex.jtapi
 		{
 			lock (callObservers)
 			{
-				CallObserver[] result = new CallObserver[callObservers.size()];
-				for (int i = 0; i < result.Length; i++)
-				{
-					result[i] = (CallObserver)callObservers.get(i);
-				}
-				return result;
+				return (CallObserver[])callObservers.toArray(new CallObserver[0]);
 			}
 		}
 

@@ -16,6 +16,17 @@ namespace java.util
 		public virtual bool contains(object o) { return items.Contains(o); }
 		public virtual object get(int index) { return items[index]; }
 
+		/// <summary>The elements in an array of a's type (a itself when it is long enough).</summary>
+		public virtual object[] toArray(object[] a)
+		{
+			if (a.Length < items.Count)
+			{
+				a = (object[])global::System.Array.CreateInstance(a.GetType().GetElementType(), items.Count);
+			}
+			items.CopyTo(a);
+			return a;
+		}
+
 		public virtual Iterator iterator()
 		{
 			return new Itr(items);
