@@ -154,7 +154,7 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ExistingCall(ICCNCall call, ICCNCallInfo callInfo, int state, byte[] userData, int auxiliaryData, int farEndpointCallManagerID, int farEndpointType, int cause, CCNParticipantInfo[] confParties, string mediaDeviceName, int mediaResourceId, bool mediaTransmitActive, bool mediaReceiveActive, bool bHoldReversionDelivered, string localConferenceBridgeId, string localConferenceBridgeName, bool bAdvanceAdhocConference, int overallCallSecurityStatus, string localConferenceBridgePartition)
         {
-            observer.existingCall(call, callInfo, state, userData, farEndpointType, confParties, localConferenceBridgeId, localConferenceBridgeName, localConferenceBridgePartition);
+            observer.existingCall(call, callInfo, state, userData, farEndpointType, cause, confParties, localConferenceBridgeId, localConferenceBridgeName, localConferenceBridgePartition);
         }
 
         [LineNumberTable(new byte[] {160, 111, 108, 191, 93, 111 })]

@@ -64,13 +64,17 @@ namespace com.calranex.jtapi
 			return participants;
 		}
 
-		/// <summary>A call already on the line when it opened, with its conference parties if any.</summary>
-		internal void existingCall(ICCNCall ccnCall, ICCNCallInfo callInfo, int state, byte[] userData, int destinationType, CCNParticipantInfo[] parties, string bridgeId, string bridgeName, string bridgePartition)
+		/// <summary>
+		/// A call already on the line when it opened, with its conference parties if any: the line's
+		/// part is built, then brought to the call's state as a state change with the CTI cause would.
+		/// </summary>
+		internal void existingCall(ICCNCall ccnCall, ICCNCallInfo callInfo, int state, byte[] userData, int destinationType, int cause, CCNParticipantInfo[] parties, string bridgeId, string bridgeName, string bridgePartition)
 		{
 			CallImpl call = getCall(ccnCall);
 			JTAPICCNParticipantInfo[] participants = parties == null || parties.Length == 0 ? null : I(parties);
-			call.cqh.append(ccnCall, address, new JTAPICallInfo(callInfo, provider), state, userData, destinationType, 135, participants, participants != null, callInfo.getReason(), bridgeId, bridgeName, bridgePartition);
-			call.cqh.TYPE();
+			JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
+			call.cqh.append(ccnCall, address, info, state, userData, destinationType, 135, participants, participants != null, callInfo.getReason(), bridgeId, bridgeName, bridgePartition);
+			call.cqh.CLEAR_SEMAPHORE(ccnCall, state, cause, address, CallManager.deliverEvents(cause), CallManager.decodeCallInfo(cause), null, -1, info, 0);
 		}
 	}
 }
