@@ -41,11 +41,12 @@ namespace Calranex.Tests
 			}
 		}
 
-		private static void withTerminal(System.Action<ctimanager.CtiManager, CalranexTerminal, Recorder> action)
+		private static void withTerminal(System.Action<ctimanager.CtiManager, CalranexTerminal, Recorder> action, System.Action<ctimanager.CtiManager> before = null)
 		{
 			PhonePushTests.withManager(SentinelTests.SETTINGS, manager =>
 			{
 				CalranexTerminal terminal = new Worker().terminal(new JTAPICredential("127.0.0.1", "alice", "pw", "SEP0001", 5000));
+				before?.Invoke(manager);
 				Recorder recorder = new Recorder();
 				terminal.addCallObserver(recorder);
 				try
@@ -120,6 +121,21 @@ namespace Calranex.Tests
 				SentinelTests.WaitFor(() => recorder.seen().Length == 13);
 				Assert.Equal(new[] { "ConnDisconnectedEv(5551234) META_CALL_ENDING", "TermConnDroppedEv() META_CALL_ENDING", "ConnDisconnectedEv(1001) META_CALL_ENDING", "CallInvalidEv() META_CALL_ENDING", "CallObservationEndedEv() META_UNKNOWN" }, recorder.seen().Skip(8));
 				Assert.Null(terminal.getTerminalConnections());
+			});
+		}
+
+		[Fact]
+		public void ACallAlreadyConnectedWhenTheLineOpensIsTakenUpInItsState()
+		{
+			withTerminal((manager, terminal, recorder) =>
+			{
+				SentinelTests.WaitFor(() => recorder.seen().Length == 7);
+				Assert.Equal(new[] { "CallActiveEv() META_CALL_STARTING", "ConnCreatedEv(1001) META_CALL_STARTING", "ConnCreatedEv(5551234) META_CALL_STARTING", "ConnConnectedEv(1001) META_CALL_STARTING", "TermConnCreatedEv() META_CALL_STARTING", "TermConnActiveEv() META_CALL_STARTING", "ConnConnectedEv(5551234) META_CALL_STARTING" }, recorder.seen());
+				Assert.Equal(TerminalConnection.__Fields.ACTIVE, terminal.getTerminalConnections().Single().getState());
+			}, manager =>
+			{
+				manager.ring("5551234", "1001");
+				manager.answer("1001");
 			});
 		}
 	}
