@@ -190,7 +190,20 @@ namespace com.calranex.jtapi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GlobalCallIDChanged(ICCNCall call, ICCNCallInfo callInfo, CCNGlobalCallID oldCallID, CCNGlobalCallID newCallID)
         {
-            provider.Z().I(oldCallID, newCallID);
+            CallImpl oldCall = provider.Z().C(oldCallID);
+            CallImpl newCall = provider.Z().C(newCallID);
+            if (oldCall != null && newCall != null && oldCall != newCall)
+            {
+                // The leg joins a call already made for the id (a transfer's final call): it leaves
+                // the old call and takes its state in the new one.
+                JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
+                oldCall.cqh.I(call, 1, 100, observer.getAddress(), null, callInfo.getReason(), info);
+                newCall.cqh.I(call, call.getState(), 100, observer.getAddress(), null, callInfo.getReason(), info);
+            }
+            else
+            {
+                provider.Z().I(oldCallID, newCallID);
+            }
         }
 
         [LineNumberTable(new byte[] {160, 147, 111, 191, 114, 112 })]

@@ -9,16 +9,13 @@ namespace com.calranex.jtapi
 	public sealed partial class CallManager
 	{
 		/// <summary>
-		/// Parties added by a conference: every participant outside the provider that the call
-		/// already knows is brought to the participant's state, with the conference's cause.
+		/// Parties added by a conference: every participant whose line is not observed gets its
+		/// connection in the call, in the participant's state, with the conference's cause.
 		/// </summary>
 		internal void callReason(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
 		{
-			addParticipant(call, participant, reason);
-			for (int i = 0; participants != null && i < participants.Length; i++)
-			{
-				addParticipant(call, participants[i], reason);
-			}
+			addParticipants(call, participant, participants, reason);
+			getAgentConnections();
 		}
 
 		/// <summary>Parties added by a barge, a park or a join: as for a conference.</summary>
@@ -33,10 +30,20 @@ namespace com.calranex.jtapi
 		/// </summary>
 		internal void callRecordingType(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, AddressImpl transferController)
 		{
-			callReason(call, address, participant, participants, null, 2);
+			addParticipants(call, participant, participants, 2);
 			if (transferController != null && !transferController.I() && addElement(transferController) != null)
 			{
 				addConnection(transferController, 1, call, 1, 100, 0, 212, 2);
+			}
+			getAgentConnections();
+		}
+
+		private void addParticipants(ICCNCall call, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, int reason)
+		{
+			addParticipant(call, participant, reason);
+			for (int i = 0; participants != null && i < participants.Length; i++)
+			{
+				addParticipant(call, participants[i], reason);
 			}
 		}
 
@@ -49,8 +56,12 @@ namespace com.calranex.jtapi
 			AddressImpl participantAddress = participant.huntMemberDn == null || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0
 				? I(participant.number, participant.partition, participant.endpointType, participant.name)
 				: I(participant.number, participant.partition);
-			if (!participantAddress.I() && addElement(participantAddress) != null)
+			if (!participantAddress.I())
 			{
+				if (addElement(participantAddress) == null)
+				{
+					I(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.I, participant.Z, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
+				}
 				addConnection(participantAddress, 1, call, participant.state, 100, 0, getCallID(100, reason), reason);
 			}
 		}
