@@ -190,9 +190,8 @@ namespace com.sysavia.jtapi.phonepush
                 throw new global::java.lang.Exception(msg);
             }
             global::javax.telephony.Address targetAddr = provider.getAddress(monitorExt);
-            // The worker field guards against two sessions being built at once. Because this
-            // method is synchronized and the finally block always clears the field, a second
-            // caller only sees it non-null while worker.monitorCall() is still running.
+            // The worker field guards against a second session: it stays set from a session that
+            // started until endMonitorCall ends it.
             if (worker == null)
             {
                 try
@@ -202,12 +201,12 @@ namespace com.sysavia.jtapi.phonepush
                     worker = new global::com.sysavia.jtapi.phonepush.JTAPIMonitorCallWorker(call, targetTerm, targetAddr, monitorPhone, monitorMode, toneDirection, addrWaitTimeOut);
                     worker.monitorCall();
                 }
-                finally
+                catch (global::System.Exception)
                 {
-                    // Clearing the worker here means endMonitorCall can only reach a worker while
-                    // monitorCall is still in progress on another thread. Once monitorCall returns
-                    // or throws, endMonitorCall reports that no monitor is running.
+                    // A session that did not start leaves no worker, so endMonitorCall reports
+                    // that no monitor is running.
                     worker = null;
+                    throw;
                 }
             }
             else
@@ -311,6 +310,7 @@ namespace com.sysavia.jtapi.phonepush
             if (worker != null)
             {
                 worker.endMonitorCall();
+                worker = null;
             }
             else
             {
