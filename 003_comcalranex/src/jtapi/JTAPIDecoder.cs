@@ -11,8 +11,14 @@ namespace com.calranex.jtapi
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
 		public static string getErrorDescription(int errorCode)
 		{
-			return null;
+			int i = global::System.Array.IndexOf(errorCodes, errorCode);
+			return i < 0 ? new java.lang.StringBuffer().append("Unknown error ").append(errorCode).toString() : errorDescriptions[i];
 		}
+
+		// The CTI Manager's error codes (the HRESULT of a CCNException), their names and descriptions.
+		private static readonly int[] errorCodes = { unchecked((int)0x8CCC0001), unchecked((int)0x8CCC0010), unchecked((int)0x8CCC0011), unchecked((int)0x8CCC0012), unchecked((int)0x8CCC0013), unchecked((int)0x8CCC0020), unchecked((int)0x8CCC0050) };
+		private static readonly string[] errorNames = { "CTIERR_TIMEOUT", "CTIERR_UNKNOWN_DEVICE", "CTIERR_UNKNOWN_LINE", "CTIERR_UNKNOWN_CALL", "CTIERR_CALL_REFUSED", "CTIERR_NOT_SUPPORTED", "CTIERR_LOGIN_REFUSED" };
+		private static readonly string[] errorDescriptions = { "The CTI Manager did not answer the request in time", "The device is unknown or not open", "The line is unknown or not open", "The call is unknown or not on the line", "The CTI Manager refused the request on the call", "The request is not supported", "The login or password was refused" };
 
 		[LineNumberTable(new byte[]
 		{
@@ -40,16 +46,37 @@ namespace com.calranex.jtapi
 		})]
 		public static string getCallCtlCause(int cause)
 		{
-			return null;
+			// The call-control causes (CallCtlEv, 202-214); other causes are the core ones.
+			string[] names = { "CAUSE_ALTERNATE", "CAUSE_BUSY", "CAUSE_CALL_BACK", "CAUSE_CALL_NOT_ANSWERED", "CAUSE_CALL_PICKUP", "CAUSE_CONFERENCE", "CAUSE_DO_NOT_DISTURB", "CAUSE_PARK", "CAUSE_REDIRECTED", "CAUSE_REORDER_TONE", "CAUSE_TRANSFER", "CAUSE_TRUNKS_BUSY", "CAUSE_UNHOLD" };
+			return cause >= 202 && cause <= 214 ? names[cause - 202] : getCause(cause);
 		}
 
 		/// <summary>
-		/// Maps a reason value to a call control cause code. Returns 0 for any input, including
-		/// unknown reasons.
+		/// Maps a CTI call reason to a call control cause code: transfer, conference, park, pickup
+		/// and the redirecting reasons; -1 for a reason that gives no call control cause.
 		/// </summary>
 		public static int getCallCtlCauseFromReason(int reason)
 		{
-			return 0;
+			switch (reason)
+			{
+				case 2:
+					return 212;
+				case 9:
+					return 207;
+				case 10:
+					return 209;
+				case 11:
+					return 206;
+				case 3:
+				case 5:
+				case 6:
+				case 7:
+				case 13:
+				case 21:
+					return 210;
+				default:
+					return -1;
+			}
 		}
 
 		/// <summary>
@@ -102,8 +129,9 @@ namespace com.calranex.jtapi
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
 		public static string getErrorName(int errorCode)
 		{
-			// Returns null for any code, matching getErrorDescription above.
-			return null;
+			// An unknown code is given as its number.
+			int i = global::System.Array.IndexOf(errorCodes, errorCode);
+			return i < 0 ? java.lang.String.valueOf(errorCode) : errorNames[i];
 		}
 
 		[LineNumberTable(91)]
@@ -221,9 +249,9 @@ namespace com.calranex.jtapi
 		})]
 		public static string getCause(int cause)
 		{
-			// Returns null for any cause; getCallCtlCause and getCallCenterCause behave the same
-			// way.
-			return null;
+			// The core causes (Ev, 100-110); any other is given as its number.
+			string[] names = { "CAUSE_NORMAL", "CAUSE_UNKNOWN", "CAUSE_CALL_CANCELLED", "CAUSE_DEST_NOT_OBTAINABLE", "CAUSE_INCOMPATIBLE_DESTINATION", "CAUSE_LOCKOUT", "CAUSE_NEW_CALL", "CAUSE_RESOURCES_NOT_AVAILABLE", "CAUSE_NETWORK_CONGESTION", "CAUSE_NETWORK_NOT_OBTAINABLE", "CAUSE_SNAPSHOT" };
+			return cause >= 100 && cause <= 110 ? names[cause - 100] : java.lang.String.valueOf(cause);
 		}
 
 		[LineNumberTable(new byte[]
@@ -256,8 +284,9 @@ namespace com.calranex.jtapi
 		})]
 		public static string getMetaCode(int code)
 		{
-			// Returns null for any code.
-			return null;
+			// The meta codes (Ev, 128-136); any other is given as its number.
+			string[] names = { "META_CALL_STARTING", "META_CALL_PROGRESS", "META_CALL_ADDITIONAL_PARTY", "META_CALL_REMOVING_PARTY", "META_CALL_ENDING", "META_CALL_MERGING", "META_CALL_TRANSFERRING", "META_SNAPSHOT", "META_UNKNOWN" };
+			return code >= 128 && code <= 136 ? names[code - 128] : java.lang.String.valueOf(code);
 		}
 	}
 }

@@ -16,9 +16,26 @@ namespace java.util
 		public virtual bool contains(object o) { return items.Contains(o); }
 		public virtual object get(int index) { return items[index]; }
 
+		/// <summary>The elements in an array of a's type (a itself when it is long enough).</summary>
+		public virtual object[] toArray(object[] a)
+		{
+			if (a.Length < items.Count)
+			{
+				a = (object[])global::System.Array.CreateInstance(a.GetType().GetElementType(), items.Count);
+			}
+			items.CopyTo(a);
+			return a;
+		}
+
 		public virtual Iterator iterator()
 		{
 			return new Itr(items);
+		}
+
+		/// <summary>The elements as Java prints a list: "[a, b]".</summary>
+		public override string toString()
+		{
+			return "[" + string.Join(", ", items) + "]";
 		}
 
 		private sealed class Itr : java.lang.Object, Iterator

@@ -4,5 +4,15 @@ namespace javax.telephony.events
 	public interface Ev
 	{
 		int getID();
+
+		int getCause();
+
+		int getMetaCode();
+
+		/// <summary>The interface's constants, in IKVM's form.</summary>
+		public static class __Fields
+		{
+			public const int CAUSE_NORMAL = 100;
+		}
 	}
 }
