@@ -113,6 +113,11 @@ namespace com.calranex.jtapi
 			return string.Equals(getValue(name), "true", global::System.StringComparison.OrdinalIgnoreCase);
 		}
 
+		private void setBoolean(string name, bool on)
+		{
+			setValue(name, on ? "true" : "false");
+		}
+
 		/// <summary>Reads jtapi.ini from the working directory when it exists; unknown names are ignored.</summary>
 		public virtual void load()
 		{
@@ -125,8 +130,9 @@ namespace com.calranex.jtapi
 				int eq = line.IndexOf('=');
 				if (eq > 0 && !line.StartsWith("#"))
 				{
-					setValue(line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim());
-					loadSecurity(line.Substring(0, eq).Trim().Split('.'), line.Substring(eq + 1).Trim());
+					string name = line.Substring(0, eq).Trim(), value = line.Substring(eq + 1).Trim();
+					setValue(name, value);
+					loadSecurity(name.Split('.'), value);
 				}
 			}
 		}
@@ -231,14 +237,14 @@ namespace com.calranex.jtapi
 			setValue(setting, string.Join(";", items));
 		}
 
-		public virtual void setUseJavaConsoleTrace(bool on) { setValue("UseJavaConsoleTrace", on ? "true" : "false"); }
-		public virtual void setUseFileTrace(bool on) { setValue("UseFileTrace", on ? "true" : "false"); }
-		public virtual void setUseSameDir(bool on) { setValue("UseSameDir", on ? "true" : "false"); }
-		public virtual void setUseSyslog(bool on) { setValue("UseSyslog", on ? "true" : "false"); }
-		public virtual void setPeriodicWakeupEnabled(bool on) { setValue("PeriodicWakeupEnabled", on ? "true" : "false"); }
-		public virtual void setQueueStatsEnabled(bool on) { setValue("QueueStatsEnabled", on ? "true" : "false"); }
-		public virtual void setUseAlarmService(bool on) { setValue("UseAlarmService", on ? "true" : "false"); }
-		public virtual void setSecurityTraceEnable(bool on) { setValue("SecurityTraceEnable", on ? "true" : "false"); }
+		public virtual void setUseJavaConsoleTrace(bool on) { setBoolean("UseJavaConsoleTrace", on); }
+		public virtual void setUseFileTrace(bool on) { setBoolean("UseFileTrace", on); }
+		public virtual void setUseSameDir(bool on) { setBoolean("UseSameDir", on); }
+		public virtual void setUseSyslog(bool on) { setBoolean("UseSyslog", on); }
+		public virtual void setPeriodicWakeupEnabled(bool on) { setBoolean("PeriodicWakeupEnabled", on); }
+		public virtual void setQueueStatsEnabled(bool on) { setBoolean("QueueStatsEnabled", on); }
+		public virtual void setUseAlarmService(bool on) { setBoolean("UseAlarmService", on); }
+		public virtual void setSecurityTraceEnable(bool on) { setBoolean("SecurityTraceEnable", on); }
 		public virtual void setTraceFileSize(int bytes) { setValue("TraceFileSize", bytes.ToString()); }
 		public virtual void setNumTraceFiles(int n) { setValue("NumTraceFiles", n.ToString()); }
 		public virtual void setJtapiPostConditionTimeout(int s) { setValue("JtapiPostConditionTimeout", s.ToString()); }
