@@ -16,6 +16,7 @@ namespace Calranex.Tests
 		{
 			internal readonly com.calranex.cti.util.Condition inService = new com.calranex.cti.util.Condition();
 			internal readonly com.calranex.cti.util.Condition deviceInService = new com.calranex.cti.util.Condition();
+			internal readonly com.calranex.cti.util.Condition deviceClosed = new com.calranex.cti.util.Condition();
 			internal readonly StringBuilder heard = new StringBuilder();
 
 			public bool getDeviceRegisteredEnabled() { return true; }
@@ -30,7 +31,7 @@ namespace Calranex.Tests
 			public void ProviderDeviceConfigurationChanged_V2(ICCNDevice device, CCNRemoteDestinationInfo[] remoteDestinations) { }
 			public void DeviceInService(ICCNDevice device) { deviceInService.set(); }
 			public void DeviceOutOfService(ICCNDevice device, int reason) { }
-			public void DeviceClosed(ICCNDevice device, int reason) { lock (heard) heard.Append(device.getName() + " closed " + reason + ";"); }
+			public void DeviceClosed(ICCNDevice device, int reason) { lock (heard) heard.Append(device.getName() + " closed " + reason + ";"); deviceClosed.set(); }
 		}
 
 		private static T withManager<T>(Func<ctimanager.CtiManager, T> action)
@@ -111,7 +112,7 @@ namespace Calranex.Tests
 
 				cti.Close();
 				// The receive thread may be the one that ends the session: its device events can follow Close.
-				for (int i = 0; i < 100 && !listener.heard.ToString().Contains(" closed "); i++) java.lang.Thread.sleep(50);
+				listener.deviceClosed.waitTrue(5000);
 				Assert.Contains("SEP0001 closed " + DEVICECLOSEREASON.PROVIDER_CLOSING + ";", listener.heard.ToString());
 				Assert.DoesNotContain("out of service", listener.heard.ToString());
 				foreach (string name in new[] { "yw", "yx", "yy", "yz", "za", "ym" })
