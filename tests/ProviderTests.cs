@@ -74,7 +74,8 @@ namespace Calranex.Tests
 			Provider cti = null;
 			try
 			{
-				VersionToolTests.Run(() => cti = provider("127.0.0.1", "s3cret"));
+				// The process has one trace module: this jtapi.ini's settings are set on it.
+				VersionToolTests.Run(() => (cti = provider("127.0.0.1", "s3cret")).getTraceModule().setTraceSettings(new CtiClientProperties()));
 			}
 			finally
 			{
@@ -132,10 +133,18 @@ namespace Calranex.Tests
 		[Fact]
 		public void OpenTriesTheServersInTurnAndStopsAtARefusal()
 		{
+			// Every provider of the process traces through its one module, into one file.
+			string dir = Path.Combine(Path.GetTempPath(), "jtapi-provider-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string saved = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(dir);
+			File.WriteAllText("jtapi.ini", "UseFileTrace=true\nUseSameDir=true\nTracePath=" + dir + "\nTraceDirectory=run\nFileNameBase=pp\nFileNameExtension=txt\nTraces=DEBUG\nDebugging=CTI_DEBUGGING;CTIIMPL_DEBUGGING\n");
+			Provider failover = provider("127.0.0.2;127.0.0.1", "s3cret");
+			failover.getTraceModule().setTraceSettings(new CtiClientProperties());
+			Directory.SetCurrentDirectory(saved);
 			withManager(manager =>
 			{
 				// Nothing listens on 127.0.0.2: the next server of the list opens.
-				Provider failover = provider("127.0.0.2;127.0.0.1", "s3cret");
 				failover.Open(new Listener());
 				Assert.Equal("127.0.0.1", failover.getCurrentServerName());
 				failover.Close();
@@ -150,6 +159,14 @@ namespace Calranex.Tests
 				Assert.Equal(unchecked((int)0xDEADBEEF), unreachable.getHResult());
 				return 0;
 			});
+			failover.getTraceModule().getTraceWriterManager().removeAllTraceWriters();
+			string[] lines = File.ReadAllText(Path.Combine(dir, "run", "pp0.txt")).TrimEnd('\n').Split('\n');
+			Directory.Delete(dir, true);
+			for (int i = 0; i < lines.Length; i++)
+			{
+				Assert.StartsWith(i + ": ", lines[i]);
+			}
+			Assert.Equal(3, Array.FindAll(lines, line => line.Contains("Opening server")).Length);
 		}
 	}
 }

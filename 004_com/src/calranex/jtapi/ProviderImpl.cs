@@ -33,8 +33,11 @@ namespace com.calranex.jtapi
 		/// </summary>
 		internal ProviderImpl(string serverName, string login, string password)
 		{
-			traceModule = new com.calranex.cti.util.CTITraceModule();
-			properties = traceModule.getCtiClientProperties();
+			com.calranex.cti.util.CTITraceModule settings = new com.calranex.cti.util.CTITraceModule();
+			properties = settings.getCtiClientProperties();
+			// The CTI provider keeps the process's one trace module; the JTAPI traces go through it too.
+			ctiProvider = new com.calranex.cti.client.implementation.Provider(settings);
+			traceModule = ctiProvider.getTraceModule();
 			bool debug = properties.getTraceValue("DEBUG");
 			jtapiDebug = traceModule.getTraceManager().getConditionalTrace("JTAPI", com.calranex.services.tracing.Trace.__Fields.DEBUGGING);
 			jtapiImplDebug = traceModule.getTraceManager().getConditionalTrace("JTAPIIMPL", com.calranex.services.tracing.Trace.__Fields.DEBUGGING);
@@ -49,7 +52,6 @@ namespace com.calranex.jtapi
 			callFactory = new CallFactory(this);
 			conferenceChainManager = new ConferenceChainManager(this);
 			transferFactory = new TransferFactory(this);
-			ctiProvider = new com.calranex.cti.client.implementation.Provider(traceModule);
 			ctiProvider.setServerName(serverName);
 			ctiProvider.setLogin(login);
 			ctiProvider.setPassword(password);

@@ -6,8 +6,15 @@ namespace com.calranex.cti.client.implementation
 	/// </summary>
 	public partial class Provider
 	{
-		// Trace module, and the name 005 uses for it.
-		internal com.calranex.cti.util.CTITraceModule zz;
+		// Trace module, one for all the providers of the process (005's constructor adopts the first
+		// it is given), and the name 005 uses for it.
+		private static com.calranex.cti.util.CTITraceModule traceModule;
+
+		internal com.calranex.cti.util.CTITraceModule zz
+		{
+			get { return traceModule; }
+			set { traceModule = value; }
+		}
 
 		internal com.calranex.cti.util.CTITraceModule zg
 		{
