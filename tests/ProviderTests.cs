@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using com.calranex.cti.client;
 using com.calranex.cti.client.implementation;
 using Xunit;
@@ -160,8 +161,11 @@ namespace Calranex.Tests
 				return 0;
 			});
 			failover.getTraceModule().getTraceWriterManager().removeAllTraceWriters();
-			string[] lines = File.ReadAllText(Path.Combine(dir, "run", "pp0.txt")).TrimEnd('\n').Split('\n');
+			string text = File.ReadAllText(Path.Combine(dir, "run", "pp0.txt"));
 			Directory.Delete(dir, true);
+			Assert.DoesNotContain("\0", text);
+			// A traced exception goes on over several lines; the entries are numbered without a gap.
+			string[] lines = Array.FindAll(text.Split('\n'), line => Regex.IsMatch(line, "^[0-9]+: "));
 			for (int i = 0; i < lines.Length; i++)
 			{
 				Assert.StartsWith(i + ": ", lines[i]);
