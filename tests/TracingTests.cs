@@ -27,6 +27,36 @@ namespace Calranex.Tests
 		{
 		}
 
+		private sealed class Recorder : TraceMessageThread
+		{
+			internal readonly java.util.ArrayList received = new java.util.ArrayList();
+
+			internal Recorder() : base("Recorder")
+			{
+				setDaemon(true);
+			}
+
+			protected override void traceMessageReceived(object message)
+			{
+				lock (received)
+				{
+					received.add(message);
+					System.Threading.Monitor.PulseAll(received);
+				}
+			}
+
+			internal void waitFor(int count)
+			{
+				lock (received)
+				{
+					while (received.size() < count)
+					{
+						Assert.True(System.Threading.Monitor.Wait(received, 5000));
+					}
+				}
+			}
+		}
+
 		private static string TempDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "jtapi-trace-" + Guid.NewGuid().ToString("N"));
@@ -156,6 +186,36 @@ namespace Calranex.Tests
 			{
 				Directory.Delete(dir, true);
 			}
+		}
+
+		[Fact]
+		public void QueuePeekKeepsTheItemsAndTheWakeupComesWithEachBatch()
+		{
+			TraceBlockingQueue queue = new TraceBlockingQueue(8);
+			queue.put("a");
+			queue.put("b");
+			queue.put("c");
+			Assert.Equal("a", queue.peek());
+			Assert.Equal(3, queue.size());
+			Assert.Equal(new object[] { "a", "b", "c" }, queue.takeAll());
+
+			Recorder thread = new Recorder();
+			thread.setPeriodicWakeupEnabled(true);
+			thread.start();
+			for (int i = 0; i < 500 && !thread.isRunning(); i++)
+			{
+				System.Threading.Thread.Sleep(10);
+			}
+			thread.sendTraceMessage("first");
+			thread.waitFor(2);
+			thread.sendTraceMessage("second");
+			thread.waitFor(4);
+			thread.shutdown();
+			Assert.True(thread.getPeriodicWakeupEnabled());
+			Assert.IsType<TimerEvent>(thread.received.get(0));
+			Assert.Equal("first", thread.received.get(1));
+			Assert.IsType<TimerEvent>(thread.received.get(2));
+			Assert.Equal("second", thread.received.get(3));
 		}
 
 		[Fact]

@@ -795,13 +795,14 @@ namespace com.calranex.services.tracing
 		[LineNumberTable(432)]
 		public object peek()
 		{
-			// This drains the whole queue and returns only the first item; the rest are discarded.
-			object[] array = this.extractAll();
-			if (array == null || array.Length == 0)
+			lock (this)
 			{
-				return null;
+				if (this.isEmpty())
+				{
+					return null;
+				}
+				return this.elementData_[this.first_];
 			}
-			return array[0];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

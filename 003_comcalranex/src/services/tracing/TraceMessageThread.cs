@@ -115,9 +115,6 @@ namespace com.calranex.services.tracing
 			object[] array = (object[])a;
 			if (this.periodicWakeup)
 			{
-				this.periodicWakeup = false;
-				// The timer event fires once, on the next batch, because the flag is cleared here;
-				// it must be re-enabled to fire again.
 				this.traceMessageReceived(new TimerEvent(this.periodicWakeupInterval, this.periodicWakeupDescription));
 			}
 			global::System.Exception ex = null;
