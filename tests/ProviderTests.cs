@@ -85,8 +85,10 @@ namespace Calranex.Tests
 			}
 			string printed = VersionToolTests.Run(() => withManager(manager =>
 			{
+				cti.setFIPSCompliant(true);
 				cti.Open(listener);
 				Assert.True(listener.inService.test());
+				Assert.True(cti.isFIPSCompliant());
 
 				StringBuilder devices = new StringBuilder();
 				Device phone = null;

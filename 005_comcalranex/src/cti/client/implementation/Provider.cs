@@ -384,7 +384,7 @@ namespace com.calranex.cti.client.implementation
 
 		public virtual bool isFIPSCompliant()
 		{
-			return callID;
+			return check;
 		}
 
 		public virtual void setCertStorePassphrase(string str)
