@@ -120,9 +120,11 @@ namespace Calranex.Tests
 			try
 			{
 				capf(Path.Combine(dir, "ca"));
-				withManager(Path.Combine(dir, "ca"), manager => Assert.Contains("Connection has been shutdown: javax.net.ssl.SSLHandshakeException",
+				withManager(Path.Combine(dir, "ca"), manager => Assert.Contains("(127.0.0.1::demo_account: Authentication failed",
 					JTAPIPhonePush.testCredential(new JTAPICredential("127.0.0.1", "demo_account", "<password>", "SEP3C5EC30DCC2D", 1000))));
 				Assert.Single(Directory.GetFiles("certs"));
+				// With no CTI Manager, the open fails with the refused connection.
+				Assert.Contains("(127.0.0.1::demo_account: Connection refused", JTAPIPhonePush.testCredential(new JTAPICredential("127.0.0.1", "demo_account", "<password>", "SEP3C5EC30DCC2D", 1000)));
 			}
 			finally
 			{

@@ -460,6 +460,10 @@ namespace com.calranex.cti.client.implementation {
                                   append("provider.createSSLSocket: Caught exception while creating  socket").
                                   append((object) failure).toString());
                 logApplicationException(failure);
+                if (sslSocket != null) {
+                    ((java.net.Socket) sslSocket).close();
+                }
+                throw;
             }
             return sslSocket;
         }
