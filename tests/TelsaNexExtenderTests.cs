@@ -166,6 +166,48 @@ namespace Calranex.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ScrollBarExtenderReportsEveryRequestedScrollInfoField(bool vertical)
+		{
+			using (Form form = new Form())
+			{
+				ScrollBar bar = vertical ? (ScrollBar)new VScrollBar() : new HScrollBar();
+				bar.Maximum = 100;
+				bar.LargeChange = 20;
+				bar.Value = 30;
+				form.Controls.Add(bar);
+				WinFormsExtenderControl extender = vertical ? (WinFormsExtenderControl)new VScrollBarExtender((VScrollBar)bar) : new HScrollBarExtender((HScrollBar)bar);
+				extender.Renderer = new TestRenderer();
+				Assert.Equal(bar.Handle, extender.Handle);
+				SCROLLINFO info = ScrollInfo(extender, NativeMethods.SBM_GETSCROLLINFO, new SCROLLINFO { fMask = SIF_ALL });
+				Assert.Equal(new[] { 0, 100, 20, 30, 30 }, new[] { info.nMin, info.nMax, info.nPage, info.nPos, info.nTrackPos });
+				extender.Dispose();
+			}
+		}
+
+		[Fact]
+		public void Win32ScrollBarExtenderRedrawsHoveredThumbAtNewPosition()
+		{
+			using (Form form = new Form())
+			{
+				Panel window = new Panel { Bounds = new Rectangle(0, 0, 17, 150) };
+				form.Controls.Add(window);
+				TestRenderer renderer = new TestRenderer();
+				VScrollBar32Extender extender = new VScrollBar32Extender(window.Handle);
+				extender.Renderer = renderer;
+				Send(extender, NativeMethods.WM_SIZE, IntPtr.Zero, NativeHelper.MAKEINTPTR(17, 150));
+				ScrollInfo(extender, NativeMethods.SBM_SETSCROLLINFO, new SCROLLINFO { fMask = SIF_ALL, nMin = 0, nMax = 100, nPage = 20, nPos = 30 });
+				// the cursor rests on the thumb, no button down, while the owner scrolls to the end
+				Send(extender, NativeMethods.WM_MOUSEMOVE, IntPtr.Zero, NativeHelper.MAKEINTPTR(5, 55));
+				renderer.Take();
+				ScrollInfo(extender, NativeMethods.SBM_SETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_POS, nPos = 500 });
+				Assert.Contains("Thumb Normal {Left=0,Top=111,Right=17,Bottom=133}", renderer.Take());
+				extender.Dispose();
+			}
+		}
+
 		[Fact]
 		public void GroupBoxExtenderPaintsCaptionByStateCuesAndForChildren()
 		{

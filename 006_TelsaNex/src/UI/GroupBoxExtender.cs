@@ -106,7 +106,10 @@ namespace TelsaNex.UI
             } else {
                 // With CustomPaint, default painting runs before the skin is drawn over it.
                 if (CustomPaint) {
-                    DefWndProc (ref m);
+                    // The default paint goes to a window DC, so BeginPaint still gets the update region for the skin.
+                    Message paint = Message.Create (m.HWnd, m.Msg, NativeMethods.GetDC (m.HWnd), IntPtr.Zero);
+                    DefWndProc (ref paint);
+                    NativeMethods.ReleaseDC (m.HWnd, paint.WParam);
                 }
 
                 NativeMethods.PAINTSTRUCT ps;
@@ -357,7 +360,7 @@ namespace TelsaNex.UI
         protected override void InitializeControl (IntPtr handle)
         {
             base.InitializeControl (handle);
-            if (_control.Font != Control.DefaultFont) {
+            if (_font == null && _control.Font != Control.DefaultFont) {
                 _font = new GDIFont (_control.Font);
             }
             Invalidate();

@@ -132,7 +132,10 @@ namespace TelsaNex.UI {
 				this.WmPaint(m.WParam);
 			} else {
 				if(this.CustomPaint) {
-					this.DefWndProc(ref m);
+					// The default paint goes to a window DC, so BeginPaint still gets the update region for the skin.
+					Message paint = Message.Create(m.HWnd, m.Msg, NativeMethods.GetDC(m.HWnd), IntPtr.Zero);
+					this.DefWndProc(ref paint);
+					NativeMethods.ReleaseDC(m.HWnd, paint.WParam);
 				}
 				NativeMethods.PAINTSTRUCT structure;
 				IntPtr hDC = NativeMethods.BeginPaint(m.HWnd, out structure);
@@ -204,7 +207,7 @@ namespace TelsaNex.UI {
 			_HScrollLayout.SetScrollInfo(min, max, pos, page);
 			// While the thumb is held, redrawing it here would fight the drag, so the redraw waits
 			// until the drag ends.
-			if(_hitCode != ScrollBarHitCode.Thumb) {
+			if(_dragPos.IsEmpty) {
 				this.RedrawScrollBar(ScrollBarHitCode.Thumb, ScrollBarStates.Normal);
 			}
 			// The result is the position after the layout applied it, which may differ from the
@@ -218,6 +221,16 @@ namespace TelsaNex.UI {
 			// the live thumb position rather than the committed one.
 			if((structure.fMask & NativeMethods.SIF_TRACKPOS) != 0) {
 				structure.nTrackPos = _HScrollLayout.ThumbPosition;
+			}
+			if((structure.fMask & NativeMethods.SIF_POS) != 0) {
+				structure.nPos = _HScrollLayout.Position;
+			}
+			if((structure.fMask & NativeMethods.SIF_PAGE) != 0) {
+				structure.nPage = _HScrollLayout.Page;
+			}
+			if((structure.fMask & NativeMethods.SIF_RANGE) != 0) {
+				structure.nMin = _HScrollLayout.Minimum;
+				structure.nMax = _HScrollLayout.Maximum;
 			}
 			Marshal.StructureToPtr(structure, m.LParam, false);
 			m.Result = new IntPtr(1);

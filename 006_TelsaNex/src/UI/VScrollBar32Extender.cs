@@ -197,9 +197,9 @@ namespace TelsaNex.UI
             // consistent state.
             _VScrollLayout.SetScrollInfo (minimum, maximum, position, page);
 
-            // While the thumb is the hit part, a drag is redrawing it from the mouse, so it is not
+            // While a thumb drag is on, the drag is redrawing it from the mouse, so it is not
             // redrawn here; doing so would fight the drag.
-            if (_hitCode != ScrollBarHitCode.Thumb) {
+            if (_dragPos.IsEmpty) {
                 RedrawScrollBar (ScrollBarHitCode.Thumb, ScrollBarStates.Normal);
             }
 

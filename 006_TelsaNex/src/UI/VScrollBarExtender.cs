@@ -116,7 +116,12 @@ namespace TelsaNex.UI
             else
             {
                 if (CustomPaint)
-                    DefWndProc(ref m);
+                {
+                    // The default paint goes to a window DC, so BeginPaint still gets the update region for the skin.
+                    Message paint = Message.Create(m.HWnd, m.Msg, NativeMethods.GetDC(m.HWnd), IntPtr.Zero);
+                    DefWndProc(ref paint);
+                    NativeMethods.ReleaseDC(m.HWnd, paint.WParam);
+                }
 
                 NativeMethods.PAINTSTRUCT paintstruct;
                 IntPtr hdc = NativeMethods.BeginPaint(m.HWnd, out paintstruct);
@@ -206,7 +211,7 @@ namespace TelsaNex.UI
 
             // While the thumb is being dragged it is not redrawn here, so updates from the parent
             // do not pull it away from the cursor.
-            if (_hitCode != ScrollBarHitCode.Thumb)
+            if (_dragPos.IsEmpty)
                 RedrawScrollBar(ScrollBarHitCode.Thumb, ScrollBarStates.Normal);
 
             // The position is returned after the layout has applied it, so any value the layout
@@ -218,10 +223,21 @@ namespace TelsaNex.UI
         {
             SCROLLINFO scrollInfo = (SCROLLINFO)Marshal.PtrToStructure(m.LParam, typeof(SCROLLINFO));
 
-            // Only the track position is supplied. Other requested fields pass back unchanged from
-            // the caller's structure.
+            // Only the requested fields are filled; the track position is the live thumb position.
             if ((scrollInfo.fMask & (uint)SIF.SIF_TRACKPOS) != 0)
                 scrollInfo.nTrackPos = _VScrollLayout.ThumbPosition;
+
+            if ((scrollInfo.fMask & (uint)SIF.SIF_POS) != 0)
+                scrollInfo.nPos = _VScrollLayout.Position;
+
+            if ((scrollInfo.fMask & (uint)SIF.SIF_PAGE) != 0)
+                scrollInfo.nPage = _VScrollLayout.Page;
+
+            if ((scrollInfo.fMask & (uint)SIF.SIF_RANGE) != 0)
+            {
+                scrollInfo.nMin = _VScrollLayout.Minimum;
+                scrollInfo.nMax = _VScrollLayout.Maximum;
+            }
 
             Marshal.StructureToPtr(scrollInfo, m.LParam, false);
 

@@ -704,7 +704,7 @@ namespace TelsaNex.VisualStyles
                 // directory.
                 if(tmpFolder == "")
                 {
-                    tmpFolder = Environment.CurrentDirectory;
+                    tmpFolder = Environment.CurrentDirectory + Path.DirectorySeparatorChar;
                 }
             }
             

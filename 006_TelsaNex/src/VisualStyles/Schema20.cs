@@ -90,7 +90,7 @@ namespace TelsaNex.VisualStyles
         public const Int32 TABP_BODY = 9;
         public const Int32 TABP_AEROWIZARDBODY = 10;
         public const Int32 MENU_STATE_NORMAL = 0;
-        public const Int32 MENU_STATE_SELECTED = 0;
-        public const Int32 MENU_STATE_DEMOTED = 0;
+        public const Int32 MENU_STATE_SELECTED = 1;
+        public const Int32 MENU_STATE_DEMOTED = 2;
     }
 }

@@ -102,6 +102,8 @@ namespace TelsaNex.UI.Interop
                 }
                 catch
                 {
+                    // a part-written library is no library
+                    System.IO.File.Delete(fileName);
                 }
             }
 
@@ -321,9 +323,8 @@ namespace TelsaNex.UI.Interop
             NativeMethods.RECT rc = new NativeMethods.RECT();
             NativeMethods.GetWindowRect(hWnd, ref rc);
 
-            // Only the X half is sign-cast. The arithmetic shift on the 32-bit value still keeps
-            // Y's sign.
-            Point pt = new Point(unchecked((short)(lParam.ToInt32() & 0xFFFF)), lParam.ToInt32() >> 16);
+            // Both halves are sign-extended, as in MAKEPOINTS; a 64-bit lParam is not cut to an int.
+            Point pt = MAKEPOINTS(lParam);
 
             return new Point(pt.X - rc.left, pt.Y - rc.top);
         }
