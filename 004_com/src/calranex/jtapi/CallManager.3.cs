@@ -163,11 +163,12 @@ namespace com.calranex.jtapi
 					int patternUsage;
 					int huntPi;
 					int huntNamePi;
+					string huntName;
 					if (isCalledSide) {
 						huntMemberDn = callInfo.getCCNCallInfo().getCdpnHuntMemberDN();
 						huntMemberPartition = callInfo.getCCNCallInfo().getCdpnHuntMemberPartition();
 						patternUsage = callInfo.getCCNCallInfo().getCdpnPatternUsage();
-						callInfo.getCalledPartyName();
+						huntName = callInfo.getCalledPartyName();
 						huntPi = callInfo.getCalledPartyPi() ? 1 : 0;
 						huntNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 					}
@@ -175,7 +176,7 @@ namespace com.calranex.jtapi
 						huntMemberDn = callInfo.getCCNCallInfo().getCgpnHuntMemberDN();
 						huntMemberPartition = callInfo.getCCNCallInfo().getCgpnHuntMemberPartition();
 						patternUsage = callInfo.getCCNCallInfo().getCgpnPatternUsage();
-						callInfo.getCallingPartyName();
+						huntName = callInfo.getCallingPartyName();
 						huntPi = callInfo.getCallingPartyPi() ? 1 : 0;
 						huntNamePi = callInfo.getCallingPartyNamePi() ? 1 : 0;
 					}
@@ -210,7 +211,7 @@ namespace com.calranex.jtapi
 								// The agent connection is created first and then linked to the
 								// call's hunt connection in both directions. Either side may be
 								// null, and each link is made only when its target exists.
-								ConnectionImpl agentConnection = I(call, huntAddress, calledPartyName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
+								ConnectionImpl agentConnection = I(call, huntAddress, huntName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
 
 								CalranexHuntConnectionImpl huntConnection = (CalranexHuntConnectionImpl) Z(call);
 								if (huntConnection != null)

@@ -277,9 +277,7 @@ namespace com.calranex.jtapi
 						}
 						else if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 3)
 						{
-							// Unlike the calling branch, usage 3 here looks up the called number
-							// with the calling party's partition.
-							addressImpl3 = I(text3, jTAPICallInfo.getCallingPartyPartition(), 1, text4);
+							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition(), 1, text4);
 						}
 						else
 						{

@@ -213,9 +213,9 @@ namespace com.calranex.jtapi
                         {
                             connectionCause = 209;
                         }
-                        if (participant != null && !java.lang.String.instancehelper_equals(address.getName(), participant.number) ||
+                        if (participant != null && (!java.lang.String.instancehelper_equals(address.getName(), participant.number) ||
                             java.lang.String.instancehelper_equals(address.getName(), participant.number) &&
-                            !getCallPtyInfoChg(participant.partition, address.getPartition()))
+                            !getCallPtyInfoChg(participant.partition, address.getPartition())))
                         {
                             AddressImpl addressImpl;
                             // An empty or null huntMemberDn resolves the address by number,
@@ -234,7 +234,7 @@ namespace com.calranex.jtapi
                             ConnectionImpl connectionImpl = null;
                             // If the address passes I(), the connection comes from crt. Otherwise
                             // cru is searched for a connection that maps to this address.
-                            if (addressImpl.I())
+                            if (addressImpl != null && addressImpl.I())
                             {
                                 connectionImpl = (ConnectionImpl)crt.get(addressImpl);
                             }
@@ -268,8 +268,8 @@ namespace com.calranex.jtapi
                             CalranexPartyInfoImpl calranexPartyInfoImpl = new CalranexPartyInfoImpl(
                                 calranexUrlInfoImpl, addressImpl, participant.name, participant.I, participant.Z,
                                 participant.numberPI, participant.namePI,
-                                participant.partyDnInfo.getVoiceMailBox(),
-                                participant.partyDnInfo.getNumberType(),
+                                participant.partyDnInfo == null ? null : participant.partyDnInfo.getVoiceMailBox(),
+                                participant.partyDnInfo == null ? 0 : participant.partyDnInfo.getNumberType(),
                                 participant.bridgeParticipantID);
                             if (connectionImpl != null)
                             {
@@ -286,7 +286,7 @@ namespace com.calranex.jtapi
                             }
                             // Only addresses failing I() get a disconnect here, and only when no
                             // connection was found or its party info is now empty.
-                            if (!addressImpl.I())
+                            if (addressImpl != null && !addressImpl.I())
                             {
                                 if (connectionImpl == null
                                     || connectionImpl.isPartyInfoEmpty())
@@ -349,7 +349,7 @@ namespace com.calranex.jtapi
                         {
                             participantAddress = I(participant.number, participant.partition);
                         }
-                        if (!participantAddress.I())
+                        if (participantAddress != null && !participantAddress.I())
                         {
                             // A connection is created only for addresses failing I(), using the
                             // state reported in the participant.
@@ -551,7 +551,10 @@ namespace com.calranex.jtapi
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
-            terminalConnectionImpl.setCalranexRecorderInfo(null);
+            if (terminalConnectionImpl != null)
+            {
+                terminalConnectionImpl.setCalranexRecorderInfo(null);
+            }
             crw.addElement(new CalranexTermConnRecordingFailedEvImpl(terminalConnectionImpl, cause, cause, 12));
             getAgentConnections();
         }
