@@ -383,9 +383,7 @@ namespace com.calranex.jtapi
 						if (!this.hasHuntConnection())
 						{
 							AddressImpl observerAddress = observer.getAddress();
-							// This assumes consultCall is not null when finalCall is null. A null
-							// here would throw.
-							com.calranex.cti.client.ICCNCall consultCCNCall = this.consultCall.Z(observerAddress);
+							com.calranex.cti.client.ICCNCall consultCCNCall = (this.consultCall == null) ? null : this.consultCall.Z(observerAddress);
 							if (consultCCNCall != null)
 							{
 								consultCCNCall.setGlobalCallID(finalGlobalCallID);
@@ -401,7 +399,7 @@ namespace com.calranex.jtapi
 
 								if (this.provider.ctiDebugTraceEnabled())
 								{
-									this.provider.ctiDebugTrace(new System.Text.StringBuilder().Append("{TransferStartedEvent:received at:C:").Append(observerAddress).Append("|Call:").Append(this.finalCall.toString(consultCCNCall)).Append("} MAKEUP NewCall [").Append(" state=").Append(com.calranex.cti.client.CTITrace.callState(consultCCNCall.getState())).Append(" cause=").Append("CALLSTATECAUSE.NOERROR").Append(" ]").ToString());
+									this.provider.ctiDebugTrace(new System.Text.StringBuilder().Append("{TransferStartedEvent:received at:C:").Append(observerAddress).Append("|Call:").Append((this.finalCall == null) ? null : this.finalCall.toString(consultCCNCall)).Append("} MAKEUP NewCall [").Append(" state=").Append(com.calranex.cti.client.CTITrace.callState(consultCCNCall.getState())).Append(" cause=").Append("CALLSTATECAUSE.NOERROR").Append(" ]").ToString());
 								}
 
 								// The consult CCN call gets its own global ID back once the
@@ -443,7 +441,7 @@ namespace com.calranex.jtapi
 									if ((finalConnections[c].getCall() != null) && finalConnections[c].getCall().Equals(this.finalCall) && !((ConnectionImpl) finalConnections[c]).I())
                                     {										
 										com.calranex.cti.client.ICCNCall[] finalCCNCalls = ((ConnectionImpl) finalConnections[c]).Z();
-										for (int k = 0; k < finalCCNCalls.Length; k++)
+										for (int k = 0; (finalCCNCalls != null) && (k < finalCCNCalls.Length); k++)
 										{
 											com.calranex.cti.client.ICCNLine lineToInsert = finalCCNCalls[k].getLine();
 											if (!this.expectedTxEndLines.contains(lineToInsert))
@@ -887,7 +885,7 @@ namespace com.calranex.jtapi
 				}
 				this.finalCall.cqh.I(12);
 			}
-			else if (this.finalCall.cqh.crt.size() != 0)
+			else if (this.finalCall != null && this.finalCall.cqh.crt.size() != 0)
 			{
 				int callCount = 0;
 				java.util.Enumeration connections = this.finalCall.cqh.crt.elements();
@@ -898,12 +896,12 @@ namespace com.calranex.jtapi
 					if (connectionCalls != null)
 					{
 						// If a connection has no calls, callCount keeps the value from the
-						// previous connection, and the loop below would then index a null array.
+						// previous connection, and the loop below skips the connection.
 						callCount = connectionCalls.Length;
 					}
 
 					int k = 0;
-					while (k < callCount)
+					while ((connectionCalls != null) && (k < callCount))
 					{
 						if ((connectionCalls[k] != null) && (connectionCalls[k].getState() != 1) && !connectionCalls[k].getGlobalCallID().@equals(this.finalCall.H))
 						{
@@ -950,7 +948,7 @@ namespace com.calranex.jtapi
 			// Observers still registered on the final call keep observing it. Only the others,
 			// which were taken from the consult call at start, are told that observation has
 			// ended.
-			if ((this.observers != null) && !this.observers.isEmpty())
+			if ((this.finalCall != null) && (this.observers != null) && !this.observers.isEmpty())
 			{
 				ProxyMap proxyMap = this.finalCall.cqg;
 				com.calranex.cti.util.VectorLight tempProxies = new com.calranex.cti.util.VectorLight();
@@ -1112,7 +1110,10 @@ namespace com.calranex.jtapi
 				{
 					int count = ((java.lang.Integer) hash.get(line)).intValue() + increment;
 					hash.remove(line);
-                    hash.put(line, new java.lang.Integer(count));
+					if (count != 0)
+					{
+						hash.put(line, new java.lang.Integer(count));
+					}
 				}
 				else
 				{
