@@ -16,7 +16,7 @@ namespace com.sysavia.jtapi.phonepush
 	internal sealed class JTAPIProviders : java.lang.Object
 	{
 		// Token: 0x0600000F RID: 15 RVA: 0x00002164 File Offset: 0x00002164
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		[LineNumberTable(new byte[]
 		{
 			159,
@@ -26,8 +26,7 @@ namespace com.sysavia.jtapi.phonepush
 		})]
 		public static JTAPIProviders getInstance()
 		{
-			// Lazy creation without a lock: two threads calling this at the same time can each
-			// build an instance, and only one of them ends up stored.
+			// Lazy creation, synchronized so that threads calling this at the same time share one instance.
 			if (JTAPIProviders._instance == null)
 			{
 				JTAPIProviders._instance = new JTAPIProviders();
@@ -36,7 +35,7 @@ namespace com.sysavia.jtapi.phonepush
 		}
 
 		// Token: 0x06000010 RID: 16 RVA: 0x0000228C File Offset: 0x0000228C
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		[Throws(new string[]
 		{
 			"com.sysavia.jtapi.phonepush.ProviderCreationFailedException"

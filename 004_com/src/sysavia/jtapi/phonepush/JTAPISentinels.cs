@@ -36,14 +36,13 @@ namespace com.sysavia.jtapi.phonepush
 		}
 		
 		/// <summary>
-		/// Lazy creation has no lock, so two threads calling this at the same time for the first
-		/// time can each build a separate registry.
+		/// Lazy creation, synchronized so that threads calling this at the same time share one registry.
 		/// </summary>
 		[LineNumberTable(new byte[]
 		{
 			159, 150, 103, 138
 		})]
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public static JTAPISentinels getInstance()
 		{
 			if (JTAPISentinels._instance == null)
