@@ -190,6 +190,7 @@ namespace com.sysavia.jtapi.phonepush
 				{
 					return calranexTerminal;
 				}
+				this.release(calranexTerminal);
 				// The error includes the last state that was read, to help diagnose the failure.
 				throw new TerminalServiceTimedOutException(cred, state);
 			}
