@@ -228,6 +228,8 @@ namespace com.sysavia.jtapi.phonepush
         public virtual global::java.util.List getRingingLines()
         {
             global::java.util.ArrayList addrs = new global::java.util.ArrayList();
+            lock (ringInAddresses)
+            {
             global::java.util.Iterator it = ringInAddresses.iterator();
             while (it.hasNext())
             {
@@ -235,6 +237,7 @@ namespace com.sysavia.jtapi.phonepush
                 {
                     addrs.add(addr.getName());
                 }
+            }
             }
             return addrs;
         }
@@ -366,6 +369,7 @@ namespace com.sysavia.jtapi.phonepush
             65})]
         public virtual void callChangedEvent(global::javax.telephony.events.CallEv[] eventList)
         {
+            lock (ringInAddresses)
             {
                 global::javax.telephony.events.CallEv[] arr_4 = eventList;
                 int len_4 = ((global::System.Array)(arr_4)).Length;
