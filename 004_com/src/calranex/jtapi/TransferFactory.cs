@@ -59,7 +59,7 @@ namespace com.calranex.jtapi
 			}
 			if (manager != null)
 			{
-				manager.transferEndedEvent(address, line, transactionID, success, remoteInUse, idleCalls);
+				manager.transferEndedEvent(address, line, transactionID, !success, remoteInUse, idleCalls);
 			}
 			else
 			{

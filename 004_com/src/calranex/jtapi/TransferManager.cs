@@ -641,10 +641,8 @@ namespace com.calranex.jtapi
 			{
 				this.expectedTxEndLines.removeElement(line);
 			}
-			// transferFailed becomes false only when it was false and this notification reports
-			// failure. In every other case it becomes true. Repeated notifications therefore
-			// toggle it.
-			this.transferFailed = (((!this.transferFailed) && (failedFlag != 0)) ? false : true);
+			// A notification that reports failure sets transferFailed; once set, it stays set.
+			this.transferFailed = (this.transferFailed || (failedFlag != 0));
 			// Extra end notifications beyond the expected count leave the counter at zero instead
 			// of making it negative.
 			if (this.txStartEndCount > 0)
