@@ -161,6 +161,11 @@ namespace Calranex.Tests
 				Assert.Equal(new[] { "Thumb Hot {Left=0,Top=51,Right=17,Bottom=73}", "Thumb Pressed {Left=0,Top=64,Right=17,Bottom=86}" },
 					renderer.Take().FindAll(call => call.StartsWith("Thumb")));
 				Assert.Equal(41, ScrollInfo(extender, NativeMethods.SBM_GETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_TRACKPOS }).nTrackPos);
+				// Released, the cursor merely rests on the thumb: a position the owner sets still moves it.
+				Send(extender, NativeMethods.WM_LBUTTONUP, IntPtr.Zero, NativeHelper.MAKEINTPTR(5, 68));
+				renderer.Take();
+				ScrollInfo(extender, NativeMethods.SBM_SETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_POS, nPos = 500 });
+				Assert.Contains("Thumb Normal {Left=0,Top=111,Right=17,Bottom=133}", renderer.Take());
 				extender.Dispose();
 				Assert.True(extender.IsDisposed);
 			}
@@ -183,27 +188,6 @@ namespace Calranex.Tests
 				Assert.Equal(bar.Handle, extender.Handle);
 				SCROLLINFO info = ScrollInfo(extender, NativeMethods.SBM_GETSCROLLINFO, new SCROLLINFO { fMask = SIF_ALL });
 				Assert.Equal(new[] { 0, 100, 20, 30, 30 }, new[] { info.nMin, info.nMax, info.nPage, info.nPos, info.nTrackPos });
-				extender.Dispose();
-			}
-		}
-
-		[Fact]
-		public void Win32ScrollBarExtenderRedrawsHoveredThumbAtNewPosition()
-		{
-			using (Form form = new Form())
-			{
-				Panel window = new Panel { Bounds = new Rectangle(0, 0, 17, 150) };
-				form.Controls.Add(window);
-				TestRenderer renderer = new TestRenderer();
-				VScrollBar32Extender extender = new VScrollBar32Extender(window.Handle);
-				extender.Renderer = renderer;
-				Send(extender, NativeMethods.WM_SIZE, IntPtr.Zero, NativeHelper.MAKEINTPTR(17, 150));
-				ScrollInfo(extender, NativeMethods.SBM_SETSCROLLINFO, new SCROLLINFO { fMask = SIF_ALL, nMin = 0, nMax = 100, nPage = 20, nPos = 30 });
-				// the cursor rests on the thumb, no button down, while the owner scrolls to the end
-				Send(extender, NativeMethods.WM_MOUSEMOVE, IntPtr.Zero, NativeHelper.MAKEINTPTR(5, 55));
-				renderer.Take();
-				ScrollInfo(extender, NativeMethods.SBM_SETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_POS, nPos = 500 });
-				Assert.Contains("Thumb Normal {Left=0,Top=111,Right=17,Bottom=133}", renderer.Take());
 				extender.Dispose();
 			}
 		}
