@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>The call engine (job J5): CTI call states played by the stand-in become JTAPI states and events.</summary>
+	/// <summary>The call engine: CTI call states played by the stand-in become JTAPI states and events.</summary>
 	[Collection("console")]
 	public class CallEngineTests
 	{

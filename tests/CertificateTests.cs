@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>Certificate enrolment with the stand-in CAPF server, and the TLS provider open it enables (J9).</summary>
+	/// <summary>Certificate enrolment with the stand-in CAPF server, and the TLS provider open it enables.</summary>
 	[Collection("console")]
 	public class CertificateTests : IDisposable
 	{

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>Call monitoring (job J4) through a sentinel, against the stand-in CTI Manager.</summary>
+	/// <summary>Call monitoring through a sentinel, against the stand-in CTI Manager.</summary>
 	[Collection("console")]
 	public class MonitorTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>Phone push (job J2) against the stand-in CTI Manager, and the rules beneath it.</summary>
+	/// <summary>Phone push against the stand-in CTI Manager, and the rules beneath it.</summary>
 	[Collection("console")]
 	public class PhonePushTests
 	{

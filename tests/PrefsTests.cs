@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>The preferences window (J10), driven through its listeners without a display.</summary>
+	/// <summary>The preferences window, driven through its listeners without a display.</summary>
 	[Collection("console")]
 	public class PrefsTests : IDisposable
 	{

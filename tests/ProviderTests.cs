@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>The CTI provider against the stand-in CTI Manager (job J6).</summary>
+	/// <summary>The CTI provider against the stand-in CTI Manager.</summary>
 	[Collection("console")]
 	public class ProviderTests
 	{

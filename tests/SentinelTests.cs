@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>Call watch (job J3): calls played by the stand-in CTI Manager, seen through a sentinel.</summary>
+	/// <summary>Call watch: calls played by the stand-in CTI Manager, seen through a sentinel.</summary>
 	[Collection("console")]
 	public class SentinelTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calranex.Tests
 {
-	/// <summary>Transfers, conferences and park numbers (job J5) played by the stand-in CTI Manager.</summary>
+	/// <summary>Transfers, conferences and park numbers played by the stand-in CTI Manager.</summary>
 	[Collection("console")]
 	public class TransferTests
 	{

@@ -7,7 +7,7 @@ using TelsaNex.VisualStyles;
 namespace TelsaNex.Example
 {
     /// <summary>
-    /// Example for TelsaNex (J11): <c>telsanex-example THEMEFILE</c> lists the themes of a visual style file
+    /// Example for TelsaNex: <c>telsanex-example THEMEFILE</c> lists the themes of a visual style file
     /// with their sections and images, converts a few colours with HSLColor, then opens the skinned
     /// form of FormPart.cs.
     /// </summary>
