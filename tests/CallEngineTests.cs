@@ -100,13 +100,13 @@ namespace Calranex.Tests
 				manager.ring("5551234", "1001");
 				SentinelTests.WaitFor(() => terminal.getTerminalConnections() != null);
 				manager.ring("5559876", "1001");
-				SentinelTests.WaitFor(() => terminal.getTerminalConnections().Length == 2 && terminal.getTerminalConnections().All(tc => tc.getState() == 65));
+				SentinelTests.WaitFor(() => terminal.getTerminalConnections().Length == 2 && terminal.getTerminalConnections().All(tc => tc.getState() == TerminalConnection.__Fields.RINGING));
 				TerminalConnection[] both = terminal.getTerminalConnections();
 				Assert.NotSame(both[0].getConnection().getCall(), both[1].getConnection().getCall());
 				Assert.All(both, tc => Assert.Equal("1001", tc.getConnection().getAddress().getName()));
 				manager.answer("1001");
 				SentinelTests.WaitFor(() => both.Any(tc => tc.getState() == TerminalConnection.__Fields.ACTIVE));
-				Assert.Single(both, tc => tc.getState() == 65);
+				Assert.Single(both, tc => tc.getState() == TerminalConnection.__Fields.RINGING);
 			});
 		}
 

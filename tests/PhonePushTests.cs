@@ -85,7 +85,7 @@ namespace Calranex.Tests
 				java.util.List providers = new Worker().providers(cred);
 				Assert.Equal(1, providers.size());
 				Provider provider = (Provider)providers.get(0);
-				Assert.Equal(16, provider.getState());
+				Assert.Equal(Provider.__Fields.IN_SERVICE, provider.getState());
 				// The same server and login, for another phone: the open provider again.
 				Assert.Same(provider, new Worker().providers(credential("127.0.0.1", "alice", "SEP0002")).get(0));
 			});
@@ -105,7 +105,7 @@ namespace Calranex.Tests
 
 				// A login that may control any device gets the terminal made, and it comes into service.
 				CalranexTerminal terminal = new Worker().terminal(credential("127.0.0.1", "super", "SEP0002"));
-				Assert.Equal(1, terminal.getState());
+				Assert.Equal(CalranexTerminal.__Fields.IN_SERVICE, terminal.getState());
 				Assert.Same(terminal, terminal.getProvider().getTerminal("SEP0002"));
 				terminal.sendData("Key:KeyPad1");
 				Assert.Equal(new[] { "SEP0002: Key:KeyPad1" }, manager.getDeviceData());

@@ -41,7 +41,7 @@ namespace Calranex.Tests
 			Directory.Delete(dir, true);
 		}
 
-		internal static T F<T>(jtprefsFrame frame, string name)
+		internal static T Field<T>(jtprefsFrame frame, string name)
 		{
 			return (T)typeof(jtprefsFrame).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frame);
 		}
@@ -73,24 +73,24 @@ namespace Calranex.Tests
 			client.Start();
 			File.WriteAllText("jtapi.ini", "CTIManagers=cm1.example.net\nTraces=WARNING\nDebugging=\nJTAPINotificationPort=" + ((IPEndPoint)client.LocalEndpoint).Port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JTextField address = F<JTextField>(frame, "gridy");
+			JTextField address = Field<JTextField>(frame, "gridy");
 			Type(address, "cm2.example.net", KeyEvent.VK_ENTER);
 			address.setText("127.0.0.1");
-			Click(F<JButton>(frame, "addButton"));
+			Click(Field<JButton>(frame, "addButton"));
 			address.setText("bad_host!");
-			Assert.Contains(": The entry holds a character that is not allowed.", Click(F<JButton>(frame, "addButton")));
+			Assert.Contains(": The entry holds a character that is not allowed.", Click(Field<JButton>(frame, "addButton")));
 			Assert.Equal("", address.getText());
-			Assert.Equal("127.0.0.1", F<JTextField>(frame, "dld").getText());
+			Assert.Equal("127.0.0.1", Field<JTextField>(frame, "dld").getText());
 
-			JCheckBox[] options = F<JCheckBox[]>(frame, "dki");
+			JCheckBox[] options = Field<JCheckBox[]>(frame, "dki");
 			Assert.False(options[2].isEnabled());
-			F<JCheckBox[]>(frame, "dkk")[F<int>(frame, "dka")].setSelected(true);
+			Field<JCheckBox[]>(frame, "dkk")[Field<int>(frame, "dka")].setSelected(true);
 			Assert.True(options[2].isEnabled());
 			options[2].setSelected(true);
 			options[4].setSelected(true);
-			F<JTextField>(frame, "length").setText("5");
-			F<JTextField>(frame, "remove").setText("120");
-			Assert.Contains("caught exception java.lang.SecurityException: exit 0", Click(F<JButton>(frame, "saveButton")));
+			Field<JTextField>(frame, "length").setText("5");
+			Field<JTextField>(frame, "remove").setText("120");
+			Assert.Contains("caught exception java.lang.SecurityException: exit 0", Click(Field<JButton>(frame, "saveButton")));
 			using (TcpClient notified = client.AcceptTcpClient())
 			{
 				Assert.Equal("jtpref", new StreamReader(notified.GetStream()).ReadToEnd());
@@ -109,12 +109,12 @@ namespace Calranex.Tests
 		{
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			F<JTextField>(frame, "lastIndexOf").setText("5000");
-			F<JTextField>(frame, "remove").setText("1");
-			F<JTextField>(frame, "removeAllItems").setText("1000");
-			F<JTextField>(frame, "read").setText("-1");
-			F<JTextField>(frame, "out").setText("7");
-			Click(F<JButton>(frame, "saveButton"));
+			Field<JTextField>(frame, "lastIndexOf").setText("5000");
+			Field<JTextField>(frame, "remove").setText("1");
+			Field<JTextField>(frame, "removeAllItems").setText("1000");
+			Field<JTextField>(frame, "read").setText("-1");
+			Field<JTextField>(frame, "out").setText("7");
+			Click(Field<JButton>(frame, "saveButton"));
 			string ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=1000\n", ini);
 			Assert.Contains("\nProviderRetryInterval=5\n", ini);
@@ -123,18 +123,18 @@ namespace Calranex.Tests
 			// Periodic wakeup is off, so its interval is not written.
 			Assert.Contains("\nPeriodicWakeupInterval=50\n", ini);
 
-			F<JCheckBox>(frame, "dlk").setSelected(true);
-			F<JTextField>(frame, "lastIndexOf").setText("0");
-			Click(F<JButton>(frame, "saveButton"));
+			Field<JCheckBox>(frame, "dlk").setSelected(true);
+			Field<JTextField>(frame, "lastIndexOf").setText("0");
+			Click(Field<JButton>(frame, "saveButton"));
 			ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=2\n", ini);
 			Assert.Contains("\nPeriodicWakeupInterval=10\n", ini);
 
-			F<JTextField>(frame, "println").setText("soon");
-			Assert.Contains("Warning: A number box holds something that is not a number.", Click(F<JButton>(frame, "saveButton")));
-			F<JTextField>(frame, "println").setText("15");
-			F<JTextField>(frame, "ipady").setText("a\\b");
-			Assert.Contains("Log file destination: The entry holds a character that is not allowed.", Click(F<JButton>(frame, "saveButton")));
+			Field<JTextField>(frame, "println").setText("soon");
+			Assert.Contains("Warning: A number box holds something that is not a number.", Click(Field<JButton>(frame, "saveButton")));
+			Field<JTextField>(frame, "println").setText("15");
+			Field<JTextField>(frame, "ipady").setText("a\\b");
+			Assert.Contains("Log file destination: The entry holds a character that is not allowed.", Click(Field<JButton>(frame, "saveButton")));
 			Assert.Equal(ini, File.ReadAllText("jtapi.ini"));
 		}
 
@@ -143,25 +143,25 @@ namespace Calranex.Tests
 		{
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			Assert.False(F<JButton>(frame, "certificateButton").isEnabled());
-			F<JTextField>(frame, "setDisabledTextColor").setText(dir);
-			F<JCheckBox>(frame, "setAlarmServicePort").setSelected(true);
-			Type(F<JTextField>(frame, "setBorder"), "demo_account");
-			Type(F<JTextField>(frame, "setCtiRequestTimeout"), "1");
-			Assert.True(F<JButton>(frame, "certificateButton").isEnabled());
-			Click(F<JButton>(frame, "certificateButton"));
+			Assert.False(Field<JButton>(frame, "certificateButton").isEnabled());
+			Field<JTextField>(frame, "setDisabledTextColor").setText(dir);
+			Field<JCheckBox>(frame, "setAlarmServicePort").setSelected(true);
+			Type(Field<JTextField>(frame, "setBorder"), "demo_account");
+			Type(Field<JTextField>(frame, "setCtiRequestTimeout"), "1");
+			Assert.True(Field<JButton>(frame, "certificateButton").isEnabled());
+			Click(Field<JButton>(frame, "certificateButton"));
 			Assert.Contains("\nSecurity.0.UserName=demo_account\nSecurity.0.InstanceID=1\n", File.ReadAllText("jtapi.ini"));
 			Assert.Contains("\nSecurity.0.CertificatePath=" + dir + "\n", File.ReadAllText("jtapi.ini"));
 
 			// A new window fills the instance's fields once its user and ID are typed.
 			jtprefsFrame again = new jtprefsFrame();
-			Type(F<JTextField>(again, "setBorder"), "demo_account");
-			Type(F<JTextField>(again, "setCtiRequestTimeout"), "1");
-			Assert.Equal(dir, F<JTextField>(again, "setDisabledTextColor").getText());
-			Assert.True(F<JCheckBox>(again, "setAlarmServicePort").isSelected());
-			Click(F<JButton>(again, "deleteInstanceButton"));
+			Type(Field<JTextField>(again, "setBorder"), "demo_account");
+			Type(Field<JTextField>(again, "setCtiRequestTimeout"), "1");
+			Assert.Equal(dir, Field<JTextField>(again, "setDisabledTextColor").getText());
+			Assert.True(Field<JCheckBox>(again, "setAlarmServicePort").isSelected());
+			Click(Field<JButton>(again, "deleteInstanceButton"));
 			Assert.DoesNotContain("Security.", File.ReadAllText("jtapi.ini"));
-			Assert.Equal("", F<JTextField>(again, "setDisabledTextColor").getText());
+			Assert.Equal("", Field<JTextField>(again, "setDisabledTextColor").getText());
 		}
 
 		[Fact]
@@ -170,7 +170,7 @@ namespace Calranex.Tests
 			int port = FreePort(SocketType.Dgram, ProtocolType.Udp);
 			File.WriteAllText("jtapi.ini", "Traces=DEBUG\nLanguageTFTPServerIP=127.0.0.1:" + port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JComboBox languages = F<JComboBox>(frame, "dlr");
+			JComboBox languages = Field<JComboBox>(frame, "dlr");
 			Assert.Contains("Warning: The locale file could not be fetched from the TFTP server: no answer from 127.0.0.1:" + port,
 				VersionToolTests.Run(() => languages.setSelectedItem("German")));
 			Assert.Equal("English", languages.getSelectedItem());
@@ -187,14 +187,14 @@ namespace Calranex.Tests
 			{
 				tftpd.Kill();
 			}
-			Assert.Equal("Speichern", F<JButton>(frame, "saveButton").getText());
-			JCheckBox debug = F<JCheckBox[]>(frame, "dkk")[F<int>(frame, "dka")];
+			Assert.Equal("Speichern", Field<JButton>(frame, "saveButton").getText());
+			JCheckBox debug = Field<JCheckBox[]>(frame, "dkk")[Field<int>(frame, "dka")];
 			Assert.Equal("Fehlersuche", debug.getText());
 			Assert.True(debug.isSelected());
 			debug.setSelected(false);
-			Assert.False(F<JCheckBox[]>(frame, "dki")[0].isEnabled());
+			Assert.False(Field<JCheckBox[]>(frame, "dki")[0].isEnabled());
 			// The choice is kept: the next window opens in German, from the fetched file.
-			Assert.Equal("Speichern", F<JButton>(new jtprefsFrame(), "saveButton").getText());
+			Assert.Equal("Speichern", Field<JButton>(new jtprefsFrame(), "saveButton").getText());
 		}
 	}
 }

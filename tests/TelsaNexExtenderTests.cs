@@ -18,7 +18,6 @@ namespace Calranex.Tests
 	public class TelsaNexExtenderTests
 	{
 		private const int SIF_ALL = 0x17;
-		private const int MK_LBUTTON = 1;
 
 		[Fact]
 		public void VerticalLayoutPlacesPartsAndHitTests()
@@ -109,8 +108,8 @@ namespace Calranex.Tests
 
 				// a press right on the thumb's top-left corner drags it too
 				Send(extender, NativeMethods.WM_MOUSEMOVE, IntPtr.Zero, at(51, 0));
-				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)MK_LBUTTON, at(51, 0));
-				Send(extender, NativeMethods.WM_MOUSEMOVE, (IntPtr)MK_LBUTTON, at(64, 0));
+				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)NativeMethods.MK_LBUTTON, at(51, 0));
+				Send(extender, NativeMethods.WM_MOUSEMOVE, (IntPtr)NativeMethods.MK_LBUTTON, at(64, 0));
 				Assert.Contains("Thumb Pressed " + rect(64, 86), renderer.Take());
 				Assert.Equal(41, ScrollInfo(extender, NativeMethods.SBM_GETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_TRACKPOS }).nTrackPos);
 				Send(extender, NativeMethods.WM_LBUTTONUP, IntPtr.Zero, at(64, 0));
@@ -123,7 +122,7 @@ namespace Calranex.Tests
 				Assert.Contains("Thumb Normal " + rect(111, 133), renderer.Take());
 
 				Send(extender, NativeMethods.WM_MOUSEMOVE, IntPtr.Zero, at(140, 5));
-				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)MK_LBUTTON, at(140, 5));
+				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)NativeMethods.MK_LBUTTON, at(140, 5));
 				Send(extender, NativeMethods.WM_LBUTTONUP, IntPtr.Zero, at(140, 5));
 				Send(extender, NativeMethods.WM_MOUSELEAVE, IntPtr.Zero, IntPtr.Zero);
 				Assert.Equal(new[] { "DownRightArrow Hot", "DownRightArrow Pressed", "DownRightArrow Hot", "DownRightArrow Normal" },
@@ -156,8 +155,8 @@ namespace Calranex.Tests
 
 				renderer.Take();
 				Send(extender, NativeMethods.WM_MOUSEMOVE, IntPtr.Zero, NativeHelper.MAKEINTPTR(5, 55));
-				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)MK_LBUTTON, NativeHelper.MAKEINTPTR(5, 55));
-				Send(extender, NativeMethods.WM_MOUSEMOVE, (IntPtr)MK_LBUTTON, NativeHelper.MAKEINTPTR(5, 68));
+				Send(extender, NativeMethods.WM_LBUTTONDOWN, (IntPtr)NativeMethods.MK_LBUTTON, NativeHelper.MAKEINTPTR(5, 55));
+				Send(extender, NativeMethods.WM_MOUSEMOVE, (IntPtr)NativeMethods.MK_LBUTTON, NativeHelper.MAKEINTPTR(5, 68));
 				Assert.Equal(new[] { "Thumb Hot {Left=0,Top=51,Right=17,Bottom=73}", "Thumb Pressed {Left=0,Top=64,Right=17,Bottom=86}" },
 					renderer.Take().FindAll(call => call.StartsWith("Thumb")));
 				Assert.Equal(41, ScrollInfo(extender, NativeMethods.SBM_GETSCROLLINFO, new SCROLLINFO { fMask = NativeMethods.SIF_TRACKPOS }).nTrackPos);

@@ -179,7 +179,7 @@ namespace Calranex.Tests
 					second.println(line, Trace.__Fields.INFORMATIONAL);
 				}
 				second.close();
-				Assert.Equal(new[] { "trace00.log", "trace01.log", "trace02.log", "trace03.log" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(dir, "run_2")), Path.GetFileName).OrderBy());
+				Assert.Equal(new[] { "trace00.log", "trace01.log", "trace02.log", "trace03.log" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(dir, "run_2")), Path.GetFileName).SortOrdinal());
 				Assert.EndsWith("299: " + line + "\n", File.ReadAllText(Path.Combine(dir, "run_2", "trace03.log")));
 			}
 			finally
@@ -241,7 +241,7 @@ namespace Calranex.Tests
 
 	internal static class Sorted
 	{
-		internal static string[] OrderBy(this string[] names)
+		internal static string[] SortOrdinal(this string[] names)
 		{
 			Array.Sort(names, StringComparer.Ordinal);
 			return names;
