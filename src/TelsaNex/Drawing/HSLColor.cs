@@ -162,42 +162,41 @@ namespace TelsaNex.Drawing {
                 r = g = b = v;
                 return;
             }
-            int tmp1 = v;
-            // tmp2 is the floor channel; tmp3 falls and tmp4 rises across a sector.
-            int tmp2 = v * (255 - s) / 255;
-            int tmp3 = v * (255 - (s * (((h << 8) / 60) & 255) >> 8)) / 255;
-            int tmp4 = v * (255 - (s * (256 - ((h << 8) / 60 & 255)) >> 8)) / 255;
+            // low is the floor channel; falling and rising move down and up across a sector.
+            int low = v * (255 - s) / 255;
+            int falling = v * (255 - (s * (((h << 8) / 60) & 255) >> 8)) / 255;
+            int rising = v * (255 - (s * (256 - ((h << 8) / 60 & 255)) >> 8)) / 255;
 
             switch((h << 8) / 60 >> 8) {
                 case 0:
-                    r = tmp1;
-                    g = tmp4;
-                    b = tmp2;
+                    r = v;
+                    g = rising;
+                    b = low;
                     break;
                 case 1:
-                    r = tmp3;
-                    g = tmp1;
-                    b = tmp2;
+                    r = falling;
+                    g = v;
+                    b = low;
                     break;
                 case 2:
-                    r = tmp2;
-                    g = tmp1;
-                    b = tmp4;
+                    r = low;
+                    g = v;
+                    b = rising;
                     break;
                 case 3:
-                    r = tmp2;
-                    g = tmp3;
-                    b = tmp1;
+                    r = low;
+                    g = falling;
+                    b = v;
                     break;
                 case 4:
-                    r = tmp4;
-                    g = tmp2;
-                    b = tmp1;
+                    r = rising;
+                    g = low;
+                    b = v;
                     break;
                 case 5:
-                    r = tmp1;
-                    g = tmp2;
-                    b = tmp3;
+                    r = v;
+                    g = low;
+                    b = falling;
                     break;
                 // A hue of 360 or more gives sector 6 or higher and yields black.
                 default:
@@ -213,12 +212,12 @@ namespace TelsaNex.Drawing {
         private void ConvertToHSL(int r, int g, int b, ref int h, ref int s, ref int v) {
             int max = Math.Max(r, Math.Max(g, b));
             int min = Math.Min(r, Math.Min(g, b));
-            int df = (int)(max - min);
+            int df = max - min;
 
             // Black has max 0, so it gets saturation 0 and hue 0.
             v = max;
             if(max != 0) {
-                s = (int)(255 * df / max);
+                s = 255 * df / max;
             } else {
                 // r = g = b = 0    // s = 0, v is undefined
                 s = 0;
@@ -228,11 +227,11 @@ namespace TelsaNex.Drawing {
                 h = 0;
             } else {
                 if(r == max) {
-                    h = (int)((g - b) << 8) / df;
+                    h = ((g - b) << 8) / df;
                 } else if(g == max) {
-                    h = 512 + ((int)(b - r << 8) / df);
+                    h = 512 + ((b - r << 8) / df);
                 } else if(b == max) {
-                    h = 1024 + ((int)(r - g << 8) / df);
+                    h = 1024 + ((r - g << 8) / df);
                 } else {
                     h = 0;
                 }
@@ -253,17 +252,17 @@ namespace TelsaNex.Drawing {
             int df = max - min;
             int s = 0;
             if(max != 0) {
-                s = (int)(255 * df / max);
+                s = 255 * df / max;
             }
 
             int h = 0;
             if(s != 0) {
                 if(r == max) {
-                    h = (int)((g - b) << 8) / df;
+                    h = ((g - b) << 8) / df;
                 } else if(g == max) {
-                    h = 512 + ((int)(b - r) << 8) / df;
+                    h = 512 + ((b - r) << 8) / df;
                 } else if(b == max) {
-                    h = 1024 + ((int)(r - g) << 8) / df;
+                    h = 1024 + ((r - g) << 8) / df;
                 } else {
                     h = 0;
                 }
@@ -278,7 +277,7 @@ namespace TelsaNex.Drawing {
         public static int GetSaturation(int r, int g, int b) {
             int max = Math.Max(r, Math.Max(g, b));
             int min = Math.Min(r, Math.Min(g, b));
-            return (max != 0) ? (int)(255 * (max - min) / max) : 0;
+            return (max != 0) ? 255 * (max - min) / max : 0;
         }
 
         public static int GetLight(int r, int g, int b) {
