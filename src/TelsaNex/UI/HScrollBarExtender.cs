@@ -137,9 +137,9 @@ namespace TelsaNex.UI {
 					this.DefWndProc(ref paint);
 					NativeMethods.ReleaseDC(m.HWnd, paint.WParam);
 				}
-				NativeMethods.PAINTSTRUCT structure;
-				IntPtr hDC = NativeMethods.BeginPaint(m.HWnd, out structure);
-				RectangleX clip = NativeHelper.ToRectangle(structure.rcPaint);
+				NativeMethods.PAINTSTRUCT ps;
+				IntPtr hDC = NativeMethods.BeginPaint(m.HWnd, out ps);
+				RectangleX clip = NativeHelper.ToRectangle(ps.rcPaint);
 				// An empty update region still reaches EndPaint, so the window is validated and no
 				// repaint loop follows.
 				if(clip.IsValid) {
@@ -151,7 +151,7 @@ namespace TelsaNex.UI {
 					// copied, which avoids flicker.
 					surface.BitBlt(hDC, clip);
 				}
-				NativeMethods.EndPaint(m.HWnd, ref structure);
+				NativeMethods.EndPaint(m.HWnd, ref ps);
 				if(this.DesignOverlay != null)
 					this.DesignOverlay.InvalidateOverlays(clip);
 			}
@@ -187,22 +187,22 @@ namespace TelsaNex.UI {
 		/// </summary>
 		private void SbmSetScrollInfo(ref Message m) {
 
-			SCROLLINFO structure = (SCROLLINFO)Marshal.PtrToStructure(m.LParam, typeof(SCROLLINFO));
+			SCROLLINFO scrollInfo = (SCROLLINFO)Marshal.PtrToStructure(m.LParam, typeof(SCROLLINFO));
 
 			int min = _HScrollLayout.Minimum;
 			int max = _HScrollLayout.Maximum;
 			int pos = _HScrollLayout.Position;
 			int page = _HScrollLayout.Page;
 
-			if((structure.fMask & NativeMethods.SIF_POS) != 0) {
-				pos = structure.nPos;
+			if((scrollInfo.fMask & NativeMethods.SIF_POS) != 0) {
+				pos = scrollInfo.nPos;
 			}
-			if((structure.fMask & NativeMethods.SIF_PAGE) != 0) {
-				page = structure.nPage;
+			if((scrollInfo.fMask & NativeMethods.SIF_PAGE) != 0) {
+				page = scrollInfo.nPage;
 			}
-			if((structure.fMask & NativeMethods.SIF_RANGE) != 0) {
-				min = structure.nMin;
-				max = structure.nMax;
+			if((scrollInfo.fMask & NativeMethods.SIF_RANGE) != 0) {
+				min = scrollInfo.nMin;
+				max = scrollInfo.nMax;
 			}
 			_HScrollLayout.SetScrollInfo(min, max, pos, page);
 			// While the thumb is held, redrawing it here would fight the drag, so the redraw waits
@@ -216,23 +216,23 @@ namespace TelsaNex.UI {
 		}
 
 		private void SbmGetScrollInfo(ref Message m) {
-			SCROLLINFO structure = (SCROLLINFO)Marshal.PtrToStructure(m.LParam, typeof(SCROLLINFO));
+			SCROLLINFO scrollInfo = (SCROLLINFO)Marshal.PtrToStructure(m.LParam, typeof(SCROLLINFO));
 			// During a drag the track position comes from the thumb layout, so the parent reads
 			// the live thumb position rather than the committed one.
-			if((structure.fMask & NativeMethods.SIF_TRACKPOS) != 0) {
-				structure.nTrackPos = _HScrollLayout.ThumbPosition;
+			if((scrollInfo.fMask & NativeMethods.SIF_TRACKPOS) != 0) {
+				scrollInfo.nTrackPos = _HScrollLayout.ThumbPosition;
 			}
-			if((structure.fMask & NativeMethods.SIF_POS) != 0) {
-				structure.nPos = _HScrollLayout.Position;
+			if((scrollInfo.fMask & NativeMethods.SIF_POS) != 0) {
+				scrollInfo.nPos = _HScrollLayout.Position;
 			}
-			if((structure.fMask & NativeMethods.SIF_PAGE) != 0) {
-				structure.nPage = _HScrollLayout.Page;
+			if((scrollInfo.fMask & NativeMethods.SIF_PAGE) != 0) {
+				scrollInfo.nPage = _HScrollLayout.Page;
 			}
-			if((structure.fMask & NativeMethods.SIF_RANGE) != 0) {
-				structure.nMin = _HScrollLayout.Minimum;
-				structure.nMax = _HScrollLayout.Maximum;
+			if((scrollInfo.fMask & NativeMethods.SIF_RANGE) != 0) {
+				scrollInfo.nMin = _HScrollLayout.Minimum;
+				scrollInfo.nMax = _HScrollLayout.Maximum;
 			}
-			Marshal.StructureToPtr(structure, m.LParam, false);
+			Marshal.StructureToPtr(scrollInfo, m.LParam, false);
 			m.Result = new IntPtr(1);
 		}
 
@@ -278,7 +278,7 @@ namespace TelsaNex.UI {
 			// is MK_LBUTTON, so re-entering with the button held resumes the press.
 			if(_mouseState == MouseState.None) {
 				_mouseState = MouseState.Hot;
-				if((NativeHelper.TOINT32(m.WParam) & 1) != 0) {
+				if((NativeHelper.TOINT32(m.WParam) & NativeMethods.MK_LBUTTON) != 0) {
 					_mouseState |= MouseState.Pressed;
 					_mouseButtons = MouseButtons.Left;
 				}
@@ -491,11 +491,11 @@ namespace TelsaNex.UI {
 					// A drag in progress sends SB_THUMBTRACK, and no drag sends SB_THUMBPOSITION.
 					if(!_dragPos.IsEmpty)
 						NativeMethods.SendMessageW(_control.Parent.Handle, NativeMethods.WM_HSCROLL,
-							NativeMethods.SB_THUMBTRACK + ((int)(_HScrollLayout.ThumbPosition * 0x10000)),
+							NativeMethods.SB_THUMBTRACK + (_HScrollLayout.ThumbPosition * 0x10000),
 							_control.Handle);
 					else
 						NativeMethods.SendMessageW(_control.Parent.Handle, NativeMethods.WM_HSCROLL,
-							NativeMethods.SB_THUMBPOSITION + ((int)(_HScrollLayout.ThumbPosition * 0x10000)),
+							NativeMethods.SB_THUMBPOSITION + (_HScrollLayout.ThumbPosition * 0x10000),
 							_control.Handle);
 					break;
 				}

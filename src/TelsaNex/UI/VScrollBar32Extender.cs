@@ -288,7 +288,7 @@ namespace TelsaNex.UI
         {
             PointX pt = NativeHelper.MAKEPOINTS (m.LParam);
 
-            if (_mouseState == 0) {
+            if (_mouseState == MouseState.None) {
                 _mouseState = MouseState.Hot;
                 if ((NativeHelper.TOINT32(m.WParam) & MK_LBUTTON) != 0) {
                     _mouseState |= MouseState.Pressed;
@@ -311,7 +311,7 @@ namespace TelsaNex.UI
 
             // With no button down, only the part under the cursor changes, and the old part
             // returns to Normal before the new part turns Hot.
-            if (_mouseButtons == 0) {
+            if (_mouseButtons == MouseButtons.None) {
                 ScrollBarHitCode hitCode = _VScrollLayout.HitTest (pt);
                 if (hitCode != _hitCode) {
                     if (_hitCode != ScrollBarHitCode.NoWhere) {

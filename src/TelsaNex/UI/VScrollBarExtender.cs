@@ -126,25 +126,25 @@ namespace TelsaNex.UI
                 NativeMethods.PAINTSTRUCT paintstruct;
                 IntPtr hdc = NativeMethods.BeginPaint(m.HWnd, out paintstruct);
 
-                Rectangle ps = NativeHelper.ToRectangle(paintstruct.rcPaint);
+                Rectangle clip = NativeHelper.ToRectangle(paintstruct.rcPaint);
 
-                if (ps.IsValid)
+                if (clip.IsValid)
                 {
                     Rectangle rect = NativeHelper.GetClientRect(m.HWnd);
 
                     // Drawing goes into an off-screen surface and is then copied out clipped to
                     // the update rectangle, to avoid flicker.
-                    GDISurface surface = ((IRendererContext)_renderer).GetSurface(rect.Size);
-                    surface.SelectClip(ps);
-                    OnPaint(surface, rect, ps);
-                    surface.BitBlt(hdc, ps);
+                    GDISurface surface = _renderer.GetSurface(rect.Size);
+                    surface.SelectClip(clip);
+                    OnPaint(surface, rect, clip);
+                    surface.BitBlt(hdc, clip);
                 }
 
                 // EndPaint must always match BeginPaint, even when the update region is empty.
                 NativeMethods.EndPaint(m.HWnd, ref paintstruct);
 
                 if (DesignOverlay != null)
-                    DesignOverlay.InvalidateOverlays(ps);
+                    DesignOverlay.InvalidateOverlays(clip);
             }
 
             m.Result = System.IntPtr.Zero;
@@ -164,7 +164,7 @@ namespace TelsaNex.UI
         {
             Rectangle rect = NativeHelper.GetClientRect(this.Handle);
 
-            GDISurface surface = ((IRendererContext)_renderer).GetSurface(rect.Size);
+            GDISurface surface = _renderer.GetSurface(rect.Size);
             OnPaint(surface, rect, rect);
             surface.BitBlt(hDC, rect);
         }
@@ -519,7 +519,7 @@ namespace TelsaNex.UI
             IntPtr hDC = NativeMethods.GetDC(_control.Handle);
 
             // The surface covers the whole client area, but only rc is copied to the screen.
-            GDISurface surface = ((IRendererContext)_renderer).GetSurface(_control.ClientRectangle.Size);
+            GDISurface surface = _renderer.GetSurface(_control.ClientRectangle.Size);
 
             Rectangle rc = Rectangle.Empty;
 
