@@ -212,15 +212,15 @@ namespace TelsaNex.UI.Interop
             return unchecked((int)(short)(((long)(wParam) >> 16) & 0xFFFF));
         }
 
-        public static Rectangle ToRectangle(NativeMethods.RECT r1)
+        public static Rectangle ToRectangle(NativeMethods.RECT rect)
         {
             // The RectangleX built here takes left, top, right, bottom, not a width and height.
-            return new Rectangle(r1.left, r1.top, r1.right, r1.bottom);
+            return new Rectangle(rect.left, rect.top, rect.right, rect.bottom);
         }
 
-        public static NativeMethods.RECT FromRectangle(Rectangle r1)
+        public static NativeMethods.RECT FromRectangle(Rectangle rect)
         {
-            return new NativeMethods.RECT(r1.Left, r1.Top, r1.Right, r1.Bottom);
+            return new NativeMethods.RECT(rect.Left, rect.Top, rect.Right, rect.Bottom);
         }
 
         public static bool IsFocusCueVisible(IntPtr handle)
