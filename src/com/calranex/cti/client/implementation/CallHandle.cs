@@ -16,18 +16,18 @@ namespace com.calranex.cti.client.implementation
 		internal int callId;
 
 		[Modifiers(Modifiers.Final)]
-		internal int extraId1;
+		internal int lineCallManagerId;
 
 		[Modifiers(Modifiers.Final)]
-		internal int extraId2;
+		internal int lineId;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal CallHandle(int callManagerId, int callId, int extraId1, int extraId2)
+		internal CallHandle(int callManagerId, int callId, int lineCallManagerId, int lineId)
 		{
 			this.callManagerId = callManagerId;
 			this.callId = callId;
-			this.extraId1 = extraId1;
-			this.extraId2 = extraId2;
+			this.lineCallManagerId = lineCallManagerId;
+			this.lineId = lineId;
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace com.calranex.cti.client.implementation
 			if (obj != null && obj is CallHandle)
 			{
 				CallHandle other = (CallHandle) obj;
-				return ((callId != other.callId) || (callManagerId != other.callManagerId) || (extraId1 != other.extraId1) || (extraId2 != other.extraId2)) ? false : true;
+				return ((callId != other.callId) || (callManagerId != other.callManagerId) || (lineCallManagerId != other.lineCallManagerId) || (lineId != other.lineId)) ? false : true;
 			}
 			return false;
 		}

@@ -136,7 +136,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			lock (provider.callMap)
 			{
-				Call call = provider.I(callManagerID, callID, callManagerID, lineID);
+				Call call = provider.getCall(callManagerID, callID, callManagerID, lineID);
 				if (call == null && create)
 				{
 					call = new Call(this, new CCNCallID(callManagerID, callID));

@@ -544,10 +544,10 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal global::com.calranex.cti.client.implementation.Call I(int i, int j, int k, int l)
+		internal global::com.calranex.cti.client.implementation.Call getCall(int callManagerId, int callId, int lineCallManagerId, int lineId)
 		{
 			// The call is looked up by a new four-part handle built from the given values.
-			return callMap.getCall(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
+			return callMap.getCall(new global::com.calranex.cti.client.implementation.CallHandle(callManagerId, callId, lineCallManagerId, lineId));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
