@@ -4,7 +4,7 @@ namespace com.calranex.jtapi {
     public sealed class CallInvalidEvImpl : CallEvImpl, global::javax.telephony.events.CallInvalidEv, global::javax.telephony.events.CallEv, global::javax.telephony.events.Ev {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
-        public static void cnb() { }
+        public static void EnsureLoaded() { }
         // Passes the event name "CallInvalidEv" plus the call and its cause, meta and reason codes
         // unchanged to CallEvImpl.
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
