@@ -111,11 +111,11 @@ namespace com.calranex.cti.client.implementation
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderFeatureActivatedEvent)
 			{
-				LineActivated((com.calranex.cti.protocol.ProviderFeatureActivatedEvent)providerEvent);
+				providerFeatureActivated((com.calranex.cti.protocol.ProviderFeatureActivatedEvent)providerEvent);
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2)
 			{
-				LineRestricted((com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2)providerEvent);
+				deviceConfigurationChanged((com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2)providerEvent);
 			}
 			else if (zz.ctiImplDebugTraceEnabled())
 			{

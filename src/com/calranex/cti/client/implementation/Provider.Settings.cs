@@ -79,7 +79,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void LineActivated(global::com.calranex.cti.protocol.ProviderFeatureActivatedEvent providerfeatureactivatedevent)
+		private void providerFeatureActivated(global::com.calranex.cti.protocol.ProviderFeatureActivatedEvent providerfeatureactivatedevent)
 		{
 			// Each value stays null when the event's matching party-info block is absent, and it
 			// is passed to the callback as null.
@@ -138,7 +138,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void LineRestricted(global::com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2 providerdeviceconfigurationchangedevent_v)
+		private void deviceConfigurationChanged(global::com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2 providerdeviceconfigurationchangedevent_v)
 		{
 			if (providerdeviceconfigurationchangedevent_v != null)
 			{
