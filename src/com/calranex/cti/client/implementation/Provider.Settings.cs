@@ -87,8 +87,8 @@ namespace com.calranex.cti.client.implementation
 			string callingParty = null;
 			string lastredirectingnumber = null;
 			string originalPartition = null;
-			string partition = null;
-			string partition2 = null;
+			string calledPartition = null;
+			string callingPartition = null;
 			string lastRedirectingPartition = null;
 			string globalizedCallingParty = null;
 			if (providerfeatureactivatedevent.globalizedCallingParty != null)
@@ -98,12 +98,12 @@ namespace com.calranex.cti.client.implementation
 			if (providerfeatureactivatedevent.calledPartyInfo != null)
 			{
 				calledPartyDN = providerfeatureactivatedevent.calledPartyInfo.partyDN;
-				partition = providerfeatureactivatedevent.calledPartyInfo.partition;
+				calledPartition = providerfeatureactivatedevent.calledPartyInfo.partition;
 			}
 			if (providerfeatureactivatedevent.callingPartyInfo != null)
 			{
 				callingParty = providerfeatureactivatedevent.callingPartyInfo.partyDN;
-				partition2 = providerfeatureactivatedevent.callingPartyInfo.partition;
+				callingPartition = providerfeatureactivatedevent.callingPartyInfo.partition;
 			}
 			if (providerfeatureactivatedevent.redirectPartyInfo != null)
 			{
@@ -112,7 +112,7 @@ namespace com.calranex.cti.client.implementation
 				originalPartition = providerfeatureactivatedevent.redirectPartyInfo.originalPartition;
 			}
 			// The eleventh callback argument is always null here.
-			ze.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, partition, partition2, lastRedirectingPartition, null, globalizedCallingParty);
+			ze.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, calledPartition, callingPartition, lastRedirectingPartition, null, globalizedCallingParty);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -156,7 +156,7 @@ namespace com.calranex.cti.client.implementation
 							bool isMyAppLastToSetActiveRD = deviceConfigInfo_V.isMyAppLastToSetActiveRD;
 							// This is the flag held before this event, read before it is
 							// overwritten below so that a change in the flag can be detected.
-							bool lastRDSelected = device.isMyAppLastToSetActiveRD();
+							bool wasMyAppLastToSetActiveRD = device.isMyAppLastToSetActiveRD();
 							// Only bit 0 of the change bitmap, the remote-destination change, is
 							// acted on. Events with any other bits set are only traced.
 							if (((uint)deviceConfigChangeBitMap & 1U) == 1U)
@@ -176,7 +176,7 @@ namespace com.calranex.cti.client.implementation
 								// A change in the "my app last set the active remote destination"
 								// flag alone is enough to notify the application, whatever the
 								// lists contain.
-								if (isMyAppLastToSetActiveRD != lastRDSelected)
+								if (isMyAppLastToSetActiveRD != wasMyAppLastToSetActiveRD)
 								{
 									if (zg.protocolDebugTraceEnabled())
 									{
