@@ -44,7 +44,7 @@ namespace com.calranex.cti.client.implementation
 							global::com.calranex.cti.client.implementation.Line ctiline = (global::com.calranex.cti.client.implementation.Line)lines.nextElement();
 							// Null lines and lines that are already restricted are skipped, so
 							// each line is marked and reported as restricted only once.
-							if ((object)ctiline != null && !ctiline.isRestricted())
+							if (ctiline != null && !ctiline.isRestricted())
 							{
 								ctiline.setIsRestricted(true);
 								// The line also has reopening disabled, matching the device.
@@ -67,7 +67,7 @@ namespace com.calranex.cti.client.implementation
 							// Only lines that are restricted but not restricted in their own right
 							// (isLineRestricted) are released. A line with its own restriction
 							// stays restricted while its device is activated.
-							if ((object)ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
+							if (ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
 							{
 								ctiline2.setIsRestricted(false);
 								ze.LineActivated(ctidevice, ctiline2);
@@ -127,9 +127,7 @@ namespace com.calranex.cti.client.implementation
 			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
-				int hresult = -1914896382;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1914896382, "Device is not created dynamically");
 			}
 			// The terminal step runs before the device is switched off with I(false).
 			// SuperProvRemoveDevice performs only the second step.
@@ -159,7 +157,7 @@ namespace com.calranex.cti.client.implementation
 							bool wasMyAppLastToSetActiveRD = device.isMyAppLastToSetActiveRD();
 							// Only bit 0 of the change bitmap, the remote-destination change, is
 							// acted on. Events with any other bits set are only traced.
-							if (((uint)deviceConfigChangeBitMap & 1U) == 1U)
+							if ((deviceConfigChangeBitMap & 1) == 1)
 							{
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] remoteDestinations = device.getAllRemoteDestinations();
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
@@ -320,9 +318,7 @@ namespace com.calranex.cti.client.implementation
 			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
-				int hresult = -1914896382;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1914896382, "Device is not created dynamically");
 			}
 			device.setIsControlled(false);
 		}
@@ -479,9 +475,7 @@ namespace com.calranex.cti.client.implementation
 			// argument throws once those fields are already set.
 			if (ctitm == null)
 			{
-				int hresult = -1879048192;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult);
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1879048192);
 			}
 			// The trace module is adopted, and its settings are applied, only if none is set yet.
 			if (zg == null)
