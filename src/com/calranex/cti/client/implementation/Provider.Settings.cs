@@ -44,7 +44,7 @@ namespace com.calranex.cti.client.implementation
 							global::com.calranex.cti.client.implementation.Line ctiline = (global::com.calranex.cti.client.implementation.Line)lines.nextElement();
 							// Null lines and lines that are already restricted are skipped, so
 							// each line is marked and reported as restricted only once.
-							if ((object)ctiline != null && !ctiline.isRestricted())
+							if (ctiline != null && !ctiline.isRestricted())
 							{
 								ctiline.setIsRestricted(true);
 								// The line also has reopening disabled, matching the device.
@@ -67,7 +67,7 @@ namespace com.calranex.cti.client.implementation
 							// Only lines that are restricted but not restricted in their own right
 							// (isLineRestricted) are released. A line with its own restriction
 							// stays restricted while its device is activated.
-							if ((object)ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
+							if (ctiline2 != null && ctiline2.isRestricted() && !ctiline2.isLineRestricted())
 							{
 								ctiline2.setIsRestricted(false);
 								ze.LineActivated(ctidevice, ctiline2);
@@ -79,7 +79,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void LineActivated(global::com.calranex.cti.protocol.ProviderFeatureActivatedEvent providerfeatureactivatedevent)
+		private void providerFeatureActivated(global::com.calranex.cti.protocol.ProviderFeatureActivatedEvent providerfeatureactivatedevent)
 		{
 			// Each value stays null when the event's matching party-info block is absent, and it
 			// is passed to the callback as null.
@@ -87,8 +87,8 @@ namespace com.calranex.cti.client.implementation
 			string callingParty = null;
 			string lastredirectingnumber = null;
 			string originalPartition = null;
-			string partition = null;
-			string partition2 = null;
+			string calledPartition = null;
+			string callingPartition = null;
 			string lastRedirectingPartition = null;
 			string globalizedCallingParty = null;
 			if (providerfeatureactivatedevent.globalizedCallingParty != null)
@@ -98,12 +98,12 @@ namespace com.calranex.cti.client.implementation
 			if (providerfeatureactivatedevent.calledPartyInfo != null)
 			{
 				calledPartyDN = providerfeatureactivatedevent.calledPartyInfo.partyDN;
-				partition = providerfeatureactivatedevent.calledPartyInfo.partition;
+				calledPartition = providerfeatureactivatedevent.calledPartyInfo.partition;
 			}
 			if (providerfeatureactivatedevent.callingPartyInfo != null)
 			{
 				callingParty = providerfeatureactivatedevent.callingPartyInfo.partyDN;
-				partition2 = providerfeatureactivatedevent.callingPartyInfo.partition;
+				callingPartition = providerfeatureactivatedevent.callingPartyInfo.partition;
 			}
 			if (providerfeatureactivatedevent.redirectPartyInfo != null)
 			{
@@ -112,7 +112,7 @@ namespace com.calranex.cti.client.implementation
 				originalPartition = providerfeatureactivatedevent.redirectPartyInfo.originalPartition;
 			}
 			// The eleventh callback argument is always null here.
-			ze.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, partition, partition2, lastRedirectingPartition, null, globalizedCallingParty);
+			ze.FeatureActivated(providerfeatureactivatedevent.featureID, providerfeatureactivatedevent.deviceName, providerfeatureactivatedevent.dialedDigits, calledPartyDN, callingParty, lastredirectingnumber, originalPartition, calledPartition, callingPartition, lastRedirectingPartition, null, globalizedCallingParty);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -127,9 +127,7 @@ namespace com.calranex.cti.client.implementation
 			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
-				int hresult = -1914896382;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1914896382, "Device is not created dynamically");
 			}
 			// The terminal step runs before the device is switched off with I(false).
 			// SuperProvRemoveDevice performs only the second step.
@@ -138,7 +136,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void LineRestricted(global::com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2 providerdeviceconfigurationchangedevent_v)
+		private void deviceConfigurationChanged(global::com.calranex.cti.protocol.ProviderDeviceConfigurationChangedEvent_V2 providerdeviceconfigurationchangedevent_v)
 		{
 			if (providerdeviceconfigurationchangedevent_v != null)
 			{
@@ -156,10 +154,10 @@ namespace com.calranex.cti.client.implementation
 							bool isMyAppLastToSetActiveRD = deviceConfigInfo_V.isMyAppLastToSetActiveRD;
 							// This is the flag held before this event, read before it is
 							// overwritten below so that a change in the flag can be detected.
-							bool lastRDSelected = device.isMyAppLastToSetActiveRD();
+							bool wasMyAppLastToSetActiveRD = device.isMyAppLastToSetActiveRD();
 							// Only bit 0 of the change bitmap, the remote-destination change, is
 							// acted on. Events with any other bits set are only traced.
-							if (((uint)deviceConfigChangeBitMap & 1U) == 1U)
+							if ((deviceConfigChangeBitMap & 1) == 1)
 							{
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] remoteDestinations = device.getAllRemoteDestinations();
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
@@ -176,7 +174,7 @@ namespace com.calranex.cti.client.implementation
 								// A change in the "my app last set the active remote destination"
 								// flag alone is enough to notify the application, whatever the
 								// lists contain.
-								if (isMyAppLastToSetActiveRD != lastRDSelected)
+								if (isMyAppLastToSetActiveRD != wasMyAppLastToSetActiveRD)
 								{
 									if (zg.protocolDebugTraceEnabled())
 									{
@@ -320,9 +318,7 @@ namespace com.calranex.cti.client.implementation
 			global::com.calranex.cti.client.implementation.Device device = deviceMap.getDevice(str);
 			if (device == null || !device.isCreatedDynamically())
 			{
-				int hresult = -1914896382;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult, "Device is not created dynamically");
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1914896382, "Device is not created dynamically");
 			}
 			device.setIsControlled(false);
 		}
@@ -479,9 +475,7 @@ namespace com.calranex.cti.client.implementation
 			// argument throws once those fields are already set.
 			if (ctitm == null)
 			{
-				int hresult = -1879048192;
-				global::System.Exception ex = new global::com.calranex.cti.client.CCNException(hresult);
-				throw ex;
+				throw new global::com.calranex.cti.client.CCNException(-1879048192);
 			}
 			// The trace module is adopted, and its settings are applied, only if none is set yet.
 			if (zg == null)
@@ -544,10 +538,10 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal global::com.calranex.cti.client.implementation.Call I(int i, int j, int k, int l)
+		internal global::com.calranex.cti.client.implementation.Call getCall(int callManagerId, int callId, int lineCallManagerId, int lineId)
 		{
 			// The call is looked up by a new four-part handle built from the given values.
-			return callMap.getCall(new global::com.calranex.cti.client.implementation.CallHandle(i, j, k, l));
+			return callMap.getCall(new global::com.calranex.cti.client.implementation.CallHandle(callManagerId, callId, lineCallManagerId, lineId));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
