@@ -82,12 +82,12 @@ namespace Calranex.Tests
 			Lines trace = new Lines();
 			ResponseTable table = new ResponseTable(null, trace);
 			ProviderGetCapabilitiesResponse answer = new ProviderGetCapabilitiesResponse { sequenceNumber = 5 };
-			table.Z(5);
-			table.Z(7);
-			new Thread(() => { Thread.Sleep(100); table.I(new ProviderOpenResponse { sequenceNumber = 6 }); table.I(answer); }).Start();
+			table.expectResponse(5);
+			table.expectResponse(7);
+			new Thread(() => { Thread.Sleep(100); table.responseReceived(new ProviderOpenResponse { sequenceNumber = 6 }); table.responseReceived(answer); }).Start();
 			Assert.Same(answer, table.waitForResponse(5, 5000));
 			Assert.Null(table.waitForResponse(7, 50));
-			table.I(new ProviderOpenResponse { sequenceNumber = 7 });
+			table.responseReceived(new ProviderOpenResponse { sequenceNumber = 7 });
 			Assert.Equal(2, trace.lines.Count);
 			Assert.Contains(" response 6: ", trace.lines[0]);
 			Assert.Contains(" response 7: ", trace.lines[1]);

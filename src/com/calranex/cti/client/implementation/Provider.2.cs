@@ -20,7 +20,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				// The sequence number is recorded before the message goes out so a reply arriving
 				// quickly can still be matched to this request.
-				this.zc.Z(r.sequenceNumber);
+				this.zc.expectResponse(r.sequenceNumber);
 				this.sendMessage(r);
 				return r.sequenceNumber;
 			}

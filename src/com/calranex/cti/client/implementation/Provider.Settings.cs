@@ -568,7 +568,7 @@ namespace com.calranex.cti.client.implementation
 				// the target is null, the message is dropped and only traced.
 				if (zc != null)
 				{
-					zc.I((global::com.calranex.cti.protocol.Response)message);
+					zc.responseReceived((global::com.calranex.cti.protocol.Response)message);
 				}
 				else if (zg.protocolDebugTraceEnabled())
 				{

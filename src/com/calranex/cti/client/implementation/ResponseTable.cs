@@ -26,7 +26,7 @@ namespace com.calranex.cti.client.implementation
 		/// <summary>
 		/// Enters a request whose response is to be awaited.
 		/// </summary>
-		public void Z(int sequenceNumber)
+		public void expectResponse(int sequenceNumber)
 		{
 			lock (table)
 			{
@@ -37,7 +37,7 @@ namespace com.calranex.cti.client.implementation
 		/// <summary>
 		/// Hands a response to the request that waits for it.
 		/// </summary>
-		public void I(com.calranex.cti.protocol.Response response)
+		public void responseReceived(com.calranex.cti.protocol.Response response)
 		{
 			lock (table)
 			{
