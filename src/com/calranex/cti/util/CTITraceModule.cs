@@ -24,7 +24,7 @@ namespace com.calranex.cti.util
 		private readonly ConditionalTrace alarm;
 
 		/// <summary>The error trace, for the code that writes to a Trace directly.</summary>
-		public Trace aan;
+		public Trace errorOut;
 
 		/// <summary>
 		/// Reads the jtapi.ini settings; they apply once setTraceSettings is called with them.
@@ -42,7 +42,7 @@ namespace com.calranex.cti.util
 			protocolDebug = manager.getConditionalTrace("PROTOCOL", Trace.__Fields.DEBUGGING);
 			alarm = manager.getConditionalTrace("ALARM", Trace.__Fields.INFORMATIONAL);
 			alarm.enable();
-			aan = error;
+			errorOut = error;
 		}
 
 		public CtiClientProperties getCtiClientProperties()

@@ -27,7 +27,7 @@ namespace com.calranex.cti.client.implementation
 			catch (global::System.Exception ex)
 			{
 				global::System.Exception ex5 = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				com.calranex.cti.util.ThrowableHandler.check(toString(), ex5, this.zz.aan);
+				com.calranex.cti.util.ThrowableHandler.check(toString(), ex5, this.zz.errorOut);
 				string message = java.lang.Throwable.instancehelper_toString(ex5);
 				throw new OutOfServiceException(message);
 			}

@@ -46,7 +46,7 @@ namespace com.calranex.cti.client.implementation {
                 associatedInfoChanged = new java.lang.StringBuffer().append(altScript).append(ys).toString();
                 yx = new ac(this);
                 yx.start();
-                zc = new ResponseTable(this, zz.aan);
+                zc = new ResponseTable(this, zz.errorOut);
                 yw = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(yv.getInputStream()), this, this);
                 zd = new com.calranex.cti.protocol.MessageOutputStream(yv.getOutputStream());
                 zd.flush();
@@ -338,7 +338,7 @@ namespace com.calranex.cti.client.implementation {
                 System.Exception failure =
                     IKVM.Runtime.ByteCodeHelper.MapException<System.Exception>(exception,
                                                                                IKVM.Runtime.ByteCodeHelper.MapFlags.None);
-                com.calranex.cti.util.ThrowableHandler.check(toString(), failure, zz.aan);
+                com.calranex.cti.util.ThrowableHandler.check(toString(), failure, zz.errorOut);
                 if (failure is CCNException) {
                     if (((CCNException) failure).getHResult() == -1932787515) {
                         if (zz.ctiImplDebugTraceEnabled()) {
@@ -363,7 +363,7 @@ namespace com.calranex.cti.client.implementation {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void logApplicationException(System.Exception t) {
-            com.calranex.cti.util.ThrowableHandler.check(toString(), t, zz.aan);
+            com.calranex.cti.util.ThrowableHandler.check(toString(), t, zz.errorOut);
             if (zz.ctiImplDebugTraceEnabled()) {
                 java.io.ByteArrayOutputStream stackTraceBytes = new java.io.ByteArrayOutputStream();
                 java.io.PrintWriter stackTraceWriter = new java.io.PrintWriter(stackTraceBytes);
