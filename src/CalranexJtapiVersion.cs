@@ -87,6 +87,6 @@ public class CalranexJtapiVersion : Version
 	{
 		// The static initializer runs the base class setup before any member of this class is
 		// used.
-		Version.con();
+		Version.EnsureLoaded();
 	}
 }

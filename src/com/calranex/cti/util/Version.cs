@@ -13,7 +13,7 @@ namespace com.calranex.cti.util
 		private const string VERSION = "1.2.0.1";
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void con()
+		public static void EnsureLoaded()
 		{
 		}
 
