@@ -99,7 +99,7 @@ namespace com.calranex.jtapi
 						{
 							urlInfo = new CalranexUrlInfoImpl(participants[index].partyDnInfo.unModifiedsipUrl.host, participants[index].partyDnInfo.unModifiedsipUrl.user, participants[index].partyDnInfo.unModifiedsipUrl.port, participants[index].partyDnInfo.unModifiedsipUrl.transPortType, participants[index].partyDnInfo.unModifiedsipUrl.urlType);
 						}
-						partyInfo = new CalranexPartyInfoImpl(urlInfo, address, participants[index].name, participants[index].I, participants[index].Z, participants[index].numberPI, participants[index].namePI, participants[index].partyDnInfo.getVoiceMailBox(), participants[index].partyDnInfo.getNumberType(), participants[index].bridgeParticipantID);
+						partyInfo = new CalranexPartyInfoImpl(urlInfo, address, participants[index].name, participants[index].unicodeDisplayName, participants[index].displayNameLocale, participants[index].numberPI, participants[index].namePI, participants[index].partyDnInfo.getVoiceMailBox(), participants[index].partyDnInfo.getNumberType(), participants[index].bridgeParticipantID);
 					}
 					break;
 				}
@@ -592,7 +592,7 @@ namespace com.calranex.jtapi
 								{
 									memberUrlInfo = new CalranexUrlInfoImpl(otherParticipants[index].partyDnInfo.unModifiedsipUrl.host, otherParticipants[index].partyDnInfo.unModifiedsipUrl.user, otherParticipants[index].partyDnInfo.unModifiedsipUrl.port, otherParticipants[index].partyDnInfo.unModifiedsipUrl.transPortType, otherParticipants[index].partyDnInfo.unModifiedsipUrl.urlType);
 								}
-								CalranexPartyInfoImpl info = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].I, otherParticipants[index].Z, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
+								CalranexPartyInfoImpl info = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].unicodeDisplayName, otherParticipants[index].displayNameLocale, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
 								otherConnection = I(ccnCall, csg[index], otherParticipants[index].name, state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
 								// Only an address of type 6 that has a hunt member DN gets a
 								// second connection for the member. The two connections are then
@@ -650,7 +650,7 @@ namespace com.calranex.jtapi
 									{
 										memberUrlInfo = new CalranexUrlInfoImpl(otherParticipants[index].partyDnInfo.unModifiedsipUrl.host, otherParticipants[index].partyDnInfo.unModifiedsipUrl.user, otherParticipants[index].partyDnInfo.unModifiedsipUrl.port, otherParticipants[index].partyDnInfo.unModifiedsipUrl.transPortType, otherParticipants[index].partyDnInfo.unModifiedsipUrl.urlType);
 									}
-									CalranexPartyInfoImpl memberPartyInfo = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].I, otherParticipants[index].Z, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
+									CalranexPartyInfoImpl memberPartyInfo = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].unicodeDisplayName, otherParticipants[index].displayNameLocale, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
 									otherConnection.addPartyInfo(memberPartyInfo, otherParticipants[index].callId);
 								}
 							}

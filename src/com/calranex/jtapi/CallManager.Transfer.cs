@@ -60,7 +60,7 @@ namespace com.calranex.jtapi
 			{
 				if (addElement(participantAddress) == null)
 				{
-					I(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.I, participant.Z, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
+					I(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.unicodeDisplayName, participant.displayNameLocale, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
 				}
 				addConnection(participantAddress, 1, call, participant.state, 100, 0, getCallID(100, reason), reason);
 			}

@@ -266,7 +266,7 @@ namespace com.calranex.jtapi
                                     participant.partyDnInfo.unModifiedsipUrl.urlType);
                             }
                             CalranexPartyInfoImpl calranexPartyInfoImpl = new CalranexPartyInfoImpl(
-                                calranexUrlInfoImpl, addressImpl, participant.name, participant.I, participant.Z,
+                                calranexUrlInfoImpl, addressImpl, participant.name, participant.unicodeDisplayName, participant.displayNameLocale,
                                 participant.numberPI, participant.namePI,
                                 participant.partyDnInfo == null ? null : participant.partyDnInfo.getVoiceMailBox(),
                                 participant.partyDnInfo == null ? 0 : participant.partyDnInfo.getNumberType(),

@@ -124,13 +124,13 @@ namespace com.calranex.jtapi
 			return (number == null ? 0 : number.GetHashCode()) ^ (callId == null ? 0 : callId.hashCode());
 		}
 
-		// CallManager reads the unicode display name as I and the locale as Z.
-		internal string I
+		// CallManager reads the unicode display name and its locale through these.
+		internal string unicodeDisplayName
 		{
 			get { return unicodeUnModifiedNumberDisplayName; }
 		}
 
-		internal int Z
+		internal int displayNameLocale
 		{
 			get { return locale; }
 		}
