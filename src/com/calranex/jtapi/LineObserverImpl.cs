@@ -30,12 +30,12 @@ namespace com.calranex.jtapi
         [LineNumberTable(new byte[] {159, 134, 163, 232, 59, 231, 70, 103, 103, 103, 103, 140, 190, 2, 97, 159, 6 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {"com.calranex.jtapi.LineOpenFailedException"})]
-        internal LineObserverImpl(ProviderImpl a, AddressCallObserver b, ICCNLine c, bool d)
+        internal LineObserverImpl(ProviderImpl provider, AddressCallObserver observer, ICCNLine line, bool enabled)
         {
-            provider = a;
-            observer = b;
-            line = c;
-            enabled = d;
+            this.provider = provider;
+            this.observer = observer;
+            this.line = line;
+            this.enabled = enabled;
         }
 
         [LineNumberTable(new byte[] {10, 255, 3, 69, 226, 60, 97, 104, 191, 5, 113, 108, 191, 47, 103 })]
@@ -69,7 +69,7 @@ namespace com.calranex.jtapi
         // This returns 0 for every input, including negative and unknown reasons. Any two
         // out-of-service reasons therefore map to the same value.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int mapLineOutOfServiceReason(int a)
+        private int mapLineOutOfServiceReason(int reason)
         {
             return 0;
         }
@@ -77,7 +77,7 @@ namespace com.calranex.jtapi
         // Every close reason, whatever its value, maps to 0. Code that branches on the result will
         // always take the same branch.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int mapLineCloseReason(int a)
+        private int mapLineCloseReason(int reason)
         {
             return 0;
         }
@@ -197,8 +197,8 @@ namespace com.calranex.jtapi
                 // The leg joins a call already made for the id (a transfer's final call): it leaves
                 // the old call and takes its state in the new one.
                 JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
-                oldCall.cqh.I(call, 1, 100, observer.getAddress(), null, callInfo.getReason(), info);
-                newCall.cqh.I(call, call.getState(), 100, observer.getAddress(), null, callInfo.getReason(), info);
+                oldCall.cqh.I(call, CALLSTATE.IDLE, javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
+                newCall.cqh.I(call, call.getState(), javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
             }
             else
             {
@@ -360,7 +360,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.I(call, observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -371,7 +371,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.I(call, observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -446,7 +446,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress());
+                callImpl.cqh.I(call, observer.getAddress());
             }
         }
 
@@ -457,7 +457,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), result);
+                callImpl.cqh.I(call, observer.getAddress(), result);
             }
         }
 
@@ -480,7 +480,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(ccnCall);
             if (callImpl != null)
             {
-                callImpl.cqh.I(ccnCall, (javax.telephony.Address)observer.getAddress(), monitorType, toneDirection);
+                callImpl.cqh.I(ccnCall, observer.getAddress(), monitorType, toneDirection);
             }
         }
 
