@@ -95,7 +95,7 @@ namespace com.calranex.jtapi
 		// Deserialization constructor for a Serializable exception; it hands both arguments to the
 		// base type.
 		[HideFromJava]
-		protected InvalidArgumentExceptionImpl(System.Runtime.Serialization.SerializationInfo a, System.Runtime.Serialization.StreamingContext b) : base(a, b)
+		protected InvalidArgumentExceptionImpl(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 	}
