@@ -69,7 +69,7 @@ namespace com.calranex.services.tracing
 			71,
 			105
 		})]
-		public void put(object x)
+		public void put(object element)
 		{
 			global::System.Threading.Monitor.Enter(this);
 			try
@@ -88,7 +88,7 @@ namespace com.calranex.services.tracing
 						throw new global::java.lang.InterruptedException();
 					}
 				}
-				this.insert(x);
+				this.insert(element);
 				// Wakes consumers blocked in take or takeAll; PulseAll is used because producers
 				// and consumers wait on the same monitor.
 				global::System.Threading.Monitor.PulseAll(this);
@@ -173,7 +173,7 @@ namespace com.calranex.services.tracing
 			{
 				// Start time is read only when statistics are on, so the measured take time
 				// includes any wait for data.
-				long num = this.collectStatistics_ ? global::java.lang.System.currentTimeMillis() : 0L;
+				long start = this.collectStatistics_ ? global::java.lang.System.currentTimeMillis() : 0L;
 				// Zero or a negative timeout means wait with no limit.
 				if (msecs <= 0L)
 				{
@@ -196,9 +196,9 @@ namespace com.calranex.services.tracing
 				}
 				else
 				{
-					long num2 = global::java.lang.System.currentTimeMillis();
-					long num3 = msecs;
-					while (this.isEmpty() && num3 > 0L)
+					long lastTime = global::java.lang.System.currentTimeMillis();
+					long remaining = msecs;
+					while (this.isEmpty() && remaining > 0L)
 					{
 						try
 						{
@@ -206,11 +206,10 @@ namespace com.calranex.services.tracing
 							// The remaining time is recomputed after each wake, so early or
 							// spurious wakeups do not restart the full timeout. Example: msecs
 							// 500, wake after 200 ms, about 300 ms remains.
-							global::System.Threading.Monitor.Wait(this, (int)num3);
-							long num4 = global::java.lang.System.currentTimeMillis();
-							long num5 = num3;
-							num3 = num5 - (num4 - num2);
-							num2 = num4;
+							global::System.Threading.Monitor.Wait(this, (int)remaining);
+							long now = global::java.lang.System.currentTimeMillis();
+							remaining -= now - lastTime;
+							lastTime = now;
 						}
 						catch (global::System.Threading.ThreadInterruptedException)
 						{
@@ -232,21 +231,18 @@ namespace com.calranex.services.tracing
 				}
 				else
 				{
-					object[] array = this.extractAll();
+					result = this.extractAll();
 					if (this.collectStatistics_)
 					{
 						this.takeCount_++;
-						long num6 = global::java.lang.System.currentTimeMillis();
-						long num7 = num6 - num;
-						this.totalTakeTime_ = this.totalTakeTime_ + num7;
+						this.totalTakeTime_ += global::java.lang.System.currentTimeMillis() - start;
 						// The average is refreshed only every 100th take, so getAverageTakeMillis
 						// can lag by up to 99 takes.
 						if (this.takeCount_ % 100 == 0)
 						{
-							this.averageTakeTime_ = this.totalTakeTime_ / (long)this.takeCount_;
+							this.averageTakeTime_ = this.totalTakeTime_ / this.takeCount_;
 						}
 					}
-					result = array;
 				}
 			}
 			finally
@@ -324,7 +320,7 @@ namespace com.calranex.services.tracing
 			object result;
 			try
 			{
-				long num = this.collectStatistics_ ? global::java.lang.System.currentTimeMillis() : 0L;
+				long start = this.collectStatistics_ ? global::java.lang.System.currentTimeMillis() : 0L;
 				if (msecs <= 0L)
 				{
 					while (this.isEmpty())
@@ -341,17 +337,16 @@ namespace com.calranex.services.tracing
 				}
 				else
 				{
-					long num2 = global::java.lang.System.currentTimeMillis();
-					long num3 = msecs;
-					while (this.isEmpty() && num3 > 0L)
+					long lastTime = global::java.lang.System.currentTimeMillis();
+					long remaining = msecs;
+					while (this.isEmpty() && remaining > 0L)
 					{
 						try
 						{
-							global::System.Threading.Monitor.Wait(this, (int)num3);
-							long num4 = global::java.lang.System.currentTimeMillis();
-							long num5 = num3;
-							num3 = num5 - (num4 - num2);
-							num2 = num4;
+							global::System.Threading.Monitor.Wait(this, (int)remaining);
+							long now = global::java.lang.System.currentTimeMillis();
+							remaining -= now - lastTime;
+							lastTime = now;
 						}
 						catch (global::System.Threading.ThreadInterruptedException)
 						{
@@ -359,31 +354,26 @@ namespace com.calranex.services.tracing
 						}
 					}
 				}
-				object result2;
 				if (this.isEmpty())
 				{
-					result2 = null;
+					result = null;
 				}
 				else
 				{
-					object obj = this.extract();
+					result = this.extract();
 					// Unlike takeAll, the pulse comes after extract, once a slot has really been
 					// freed.
 					global::System.Threading.Monitor.PulseAll(this);
 					if (this.collectStatistics_)
 					{
 						this.takeCount_++;
-						long num6 = global::java.lang.System.currentTimeMillis();
-						long num7 = num6 - num;
-						this.totalTakeTime_ = this.totalTakeTime_ + num7;
+						this.totalTakeTime_ += global::java.lang.System.currentTimeMillis() - start;
 						if (this.takeCount_ % 100 == 0)
 						{
-							this.averageTakeTime_ = this.totalTakeTime_ / (long)this.takeCount_;
+							this.averageTakeTime_ = this.totalTakeTime_ / this.takeCount_;
 						}
 					}
-					result2 = obj;
 				}
-				result = result2;
 			}
 			finally
 			{
@@ -462,9 +452,8 @@ namespace com.calranex.services.tracing
 						this.waitingForTake_ = false;
 					}
 				}
-				object[] array = this.extractAll();
+				result = this.extractAll();
 				global::System.Threading.Monitor.PulseAll(this);
-				result = array;
 			}
 			finally
 			{
@@ -541,9 +530,8 @@ namespace com.calranex.services.tracing
 						this.waitingForTake_ = false;
 					}
 				}
-				object result2 = this.extract();
+				result = this.extract();
 				global::System.Threading.Monitor.PulseAll(this);
-				result = result2;
 			}
 			finally
 			{
@@ -635,10 +623,10 @@ namespace com.calranex.services.tracing
 
 		[LineNumberTable(101)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int next(int a)
+		private int next(int index)
 		{
 			// Wraps the index to 0 at the end of the array.
-			return (a + 1) % this.elementData_.Length;
+			return (index + 1) % this.elementData_.Length;
 		}
 
 		[LineNumberTable(new byte[]
@@ -672,13 +660,13 @@ namespace com.calranex.services.tracing
 			111
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void insert(object a)
+		private void insert(object element)
 		{
 			// Takes the index lock only; callers such as put already hold the queue monitor.
 			global::System.Threading.Monitor.Enter(this.indexMutex_);
 			try
 			{
-				this.elementData_[this.last_] = a;
+				this.elementData_[this.last_] = element;
 				this.last_ = this.next(this.last_);
 				this.length_++;
 				if (this.length_ > this.maxLength_)
@@ -843,10 +831,10 @@ namespace com.calranex.services.tracing
 		{
 			// Two back-to-back clock reads; twice their difference, floored at 0, estimates timer
 			// overhead.
-			long num = global::java.lang.System.currentTimeMillis();
-			long num2 = global::java.lang.System.currentTimeMillis();
-			long num3 = (num2 - num) * 2L;
-			TraceBlockingQueue.timerOverhead_ = ((num3 >= 0L) ? num3 : 0L);
+			long first = global::java.lang.System.currentTimeMillis();
+			long second = global::java.lang.System.currentTimeMillis();
+			long overhead = (second - first) * 2L;
+			TraceBlockingQueue.timerOverhead_ = ((overhead >= 0L) ? overhead : 0L);
 		}
 	}
 }
