@@ -110,9 +110,9 @@ namespace com.calranex.services.tracing
 			104,
 			201
 		})]
-		private void deliverAll(object a)
+		private void deliverAll(object batch)
 		{
-			object[] array = (object[])a;
+			object[] array = (object[])batch;
 			if (this.periodicWakeup)
 			{
 				this.traceMessageReceived(new TimerEvent(this.periodicWakeupInterval, this.periodicWakeupDescription));
@@ -124,7 +124,7 @@ namespace com.calranex.services.tracing
 				{
 					// The shutdown token travels through the queue only to wake the worker; it is
 					// never delivered.
-					if (array[i] != (object)this.shutdownToken)
+					if (array[i] != this.shutdownToken)
 					{
 						ex = this.deliver(array[i]);
 					}
@@ -171,24 +171,24 @@ namespace com.calranex.services.tracing
 			162,
 			135
 		})]
-		private global::System.Exception deliver(object a)
+		private global::System.Exception deliver(object message)
 		{
 			global::System.Exception ex = null;
 			try
 			{
-				this.traceMessageReceived(a);
+				this.traceMessageReceived(message);
 			}
-			catch (global::System.Exception ex3)
+			catch (global::System.Exception e)
 			{
 				// With catchExceptions on, failures are printed and delivery continues; otherwise
 				// they are returned to stop the batch.
 				if (this.catchExceptions)
 				{
-					global::java.lang.Throwable.instancehelper_printStackTrace(ex3);
+					global::java.lang.Throwable.instancehelper_printStackTrace(e);
 				}
 				else
 				{
-					ex = ex3;
+					ex = e;
 				}
 			}
 			return ex;
@@ -472,8 +472,8 @@ namespace com.calranex.services.tracing
 			{
 				try
 				{
-					bool flag = false;
-					while (!flag)
+					bool done = false;
+					while (!done)
 					{
 						this.deliverAll(this.queue.takeAll());
 						// Every reportingInterval batches, the queue's peak depth is reported and
@@ -489,7 +489,7 @@ namespace com.calranex.services.tracing
 						{
 							if (!this.running && this.queue.size() == 0)
 							{
-								flag = true;
+								done = true;
 							}
 						}
 						finally
@@ -518,7 +518,7 @@ namespace com.calranex.services.tracing
 						}
 					}
 					Token token = this.shutdownToken;
-					bool flag2 = true;
+					bool firstWait = true;
 					global::System.Threading.Monitor.Enter(token);
 					try
 					{
@@ -528,10 +528,10 @@ namespace com.calranex.services.tracing
 						{
 							try
 							{
-								if (flag2)
+								if (firstWait)
 								{
 									this.shutdownCompletePending();
-									flag2 = false;
+									firstWait = false;
 								}
 								global::System.Threading.Monitor.Wait(token);
 							}
