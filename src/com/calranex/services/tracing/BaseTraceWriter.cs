@@ -17,16 +17,16 @@ namespace com.calranex.services.tracing
 
 		private bool open;
 
-		protected internal abstract void doPrintln(string str, int i);
+		protected internal abstract void doPrintln(string message, int messageNumber);
 
 		public void setTraceLevels(int[] levels)
 		{
-			int num = 0;
+			int mask = 0;
 			for (int i = 0; i < levels.Length; i++)
 			{
-				num |= 1 << levels[i];
+				mask |= 1 << levels[i];
 			}
-			traceMask = num;
+			traceMask = mask;
 		}
 
 		protected internal virtual void doClose()

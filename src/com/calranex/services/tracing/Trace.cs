@@ -45,11 +45,11 @@ namespace com.calranex.services.tracing
 			public const int HIGHEST_LEVEL = 7;
 		}
 
-		void setDefaultMnemonic(string str);
+		void setDefaultMnemonic(string mnemonic);
 
-		void println(string str);
+		void println(string message);
 
-		void println(string str1, string str2);
+		void println(string mnemonic, string message);
 
 		bool isEnabled();
 
@@ -59,7 +59,7 @@ namespace com.calranex.services.tracing
 
 		void println(object obj);
 
-		void println(string str, object obj);
+		void println(string mnemonic, object obj);
 
 		string getName();
 	}
