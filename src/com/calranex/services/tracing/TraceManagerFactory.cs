@@ -79,8 +79,7 @@ namespace com.calranex.services.tracing
 			{
 				// The enumeration is created under the lock but iterated after it is released, so
 				// concurrent registration during iteration is not guarded here.
-				global::java.util.Enumeration enumeration = TraceManagerFactory.modules.enumerate();
-				result = enumeration;
+				result = TraceManagerFactory.modules.enumerate();
 			}
 			finally
 			{
