@@ -3,8 +3,8 @@ namespace com.calranex.ccm.security
 	/// <summary>Where CCMEncryption reports its steps and failures.</summary>
 	public interface IEncLogger
 	{
-		void fatal(string str);
+		void fatal(string message);
 
-		void debug(string str);
+		void debug(string message);
 	}
 }

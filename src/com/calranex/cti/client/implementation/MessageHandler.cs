@@ -5,6 +5,6 @@ namespace com.calranex.cti.client.implementation
 	/// </summary>
 	public interface MessageHandler
 	{
-		void handleMessage(object obj, com.calranex.cti.protocol.Message message);
+		void handleMessage(object owner, com.calranex.cti.protocol.Message message);
 	}
 }
