@@ -14,7 +14,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class AllDevicesEventClass;
 
-		public static void InitAllDevicesEvent()
+		public static void EnsureLoaded()
 		{
 		}
 

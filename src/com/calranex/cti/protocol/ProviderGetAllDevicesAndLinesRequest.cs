@@ -10,7 +10,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class AllDevicesRequestClass;
 
-		public static void InitAllDevicesRequest()
+		public static void EnsureLoaded()
 		{
 		}
 

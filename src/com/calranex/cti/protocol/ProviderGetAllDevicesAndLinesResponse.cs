@@ -10,7 +10,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class AllDevicesResponseClass;
 
-		public static void InitAllDevicesResponse()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -10,7 +10,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class CapabilitiesRequestClass;
 
-		public static void InitCapabilitiesRequest()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class CapabilitiesResponseClass;
 
-		public static void InitCapabilitiesResponse()
+		public static void EnsureLoaded()
 		{
 		}
 

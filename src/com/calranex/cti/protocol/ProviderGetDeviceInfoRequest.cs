@@ -12,7 +12,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class DeviceInfoRequestClass;
 
-		public static void InitDeviceInfoRequest()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class DeviceInfoResponseClass;
 
-		public static void InitDeviceInfoResponse()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class MonitorDNInfoRequestClass;
 
-		public static void InitMonitorDNInfoRequest()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class MonitorDNInfoResponseClass;
 
-		public static void InitMonitorDNInfoResponse()
+		public static void EnsureLoaded()
 		{
 		}
 

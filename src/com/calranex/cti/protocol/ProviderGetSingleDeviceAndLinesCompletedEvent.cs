@@ -14,7 +14,7 @@ namespace com.calranex.cti.protocol
 
 		internal static j.lang.Class SingleDeviceEventClass;
 
-		public static void InitSingleDeviceEvent()
+		public static void EnsureLoaded()
 		{
 		}
 
