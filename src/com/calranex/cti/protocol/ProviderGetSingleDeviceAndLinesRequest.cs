@@ -23,7 +23,7 @@ namespace com.calranex.cti.protocol {
         static ProviderGetSingleDeviceAndLinesRequest() {
             com.calranex.cti.protocol.Request.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderGetSingleDeviceAndLinesRequest.RequestClass == null) {
+            if (ProviderGetSingleDeviceAndLinesRequest.RequestClass == null) {
                 t = ProviderGetSingleDeviceAndLinesRequest.LoadClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest");
                 ProviderGetSingleDeviceAndLinesRequest.RequestClass = t;
             }

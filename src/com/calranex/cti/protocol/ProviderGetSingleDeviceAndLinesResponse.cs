@@ -22,7 +22,7 @@ namespace com.calranex.cti.protocol {
         static ProviderGetSingleDeviceAndLinesResponse() {
             com.calranex.cti.protocol.Response.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderGetSingleDeviceAndLinesResponse.ResponseClass == null) {
+            if (ProviderGetSingleDeviceAndLinesResponse.ResponseClass == null) {
                 t = ProviderGetSingleDeviceAndLinesResponse.LoadClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse");
                 ProviderGetSingleDeviceAndLinesResponse.ResponseClass = t;
             }

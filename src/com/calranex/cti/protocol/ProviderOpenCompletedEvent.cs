@@ -47,7 +47,7 @@ namespace com.calranex.cti.protocol {
         static ProviderOpenCompletedEvent() {
             com.calranex.cti.protocol.ProviderEvent.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderOpenCompletedEvent.EventClass == null) {
+            if (ProviderOpenCompletedEvent.EventClass == null) {
                 t = ProviderOpenCompletedEvent.LoadClass("com.calranex.cti.protocol.ProviderOpenCompletedEvent");
                 ProviderOpenCompletedEvent.EventClass = t;
             }

@@ -56,7 +56,7 @@ namespace com.calranex.cti.protocol {
         static ProviderOpenRequest() {
             com.calranex.cti.protocol.Request.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderOpenRequest.RequestClass == null) {
+            if (ProviderOpenRequest.RequestClass == null) {
                 t = ProviderOpenRequest.LoadClass("com.calranex.cti.protocol.ProviderOpenRequest");
                 ProviderOpenRequest.RequestClass = t;
             }

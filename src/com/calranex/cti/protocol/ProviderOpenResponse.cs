@@ -38,7 +38,7 @@ namespace com.calranex.cti.protocol {
         static ProviderOpenResponse() {
             com.calranex.cti.protocol.Response.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderOpenResponse.ResponseClass == null) {
+            if (ProviderOpenResponse.ResponseClass == null) {
                 t = ProviderOpenResponse.LoadClass("com.calranex.cti.protocol.ProviderOpenResponse");
                 ProviderOpenResponse.ResponseClass = t;
             }

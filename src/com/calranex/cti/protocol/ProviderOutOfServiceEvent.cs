@@ -23,7 +23,7 @@ namespace com.calranex.cti.protocol {
         static ProviderOutOfServiceEvent() {
             com.calranex.cti.protocol.ProviderEvent.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderOutOfServiceEvent.EventClass == null) {
+            if (ProviderOutOfServiceEvent.EventClass == null) {
                 t = ProviderOutOfServiceEvent.LoadClass("com.calranex.cti.protocol.ProviderOutOfServiceEvent");
                 ProviderOutOfServiceEvent.EventClass = t;
             }

@@ -26,7 +26,7 @@ namespace com.calranex.cti.protocol {
         static ProviderPickupNotificationRegisterRequest() {
             com.calranex.cti.protocol.Request.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderPickupNotificationRegisterRequest.RequestClass == null) {
+            if (ProviderPickupNotificationRegisterRequest.RequestClass == null) {
                 t = ProviderPickupNotificationRegisterRequest.LoadClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest");
                 ProviderPickupNotificationRegisterRequest.RequestClass = t;
             }

@@ -22,7 +22,7 @@ namespace com.calranex.cti.protocol {
         static ProviderPickupNotificationRegisterResponse() {
             com.calranex.cti.protocol.Response.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderPickupNotificationRegisterResponse.ResponseClass == null) {
+            if (ProviderPickupNotificationRegisterResponse.ResponseClass == null) {
                 t = ProviderPickupNotificationRegisterResponse.LoadClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse");
                 ProviderPickupNotificationRegisterResponse.ResponseClass = t;
             }

@@ -27,7 +27,7 @@ namespace com.calranex.cti.protocol {
         static ProviderPickupNotificationRegistrationClosedEvent() {
             com.calranex.cti.protocol.ProviderEvent.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderPickupNotificationRegistrationClosedEvent.EventClass == null) {
+            if (ProviderPickupNotificationRegistrationClosedEvent.EventClass == null) {
                 t = ProviderPickupNotificationRegistrationClosedEvent.LoadClass("com.calranex.cti.protocol.ProviderPickupNotificationRegistrationClosedEvent");
                 ProviderPickupNotificationRegistrationClosedEvent.EventClass = t;
             }

@@ -26,7 +26,7 @@ namespace com.calranex.cti.protocol {
         static ProviderPickupNotificationUnregisterRequest() {
             com.calranex.cti.protocol.Request.EnsureLoaded();
             global::java.lang.Class t;
-            if ((object)ProviderPickupNotificationUnregisterRequest.RequestClass == null) {
+            if (ProviderPickupNotificationUnregisterRequest.RequestClass == null) {
                 t = ProviderPickupNotificationUnregisterRequest.LoadClass("com.calranex.cti.protocol.ProviderPickupNotificationUnregisterRequest");
                 ProviderPickupNotificationUnregisterRequest.RequestClass = t;
             }
