@@ -219,18 +219,18 @@ namespace com.calranex.services.tracing
 			return s;
 		}
 
-		private string createDestination(string targetFileNameOriginal, string currentTargetDirNameBase, bool mustCreateNewDir)
+		private string createDestination(string tracePath, string dirNameBase, bool mustCreateNewDir)
 		{
-			string path = isBlankOrNull(targetFileNameOriginal) ? "." : targetFileNameOriginal;
-			if (isBlankOrNull(currentTargetDirNameBase))
+			string path = isBlankOrNull(tracePath) ? "." : tracePath;
+			if (isBlankOrNull(dirNameBase))
 			{
 				return createPath(path);
 			}
 			if (!mustCreateNewDir)
 			{
-				return createPath(path + File.separator + currentTargetDirNameBase);
+				return createPath(path + File.separator + dirNameBase);
 			}
-			string @base = currentTargetDirNameBase + DIR_BASE_NAME_NUM_SEPERATOR;
+			string @base = dirNameBase + DIR_BASE_NAME_NUM_SEPERATOR;
 			int next = 1;
 			string[] names = new File(path).list(new MySearch(this, @base));
 			if (names != null)
