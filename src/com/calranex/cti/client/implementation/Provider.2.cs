@@ -20,14 +20,14 @@ namespace com.calranex.cti.client.implementation
 			{
 				// The sequence number is recorded before the message goes out so a reply arriving
 				// quickly can still be matched to this request.
-				this.zc.Z(r.sequenceNumber);
+				this.zc.expectResponse(r.sequenceNumber);
 				this.sendMessage(r);
 				return r.sequenceNumber;
 			}
 			catch (global::System.Exception ex)
 			{
 				global::System.Exception ex5 = ByteCodeHelper.MapException<global::System.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				com.calranex.cti.util.ThrowableHandler.check(toString(), ex5, this.zz.aan);
+				com.calranex.cti.util.ThrowableHandler.check(toString(), ex5, this.zz.errorOut);
 				string message = java.lang.Throwable.instancehelper_toString(ex5);
 				throw new OutOfServiceException(message);
 			}
