@@ -59,7 +59,7 @@ namespace com.calranex.jtapi
 		internal com.calranex.cti.client.CCNCallID finalCallID;
 		internal com.calranex.cti.client.CCNCallID consultCallID;
 		private readonly object transferTimerLock;
-		private bn transferTimer;
+		private TransferTimer transferTimer;
 		internal bool eventsEnabled;
 		/// <summary>
 		/// Holds the final global call ID when the final call could not be built because a hunt
@@ -980,9 +980,9 @@ namespace com.calranex.jtapi
 		/// </summary>
 		internal void  cleanup()
 		{
-			if (this.transferTimer != null && (this.transferTimer.I != null))
+			if (this.transferTimer != null && (this.transferTimer.ended != null))
 			{
-				this.transferTimer.I.@set();
+				this.transferTimer.ended.@set();
 			}
 
 			if (this.consultCall != null)
@@ -1194,7 +1194,7 @@ namespace com.calranex.jtapi
 					this.eventsEnabled = false;
 					if (this.transferTimer == null)
 					{
-						this.transferTimer = new bn(this, 3);
+						this.transferTimer = new TransferTimer(this, 3);
 						this.transferTimer.start();
 					}
 				}
@@ -1210,7 +1210,7 @@ namespace com.calranex.jtapi
 				this.eventsEnabled = false;
 				if (this.transferTimer == null)
 				{
-					this.transferTimer = new bn(this, 3);
+					this.transferTimer = new TransferTimer(this, 3);
 					this.transferTimer.start();
 				}
 			}

@@ -2,18 +2,18 @@ namespace com.calranex.jtapi
 {
 	/// <summary>
 	/// The transfer timer: a transfer whose events are held back for a hunt connection is given the
-	/// seconds to end; if it has not ended by then (I is not set), its manager is cleaned up so it
+	/// seconds to end; if it has not ended by then (ended is not set), its manager is cleaned up so it
 	/// does not wait for ever.
 	/// </summary>
-	internal sealed class bn : java.lang.Thread
+	internal sealed class TransferTimer : java.lang.Thread
 	{
-		internal com.calranex.cti.util.Condition I = new com.calranex.cti.util.Condition();
+		internal com.calranex.cti.util.Condition ended = new com.calranex.cti.util.Condition();
 
 		private readonly TransferManager transferManager;
 
 		private readonly int seconds;
 
-		internal bn(TransferManager transferManager, int seconds)
+		internal TransferTimer(TransferManager transferManager, int seconds)
 			: base(new java.lang.StringBuffer().append("TransferTimer ").append(transferManager.getTransactionID()).toString())
 		{
 			this.transferManager = transferManager;
@@ -23,7 +23,7 @@ namespace com.calranex.jtapi
 
 		public override void run()
 		{
-			if (!I.waitTrue(seconds * 1000L))
+			if (!ended.waitTrue(seconds * 1000L))
 			{
 				lock (transferManager.getTransferTimerLock())
 				{
