@@ -41,7 +41,7 @@ namespace com.calranex.jtapi
 		{
 			CallImpl call = getCall(ccnCall);
 			call.cqh.append(ccnCall, address, new JTAPICallInfo(callInfo, provider), state, userData, destinationType, 128, null, false, reason, null, null, null);
-			call.cqh.TYPE();
+			call.cqh.deliverEvents();
 		}
 
 		/// <summary>The parties as the engine reads them; null stays null.</summary>
@@ -74,7 +74,7 @@ namespace com.calranex.jtapi
 			JTAPICCNParticipantInfo[] participants = parties == null || parties.Length == 0 ? null : I(parties);
 			JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
 			call.cqh.append(ccnCall, address, info, state, userData, destinationType, 135, participants, participants != null, callInfo.getReason(), bridgeId, bridgeName, bridgePartition);
-			call.cqh.CLEAR_SEMAPHORE(ccnCall, state, cause, address, CallManager.deliverEvents(cause), CallManager.decodeCallInfo(cause), null, -1, info, 0);
+			call.cqh.callStateChanged(ccnCall, state, cause, address, CallManager.eventCause(cause), CallManager.callControlCause(cause), null, -1, info, 0);
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace com.calranex.jtapi
 		/// connection, terminal connection and semaphore state.
 		/// </summary>
 		[Modifiers(Modifiers.Private | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
-		private void INITIAL_CAUSE(ICCNCall call, int callState, int reasonCode, AddressImpl address, int cause, int extraCause, string fwdDestination, int callReason, JTAPICallInfo callInfo, int eventCause)
+		private void processCallStateChange(ICCNCall call, int callState, int reasonCode, AddressImpl address, int cause, int extraCause, string fwdDestination, int callReason, JTAPICallInfo callInfo, int eventCause)
 		{
 			AddressImpl calledAddress = (AddressImpl) crr.getCalledAddress();
 			AddressImpl callingAddress = (AddressImpl) crr.getCallingAddress();
@@ -29,11 +29,11 @@ namespace com.calranex.jtapi
 			TerminalConnectionImpl terminalConnection = (TerminalConnectionImpl) crv.get(call.getDeviceName() + address.getName());
 			// semaphoreState is computed once here and passed to every clearWaitingSemaphores call
 			// below, so any waiters are released according to the state seen on entry.
-			int semaphoreState = CTQF(callInfo, address);
+			int semaphoreState = partyPresentation(callInfo, address);
 			// The event cause is stored on crr before any handler runs, so events raised during
 			// this dispatch can read it.
 			crr.Q = eventCause;
-			getCallCtlCauseFromReason(address, connection, terminalConnection, call);
+			bindCCNCall(address, connection, terminalConnection, call);
 			// isCalledSide picks which side's hunt-member fields and presentation flags are used
 			// in the connected and proceeding branches.
 			bool isCalledSide = I(address, call, callInfo);
@@ -41,7 +41,7 @@ namespace com.calranex.jtapi
 			{
 				case 2:
 					if (crr.getLastRedirectedAddress() == null)
-						firstElement(callInfo);
+						updateLastRedirectedAddress(callInfo);
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_OFFERING for " + address.toPrintString());
 					// A repeated offering for a connection already in state 50 on the same call ID
@@ -97,7 +97,7 @@ namespace com.calranex.jtapi
 					if (call.getDestinationType() == 3)
 						addConnection(null, 1, call, 15, cause, reasonCode, extraCause, callReason);
 					else if (csg != null && csh != null)
-						getCalledParty(call, cause, reasonCode, extraCause, callReason);
+						setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 					else
 						addConnection(null, 1, call, 6, cause, reasonCode, extraCause, callReason);
 					break;
@@ -186,7 +186,7 @@ namespace com.calranex.jtapi
 					if (patternUsage == 4 && crq.getJTAPIProperties().getHuntListEnabled()) {
 						AddressImpl huntAddress = I(huntMemberDn, huntMemberPartition, 1);
 						if (huntAddress != null && !huntAddress.I()) {
-							ConnectionImpl existingConnection = addElement(huntAddress);
+							ConnectionImpl existingConnection = unobservedConnection(huntAddress);
 							javax.telephony.Connection callConnection = crr.C(huntAddress);
 							if (existingConnection == null && callConnection == null) {
 								ICCNCallInfo ccnCallInfo = callInfo.getCCNCallInfo();
@@ -228,13 +228,13 @@ namespace com.calranex.jtapi
 					// the three state checks are false, and the current called address exists. Its
 					// name and partition are then compared against the reported called party; a
 					// difference in either means the call was redirected.
-					if (calledParty != null && calledParty.Length > 0 && !getCallControlState() && !getCCNCallInfo() && !getAvailableTerminal() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
+					if (calledParty != null && calledParty.Length > 0 && !isMultiParty() && !isTransferring() && !isMerging() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
 						if (isCalledSide)
 							redirectAddress = I(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
 						else
 							redirectAddress = I(calledParty, calledPartition, 1, calledPartyName);
 						if (redirectAddress != null && (!redirectAddress.I() || call.getDestinationType() == 2 || call.getDestinationType() == 3)) {
-							ConnectionImpl existingConnection = addElement(redirectAddress);
+							ConnectionImpl existingConnection = unobservedConnection(redirectAddress);
 							javax.telephony.Connection callConnection = crr.C(redirectAddress);
 							if (existingConnection == null && callConnection == null) {
 								ICCNCallInfo ccnCallInfo = callInfo.getCCNCallInfo();
@@ -265,13 +265,13 @@ namespace com.calranex.jtapi
 							addConnection(currentCalled, 1, call, 1, cause, reasonCode, callReason == 13 ? 210 : extraCause, callReason);
 						}
 					}
-					// The final call-level event is skipped when getAvailableTerminal() is true.
+					// The final call-level event is skipped when isMerging() is true.
 					// Destination type 3 passes the redirect address, which may still be null.
-					if (!getAvailableTerminal()) {
+					if (!isMerging()) {
 						if (call.getDestinationType() == 3)
 							addConnection(redirectAddress, 1, call, 15, cause, reasonCode, extraCause, callReason);
 						else if (csg != null && csh != null)
-							getCalledParty(call, cause, reasonCode, extraCause, callReason);
+							setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 						else
 							addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);
 					}
@@ -309,7 +309,7 @@ namespace com.calranex.jtapi
 							// address is chosen from the partition alone with type 0.
 							AddressImpl fwdAddress = I(fwdDestination, callInfo.getfwdDestinationPartyPartition(), 1);
 							if (fwdAddress == null)
-								fwdAddress = getCallSelectStatus(callInfo.getfwdDestinationPartyPartition(), 0);
+								fwdAddress = sharedAddress(callInfo.getfwdDestinationPartyPartition(), 0);
 							// canDrop starts at 0 for redirect-type idles and is set back to 1
 							// only when the scan below finds no other observed address still
 							// connected to this call.
@@ -373,7 +373,7 @@ namespace com.calranex.jtapi
 						// This override runs after every reason-based choice above, so when it
 						// applies the connection count in crt alone decides the drop. With one
 						// connection or none the call drops; with two or more it does not.
-						if (!csa && !cry && getCallControlState()) {
+						if (!csa && !cry && isMultiParty()) {
 							if (crt.size() <= 1)
 								canDrop = 1;
 							else
@@ -416,9 +416,9 @@ namespace com.calranex.jtapi
 						}
 						clearWaitingSemaphores(call, address, semaphoreState, 52, cause, reasonCode, connection, callReason);
 						contains(call, address, 89, cause, reasonCode, extraCause, connection, callReason);
-						// getCallCtlCause() is called last, after all idle events have been raised
+						// setRemovingOrEndingMetaCode() is called last, after all idle events have been raised
 						// for this address.
-						getCallCtlCause();
+						setRemovingOrEndingMetaCode();
 					}
 					break;
 				case 4:
@@ -458,7 +458,7 @@ namespace com.calranex.jtapi
 					// Party updates for proceeding are best effort. A Java exception is logged and
 					// the handler goes on, while a non-Java exception is rethrown unchanged.
 					try {
-						equals(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(),
+						updateCurrentCallInfo(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(),
 						callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(),
 						callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(),
 						callInfo.getGlobalizedCallingParty(), isCalledSide);
@@ -469,7 +469,7 @@ namespace com.calranex.jtapi
 						crq.jtapiDebugTrace("CallManager.processCallStateChanged: handling STATE_PROCEEDING: Exception caught" + mapped);
 					}
 					if (calledAddress == null)
-						calledAddress = endpointType(callInfo.getCalledParty(), call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
+						calledAddress = resolveCalledAddress(callInfo.getCalledParty(), call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
 					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
@@ -489,7 +489,7 @@ namespace com.calranex.jtapi
 						string dialedParty = callInfo.getCalledParty();
 						string dialedName = callInfo.getCalledPartyName();
 						if (calledAddress == null)
-							calledAddress = endpointType(dialedParty, call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
+							calledAddress = resolveCalledAddress(dialedParty, call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
 						int isIntraProvider = 0;
 						string dialedPartition = callInfo.getCalledPartyPartition();
 						AddressImpl dialedAddress;
@@ -504,21 +504,21 @@ namespace com.calranex.jtapi
 						} else {
 							// With an empty dialed party the address comes from the partition
 							// alone. dialedAddress is then dereferenced without a null check.
-							dialedAddress = getCallSelectStatus(dialedPartition, call.getDestinationType());
+							dialedAddress = sharedAddress(dialedPartition, call.getDestinationType());
 							if (calledAddress == null)
-								endpointType(dialedAddress.getName(), call.getDestinationType(), dialedAddress.getPartition(), callInfo);
+								resolveCalledAddress(dialedAddress.getName(), call.getDestinationType(), dialedAddress.getPartition(), callInfo);
 						}
 						bool dialedPi = callInfo.getCalledPartyPi();
 						bool dialedNamePi = callInfo.getCalledPartyNamePi();
 						if (dialedAddress != null && !dialedAddress.I() && isIntraProvider == 0) {
-							ConnectionImpl existingConnection = addElement(dialedAddress);
+							ConnectionImpl existingConnection = unobservedConnection(dialedAddress);
 							if (existingConnection == null) {
 								// When the call already has exactly two connections and cru is not
 								// empty, a stale party connection is taken out before the new one
 								// is added. The call-level event is skipped if the dialed name
 								// contains "barge " or "conference", compared in lowercase.
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									ConnectionImpl partyConnection = addPartyInfo();
+									ConnectionImpl partyConnection = anyUnobservedConnection();
 									if (partyConnection != null)
 										crr.C(partyConnection.getAddress(), true, true);
 									// dialedName is lowercased without a null check, so this path
@@ -565,11 +565,11 @@ namespace com.calranex.jtapi
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_ONHOLD for " + address.toPrintString());
 					// On hold, the call-level event is raised before the address and terminal
-					// events, unlike the other connected-type states. TYPE() runs last.
+					// events, unlike the other connected-type states. deliverEvents() runs last.
 					if (call.getDestinationType() == 3)
 						addConnection(null, 1, call, 15, cause, reasonCode, extraCause, callReason);
 					else if (csg != null && csh != null)
-						getCalledParty(call, cause, reasonCode, extraCause, callReason);
+						setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 					else
 						addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);
 					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
@@ -581,7 +581,7 @@ namespace com.calranex.jtapi
 						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 99, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
-					TYPE();
+					deliverEvents();
 					break;
 				case 6:
 					if (crq.jtapiImplDebugTraceEnabled())
@@ -609,7 +609,7 @@ namespace com.calranex.jtapi
 						string ringPartition = callInfo.getCalledPartyPartition();
 						string callerPartition = callInfo.getCallingPartyPartition();
 						if (calledAddress == null)
-							calledAddress = endpointType(ringParty, call.getDestinationType(), ringPartition, callInfo);
+							calledAddress = resolveCalledAddress(ringParty, call.getDestinationType(), ringPartition, callInfo);
 						int ringPi = 1;
 						int ringNamePi = 1;
 						AddressImpl ringAddress;
@@ -645,17 +645,17 @@ namespace com.calranex.jtapi
 						} else {
 							ringAddress = Z(call.getDestinationType());
 							if (calledAddress == null)
-								endpointType(ringAddress.getName(), call.getDestinationType(), ringAddress.getPartition(), callInfo);
+								resolveCalledAddress(ringAddress.getName(), call.getDestinationType(), ringAddress.getPartition(), callInfo);
 						}
 						if (ringAddress != null && !ringAddress.I()) {
-							ConnectionImpl ringConnection = addElement(ringAddress);
+							ConnectionImpl ringConnection = unobservedConnection(ringAddress);
 							if (ringConnection == null) {
 								ConnectionImpl partyConnection;
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									partyConnection = addPartyInfo();
+									partyConnection = anyUnobservedConnection();
 									// Unlike proceeding and progressing, here the stale party
 									// connection is removed only when the ring name has no barge
-									// or conference text. The caller still has addPartyInfo() run
+									// or conference text. The caller still has anyUnobservedConnection() run
 									// first.
 									if (ringName.ToLower().IndexOf("barge ", StringComparison.Ordinal) == -1 && ringName.ToLower().IndexOf("conference", StringComparison.Ordinal) == -1) {
 										if (partyConnection != null)
@@ -745,12 +745,12 @@ namespace com.calranex.jtapi
 						int progressPi = callInfo.getCalledPartyPi() ? 1 : 0;
 						int progressNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 						if (progressAddress != null && !progressAddress.I()) {
-							ConnectionImpl existingConnection = addElement(progressAddress);
+							ConnectionImpl existingConnection = unobservedConnection(progressAddress);
 							if (existingConnection == null) {
 								// The stale party connection is removed here with no barge or
 								// conference check.
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									ConnectionImpl partyConnection = addPartyInfo();
+									ConnectionImpl partyConnection = anyUnobservedConnection();
 									if (partyConnection != null)
 										crr.C(partyConnection.getAddress(), true, true);
 									addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);

@@ -19,19 +19,19 @@ namespace com.calranex.jtapi
 			// The terminal-availability check takes precedence over the CCN call-info check, so
 			// 207 wins over 212 when both are true; either one overrides the caller's
 			// callControlCause for every event built below.
-			if (getAvailableTerminal())
+			if (isMerging())
 			{
 				callControlCause = 207;
 			}
-			else if (getCCNCallInfo())
+			else if (isTransferring())
 			{
 				callControlCause = 212;
 			}
 			// With no connections the list stays empty, so no CallActiveEvImpl is added and
-			// deviceName receives the head of an empty list.
+			// startMetaEvent receives the head of an empty list.
 			if (connections != null)
 			{
-				// The call-active event is added first so that it is the head passed to deviceName
+				// The call-active event is added first so that it is the head passed to startMetaEvent
 				// after the loop.
 				events.addElement(new CallActiveEvImpl((Call)crr, cause, metaCode, getCallPresentable(presentation)));
 				int connectionIndex = 0;
@@ -56,14 +56,14 @@ namespace com.calranex.jtapi
                     {
                         events.addElement(new ConnCreatedEvImpl(connections[connectionIndex], cause, metaCode, getCallPresentable(presentation)));
                     }
-                    // Each connection contributes its created event, then the forkingClusterID and
-                    // forkingDeviceName results, and after those its terminal-connection events,
+                    // Each connection contributes its created event, then the connectionEvent and
+                    // connectionCallControlEvent results, and after those its terminal-connection events,
                     // so consumers see a connection before anything that refers to it.
-                    events.addElement(forkingClusterID(((ConnectionImpl)connections[connectionIndex]), cause, metaCode, presentation));
-                    events.addElement(forkingDeviceName(((ConnectionImpl)connections[connectionIndex]), cause, metaCode, callControlCause, presentation));
-                    // A conference-chain event is added only when callStateChanged reports true
+                    events.addElement(connectionEvent(((ConnectionImpl)connections[connectionIndex]), cause, metaCode, presentation));
+                    events.addElement(connectionCallControlEvent(((ConnectionImpl)connections[connectionIndex]), cause, metaCode, callControlCause, presentation));
+                    // A conference-chain event is added only when isConferenceChainBridge reports true
                     // for this connection's address name.
-                    if (callStateChanged(connections[connectionIndex].getAddress().getName()))
+                    if (isConferenceChainBridge(connections[connectionIndex].getAddress().getName()))
                     {
                         CalranexConferenceChainImpl conferenceChain = crq.J().I((ConnectionImpl)connections[connectionIndex]);
                         events.addElement(new CalranexConferenceChainAddedEvImpl(conferenceChain, connections[connectionIndex], cause, metaCode));
@@ -81,18 +81,18 @@ namespace com.calranex.jtapi
                                 break;
                             }
                             // Three entries per terminal connection, in this order: created event,
-                            // forkingDeviceType result, then the get result carrying the possibly
+                            // terminalConnectionEvent result, then the terminalConnectionCallControlEvent result carrying the possibly
                             // overridden callControlCause.
                             events.addElement(new TermConnCreatedEvImpl(terminalConnections[terminalIndex], cause, metaCode, getCallPresentable(presentation)));
-                            events.addElement(forkingDeviceType(((TerminalConnectionImpl)terminalConnections[terminalIndex]), cause, metaCode, presentation));
-                            events.addElement(get((TerminalConnectionImpl)terminalConnections[terminalIndex], cause, metaCode, callControlCause, presentation));
+                            events.addElement(terminalConnectionEvent(((TerminalConnectionImpl)terminalConnections[terminalIndex]), cause, metaCode, presentation));
+                            events.addElement(terminalConnectionCallControlEvent((TerminalConnectionImpl)terminalConnections[terminalIndex], cause, metaCode, callControlCause, presentation));
                             terminalIndex++;
                         }
                     }
                     connectionIndex++;
                 }
 			}
-			deviceName(events.head(), snapshotFlag);
+			startMetaEvent(events.head(), snapshotFlag);
 			return events;
 		}
 
@@ -102,7 +102,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal java.util.Enumeration callReferenceElements()
+		internal java.util.Enumeration terminalConnectionElements()
 		{
 			java.util.Enumeration elements = null;
 			if ((object)crv != null)
@@ -116,7 +116,7 @@ namespace com.calranex.jtapi
 		/// Maps an internal code to a call-control cause. Any code not listed falls back to 100, so
 		/// an unknown code never throws. Example: 34 maps to 108, and 17 maps to 17.
 		/// </summary>
-		internal static int deliverEvents(int i)
+		internal static int eventCause(int i)
 		{
 			switch (i)
 			{
@@ -336,22 +336,22 @@ namespace com.calranex.jtapi
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int decodeCallInfo(int i)
+		internal static int callControlCause(int i)
 		{
-			// Code 17 maps to 203 here, while deliverEvents maps it to 17; every other code
-			// follows deliverEvents.
+			// Code 17 maps to 203 here, while eventCause maps it to 17; every other code
+			// follows eventCause.
 			if (i == 17)
 			{
 				return 203;
 			}
-			return deliverEvents(i);
+			return eventCause(i);
 		}
 
 		/// <summary>
 		/// Synchronized, so clears on the same CallManager run one at a time.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-		internal void CLEAR_SEMAPHORE(com.calranex.cti.client.ICCNCall call, int eventId, int metaCode, AddressImpl address, int cause, int callControlCause, string extraInfo, int reason, JTAPICallInfo callInfo, int flags)
+		internal void callStateChanged(com.calranex.cti.client.ICCNCall call, int eventId, int metaCode, AddressImpl address, int cause, int callControlCause, string extraInfo, int reason, JTAPICallInfo callInfo, int flags)
 		{
 			// A reason of -1 means none was given, so the reason is taken from callInfo, which
 			// must then be non-null.
@@ -359,40 +359,40 @@ namespace com.calranex.jtapi
 			{
 				reason = callInfo.getReason();
 			}
-			// The cause is re-derived from the reason before INITIAL_CAUSE runs, so it sees the
+			// The cause is re-derived from the reason before processCallStateChange runs, so it sees the
 			// mapped value.
-			callControlCause = getCallID(callControlCause, reason);
+			callControlCause = callControlCauseForReason(callControlCause, reason);
 			Event clearEvent = EventList.I(eventId);
 			Assert.Z(crr.getCallID(), clearEvent != null, "event != null", crq);
-			INITIAL_CAUSE(call, eventId, metaCode, address, cause, callControlCause, extraInfo, reason, callInfo, flags);
-			// The errorTrace step runs for every event id except 1.
+			processCallStateChange(call, eventId, metaCode, address, cause, callControlCause, extraInfo, reason, callInfo, flags);
+			// The updateCurrentParties step runs for every event id except 1.
 			if (eventId != 1)
 			{
-				errorTrace(call, callInfo, address);
+				updateCurrentParties(call, callInfo, address);
 			}
-			// TYPE and getCall run after INITIAL_CAUSE and the optional errorTrace step, whatever
+			// deliverEvents and invalidateIfEmpty run after processCallStateChange and the optional updateCurrentParties step, whatever
 			// the event id.
-			TYPE();
-			getCall();
+			deliverEvents();
+			invalidateIfEmpty();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal int getCallID(int callControlCause, int reason)
+		internal int callControlCauseForReason(int callControlCause, int reason)
 		{
 			int mappedCause = JTAPIDecoder.getCallCtlCauseFromReason(reason);
 			// The reason mapping applies only when it yields a cause other than -1. Reason 9 also
 			// requires an available terminal, and reason 2 requires CCN call info.
-			if (mappedCause != -1 && (reason != 9 || getAvailableTerminal()) && (reason != 2 || getCCNCallInfo()))
+			if (mappedCause != -1 && (reason != 9 || isMerging()) && (reason != 2 || isTransferring()))
 			{
 				callControlCause = mappedCause;
 			}
 			// The same 207/212 override as in snapshotCall runs last, so it replaces any cause
 			// mapped from the reason.
-			if (getAvailableTerminal())
+			if (isMerging())
 			{
 				callControlCause = 207;
 			}
-			else if (getCCNCallInfo())
+			else if (isTransferring())
 			{
 				callControlCause = 212;
 			}

@@ -16,16 +16,16 @@ namespace com.calranex.jtapi
 		internal void append(com.calranex.cti.client.ICCNCall ccnCall, AddressImpl address, JTAPICallInfo callInfo, int initialState, byte[] bytes, int endpointType, int cause, JTAPICCNParticipantInfo[] participants, bool isConference, int eventReason, string bridgeId, string bridgeName, string bridgeDeviceName)
 		{
 			int conference = (isConference ? 1 : 0);
-			errorTrace(ccnCall, callInfo, address);
+			updateCurrentParties(ccnCall, callInfo, address);
 			// Multimedia capability is copied for each side only when the call info carries it,
 			// merged with what the call already holds.
 			if (callInfo.getCallingPartyMultiMediaCapabilityInfo() != null)
 			{
-				crr.setCallingTerminalMultiMediaCapabilityInfo(callAttributeType(callInfo.getCallingPartyMultiMediaBitMask(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCallingTerminalMultiMediaCapabilityInfo()));
+				crr.setCallingTerminalMultiMediaCapabilityInfo(multiMediaCapability(callInfo.getCallingPartyMultiMediaBitMask(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCallingTerminalMultiMediaCapabilityInfo()));
 			}
 			if (callInfo.getCalledPartyMultiMediaCapabilityInfo() != null)
 			{
-				crr.setCalledTerminalMultiMediaCapabilityInfo(callAttributeType(callInfo.getCalledPartyMultiMediaBitMask(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCalledTerminalMultiMediaCapabilityInfo()));
+				crr.setCalledTerminalMultiMediaCapabilityInfo(multiMediaCapability(callInfo.getCalledPartyMultiMediaBitMask(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCalledTerminalMultiMediaCapabilityInfo()));
 			}
 			AddressImpl oldActAddr = null;
 			string otherName = java.lang.String.newhelper("");
@@ -141,17 +141,17 @@ namespace com.calranex.jtapi
 			// An existing connection for this address is reused. It is rebound to this call and
 			// party info, removed from cru and registered in crt under the address, and no opening
 			// events are raised for it.
-			ConnectionImpl connection = addElement(address);
+			ConnectionImpl connection = unobservedConnection(address);
 			if (connection != null)
 			{
 				connection.I(ccnCall, partyInfo);
 				cru.remove(connection);
 				crt.put(address, connection);
-				getCallInfo(ccnCall, address, origin);
+				recordCCNCall(ccnCall, address, origin);
 			}
 			else
 			{
-				// stateCause starts from the state value and is later replaced by getCallID(state,
+				// stateCause starts from the state value and is later replaced by callControlCauseForReason(state,
 				// reason), which is what the traces and the contains(...) calls report.
 				int stateCause = state;
 				string callingName = java.lang.String.newhelper("");
@@ -215,7 +215,7 @@ namespace com.calranex.jtapi
 									// the kept entry.
 									if (number == null || java.lang.String.instancehelper_length(number) == 0)
 									{
-										csg[writeIndex] = getCallSelectStatus(participants[readIndex].partition, participants[readIndex].endpointType);
+										csg[writeIndex] = sharedAddress(participants[readIndex].partition, participants[readIndex].endpointType);
 										otherParticipants[writeIndex].name = participants[readIndex].name;
 										otherParticipants[writeIndex].numberPI = participants[readIndex].numberPI;
 										otherParticipants[writeIndex++].namePI = participants[readIndex].namePI;
@@ -352,7 +352,7 @@ namespace com.calranex.jtapi
 					otherNumberPI = 1;
 					otherNamePI = 1;
 				}
-				stateCause = this.getCallID(stateCause, reason);
+				stateCause = this.callControlCauseForReason(stateCause, reason);
 				switch (initialState)
 				{
 				case 2:
@@ -389,13 +389,13 @@ namespace com.calranex.jtapi
 					{
 						if (!callingAddress.I() || endpointType == 2 || endpointType == 3)
 						{
-							if (addElement(callingAddress) == null)
+							if (unobservedConnection(callingAddress) == null)
 							{
 								createRemoteConnections = 1;
 							}
 						}
-						AddressImpl redirectAddress = callStateCause(callInfo.getCallingParty(), callInfo.getCalledParty(), endpointType, callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition());
-						if (redirectAddress != null && !redirectAddress.I() && addElement(redirectAddress) != null)
+						AddressImpl redirectAddress = previousCalledAddress(callInfo.getCallingParty(), callInfo.getCalledParty(), endpointType, callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition());
+						if (redirectAddress != null && !redirectAddress.I() && unobservedConnection(redirectAddress) != null)
 						{
 							addConnection(null, 1, ccnCall, 1, state, cause, 210, eventReason);
 						}
@@ -413,7 +413,7 @@ namespace com.calranex.jtapi
 					// to 129.
 					if (conference == 0 && !crq.getJTAPIProperties().getProcessOfferingAfterNewcallevent())
 					{
-						if (addElement(oldActAddr) != null)
+						if (unobservedConnection(oldActAddr) != null)
 						{
 							createRemoteConnections = 0;
 						}
@@ -585,7 +585,7 @@ namespace com.calranex.jtapi
 							{
 								break;
 							}
-							if (!csg[index].I() && addElement(csg[index]) == null)
+							if (!csg[index].I() && unobservedConnection(csg[index]) == null)
 							{
 								CalranexUrlInfoImpl memberUrlInfo = null;
 								if (otherParticipants[index] != null && otherParticipants[index].partyDnInfo != null && otherParticipants[index].partyDnInfo.unModifiedsipUrl != null)
@@ -620,7 +620,7 @@ namespace com.calranex.jtapi
 									// non-null security status from its name sets a prefix code
 									// and raises an extra event for that member.
 									otherConnection.setConferenceCI(otherParticipants[index].callId);
-									string callSecurityStatus = getCallSecurityStatus(otherParticipants[index].name);
+									string callSecurityStatus = displayNameCode(otherParticipants[index].name);
 									if (callSecurityStatus != null)
 									{
 										otherConnection.setPrefixCode(callSecurityStatus);
@@ -642,7 +642,7 @@ namespace com.calranex.jtapi
 							}
 							if (!csg[index].I())
 							{
-								otherConnection = addElement(csg[index]);
+								otherConnection = unobservedConnection(csg[index]);
 								if (otherConnection != null && !otherConnection.cys.containsValue(otherParticipants[index].callId))
 								{
 									CalranexUrlInfoImpl memberUrlInfo = null;
@@ -679,7 +679,7 @@ namespace com.calranex.jtapi
 						// The single remote connection is created only when oldActAddr is not
 						// null, has no internal connection, fails its I() check, and the call type
 						// is not 2048.
-						if (getInternalConnection(oldActAddr) == null && oldActAddr != null && !oldActAddr.I() && ccnCall.getCtiCallType() != 2048)
+						if (observedConnection(oldActAddr) == null && oldActAddr != null && !oldActAddr.I() && ccnCall.getCtiCallType() != 2048)
 						{
 							otherConnection = I(ccnCall, oldActAddr, otherName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 						}
@@ -697,11 +697,11 @@ namespace com.calranex.jtapi
 							{
 								huntCallingAddress = I(callInfo.getCCNCallInfo().getUnModifiedCallingParty(), callInfo.getCCNCallInfo().getCallingPartyDnInfo().getPartition());
 							}
-							if (huntCalledAddress != null && addElement(huntCalledAddress) == null)
+							if (huntCalledAddress != null && unobservedConnection(huntCalledAddress) == null)
 							{
 								huntCalledConnection = I(ccnCall, huntCalledAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
-							if (huntCallingAddress != null && addElement(huntCallingAddress) == null)
+							if (huntCallingAddress != null && unobservedConnection(huntCallingAddress) == null)
 							{
 								huntCallingConnection = I(ccnCall, huntCallingAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
@@ -751,7 +751,7 @@ namespace com.calranex.jtapi
 						// connection, keyed on the remote party's name.
 						if (otherConnection != null)
 						{
-							string callSecurityStatus = getCallSecurityStatus(otherName);
+							string callSecurityStatus = displayNameCode(otherName);
 							if (callSecurityStatus != null)
 							{
 								otherConnection.setPrefixCode(callSecurityStatus);

@@ -9,7 +9,7 @@ namespace com.calranex.jtapi
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private ConnectionImpl addElement(AddressImpl a)
+		private ConnectionImpl unobservedConnection(AddressImpl a)
 		{
 			// Returns the first cru key whose address equals a, or null when a is not a value in
 			// cru or no key matches.
@@ -49,20 +49,20 @@ namespace com.calranex.jtapi
 			}
 			else
 			{
-				connectionImpl = addElement(addressImpl);
+				connectionImpl = unobservedConnection(addressImpl);
 			}
-			// Returns null without creating or adding anything when text passes callStateChanged
+			// Returns null without creating or adding anything when text passes isConferenceChainBridge
 			// but the address name does not, unless num4 is 14.
-			if (callStateChanged(text) && !callStateChanged(addressImpl.getName()) && num4 != 14)
+			if (isConferenceChainBridge(text) && !isConferenceChainBridge(addressImpl.getName()) && num4 != 14)
 			{
 				return null;
 			}
 			if (connectionImpl == null)
 			{
-				getCallInfo(iCCNCall, addressImpl, num3);
+				recordCCNCall(iCCNCall, addressImpl, num3);
 				if (crr.cqe == 32)
 				{
-					clearPartyInfoWithNullCi(crr, 33, num, num2, num4);
+					setCallActive(crr, 33, num, num2, num4);
 				}
 				if (addressImpl.getType() == 6)
 				{
@@ -99,7 +99,7 @@ namespace com.calranex.jtapi
 			}
 			else if (!connectionImpl.I() && global::java.lang.Object.instancehelper_equals((object)connectionImpl.getAddress(), (object)addressImpl))
 			{
-				getCallInfo(iCCNCall, addressImpl, num3);
+				recordCCNCall(iCCNCall, addressImpl, num3);
 				connectionImpl.I(iCCNCall);
 				if (crr.cqi != null && !iCCNCall.isRemoteInUse())
 				{
@@ -117,8 +117,8 @@ namespace com.calranex.jtapi
 				}
 			}
 			// The conference-chain step runs for new and existing connections alike whenever the
-			// address name passes callStateChanged; a null chain only produces a trace.
-			if (callStateChanged(addressImpl.getName()))
+			// address name passes isConferenceChainBridge; a null chain only produces a trace.
+			if (isConferenceChainBridge(addressImpl.getName()))
 			{
 				CalranexConferenceChainImpl calranexConferenceChainImpl = crq.J().I(connectionImpl);
 				if (calranexConferenceChainImpl != null)
@@ -163,24 +163,24 @@ namespace com.calranex.jtapi
 			return calranexHuntConnection;
 		}
 
-		internal bool getCallControlState()
+		internal bool isMultiParty()
 		{
 			return B;
 		}
 
-		internal bool getCCNCallInfo()
+		internal bool isTransferring()
 		{
 			return cry;
 		}
 
-		internal bool getAvailableTerminal()
+		internal bool isMerging()
 		{
 			return csa;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private AddressImpl getCallSelectStatus(string text, int num)
+		private AddressImpl sharedAddress(string text, int num)
 		{
 			// Sets D on crr.V only when V exists; the address from Z(num) is returned either way.
 			if (crr.V != null)
@@ -191,10 +191,10 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void getCallCtlCause()
+		internal void setRemovingOrEndingMetaCode()
 		{
 			// Picks 131 while either crv or crt still holds at least one entry, and 132 once both
-			// are empty; getAgentConnections later resets either value to 129 after dispatch.
+			// are empty; deliverQueuedEvents later resets either value to 129 after dispatch.
 			if (crv.size() >= 1 || crt.size() >= 1)
 			{
 				crx = 131;
@@ -207,7 +207,7 @@ namespace com.calranex.jtapi
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void equals(JTAPICallInfo jTAPICallInfo, string text, string text2, string text3, string text4, string text5, string text6, AddressImpl addressImpl, int num, string text7, string text8, string text9, string text10, string text11, bool flag)
+		private void updateCurrentCallInfo(JTAPICallInfo jTAPICallInfo, string text, string text2, string text3, string text4, string text5, string text6, AddressImpl addressImpl, int num, string text7, string text8, string text9, string text10, string text11, bool flag)
 		{
 			int num2 = (flag ? 1 : 0);
 			int state = jTAPICallInfo.getCCNCallInfo().getCall().getState();
@@ -334,13 +334,13 @@ namespace com.calranex.jtapi
 				}
 			}
 			crr.C(text11);
-			firstElement(jTAPICallInfo);
-			getCalledPartyMultiMediaBitMask();
+			updateLastRedirectedAddress(jTAPICallInfo);
+			traceCurrentParties();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private AddressImpl endpointType(string text, int num, string text2, JTAPICallInfo jTAPICallInfo)
+		private AddressImpl resolveCalledAddress(string text, int num, string text2, JTAPICallInfo jTAPICallInfo)
 		{
 			AddressImpl result = null;
 			// Returns null and leaves the called address untouched when text is null or empty.
@@ -355,7 +355,7 @@ namespace com.calranex.jtapi
 					result = I(text, text2, num, jTAPICallInfo.getCalledPartyName());
 				}
 				crr.Z(result, true, true);
-				existing(jTAPICallInfo);
+				updateCalledPartyDisplayNames(jTAPICallInfo);
 				if (crq.jtapiImplDebugTraceEnabled())
 				{
 					crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: CalledAddress was null, setting it to " + crr.getCalledAddress());
@@ -384,7 +384,7 @@ namespace com.calranex.jtapi
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private ConnectionImpl addPartyInfo()
+		private ConnectionImpl anyUnobservedConnection()
 		{
 			// Returns an arbitrary first key of cru, since its enumeration order is not defined;
 			// null when cru is empty.
@@ -400,7 +400,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void getAgentConnections()
+		internal void deliverQueuedEvents()
 		{
 			// Locking on crw guards the hand-off of queued events; the lock is taken on the vector
 			// being dispatched, not on the replacement created in the finally block.
@@ -412,21 +412,21 @@ namespace com.calranex.jtapi
 					// the first true flag picks the cause, and only csc is cleared here.
 					if (csc)
 					{
-						getAddress(crw, 128);
+						deliver(crw, 128);
 						csc = false;
 						crx = 129;
 					}
 					else if (cry)
 					{
-						getAddress(crw, 134);
+						deliver(crw, 134);
 					}
 					else if (csa)
 					{
-						getAddress(crw, 133);
+						deliver(crw, 133);
 					}
 					else
 					{
-						getAddress(crw, crx);
+						deliver(crw, crx);
 						// These one-shot causes revert to 129 after one dispatch, so later event
 						// batches do not repeat them; any other crx value stays for the next
 						// batch.

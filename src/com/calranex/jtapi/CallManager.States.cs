@@ -65,7 +65,7 @@ namespace com.calranex.jtapi
 		private static readonly int[][] PARTY_STATES = { new int[] { 1, 52, 89 }, new int[] { 2, 49, 81 }, new int[] { 3, 50, 83 }, new int[] { 6, 51, 88 }, new int[] { 8, 51, 88 }, new int[] { 9, 51, 88 }, new int[] { 15, 54, 91 }, new int[] { 17, 49, 86 } };
 
 		/// <summary>The terminal connection's key in crv.</summary>
-		private static string key(ICCNCall call, AddressImpl address)
+		private static string terminalConnectionKey(ICCNCall call, AddressImpl address)
 		{
 			return new java.lang.StringBuffer().append(call.getDeviceName()).append(address.getName()).toString();
 		}
@@ -93,13 +93,13 @@ namespace com.calranex.jtapi
 					return null;
 				}
 				terminalConnection = new TerminalConnectionImpl(connection, terminal, call);
-				crv.put(key(call, address), terminalConnection);
+				crv.put(terminalConnectionKey(call, address), terminalConnection);
 				crw.addElement(new TermConnCreatedEvImpl(terminalConnection, cause, metaCode, getCallPresentable(reason)));
 			}
 			if (terminalConnection.dcy != state)
 			{
 				terminalConnection.dcy = state;
-				EvImpl ev = forkingDeviceType(terminalConnection, cause, metaCode, reason);
+				EvImpl ev = terminalConnectionEvent(terminalConnection, cause, metaCode, reason);
 				if (ev != null)
 				{
 					crw.addElement(ev);
@@ -107,7 +107,7 @@ namespace com.calranex.jtapi
 				if (state == 68)
 				{
 					terminalConnection.remove();
-					crv.remove(key(call, address));
+					crv.remove(terminalConnectionKey(call, address));
 				}
 			}
 			return terminalConnection;
@@ -118,7 +118,7 @@ namespace com.calranex.jtapi
 		{
 			if (terminalConnection == null)
 			{
-				terminalConnection = (TerminalConnectionImpl)crv.get(key(call, address));
+				terminalConnection = (TerminalConnectionImpl)crv.get(terminalConnectionKey(call, address));
 			}
 			if (terminalConnection == null)
 			{
@@ -146,7 +146,7 @@ namespace com.calranex.jtapi
 			{
 				return;
 			}
-			EvImpl ev = forkingClusterID(connection, cause, metaCode, reason);
+			EvImpl ev = connectionEvent(connection, cause, metaCode, reason);
 			if (ev != null)
 			{
 				crw.addElement(ev);
@@ -210,14 +210,14 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>2 when the address's number may be shown, 3 when it is restricted.</summary>
-		private int CTQF(JTAPICallInfo callInfo, AddressImpl address)
+		private int partyPresentation(JTAPICallInfo callInfo, AddressImpl address)
 		{
 			bool presentable = I(address, null, callInfo) ? callInfo.getCallingPartyPi() : callInfo.getCalledPartyPi();
 			return presentable ? 2 : 3;
 		}
 
 		/// <summary>Binds the CTI call to the address's connection and terminal connection.</summary>
-		private void getCallCtlCauseFromReason(AddressImpl address, ConnectionImpl connection, TerminalConnectionImpl terminalConnection, ICCNCall call)
+		private void bindCCNCall(AddressImpl address, ConnectionImpl connection, TerminalConnectionImpl terminalConnection, ICCNCall call)
 		{
 			if (connection != null)
 			{
@@ -257,7 +257,7 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Records the party that last redirected the call.</summary>
-		private void firstElement(JTAPICallInfo callInfo)
+		private void updateLastRedirectedAddress(JTAPICallInfo callInfo)
 		{
 			string party = callInfo.getLastRedirectedParty();
 			if (party != null && java.lang.String.instancehelper_length(party) > 0)
@@ -267,7 +267,7 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Takes the called party's display names from the call info.</summary>
-		private void existing(JTAPICallInfo callInfo)
+		private void updateCalledPartyDisplayNames(JTAPICallInfo callInfo)
 		{
 			crr.Z(callInfo.getCalledPartyName());
 			crr.setCurrentCalledPartyUnicodeDisplayName(callInfo.getCurrentCalledPartyUnicodeDisplayName());
@@ -275,13 +275,13 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Updates the call's current parties from the call info the address's line reports.</summary>
-		private void errorTrace(ICCNCall call, JTAPICallInfo callInfo, AddressImpl address)
+		private void updateCurrentParties(ICCNCall call, JTAPICallInfo callInfo, AddressImpl address)
 		{
-			equals(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(), callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getGlobalizedCallingParty(), I(address, call, callInfo));
+			updateCurrentCallInfo(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(), callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getGlobalizedCallingParty(), I(address, call, callInfo));
 		}
 
 		/// <summary>Makes up the states of a conference's other parties from their CTI call states.</summary>
-		private void getCalledParty(ICCNCall call, int cause, int metaCode, int callControlCause, int reason)
+		private void setConferencePartyStates(ICCNCall call, int cause, int metaCode, int callControlCause, int reason)
 		{
 			for (int i = 0; i < csg.Length && csg[i] != null; i++)
 			{
@@ -293,16 +293,16 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Delivers the queued events.</summary>
-		internal void TYPE()
+		internal void deliverEvents()
 		{
-			getAgentConnections();
+			deliverQueuedEvents();
 		}
 
 		/// <summary>
 		/// Once no connection is left in the call, the call becomes invalid: its observers get
 		/// CallInvalidEv, then CallObservationEndedEv, and the provider forgets it.
 		/// </summary>
-		private void getCall()
+		private void invalidateIfEmpty()
 		{
 			if (crr.cqe == Call.__Fields.INVALID || crr.getConnections().Length > 0)
 			{
@@ -311,7 +311,7 @@ namespace com.calranex.jtapi
 			crr.cqe = Call.__Fields.INVALID;
 			crw.addElement(new CallInvalidEvImpl(crr, 100, 132, 0));
 			crx = 132;
-			getAgentConnections();
+			deliverQueuedEvents();
 			crr.endObservation();
 			cse.Z(crr);
 		}
@@ -329,20 +329,20 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>The prefix code of a party's display name ("CODE#name"), or null when it has none.</summary>
-		internal static string getCallSecurityStatus(string name)
+		internal static string displayNameCode(string name)
 		{
 			int end = name == null ? -1 : name.IndexOf('#');
 			return end <= 0 ? null : name.Substring(0, end);
 		}
 
 		/// <summary>Whether the name is a conference chain bridge's.</summary>
-		internal static bool callStateChanged(string name)
+		internal static bool isConferenceChainBridge(string name)
 		{
 			return name != null && java.lang.String.instancehelper_startsWith(name, "cbn");
 		}
 
 		/// <summary>A snapshot starts a new meta event at its head when asked.</summary>
-		private void deviceName(object head, int snapshotFlag)
+		private void startMetaEvent(object head, int snapshotFlag)
 		{
 			if (head is EvImpl && snapshotFlag != 0)
 			{
@@ -351,7 +351,7 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>The event of the connection's core state, null for IDLE.</summary>
-		private EvImpl forkingClusterID(ConnectionImpl connection, int cause, int metaCode, int reason)
+		private EvImpl connectionEvent(ConnectionImpl connection, int cause, int metaCode, int reason)
 		{
 			reason = getCallPresentable(reason);
 			switch (connection.getState())
@@ -376,13 +376,13 @@ namespace com.calranex.jtapi
 		/// The call-control event of the connection's state: none, since call-control events go to
 		/// call-control observers, which this provider does not serve.
 		/// </summary>
-		private EvImpl forkingDeviceName(ConnectionImpl connection, int cause, int metaCode, int callControlCause, int reason)
+		private EvImpl connectionCallControlEvent(ConnectionImpl connection, int cause, int metaCode, int callControlCause, int reason)
 		{
 			return null;
 		}
 
 		/// <summary>The event of the terminal connection's core state, null for IDLE.</summary>
-		private EvImpl forkingDeviceType(TerminalConnectionImpl terminalConnection, int cause, int metaCode, int reason)
+		private EvImpl terminalConnectionEvent(TerminalConnectionImpl terminalConnection, int cause, int metaCode, int reason)
 		{
 			reason = getCallPresentable(reason);
 			switch (terminalConnection.getState())
@@ -402,19 +402,19 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>The call-control event of the terminal connection's state: none, as for connections.</summary>
-		private EvImpl get(TerminalConnectionImpl terminalConnection, int cause, int metaCode, int callControlCause, int reason)
+		private EvImpl terminalConnectionCallControlEvent(TerminalConnectionImpl terminalConnection, int cause, int metaCode, int callControlCause, int reason)
 		{
 			return null;
 		}
 
 		/// <summary>Records the CTI call as the address's call in this call.</summary>
-		private void getCallInfo(ICCNCall call, AddressImpl address, int origin)
+		private void recordCCNCall(ICCNCall call, AddressImpl address, int origin)
 		{
 			crr.putCCNCall(address, call);
 		}
 
 		/// <summary>Sets the call's state (ACTIVE) and queues CallActiveEv.</summary>
-		private void clearPartyInfoWithNullCi(CallImpl call, int state, int cause, int metaCode, int reason)
+		private void setCallActive(CallImpl call, int state, int cause, int metaCode, int reason)
 		{
 			call.cqe = state;
 			crw.addElement(new CallActiveEvImpl(call, cause, metaCode, getCallPresentable(reason)));
@@ -424,7 +424,7 @@ namespace com.calranex.jtapi
 		/// Delivers the events, in order, as one batch of the meta code to the call's observers; the
 		/// first starts the meta event. Events the provider does not deliver (null) are left out.
 		/// </summary>
-		private void getAddress(EventVector events, int metaCode)
+		private void deliver(EventVector events, int metaCode)
 		{
 			java.util.ArrayList batch = new java.util.ArrayList();
 			java.util.Enumeration elements = events.elements();
@@ -456,7 +456,7 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Traces the call's current parties.</summary>
-		private void getCalledPartyMultiMediaBitMask()
+		private void traceCurrentParties()
 		{
 			if (crq.jtapiImplDebugTraceEnabled())
 			{
@@ -465,13 +465,13 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>A party's multimedia capability: the reported one when the bit mask names any, else the one known.</summary>
-		private object callAttributeType(int bitMask, int videoCapability, int telepresenceInfo, int screenCount, object known)
+		private object multiMediaCapability(int bitMask, int videoCapability, int telepresenceInfo, int screenCount, object known)
 		{
 			return bitMask == 0 ? known : new CCNMultiMediaCapabilityInfo(videoCapability, telepresenceInfo, screenCount);
 		}
 
 		/// <summary>The party that redirected the call to the called party: the call's called address when it was another.</summary>
-		private AddressImpl callStateCause(string callingParty, string calledParty, int type, string callingPartition, string calledPartition)
+		private AddressImpl previousCalledAddress(string callingParty, string calledParty, int type, string callingPartition, string calledPartition)
 		{
 			AddressImpl previous = (AddressImpl)crr.getCurrentCalledAddress();
 			if (previous == null || (java.lang.String.instancehelper_equals(previous.getName(), calledParty) && getCallPtyInfoChg(previous.getPartition(), calledPartition)))
@@ -481,7 +481,7 @@ namespace com.calranex.jtapi
 			return previous;
 		}
 
-		private ConnectionImpl getInternalConnection(AddressImpl address)
+		private ConnectionImpl observedConnection(AddressImpl address)
 		{
 			return address == null ? null : (ConnectionImpl)crt.get(address);
 		}

@@ -15,7 +15,7 @@ namespace com.calranex.jtapi
 		internal void callReason(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
 		{
 			addParticipants(call, participant, participants, reason);
-			getAgentConnections();
+			deliverQueuedEvents();
 		}
 
 		/// <summary>Parties added by a barge, a park or a join: as for a conference.</summary>
@@ -31,11 +31,11 @@ namespace com.calranex.jtapi
 		internal void callRecordingType(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, AddressImpl transferController)
 		{
 			addParticipants(call, participant, participants, 2);
-			if (transferController != null && !transferController.I() && addElement(transferController) != null)
+			if (transferController != null && !transferController.I() && unobservedConnection(transferController) != null)
 			{
 				addConnection(transferController, 1, call, 1, 100, 0, 212, 2);
 			}
-			getAgentConnections();
+			deliverQueuedEvents();
 		}
 
 		private void addParticipants(ICCNCall call, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, int reason)
@@ -58,18 +58,18 @@ namespace com.calranex.jtapi
 				: I(participant.number, participant.partition);
 			if (!participantAddress.I())
 			{
-				if (addElement(participantAddress) == null)
+				if (unobservedConnection(participantAddress) == null)
 				{
 					I(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.I, participant.Z, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
 				}
-				addConnection(participantAddress, 1, call, participant.state, 100, 0, getCallID(100, reason), reason);
+				addConnection(participantAddress, 1, call, participant.state, 100, 0, callControlCauseForReason(100, reason), reason);
 			}
 		}
 
 		/// <summary>The call's terminal connections.</summary>
 		internal java.util.Enumeration C()
 		{
-			return callReferenceElements();
+			return terminalConnectionElements();
 		}
 
 		/// <summary>Binds the call to a transfer (events are sent as transferring) or unbinds it.</summary>
@@ -104,7 +104,7 @@ namespace com.calranex.jtapi
 		/// <summary>A state change the line did not report, made up for the address's leg.</summary>
 		internal void I(ICCNCall call, int state, int cause, AddressImpl address, string extraInfo, int reason, JTAPICallInfo callInfo)
 		{
-			CLEAR_SEMAPHORE(call, state, 0, address, cause, cause, extraInfo, reason, callInfo, crr.Q);
+			callStateChanged(call, state, 0, address, cause, cause, extraInfo, reason, callInfo, crr.Q);
 		}
 	}
 }

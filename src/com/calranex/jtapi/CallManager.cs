@@ -13,7 +13,7 @@ namespace com.calranex.jtapi
         /// Handles a privacy change on a call. It queues a privacy-changed event and then pushes
         /// terminal connection state based on privacy, presentability, call state and whether the
         /// call is in use remotely. If no terminal connection is registered for this device and
-        /// address, nothing is queued, but getAgentConnections still runs.
+        /// address, nothing is queued, but deliverQueuedEvents still runs.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void I(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
@@ -41,7 +41,7 @@ namespace com.calranex.jtapi
                 // is.
                 if (call.isPrivacyOn() || callPresentable == 0)
                 {
-                    ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                    ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                 }
                 else if (call.getState() == 10)
                 {
@@ -49,21 +49,21 @@ namespace com.calranex.jtapi
                     // Otherwise the 67 update is sent first and then the 99 state, in that order.
                     if (call.isRemoteInUse())
                     {
-                        ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                        ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                     }
                     else
                     {
                         containsValue(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
-                        ctiDebugTrace(address, call, 99, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                        ctiDebugTrace(address, call, 99, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                     }
                 }
                 else
                 {
-                    ctiDebugTrace(address, call, 100, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                    ctiDebugTrace(address, call, 100, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                 }
             }
             // Runs on every path, including when no terminal connection was found.
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -79,7 +79,7 @@ namespace com.calranex.jtapi
             ConnectionImpl connectionImpl = (ConnectionImpl)crt.get(address);
             // The call id is worked out before the null check, so it runs even when no event is
             // queued.
-            int callId = getCallID(100, reason);
+            int callId = callControlCauseForReason(100, reason);
             if (terminalConnectionImpl != null)
             {
                 terminalConnectionImpl.Z(call);
@@ -116,7 +116,7 @@ namespace com.calranex.jtapi
                     }
                 }
             }
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -181,10 +181,10 @@ namespace com.calranex.jtapi
                     }
                 }
             }
-            else if ((reason == 15 || reason == 16 || reason == 10 || 27 == reason || 24 == reason && getCallSecurityStatus(participant.name) != null)
+            else if ((reason == 15 || reason == 16 || reason == 10 || 27 == reason || 24 == reason && displayNameCode(participant.name) != null)
                      && changeType == 1)
             {
-                // Because && binds tighter than ||, the getCallSecurityStatus check applies only
+                // Because && binds tighter than ||, the displayNameCode check applies only
                 // to reason 24. Reasons 15, 16, 10 and 27 enter whenever changeType is 1. This
                 // branch sets D without checking it first, so repeated sequences are handled
                 // again.
@@ -203,9 +203,9 @@ namespace com.calranex.jtapi
                     {
                         D = eventSequence;
                         // The cause defaults to 100. It is 207 for reason 9 when
-                        // getAvailableTerminal is true, and 209 for reason 10.
+                        // isMerging is true, and 209 for reason 10.
                         int connectionCause = 100;
-                        if (reason == 9 && getAvailableTerminal())
+                        if (reason == 9 && isMerging())
                         {
                             connectionCause = 207;
                         }
@@ -353,7 +353,7 @@ namespace com.calranex.jtapi
                         {
                             // A connection is created only for addresses failing I(), using the
                             // state reported in the participant.
-                            ConnectionImpl participantConnection = addElement(participantAddress);
+                            ConnectionImpl participantConnection = unobservedConnection(participantAddress);
                             if (participantConnection != null)
                             {
                                 addConnection(participantAddress, 1, call, participant.state, 100, 0,
@@ -424,12 +424,12 @@ namespace com.calranex.jtapi
                     containsValue(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, 12);
                     if (call.getCallSelectStatus() == 2 || call.isPrivacyOn() || callPresentable == 0)
                     {
-                        ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl,
+                        ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl,
                             12);
                     }
                     else
                     {
-                        ctiDebugTrace(address, call, 100, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl,
+                        ctiDebugTrace(address, call, 100, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl,
                             12);
                     }
                 }
@@ -449,7 +449,7 @@ namespace com.calranex.jtapi
                 new CalranexCallFeatureCancelledEvImpl(crr, 100, 12, (featureCall != null)
                         ? cse.C(featureCall.getGlobalCallID())
                         : null));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         internal void I(ICCNCall call, int value)
@@ -468,7 +468,7 @@ namespace com.calranex.jtapi
             CalranexMediaStreamStartedEvImpl calranexMediaStreamStartedEvImpl =
                 new CalranexMediaStreamStartedEvImpl(terminalConnectionImpl, 100, 100, 44);
             crw.addElement(calranexMediaStreamStartedEvImpl);
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -479,7 +479,7 @@ namespace com.calranex.jtapi
             CalranexMediaStreamEndedEvImpl calranexMediaStreamEndedEvImpl =
                 new CalranexMediaStreamEndedEvImpl(terminalConnectionImpl, reason, 100, 100, 44);
             crw.addElement(calranexMediaStreamEndedEvImpl);
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -507,7 +507,7 @@ namespace com.calranex.jtapi
             // The monitor-updated event is queued even when no terminal connection was found.
             crw.addElement(
                 new CalranexTermConnMonitorUpdatedEvImpl(terminalConnectionImpl, 100, 100, 12, monitorType, monitorMode));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -520,7 +520,7 @@ namespace com.calranex.jtapi
             EventVector eventvector = crw;
             CalranexAnnouncementStartedEvImpl.ctn();
             eventvector.addElement(new CalranexAnnouncementStartedEvImpl(crr, announcementId, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -530,7 +530,7 @@ namespace com.calranex.jtapi
             EventVector eventvector = crw;
             CalranexAnnouncementEndedEvImpl.ctk();
             eventvector.addElement(new CalranexAnnouncementEndedEvImpl(crr, completedValue != 0, reason, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -539,7 +539,7 @@ namespace com.calranex.jtapi
             EventVector eventvector = crw;
             CalranexAnnouncementErrorEvImpl.ctm();
             eventvector.addElement(new CalranexAnnouncementErrorEvImpl(crr, errorCode, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -556,7 +556,7 @@ namespace com.calranex.jtapi
                 terminalConnectionImpl.setCalranexRecorderInfo(null);
             }
             crw.addElement(new CalranexTermConnRecordingFailedEvImpl(terminalConnectionImpl, cause, cause, 12));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -661,7 +661,7 @@ namespace com.calranex.jtapi
                         .append(" cause=").append(cause).append(" ]").toString()));
                 }
                 // Forces call state 8 for the barged address.
-                CLEAR_SEMAPHORE(call, 8, 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
+                callStateChanged(call, 8, 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
                 TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                             (new StringBuffer()).append(call.getDeviceName()).append(
                                                                                                                                         address.getName())
@@ -682,7 +682,7 @@ namespace com.calranex.jtapi
         
         /// <summary>
         /// Moves every connection whose address passes I() to idle with the given cause, then calls
-        /// TYPE() once after the loop.
+        /// deliverEvents() once after the loop.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void Z(ICCNCall call, int reason, int cause)
@@ -731,12 +731,12 @@ namespace com.calranex.jtapi
                         {
                             addConnection(null, 1, call, 1, 100, 31, cause, reason);
                         }
-                        CLEAR_SEMAPHORE(call, 1, 500, addressImpl, 100, cause, null, reason, jTAPICallInfo, crr.Q);
+                        callStateChanged(call, 1, 500, addressImpl, 100, cause, null, reason, jTAPICallInfo, crr.Q);
                     }
                     index++;
                 }
             }
-            TYPE();
+            deliverEvents();
         }
         
         /// <summary>
@@ -830,7 +830,7 @@ namespace com.calranex.jtapi
                         .append(" cause=").append("CALLSTATECAUSE.NOERROR")
                                                                .append(" ]").toString()));
                 }
-                CLEAR_SEMAPHORE(call, call.getState(), 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
+                callStateChanged(call, call.getState(), 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
             }
         }
         

@@ -139,7 +139,7 @@ namespace com.calranex.jtapi
                 {
                     provider.ctiDebugTrace(new java.lang.StringBuffer().append("{Address:").append(observer.getAddress()).append('|').append(callImpl.toString(call)).append("} CallStateChanged [ state=").append(CTITrace.callState(state)).append(" cause=").append(CTITrace.callStateCause(cause)).append(" ]").toString());
                 }
-                callImpl.cqh.CLEAR_SEMAPHORE(call, state, cause, observer.getAddress(), CallManager.deliverEvents(cause), CallManager.decodeCallInfo(cause), fwdDestination, -1, new JTAPICallInfo(callInfo, provider), overallCallSecurityStatus);
+                callImpl.cqh.callStateChanged(call, state, cause, observer.getAddress(), CallManager.eventCause(cause), CallManager.callControlCause(cause), fwdDestination, -1, new JTAPICallInfo(callInfo, provider), overallCallSecurityStatus);
             }
         }
 
@@ -170,7 +170,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = provider.Z().C(globalCallID);
             if (callImpl != null)
             {
-                callImpl.cqh.TYPE();
+                callImpl.cqh.deliverEvents();
             }
         }
 
