@@ -36,7 +36,7 @@ namespace com.calranex.jtapi
 			bindCCNCall(address, connection, terminalConnection, call);
 			// isCalledSide picks which side's hunt-member fields and presentation flags are used
 			// in the connected and proceeding branches.
-			bool isCalledSide = I(address, call, callInfo);
+			bool isCalledSide = isCallingParty(address, call, callInfo);
 			switch (callState)
 			{
 				case 2:
@@ -54,7 +54,7 @@ namespace com.calranex.jtapi
 					if (callReason == 6) {
 						string originalParty = callInfo.getOriginalParty();
 						string originalPartition = callInfo.getCalledPartyPartition();
-						I(originalParty, originalPartition, 0);
+						partyAddress(originalParty, originalPartition, 0);
 					}
 					contains(call, address, 81, cause, reasonCode, extraCause, connection, callReason);
 					if (terminalConnection != null) {
@@ -184,7 +184,7 @@ namespace com.calranex.jtapi
 					// agent as a connection. This happens only for an unobserved member that has
 					// no connection yet, either in this manager or on the call.
 					if (patternUsage == 4 && crq.getJTAPIProperties().getHuntListEnabled()) {
-						AddressImpl huntAddress = I(huntMemberDn, huntMemberPartition, 1);
+						AddressImpl huntAddress = partyAddress(huntMemberDn, huntMemberPartition, 1);
 						if (huntAddress != null && !huntAddress.I()) {
 							ConnectionImpl existingConnection = unobservedConnection(huntAddress);
 							javax.telephony.Connection callConnection = crr.C(huntAddress);
@@ -211,9 +211,9 @@ namespace com.calranex.jtapi
 								// The agent connection is created first and then linked to the
 								// call's hunt connection in both directions. Either side may be
 								// null, and each link is made only when its target exists.
-								ConnectionImpl agentConnection = I(call, huntAddress, huntName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
+								ConnectionImpl agentConnection = connectionFor(call, huntAddress, huntName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
 
-								CalranexHuntConnectionImpl huntConnection = (CalranexHuntConnectionImpl) Z(call);
+								CalranexHuntConnectionImpl huntConnection = (CalranexHuntConnectionImpl) findHuntConnection(call);
 								if (huntConnection != null)
 									huntConnection.I(agentConnection);
 								if (agentConnection != null)
@@ -230,9 +230,9 @@ namespace com.calranex.jtapi
 					// difference in either means the call was redirected.
 					if (calledParty != null && calledParty.Length > 0 && !isMultiParty() && !isTransferring() && !isMerging() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
 						if (isCalledSide)
-							redirectAddress = I(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
+							redirectAddress = partyAddress(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
 						else
-							redirectAddress = I(calledParty, calledPartition, 1, calledPartyName);
+							redirectAddress = partyAddress(calledParty, calledPartition, 1, calledPartyName);
 						if (redirectAddress != null && (!redirectAddress.I() || call.getDestinationType() == 2 || call.getDestinationType() == 3)) {
 							ConnectionImpl existingConnection = unobservedConnection(redirectAddress);
 							javax.telephony.Connection callConnection = crr.C(redirectAddress);
@@ -256,7 +256,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								I(call, redirectAddress, calledPartyName, cause, reasonCode, 0, 99, false, calledPi != 0, calledNamePi != 0, partyInfo, null);
+								connectionFor(call, redirectAddress, calledPartyName, cause, reasonCode, 0, 99, false, calledPi != 0, calledNamePi != 0, partyInfo, null);
 							}
 						}
 						// The previous called address gets its own event only when it is
@@ -307,7 +307,7 @@ namespace com.calranex.jtapi
 						else if (200 == reasonCode || callReason == 5 || callReason == 13 || callReason == 3 || callReason == 7 || callReason == 6 || callReason == 21) {
 							// When the forward destination does not resolve by name, a fallback
 							// address is chosen from the partition alone with type 0.
-							AddressImpl fwdAddress = I(fwdDestination, callInfo.getfwdDestinationPartyPartition(), 1);
+							AddressImpl fwdAddress = partyAddress(fwdDestination, callInfo.getfwdDestinationPartyPartition(), 1);
 							if (fwdAddress == null)
 								fwdAddress = sharedAddress(callInfo.getfwdDestinationPartyPartition(), 0);
 							// canDrop starts at 0 for redirect-type idles and is set back to 1
@@ -390,7 +390,7 @@ namespace com.calranex.jtapi
 							// If the routed DN resolves to an observed address, the call stays up
 							// because the routed agent still has it.
 							if (call.getCallInfo().getRoutedDn() != null) {
-								AddressImpl routedAddress = I(call.getCallInfo().getRoutedDn(), call.getCallInfo().getRoutedPartiton(), 1);
+								AddressImpl routedAddress = partyAddress(call.getCallInfo().getRoutedDn(), call.getCallInfo().getRoutedPartiton(), 1);
 								if (routedAddress != null && routedAddress.I())
 									canDrop = 0;
 							}
@@ -495,9 +495,9 @@ namespace com.calranex.jtapi
 						AddressImpl dialedAddress;
 						if (dialedParty != null && dialedParty.Length > 0) {
 							if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
-								dialedAddress = I(dialedParty, dialedPartition);
+								dialedAddress = huntListAddress(dialedParty, dialedPartition);
 							else {
-								dialedAddress = I(dialedParty, dialedPartition, call.getDestinationType(), callInfo.getCalledPartyName());
+								dialedAddress = partyAddress(dialedParty, dialedPartition, call.getDestinationType(), callInfo.getCalledPartyName());
 								IntraProviderAddress intraAddress = crq.I(dialedParty, dialedPartition);
 								isIntraProvider = intraAddress == null || !intraAddress.I() ? 0 : 1;
 							}
@@ -547,7 +547,7 @@ namespace com.calranex.jtapi
 								}
 								// callReason 6 is passed through unchanged; every other reason is
 								// replaced by 99 for the new connection.
-								I(call, dialedAddress, dialedName, cause, reasonCode, 0, callReason != 6 ? 99 : callReason, false, dialedPi, dialedNamePi, partyInfo, null);
+								connectionFor(call, dialedAddress, dialedName, cause, reasonCode, 0, callReason != 6 ? 99 : callReason, false, dialedPi, dialedNamePi, partyInfo, null);
 							}
 						}
 						addConnection(null, 1, call, 2, cause, reasonCode, extraCause, callReason);
@@ -621,29 +621,29 @@ namespace com.calranex.jtapi
 							if (call.getCallInfo().getCdpnPatternUsage() != 4) {
 								if (address.getName().Equals(ringParty) && getCallPtyInfoChg(address.getPartition(), ringPartition)) {
 									isCalledEnd = 1;
-									ringAddress = I(ringCaller, callerPartition, call.getDestinationType(), callInfo.getCallingPartyName());
+									ringAddress = partyAddress(ringCaller, callerPartition, call.getDestinationType(), callInfo.getCallingPartyName());
 
 									ringPi = callInfo.getCallingPartyPi() ? 1 : 0;
 									ringNamePi = callInfo.getCallingPartyNamePi() ? 1 : 0;
 								} else if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 3)
-									ringAddress = I(ringParty, ringPartition, 1, ringParty);
+									ringAddress = partyAddress(ringParty, ringPartition, 1, ringParty);
 								else {
-									ringAddress = I(ringParty, ringPartition, call.getDestinationType(), callInfo.getCalledPartyName());
+									ringAddress = partyAddress(ringParty, ringPartition, call.getDestinationType(), callInfo.getCalledPartyName());
 									ringPi = callInfo.getCalledPartyPi() ? 1 : 0;
 									ringNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 								}
 							} else if (address.getName().Equals(ringParty) && getCallPtyInfoChg(address.getPartition(), ringPartition)) {
 								isCalledEnd = 1;
-								ringAddress = I(ringCaller, callerPartition);
+								ringAddress = huntListAddress(ringCaller, callerPartition);
 								ringPi = callInfo.getCallingPartyPi() ? 1 : 0;
 								ringNamePi = callInfo.getCallingPartyNamePi() ? 1 : 0;
 							} else {
-								ringAddress = I(ringParty, ringPartition);
+								ringAddress = huntListAddress(ringParty, ringPartition);
 								ringPi = callInfo.getCalledPartyPi() ? 1 : 0;
 								ringNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 							}
 						} else {
-							ringAddress = Z(call.getDestinationType());
+							ringAddress = sharedAddress(call.getDestinationType());
 							if (calledAddress == null)
 								resolveCalledAddress(ringAddress.getName(), call.getDestinationType(), ringAddress.getPartition(), callInfo);
 						}
@@ -681,7 +681,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								ringConnection = I(call, ringAddress, ringName, cause, reasonCode, 0, callReason, false, ringPi != 0, ringNamePi != 0, partyInfo, null);
+								ringConnection = connectionFor(call, ringAddress, ringName, cause, reasonCode, 0, callReason, false, ringPi != 0, ringNamePi != 0, partyInfo, null);
 								// A newly created ring connection wakes the waiter in crr.cqi with
 								// the cause.
 								if (crr.cqi != null && ringConnection != null)
@@ -739,9 +739,9 @@ namespace com.calranex.jtapi
 						string progressName = callInfo.getCalledPartyName();
 						AddressImpl progressAddress;
 						if (progressParty != null && progressParty.Length > 0)
-							progressAddress = I(progressParty, callInfo.getCalledPartyPartition(), call.getDestinationType(), progressName);
+							progressAddress = partyAddress(progressParty, callInfo.getCalledPartyPartition(), call.getDestinationType(), progressName);
 						else
-							progressAddress = Z(call.getDestinationType());
+							progressAddress = sharedAddress(call.getDestinationType());
 						int progressPi = callInfo.getCalledPartyPi() ? 1 : 0;
 						int progressNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 						if (progressAddress != null && !progressAddress.I()) {
@@ -774,7 +774,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								I(call, progressAddress, progressName, cause, reasonCode, 0, callReason, false, progressPi != 0, progressNamePi != 0, partyInfo, null);
+								connectionFor(call, progressAddress, progressName, cause, reasonCode, 0, callReason, false, progressPi != 0, progressNamePi != 0, partyInfo, null);
 							}
 						}
 					}

@@ -43,7 +43,7 @@ namespace com.calranex.jtapi
 			int origin = callInfo.getOrigin();
 			string huntPartyName = null;
 			int reason = callInfo.getReason();
-			int isOriginating = (I(address, ccnCall, callInfo) ? 1 : 0);
+			int isOriginating = (isCallingParty(address, ccnCall, callInfo) ? 1 : 0);
 			// The forward-all key press indicator is recorded only for call types 64 or 128, and
 			// only when the call is not in use remotely.
 			if (!ccnCall.isRemoteInUse() && (ccnCall.getCtiCallType() == 64 || ccnCall.getCtiCallType() == 128))
@@ -53,28 +53,28 @@ namespace com.calranex.jtapi
 			AddressImpl callingAddress;
 			// Originating lines, and calls whose calling pattern usage is 3, resolve the calling
 			// address with endpoint type 1. Other calls use the given endpoint type. If resolving
-			// fails, Z(...) supplies a fallback address with the same choice of type.
+			// fails, sharedAddress(...) supplies a fallback address with the same choice of type.
 			if (isOriginating != 0)
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
 			}
 			else if (callInfo.getCCNCallInfo().getCgpnPatternUsage() == 3)
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
 			}
 			else
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), endpointType, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), endpointType, callInfo.getCallingPartyName());
 			}
 			if (callingAddress == null)
 			{
 				if (isOriginating != 0)
 				{
-					callingAddress = Z(0);
+					callingAddress = sharedAddress(0);
 				}
 				else
 				{
-					callingAddress = Z(endpointType);
+					callingAddress = sharedAddress(endpointType);
 				}
 			}
 			CalranexUrlInfoImpl urlInfo = null;
@@ -174,7 +174,7 @@ namespace com.calranex.jtapi
 						namePI = (callInfo.getCalledPartyNamePi() ? 1 : 0);
 						callingName = callInfo.getCalledPartyName();
 					}
-					connection = I(ccnCall, address, callingName, state, cause, origin, eventReason, true, numberPI != 0, namePI != 0, partyInfo, null);
+					connection = connectionFor(ccnCall, address, callingName, state, cause, origin, eventReason, true, numberPI != 0, namePI != 0, partyInfo, null);
 				}
 				// Two or more conference participants switch to multi-party mode: B is set, remote
 				// connections are requested, and the csg, csh and otherParticipants arrays are
@@ -222,13 +222,13 @@ namespace com.calranex.jtapi
 									}
 									else if (participants[readIndex].huntMemberDn == null || java.lang.String.instancehelper_length(participants[readIndex].huntMemberDn) == 0)
 									{
-										csg[writeIndex] = I(number, participants[readIndex].partition, participants[readIndex].endpointType, participants[readIndex].name);
+										csg[writeIndex] = partyAddress(number, participants[readIndex].partition, participants[readIndex].endpointType, participants[readIndex].name);
 										otherParticipants[writeIndex].huntMemberDn = null;
 										otherParticipants[writeIndex++].huntMemberPartition = null;
 									}
 									else
 									{
-										csg[writeIndex] = I(participants[readIndex].number, participants[readIndex].partition);
+										csg[writeIndex] = huntListAddress(participants[readIndex].number, participants[readIndex].partition);
 										otherParticipants[writeIndex].huntMemberDn = participants[readIndex].huntMemberDn;
 										otherParticipants[writeIndex++].huntMemberPartition = participants[readIndex].huntMemberPartition;
 									}
@@ -249,7 +249,7 @@ namespace com.calranex.jtapi
 								string number = participants[index].number;
 								if (!java.lang.String.instancehelper_equals(address.getName(), number) || !getCallPtyInfoChg(participants[index].partition, address.getPartition()))
 								{
-									oldActAddr = I(number, participants[index].partition, participants[index].endpointType, participants[index].name);
+									oldActAddr = partyAddress(number, participants[index].partition, participants[index].endpointType, participants[index].name);
 									otherName = participants[index].name;
 									otherNumberPI = (participants[index].numberPI ? 1 : 0);
 									otherNamePI = (participants[index].namePI ? 1 : 0);
@@ -312,7 +312,7 @@ namespace com.calranex.jtapi
 						// resolved by number and partition only, without endpoint type or name.
 						// The side checked is the called pattern when this line originates and the
 						// calling pattern otherwise.
-						oldActAddr = ((isOriginating == 0) ? ((callInfo.getCCNCallInfo().getCgpnPatternUsage() != 4) ? I(otherNumber, otherPartition, endpointType, otherName) : I(otherNumber, otherPartition)) : ((callInfo.getCCNCallInfo().getCdpnPatternUsage() != 4) ? I(otherNumber, otherPartition, endpointType, otherName) : I(otherNumber, otherPartition)));
+						oldActAddr = ((isOriginating == 0) ? ((callInfo.getCCNCallInfo().getCgpnPatternUsage() != 4) ? partyAddress(otherNumber, otherPartition, endpointType, otherName) : huntListAddress(otherNumber, otherPartition)) : ((callInfo.getCCNCallInfo().getCdpnPatternUsage() != 4) ? partyAddress(otherNumber, otherPartition, endpointType, otherName) : huntListAddress(otherNumber, otherPartition)));
 					}
 				}
 				// The park check compares the called party's display name with the literal "Park
@@ -593,17 +593,17 @@ namespace com.calranex.jtapi
 									memberUrlInfo = new CalranexUrlInfoImpl(otherParticipants[index].partyDnInfo.unModifiedsipUrl.host, otherParticipants[index].partyDnInfo.unModifiedsipUrl.user, otherParticipants[index].partyDnInfo.unModifiedsipUrl.port, otherParticipants[index].partyDnInfo.unModifiedsipUrl.transPortType, otherParticipants[index].partyDnInfo.unModifiedsipUrl.urlType);
 								}
 								CalranexPartyInfoImpl info = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].I, otherParticipants[index].Z, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
-								otherConnection = I(ccnCall, csg[index], otherParticipants[index].name, state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
+								otherConnection = connectionFor(ccnCall, csg[index], otherParticipants[index].name, state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
 								// Only an address of type 6 that has a hunt member DN gets a
 								// second connection for the member. The two connections are then
 								// linked in both directions, and each link is set only when its
 								// target exists.
 								if (csg[index].getType() == 6 && otherParticipants[index].huntMemberDn != null && java.lang.String.instancehelper_length(otherParticipants[index].huntMemberDn) != 0)
 								{
-									AddressImpl huntMemberAddress = I(otherParticipants[index].huntMemberDn, otherParticipants[index].huntMemberPartition, 1);
+									AddressImpl huntMemberAddress = partyAddress(otherParticipants[index].huntMemberDn, otherParticipants[index].huntMemberPartition, 1);
 									if (huntMemberAddress != null && !huntMemberAddress.I())
 									{
-										ConnectionImpl huntMemberConnection = I(ccnCall, huntMemberAddress, "", state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
+										ConnectionImpl huntMemberConnection = connectionFor(ccnCall, huntMemberAddress, "", state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
 										if (huntMemberConnection != null)
 										{
 											huntMemberConnection.setCalranexHuntConnection((CalranexHuntConnection)otherConnection);
@@ -681,7 +681,7 @@ namespace com.calranex.jtapi
 						// is not 2048.
 						if (observedConnection(oldActAddr) == null && oldActAddr != null && !oldActAddr.I() && ccnCall.getCtiCallType() != 2048)
 						{
-							otherConnection = I(ccnCall, oldActAddr, otherName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+							otherConnection = connectionFor(ccnCall, oldActAddr, otherName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 						}
 						if (crq.getJTAPIProperties().getHuntListEnabled())
 						{
@@ -691,19 +691,19 @@ namespace com.calranex.jtapi
 							ConnectionImpl huntCallingConnection = null;
 							if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
 							{
-								huntCalledAddress = I(callInfo.getCCNCallInfo().getUnModifiedCalledParty(), callInfo.getCCNCallInfo().getCalledPartyDnInfo().getPartition());
+								huntCalledAddress = huntListAddress(callInfo.getCCNCallInfo().getUnModifiedCalledParty(), callInfo.getCCNCallInfo().getCalledPartyDnInfo().getPartition());
 							}
 							if (callInfo.getCCNCallInfo().getCgpnPatternUsage() == 4)
 							{
-								huntCallingAddress = I(callInfo.getCCNCallInfo().getUnModifiedCallingParty(), callInfo.getCCNCallInfo().getCallingPartyDnInfo().getPartition());
+								huntCallingAddress = huntListAddress(callInfo.getCCNCallInfo().getUnModifiedCallingParty(), callInfo.getCCNCallInfo().getCallingPartyDnInfo().getPartition());
 							}
 							if (huntCalledAddress != null && unobservedConnection(huntCalledAddress) == null)
 							{
-								huntCalledConnection = I(ccnCall, huntCalledAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+								huntCalledConnection = connectionFor(ccnCall, huntCalledAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
 							if (huntCallingAddress != null && unobservedConnection(huntCallingAddress) == null)
 							{
-								huntCallingConnection = I(ccnCall, huntCallingAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+								huntCallingConnection = connectionFor(ccnCall, huntCallingAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
 							// When this line originates, the far connection is linked to the
 							// calling-side hunt connection. Otherwise this line's own connection
@@ -732,7 +732,7 @@ namespace com.calranex.jtapi
 								}
 								else
 								{
-									CalranexHuntConnectionImpl existingHuntConnection = (CalranexHuntConnectionImpl)Z(ccnCall);
+									CalranexHuntConnectionImpl existingHuntConnection = (CalranexHuntConnectionImpl)findHuntConnection(ccnCall);
 									if (existingHuntConnection != null)
 									{
 										// The existing hunt connection is pointed back at this

@@ -29,7 +29,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ConnectionImpl I(global::com.calranex.cti.client.ICCNCall iCCNCall, AddressImpl addressImpl, string text, int num, int num2, int num3, int num4, bool flag, bool flag2, bool flag3, global::com.calranex.jtapi.extensions.CalranexPartyInfo calranexPartyInfo, global::com.calranex.cti.client.CCNCallID cCNCallID)
+		internal ConnectionImpl connectionFor(global::com.calranex.cti.client.ICCNCall iCCNCall, AddressImpl addressImpl, string text, int num, int num2, int num3, int num4, bool flag, bool flag2, bool flag3, global::com.calranex.jtapi.extensions.CalranexPartyInfo calranexPartyInfo, global::com.calranex.cti.client.CCNCallID cCNCallID)
 		{
 			int num5 = (flag2 ? 1 : 0);
 			int num6 = (flag3 ? 1 : 0);
@@ -135,7 +135,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal global::com.calranex.jtapi.extensions.CalranexHuntConnection Z(global::com.calranex.cti.client.ICCNCall iCCNCall)
+		internal global::com.calranex.jtapi.extensions.CalranexHuntConnection findHuntConnection(global::com.calranex.cti.client.ICCNCall iCCNCall)
 		{
 			// Returns the first hunt connection whose address name and partition match the
 			// unmodified called or calling party; if none matches, the last hunt connection seen
@@ -182,12 +182,12 @@ namespace com.calranex.jtapi
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private AddressImpl sharedAddress(string text, int num)
 		{
-			// Sets D on crr.V only when V exists; the address from Z(num) is returned either way.
+			// Sets D on crr.V only when V exists; the address from sharedAddress(num) is returned either way.
 			if (crr.V != null)
 			{
 				crr.V.D = text;
 			}
-			return Z(num);
+			return sharedAddress(num);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -227,24 +227,24 @@ namespace com.calranex.jtapi
 					// enabled; usage 3 forces type 1; anything else uses num.
 					if (jTAPICallInfo.getCCNCallInfo().getCgpnPatternUsage() == 4 && crq.getJTAPIProperties().getHuntListEnabled())
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition());
+						addressImpl2 = huntListAddress(text, jTAPICallInfo.getCallingPartyPartition());
 					}
 					else if (jTAPICallInfo.getCCNCallInfo().getCgpnPatternUsage() == 3)
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition(), 1, text2);
+						addressImpl2 = partyAddress(text, jTAPICallInfo.getCallingPartyPartition(), 1, text2);
 					}
 					else
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition(), num, text2);
+						addressImpl2 = partyAddress(text, jTAPICallInfo.getCallingPartyPartition(), num, text2);
 					}
 					crr.B((global::javax.telephony.Address)addressImpl2, jTAPICallInfo.getCallingPartyPi(), jTAPICallInfo.getCallingPartyNamePi());
 					addressImpl2.setDisplayName(text2);
 				}
 				else
 				{
-					// An empty or null calling number falls back to Z(0) so the calling address is
+					// An empty or null calling number falls back to sharedAddress(0) so the calling address is
 					// still set rather than left over from an earlier update.
-					addressImpl2 = Z(0);
+					addressImpl2 = sharedAddress(0);
 					crr.B((global::javax.telephony.Address)addressImpl2, jTAPICallInfo.getCallingPartyPi(), jTAPICallInfo.getCallingPartyNamePi());
 				}
 			}
@@ -273,22 +273,22 @@ namespace com.calranex.jtapi
 					{
 						if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 4 && crq.getJTAPIProperties().getHuntListEnabled())
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition());
+							addressImpl3 = huntListAddress(text3, jTAPICallInfo.getCalledPartyPartition());
 						}
 						else if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 3)
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition(), 1, text4);
+							addressImpl3 = partyAddress(text3, jTAPICallInfo.getCalledPartyPartition(), 1, text4);
 						}
 						else
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition(), num, text4);
+							addressImpl3 = partyAddress(text3, jTAPICallInfo.getCalledPartyPartition(), num, text4);
 						}
 						crr.D((global::javax.telephony.Address)addressImpl3, jTAPICallInfo.getCalledPartyPi(), jTAPICallInfo.getCalledPartyNamePi());
 						addressImpl3.setDisplayName(text4);
 					}
 					else
 					{
-						addressImpl3 = Z(0);
+						addressImpl3 = sharedAddress(0);
 						crr.D((global::javax.telephony.Address)addressImpl3, jTAPICallInfo.getCalledPartyPi(), jTAPICallInfo.getCalledPartyNamePi());
 					}
 				}
@@ -306,19 +306,19 @@ namespace com.calranex.jtapi
 			{
 				// The modified calling address uses type 1 when flag is false and num otherwise;
 				// the modified called address below takes the opposite choice.
-				AddressImpl addressImpl4 = I(text5, text7, (num2 != 0) ? 1 : num, text2);
+				AddressImpl addressImpl4 = partyAddress(text5, text7, (num2 != 0) ? 1 : num, text2);
 				crr.I(addressImpl4);
 			}
 			else
 			{
-				AddressImpl addressImpl5 = Z(0);
+				AddressImpl addressImpl5 = sharedAddress(0);
 				crr.I(addressImpl5);
 			}
 			if ((state != 5 && state != 4) || 11 == jTAPICallInfo.getReason())
 			{
 				if (text6 != null && global::java.lang.String.instancehelper_length(text6) > 0)
 				{
-					AddressImpl addressImpl6 = I(text6, text8, (num2 == 0) ? 1 : num, text4);
+					AddressImpl addressImpl6 = partyAddress(text6, text8, (num2 == 0) ? 1 : num, text4);
 					// Only a change of modified called address is traced; the address is set
 					// either way.
 					if (!global::java.lang.Object.instancehelper_equals((object)addressImpl6, (object)crr.getModifiedCalledAddress()))
@@ -329,7 +329,7 @@ namespace com.calranex.jtapi
 				}
 				else
 				{
-					AddressImpl addressImpl7 = Z(0);
+					AddressImpl addressImpl7 = sharedAddress(0);
 					crr.setModifiedCalledAddress(addressImpl7);
 				}
 			}
@@ -348,11 +348,11 @@ namespace com.calranex.jtapi
 			{
 				if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
 				{
-					result = I(text, text2);
+					result = huntListAddress(text, text2);
 				}
 				else
 				{
-					result = I(text, text2, num, jTAPICallInfo.getCalledPartyName());
+					result = partyAddress(text, text2, num, jTAPICallInfo.getCalledPartyName());
 				}
 				crr.Z(result, true, true);
 				updateCalledPartyDisplayNames(jTAPICallInfo);
@@ -365,7 +365,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal AddressImpl I(string text, string text2)
+		internal AddressImpl huntListAddress(string text, string text2)
 		{
 			AddressImpl addressImpl;
 			// With hunt lists enabled the provider resolves the address; otherwise it is looked up
@@ -376,7 +376,7 @@ namespace com.calranex.jtapi
 			}
 			else
 			{
-				addressImpl = I(text, text2, 1);
+				addressImpl = partyAddress(text, text2, 1);
 			}
 			crr.insertExternalAddress((ExtraProviderAddress)(object)addressImpl);
 			return addressImpl;

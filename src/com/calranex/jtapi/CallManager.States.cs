@@ -212,7 +212,7 @@ namespace com.calranex.jtapi
 		/// <summary>2 when the address's number may be shown, 3 when it is restricted.</summary>
 		private int partyPresentation(JTAPICallInfo callInfo, AddressImpl address)
 		{
-			bool presentable = I(address, null, callInfo) ? callInfo.getCallingPartyPi() : callInfo.getCalledPartyPi();
+			bool presentable = isCallingParty(address, null, callInfo) ? callInfo.getCallingPartyPi() : callInfo.getCalledPartyPi();
 			return presentable ? 2 : 3;
 		}
 
@@ -231,13 +231,13 @@ namespace com.calranex.jtapi
 		}
 
 		/// <summary>Whether the address is the calling party of the call (its line originated it).</summary>
-		private bool I(AddressImpl address, ICCNCall call, JTAPICallInfo callInfo)
+		private bool isCallingParty(AddressImpl address, ICCNCall call, JTAPICallInfo callInfo)
 		{
 			return java.lang.String.instancehelper_equals(address.getName(), callInfo.getCallingParty()) && getCallPtyInfoChg(address.getPartition(), callInfo.getCallingPartyPartition());
 		}
 
 		/// <summary>The address of the number in the partition, null for no number; a party outside the provider is recorded with the call.</summary>
-		internal AddressImpl I(string number, string partition, int type)
+		internal AddressImpl partyAddress(string number, string partition, int type)
 		{
 			if (number == null || java.lang.String.instancehelper_length(number) == 0)
 			{
@@ -251,7 +251,7 @@ namespace com.calranex.jtapi
 			return address;
 		}
 
-		internal JTAPICallInfo I(ICCNCall call)
+		internal JTAPICallInfo callInfoOf(ICCNCall call)
 		{
 			return new JTAPICallInfo(call.getCallInfo(), crq);
 		}
@@ -262,7 +262,7 @@ namespace com.calranex.jtapi
 			string party = callInfo.getLastRedirectedParty();
 			if (party != null && java.lang.String.instancehelper_length(party) > 0)
 			{
-				crr.setLastRedirectedAddress(I(party, callInfo.getLastRedirectedPartyPartition(), 1, callInfo.getLastRedirectedPartyName()));
+				crr.setLastRedirectedAddress(partyAddress(party, callInfo.getLastRedirectedPartyPartition(), 1, callInfo.getLastRedirectedPartyName()));
 			}
 		}
 
@@ -277,7 +277,7 @@ namespace com.calranex.jtapi
 		/// <summary>Updates the call's current parties from the call info the address's line reports.</summary>
 		private void updateCurrentParties(ICCNCall call, JTAPICallInfo callInfo, AddressImpl address)
 		{
-			updateCurrentCallInfo(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(), callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getGlobalizedCallingParty(), I(address, call, callInfo));
+			updateCurrentCallInfo(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(), callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(), callInfo.getGlobalizedCallingParty(), isCallingParty(address, call, callInfo));
 		}
 
 		/// <summary>Makes up the states of a conference's other parties from their CTI call states.</summary>

@@ -54,40 +54,40 @@ namespace com.calranex.jtapi
 				return;
 			}
 			AddressImpl participantAddress = participant.huntMemberDn == null || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0
-				? I(participant.number, participant.partition, participant.endpointType, participant.name)
-				: I(participant.number, participant.partition);
+				? partyAddress(participant.number, participant.partition, participant.endpointType, participant.name)
+				: huntListAddress(participant.number, participant.partition);
 			if (!participantAddress.I())
 			{
 				if (unobservedConnection(participantAddress) == null)
 				{
-					I(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.I, participant.Z, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
+					connectionFor(call, participantAddress, participant.name, 100, 31, 0, reason, false, participant.numberPI, participant.namePI, new CalranexPartyInfoImpl(null, participantAddress, participant.name, participant.I, participant.Z, participant.numberPI, participant.namePI, participant.partyDnInfo.getVoiceMailBox(), participant.partyDnInfo.getNumberType(), participant.bridgeParticipantID), participant.callId);
 				}
 				addConnection(participantAddress, 1, call, participant.state, 100, 0, callControlCauseForReason(100, reason), reason);
 			}
 		}
 
 		/// <summary>The call's terminal connections.</summary>
-		internal java.util.Enumeration C()
+		internal java.util.Enumeration terminalConnections()
 		{
 			return terminalConnectionElements();
 		}
 
 		/// <summary>Binds the call to a transfer (events are sent as transferring) or unbinds it.</summary>
-		internal void I(bool transferring, TransferManager transferManager)
+		internal void setTransfer(bool transferring, TransferManager transferManager)
 		{
 			cry = transferring;
 			crz = transferManager;
 		}
 
 		/// <summary>Binds the call to a conference (events are sent as merging) or unbinds it.</summary>
-		internal void Z(bool merging, ConferenceManager conferenceManager)
+		internal void setConference(bool merging, ConferenceManager conferenceManager)
 		{
 			csa = merging;
 			csb = conferenceManager;
 		}
 
 		/// <summary>Clears the call: every observed connection goes idle with the reason.</summary>
-		internal void I(int reason)
+		internal void clearCall(int reason)
 		{
 			java.util.Enumeration connections = crt.elements();
 			while (connections.hasMoreElements())
@@ -95,14 +95,14 @@ namespace com.calranex.jtapi
 				ICCNCall call = ((ConnectionImpl)connections.nextElement()).C();
 				if (call != null)
 				{
-					Z(call, reason, 100);
+					clearObservedConnections(call, reason, 100);
 					return;
 				}
 			}
 		}
 
 		/// <summary>A state change the line did not report, made up for the address's leg.</summary>
-		internal void I(ICCNCall call, int state, int cause, AddressImpl address, string extraInfo, int reason, JTAPICallInfo callInfo)
+		internal void makeUpCallStateChange(ICCNCall call, int state, int cause, AddressImpl address, string extraInfo, int reason, JTAPICallInfo callInfo)
 		{
 			callStateChanged(call, state, 0, address, cause, cause, extraInfo, reason, callInfo, crr.Q);
 		}

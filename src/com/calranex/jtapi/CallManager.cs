@@ -16,7 +16,7 @@ namespace com.calranex.jtapi
         /// address, nothing is queued, but deliverQueuedEvents still runs.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
+        internal void privacyChanged(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
         {
             // Terminal connections are keyed by the device name followed directly by the address
             // name, with no separator. Every lookup in this class builds the key the same way, so
@@ -72,7 +72,7 @@ namespace com.calranex.jtapi
         /// calls.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
+        internal void callSelectChanged(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -124,7 +124,7 @@ namespace com.calranex.jtapi
         /// handled, so a repeated sequence number is dropped in most branches.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, AddressImpl address, int eventSequence, CCNGlobalCallID globalCallId, int changeType, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason, JTAPICCNParticipantInfo primaryParticipant, string conferenceId, string bridgeId, string bridgeDeviceName, bool conferenceFlag, string bridgeCallId)
+        internal void conferenceChanged(ICCNCall call, AddressImpl address, int eventSequence, CCNGlobalCallID globalCallId, int changeType, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason, JTAPICCNParticipantInfo primaryParticipant, string conferenceId, string bridgeId, string bridgeDeviceName, bool conferenceFlag, string bridgeCallId)
         {
             int conferenceFlagValue = conferenceFlag ? 1 : 0;
             // The bridge ids are stored before any branch, so they are updated even when the event
@@ -224,12 +224,12 @@ namespace com.calranex.jtapi
                             if (participant.huntMemberDn == null
                                 || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0)
                             {
-                                addressImpl = I(participant.number, participant.partition, participant.endpointType,
+                                addressImpl = partyAddress(participant.number, participant.partition, participant.endpointType,
                                     participant.name);
                             }
                             else
                             {
-                                addressImpl = I(participant.number, participant.partition);
+                                addressImpl = huntListAddress(participant.number, participant.partition);
                             }
                             ConnectionImpl connectionImpl = null;
                             // If the address passes I(), the connection comes from crt. Otherwise
@@ -342,12 +342,12 @@ namespace com.calranex.jtapi
                         if (participant.huntMemberDn == null
                             || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0)
                         {
-                            participantAddress = I(participant.number, participant.partition, participant.endpointType,
+                            participantAddress = partyAddress(participant.number, participant.partition, participant.endpointType,
                                 participant.name);
                         }
                         else
                         {
-                            participantAddress = I(participant.number, participant.partition);
+                            participantAddress = huntListAddress(participant.number, participant.partition);
                         }
                         if (participantAddress != null && !participantAddress.I())
                         {
@@ -376,7 +376,7 @@ namespace com.calranex.jtapi
         /// and dropped.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, int reason, int errorCode)
+        internal void playDTMFCompleted(ICCNCall call, int reason, int errorCode)
         {
             if (crq.jtapiImplDebugTraceEnabled())
             {
@@ -408,7 +408,7 @@ namespace com.calranex.jtapi
         /// Nothing is sent when the call is not in use remotely.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(AddressImpl address, ICCNCall call)
+        internal void partyInfoChanged(AddressImpl address, ICCNCall call)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -441,7 +441,7 @@ namespace com.calranex.jtapi
         /// call id instead of failing.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, ICCNCall featureCall)
+        internal void featureCancelled(ICCNCall call, ICCNCall featureCall)
         {
             EventVector eventvector = crw;
             CalranexCallFeatureCancelledEvImpl.ctq();
@@ -452,7 +452,7 @@ namespace com.calranex.jtapi
             deliverQueuedEvents();
         }
         
-        internal void I(ICCNCall call, int value)
+        internal void orphanStatusChanged(ICCNCall call, int value)
         {
         }
         
@@ -461,7 +461,7 @@ namespace com.calranex.jtapi
         /// the lookup result is not checked.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address)
+        internal void mediaStreamStarted(ICCNCall call, javax.telephony.Address address)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -472,7 +472,7 @@ namespace com.calranex.jtapi
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address, int reason)
+        internal void mediaStreamEnded(ICCNCall call, javax.telephony.Address address, int reason)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -487,7 +487,7 @@ namespace com.calranex.jtapi
         /// connection.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address, int monitorType, int monitorMode)
+        internal void monitorUpdated(ICCNCall call, javax.telephony.Address address, int monitorType, int monitorMode)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -515,7 +515,7 @@ namespace com.calranex.jtapi
         /// same trailing arguments 100, 0 and 50.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, string announcementId)
+        internal void announcementStarted(ICCNCall call, string announcementId)
         {
             EventVector eventvector = crw;
             CalranexAnnouncementStartedEvImpl.ctn();
@@ -524,7 +524,7 @@ namespace com.calranex.jtapi
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, bool completed, int reason)
+        internal void announcementEnded(ICCNCall call, bool completed, int reason)
         {
             int completedValue = completed ? 1 : 0;
             EventVector eventvector = crw;
@@ -534,7 +534,7 @@ namespace com.calranex.jtapi
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, int errorCode)
+        internal void announcementError(ICCNCall call, int errorCode)
         {
             EventVector eventvector = crw;
             CalranexAnnouncementErrorEvImpl.ctm();
@@ -547,7 +547,7 @@ namespace com.calranex.jtapi
         /// is passed as both cause arguments.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void C(ICCNCall call, AddressImpl address, int cause)
+        internal void recordingFailed(ICCNCall call, AddressImpl address, int cause)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -565,7 +565,7 @@ namespace com.calranex.jtapi
         /// calling side. With no match, the name is empty and both presentation flags are 1.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
+        internal void barged(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
         {
             int connectionState = 100;
             int connectionCause = 31;
@@ -639,7 +639,7 @@ namespace com.calranex.jtapi
             }
             // The connection is created for every address, but the call state below is pushed only
             // for addresses passing I().
-            ConnectionImpl connectionImpl = I(call, address, partyName, connectionState, connectionCause, 0, reason, false,
+            ConnectionImpl connectionImpl = connectionFor(call, address, partyName, connectionState, connectionCause, 0, reason, false,
                 addressPI != 0, namePI != 0, calranexPartyInfoImpl, null);
             crq.jtapiImplDebugTrace(
                 ((new StringBuffer()).append('{').append(crr).append(" DeviceName=")
@@ -685,7 +685,7 @@ namespace com.calranex.jtapi
         /// deliverEvents() once after the loop.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, int reason, int cause)
+        internal void clearObservedConnections(ICCNCall call, int reason, int cause)
         {
             javax.telephony.Connection[] connections = crr.getConnections();
             JTAPICallInfo jTAPICallInfo = null;
@@ -702,7 +702,7 @@ namespace com.calranex.jtapi
                         // matching connections.
                         if (jTAPICallInfo == null)
                         {
-                            jTAPICallInfo = I(call);
+                            jTAPICallInfo = callInfoOf(call);
                         }
                         if (crq.ctiDebugTraceEnabled())
                         {
@@ -744,7 +744,7 @@ namespace com.calranex.jtapi
         /// state instead of a fixed one, and the connection is not traced.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
+        internal void remotePartyJoined(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
         {
             int connectionState = 100;
             int connectionCause = 31;
@@ -813,7 +813,7 @@ namespace com.calranex.jtapi
                     iccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(),
                     iccnCallInfo.getCalledPartyDnInfo().getNumberType());
             }
-            I(call, address, partyName, connectionState, connectionCause, 0, reason, false, addressPI != 0, namePI != 0, calranexPartyInfoImpl,
+            connectionFor(call, address, partyName, connectionState, connectionCause, 0, reason, false, addressPI != 0, namePI != 0, calranexPartyInfoImpl,
                 null);
             if (address.I())
             {
@@ -839,7 +839,7 @@ namespace com.calranex.jtapi
         /// 4, and anything else gives 3. Returns null when V is not set.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal AddressImpl Z(int endpointType)
+        internal AddressImpl sharedAddress(int endpointType)
         {
             if (crr.V != null)
             {
@@ -863,7 +863,7 @@ namespace com.calranex.jtapi
         /// when the number is null or empty.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal AddressImpl I(string number, string partition, int endpointType, string name)
+        internal AddressImpl partyAddress(string number, string partition, int endpointType, string name)
         {
             AddressImpl addressImpl;
             if (name != null
@@ -876,7 +876,7 @@ namespace com.calranex.jtapi
             {
                 if (number == null || java.lang.String.instancehelper_length(number) == 0)
                 {
-                    return Z(endpointType);
+                    return sharedAddress(endpointType);
                 }
                 addressImpl = crq.Z(number, partition, endpointType);
             }

@@ -66,7 +66,7 @@ namespace com.calranex.jtapi
 			}
 			calls.addElement(call);
 			call.Z(this);
-			call.cqh.Z(true, this);
+			call.cqh.setConference(true, this);
 			javax.telephony.Connection[] connections = call.getConnections();
 			for (int c = 0; connections != null && c < connections.Length; c++)
 			{
@@ -119,7 +119,7 @@ namespace com.calranex.jtapi
 			while (iterator.hasMoreElements())
 			{
 				CallImpl call = (CallImpl)iterator.nextElement();
-				call.cqh.Z(false, null);
+				call.cqh.setConference(false, null);
 				call.Z((ConferenceManager)null);
 			}
 			calls.removeAllElements();

@@ -197,8 +197,8 @@ namespace com.calranex.jtapi
                 // The leg joins a call already made for the id (a transfer's final call): it leaves
                 // the old call and takes its state in the new one.
                 JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
-                oldCall.cqh.I(call, 1, 100, observer.getAddress(), null, callInfo.getReason(), info);
-                newCall.cqh.I(call, call.getState(), 100, observer.getAddress(), null, callInfo.getReason(), info);
+                oldCall.cqh.makeUpCallStateChange(call, 1, 100, observer.getAddress(), null, callInfo.getReason(), info);
+                newCall.cqh.makeUpCallStateChange(call, call.getState(), 100, observer.getAddress(), null, callInfo.getReason(), info);
             }
             else
             {
@@ -213,7 +213,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, completionID, result);
+                callImpl.cqh.playDTMFCompleted(call, completionID, result);
             }
         }
 
@@ -224,7 +224,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(observer.getAddress(), call);
+                callImpl.cqh.partyInfoChanged(observer.getAddress(), call);
             }
         }
 
@@ -235,7 +235,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+                callImpl.cqh.privacyChanged(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
             }
         }
 
@@ -246,7 +246,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.Z(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+                callImpl.cqh.callSelectChanged(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
             }
         }
 
@@ -268,7 +268,7 @@ namespace com.calranex.jtapi
                 {
                     provider.getTransferFactory().conferenceStateChanged(callImpl, call, observer.getAddress(), newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), otherParties == null ? 0 : otherParties.Length);
                 }
-                callImpl.cqh.I(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
+                callImpl.cqh.conferenceChanged(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
             }
         }
 
@@ -349,7 +349,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null && cause != 0)
             {
-                callImpl.cqh.C(call, observer.getAddress(), cause);
+                callImpl.cqh.recordingFailed(call, observer.getAddress(), cause);
             }
         }
 
@@ -360,7 +360,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.monitorUpdated(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -371,7 +371,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.monitorUpdated(call, (javax.telephony.Address)observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -424,7 +424,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, ccnConsultCall);
+                callImpl.cqh.featureCancelled(call, ccnConsultCall);
             }
         }
 
@@ -435,7 +435,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, status);
+                callImpl.cqh.orphanStatusChanged(call, status);
             }
         }
 
@@ -446,7 +446,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress());
+                callImpl.cqh.mediaStreamStarted(call, (javax.telephony.Address)observer.getAddress());
             }
         }
 
@@ -457,7 +457,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, (javax.telephony.Address)observer.getAddress(), result);
+                callImpl.cqh.mediaStreamEnded(call, (javax.telephony.Address)observer.getAddress(), result);
             }
         }
 
@@ -480,7 +480,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(ccnCall);
             if (callImpl != null)
             {
-                callImpl.cqh.I(ccnCall, (javax.telephony.Address)observer.getAddress(), monitorType, toneDirection);
+                callImpl.cqh.monitorUpdated(ccnCall, (javax.telephony.Address)observer.getAddress(), monitorType, toneDirection);
             }
         }
 

@@ -90,7 +90,7 @@ namespace com.calranex.jtapi
 					}
 					// The participant in this event is taken to be the transfer controller in the
 					// final call.
-					this.transferControllerAddress = this.finalCall.cqh.I(participant.number, participant.partition, (int) 1);
+					this.transferControllerAddress = this.finalCall.cqh.partyAddress(participant.number, participant.partition, (int) 1);
 					com.calranex.cti.client.ICCNCall tmpFinalCallControllerCalranexCall = this.finalCall.Z(this.transferControllerAddress);
 					if (tmpFinalCallControllerCalranexCall != null)
 						this.transferControllerTerminal = provider.Z(tmpFinalCallControllerCalranexCall.getDeviceName());
@@ -103,7 +103,7 @@ namespace com.calranex.jtapi
 						provider.jtapiImplDebugTrace("TransferManager: Controller Connnection in FinalCall is null, possible Error !!");
 					// Binds this manager to the final call so that later events on that call are
 					// routed here.
-					this.finalCall.cqh.I(true, this);
+					this.finalCall.cqh.setTransfer(true, this);
 					this.finalCall.I(this);
 					// Sums the expected party-added events over every address for which I() holds.
 					// Each of those address's lines is also added to ccscLineCounts with a count
@@ -144,13 +144,13 @@ namespace com.calranex.jtapi
 					AddressImpl participantAddress = null;
 					if (this.finalCall != null)
 					{
-                        participantAddress = this.finalCall.cqh.I(participant.number, participant.partition, 1);
+                        participantAddress = this.finalCall.cqh.partyAddress(participant.number, participant.partition, 1);
 					}
 					else
 					{
 						if (this.consultCall != null)
 						{
-                            participantAddress = this.consultCall.cqh.I(participant.number, participant.partition, 1);
+                            participantAddress = this.consultCall.cqh.partyAddress(participant.number, participant.partition, 1);
 						}
 					}
 
@@ -163,7 +163,7 @@ namespace com.calranex.jtapi
                     this.transferStarted = true;
                     if (this.finalCall != null)
                     {
-                        this.finalCall.cqh.I(true, this);
+                        this.finalCall.cqh.setTransfer(true, this);
                         this.finalCall.I(this);
                     }
                     this.numOfConfStChgEvForPtyAdd = 0;
@@ -297,13 +297,13 @@ namespace com.calranex.jtapi
 					this.numOfConfStChgEvForPtyAdd = 0;
 					if (this.finalCall != null)
 					{
-						this.finalCall.cqh.I(true, this);
+						this.finalCall.cqh.setTransfer(true, this);
 						this.finalCall.I(this);
 					}
 
 					if (this.consultCall != null)
 					{
-						this.consultCall.cqh.I(true, this);
+						this.consultCall.cqh.setTransfer(true, this);
 						this.consultCall.I(this);
 					}
 
@@ -318,7 +318,7 @@ namespace com.calranex.jtapi
 						// The controller is first matched by terminal name in the final call,
 						// ignoring case. Terminal connections whose dcy field equals 66 are
 						// skipped.
-						java.util.Enumeration terminalConnections = this.finalCall.cqh.C();
+						java.util.Enumeration terminalConnections = this.finalCall.cqh.terminalConnections();
 						while (true)
 						{
 							if ((terminalConnections != null) && terminalConnections.hasMoreElements())
@@ -348,11 +348,11 @@ namespace com.calranex.jtapi
 					{
 						if (this.finalCall != null)
 						{
-							this.transferControllerAddress = this.finalCall.cqh.I(controllerNumber, controllerPartition, 1);
+							this.transferControllerAddress = this.finalCall.cqh.partyAddress(controllerNumber, controllerPartition, 1);
 						}
 						else if (this.consultCall != null)
 						{
-							this.transferControllerAddress = this.consultCall.cqh.I(controllerNumber, controllerPartition, 1);
+							this.transferControllerAddress = this.consultCall.cqh.partyAddress(controllerNumber, controllerPartition, 1);
 						}
 					}
 					else
@@ -588,12 +588,12 @@ namespace com.calranex.jtapi
 
 					if (this.consultCall != null)
 					{
-						this.consultCall.cqh.I(true, this);
+						this.consultCall.cqh.setTransfer(true, this);
 						this.consultCall.I(this);
 					}
 					if (this.finalCall != null)
 					{
-						this.finalCall.cqh.I(true, this);
+						this.finalCall.cqh.setTransfer(true, this);
 						this.finalCall.I(this);
 					}
 
@@ -881,7 +881,7 @@ namespace com.calranex.jtapi
 				{
 					this.provider.jtapiImplDebugTrace("TransferManager:sendTransferEndEvent  Clearing the finalCall as no GCIDChangedEv is  received");
 				}
-				this.finalCall.cqh.I(12);
+				this.finalCall.cqh.clearCall(12);
 			}
 			else if (this.finalCall != null && this.finalCall.cqh.crt.size() != 0)
 			{
@@ -903,7 +903,7 @@ namespace com.calranex.jtapi
 					{
 						if ((connectionCalls[k] != null) && (connectionCalls[k].getState() != 1) && !connectionCalls[k].getGlobalCallID().@equals(this.finalCall.H))
 						{
-							this.finalCall.cqh.I(connectionCalls[k], 1, 100, (AddressImpl) connection.getAddress(), (string) null, 9, this.finalCall.cqh.I(connectionCalls[k]));
+							this.finalCall.cqh.makeUpCallStateChange(connectionCalls[k], 1, 100, (AddressImpl) connection.getAddress(), (string) null, 9, this.finalCall.cqh.callInfoOf(connectionCalls[k]));
 						}
 
 						k++;
@@ -987,13 +987,13 @@ namespace com.calranex.jtapi
 
 			if (this.consultCall != null)
 			{
-				this.consultCall.cqh.I(false, (TransferManager) null);
+				this.consultCall.cqh.setTransfer(false, (TransferManager) null);
 				this.consultCall.I((TransferManager) null);
 			}
 
 			if (this.finalCall != null)
 			{
-				this.finalCall.cqh.I(false, (TransferManager) null);
+				this.finalCall.cqh.setTransfer(false, (TransferManager) null);
 				this.finalCall.I((TransferManager) null);
 			}
 
