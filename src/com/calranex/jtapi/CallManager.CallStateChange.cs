@@ -27,7 +27,7 @@ namespace com.calranex.jtapi
 			// Terminal connections in crv are keyed by device name joined directly to the address
 			// name. For example, device "SEP01" with address "1000" gives the key "SEP011000".
 			TerminalConnectionImpl terminalConnection = (TerminalConnectionImpl) crv.get(call.getDeviceName() + address.getName());
-			// semaphoreState is computed once here and passed to every clearWaitingSemaphores call
+			// semaphoreState is computed once here and passed to every setConnectionState call
 			// below, so any waiters are released according to the state seen on entry.
 			int semaphoreState = partyPresentation(callInfo, address);
 			// The event cause is stored on crr before any handler runs, so events raised during
@@ -48,7 +48,7 @@ namespace com.calranex.jtapi
 					// is ignored, so the events for that connection are not raised twice.
 					if (connection.getState() == 50 && connection.C().getCallID().equals(call.getCallID()))
 						break;
-					clearWaitingSemaphores(call, address, semaphoreState, 49, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 49, cause, reasonCode, connection, callReason);
 					// With callReason 6 the original called party is resolved here, before the
 					// connection events are raised.
 					if (callReason == 6) {
@@ -58,7 +58,7 @@ namespace com.calranex.jtapi
 					}
 					contains(call, address, 81, cause, reasonCode, extraCause, connection, callReason);
 					if (terminalConnection != null) {
-						containsValue(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 103, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					if (callingAddress != null) {
@@ -76,20 +76,20 @@ namespace com.calranex.jtapi
 				case 3:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_ACCEPTED for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 50, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 50, cause, reasonCode, connection, callReason);
 					contains(call, address, 83, cause, reasonCode, extraCause, connection, callReason);
 					// The presentation rule below is repeated in most states. If the remote line
 					// is in use or the call may not be presented, the restricted terminal events
 					// are raised. Privacy, select status 2 or non-presentability then pick the
 					// more hidden variant.
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 65, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 65, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 97, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Destination type 3 takes its own path. When both csg and csh are set, the
@@ -102,24 +102,24 @@ namespace com.calranex.jtapi
 						addConnection(null, 1, call, 6, cause, reasonCode, extraCause, callReason);
 					break;
 				case 16:
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
-					containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+					setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 					ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					break;
 				case 8:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling CONNECTED for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Party details are refreshed only when the remote line is not in use. The
@@ -301,7 +301,7 @@ namespace com.calranex.jtapi
 						// raised, so both values passed on match.
 						if (1 == reasonCode) {
 							extraCause = cause;
-							clearWaitingSemaphores(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
+							setConnectionState(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
 							contains(call, address, 90, cause, reasonCode, extraCause, connection, callReason);
 						}
 						else if (200 == reasonCode || callReason == 5 || callReason == 13 || callReason == 3 || callReason == 7 || callReason == 6 || callReason == 21) {
@@ -400,7 +400,7 @@ namespace com.calranex.jtapi
 						if (canDrop != 0 && localConnection != null && localConnection.D())
 							addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);
 						if (terminalConnection != null) {
-							containsValue(address, call, 68, cause, reasonCode, connection, terminalConnection, callReason);
+							setTerminalConnectionState(address, call, 68, cause, reasonCode, connection, terminalConnection, callReason);
 							ctiDebugTrace(address, call, 102, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						}
 						// A local connection with no terminal connections left may be a hunt-pilot
@@ -414,7 +414,7 @@ namespace com.calranex.jtapi
 									addConnection((AddressImpl) huntConnection.getAddress(), 1, call, 1, cause, reasonCode, extraCause, callReason);
 							}
 						}
-						clearWaitingSemaphores(call, address, semaphoreState, 52, cause, reasonCode, connection, callReason);
+						setConnectionState(call, address, semaphoreState, 52, cause, reasonCode, connection, callReason);
 						contains(call, address, 89, cause, reasonCode, extraCause, connection, callReason);
 						// setRemovingOrEndingMetaCode() is called last, after all idle events have been raised
 						// for this address.
@@ -424,16 +424,16 @@ namespace com.calranex.jtapi
 				case 4:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_DIALTONE for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 84, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					break;
@@ -442,13 +442,13 @@ namespace com.calranex.jtapi
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_DIALING for " + address.toPrintString());
 					contains(call, address, 85, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					break;
@@ -470,16 +470,16 @@ namespace com.calranex.jtapi
 					}
 					if (calledAddress == null)
 						calledAddress = resolveCalledAddress(callInfo.getCalledParty(), call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Connections for the dialed party are added while csb is null, as for ringback
@@ -572,13 +572,13 @@ namespace com.calranex.jtapi
 						setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 					else
 						addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 99, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					deliverEvents();
@@ -586,16 +586,16 @@ namespace com.calranex.jtapi
 				case 6:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: Handling STATE_RINGBACK for " + address.toPrintString() + " Cause: " + JTAPIDecoder.getCallCtlCause(cause));
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// isCalledEnd is set when this address is itself the ringing called party. In
@@ -712,7 +712,7 @@ namespace com.calranex.jtapi
 					// reasonCode 16 or 0 skips the address-level disconnect events, but the
 					// call-level event below is still raised.
 					if (reasonCode != 16 && reasonCode != 0) {
-						clearWaitingSemaphores(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
+						setConnectionState(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
 						contains(call, address, 90, cause, reasonCode, extraCause, connection, callReason);
 					}
 					addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);
@@ -720,18 +720,18 @@ namespace com.calranex.jtapi
 				case 17:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: Handling STATE_PROGRESSING for " + address.toPrintString() + " Cause: " + JTAPIDecoder.getCallCtlCause(cause));
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					// Progressing checks only remote-in-use and privacy or select status; call
 					// presentability is not consulted here.
 					if (call.isRemoteInUse()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2)
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					if (csb == null) {
@@ -789,23 +789,23 @@ namespace com.calranex.jtapi
 					}
 					break;
 				case 15:
-					clearWaitingSemaphores(call, address, semaphoreState, 54, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 54, cause, reasonCode, connection, callReason);
 					contains(call, address, 91, cause, reasonCode, extraCause, connection, callReason);
-					containsValue(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
+					setTerminalConnectionState(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
 					ctiDebugTrace(address, call, 103, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					break;
 				case 18:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling CALLSTATE.WHISPER for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					// Bit 2 of the CTI call type picks the restricted terminal events for a
 					// whisper call.
 					if (2 == (call.getCtiCallType() & 2)) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);

@@ -426,7 +426,7 @@ namespace com.calranex.jtapi
 						}
 						// Events are raised in a fixed order: the connection event first, then the
 						// call-level event. The number-presentation flag selects 3 or 2.
-						clearWaitingSemaphores(ccnCall, address, (numberPI == 0) ? 3 : 2, 49, state, cause, connection, eventReason);
+						setConnectionState(ccnCall, address, (numberPI == 0) ? 3 : 2, 49, state, cause, connection, eventReason);
 						contains(ccnCall, address, 81, state, cause, stateCause, connection, eventReason);
 					}
 					break;
@@ -463,11 +463,11 @@ namespace com.calranex.jtapi
 					// the restricted variant.
 					if (conference == 0)
 					{
-						clearWaitingSemaphores(ccnCall, address, (numberPI == 0) ? 3 : 2, 51, state, cause, connection, eventReason);
+						setConnectionState(ccnCall, address, (numberPI == 0) ? 3 : 2, 51, state, cause, connection, eventReason);
 						contains(ccnCall, address, 84, state, cause, stateCause, connection, eventReason);
 						if (ccnCall.isRemoteInUse() || !callInfo.getCallPresentable())
 						{
-							TerminalConnectionImpl terminalConnection = containsValue(address, ccnCall, 66, state, cause, connection, null, eventReason);
+							TerminalConnectionImpl terminalConnection = setTerminalConnectionState(address, ccnCall, 66, state, cause, connection, null, eventReason);
 							if (ccnCall.isPrivacyOn() || ccnCall.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							{
 								ctiDebugTrace(address, ccnCall, 101, state, cause, stateCause, connection, terminalConnection, eventReason);
@@ -479,7 +479,7 @@ namespace com.calranex.jtapi
 						}
 						else
 						{
-							TerminalConnectionImpl terminalConnection = containsValue(address, ccnCall, 67, state, cause, connection, null, eventReason);
+							TerminalConnectionImpl terminalConnection = setTerminalConnectionState(address, ccnCall, 67, state, cause, connection, null, eventReason);
 							ctiDebugTrace(address, ccnCall, 98, state, cause, stateCause, connection, terminalConnection, eventReason);
 						}
 					}

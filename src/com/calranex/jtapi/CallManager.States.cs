@@ -75,7 +75,7 @@ namespace com.calranex.jtapi
 		/// address has none and the phone of the CTI call is the provider's; queues its events.
 		/// A dropped terminal connection leaves its terminal and connection. Returns it, or null.
 		/// </summary>
-		private TerminalConnectionImpl containsValue(AddressImpl address, ICCNCall call, int state, int cause, int metaCode, ConnectionImpl connection, TerminalConnectionImpl terminalConnection, int reason)
+		private TerminalConnectionImpl setTerminalConnectionState(AddressImpl address, ICCNCall call, int state, int cause, int metaCode, ConnectionImpl connection, TerminalConnectionImpl terminalConnection, int reason)
 		{
 			if (connection == null)
 			{
@@ -136,7 +136,7 @@ namespace com.calranex.jtapi
 		/// disconnected or failed connection leaves its call, its address and the engine's tables, and
 		/// wakes its waiter.
 		/// </summary>
-		private void clearWaitingSemaphores(ICCNCall call, AddressImpl address, int presentation, int state, int cause, int metaCode, ConnectionImpl connection, int reason)
+		private void setConnectionState(ICCNCall call, AddressImpl address, int presentation, int state, int cause, int metaCode, ConnectionImpl connection, int reason)
 		{
 			if (connection == null)
 			{
@@ -203,7 +203,7 @@ namespace com.calranex.jtapi
 				ConnectionImpl connection = (ConnectionImpl)connections.nextElement();
 				if ((address == null || java.lang.Object.instancehelper_equals(connection.getAddress(), address)) && connection.getState() != 52 && connection.getState() != 53)
 				{
-					clearWaitingSemaphores(call, (AddressImpl)connection.getAddress(), 2, states[1], cause, metaCode, connection, reason);
+					setConnectionState(call, (AddressImpl)connection.getAddress(), 2, states[1], cause, metaCode, connection, reason);
 					contains(call, (AddressImpl)connection.getAddress(), states[2], cause, metaCode, callControlCause, connection, reason);
 				}
 			}

@@ -53,7 +53,7 @@ namespace com.calranex.jtapi
                     }
                     else
                     {
-                        containsValue(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
                         ctiDebugTrace(address, call, 99, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                     }
                 }
@@ -95,12 +95,12 @@ namespace com.calranex.jtapi
                 {
                     if (call.getCallSelectStatus() == 2 || call.isPrivacyOn() || callPresentable == 0)
                     {
-                        containsValue(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, reason);
                         ctiDebugTrace(address, call, 101, 100, 0, callId, connectionImpl, terminalConnectionImpl, reason);
                     }
                     else if (call.getCallSelectStatus() == 0)
                     {
-                        containsValue(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
                         ctiDebugTrace(address, call, 99, 100, 0, callId, connectionImpl, terminalConnectionImpl, reason);
                     }
                 }
@@ -421,7 +421,7 @@ namespace com.calranex.jtapi
                 {
                     // The 66 update goes out before the state is chosen. Status 2, privacy or a
                     // hidden call then maps to 101, and the rest map to 100.
-                    containsValue(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, 12);
+                    setTerminalConnectionState(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, 12);
                     if (call.getCallSelectStatus() == 2 || call.isPrivacyOn() || callPresentable == 0)
                     {
                         ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl,
@@ -744,7 +744,7 @@ namespace com.calranex.jtapi
         /// state instead of a fixed one, and the connection is not traced.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void remotePartyJoined(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
+        internal void addRemoteAddress(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
         {
             int connectionState = 100;
             int connectionCause = 31;
