@@ -40,7 +40,7 @@ namespace com.calranex.jtapi
 		internal void newCall(ICCNCall ccnCall, ICCNCallInfo callInfo, int state, byte[] userData, int destinationCallManagerID, int destinationType, int reason)
 		{
 			CallImpl call = getCall(ccnCall);
-			call.cqh.append(ccnCall, address, new JTAPICallInfo(callInfo, provider), state, userData, destinationType, 128, null, false, reason, null, null, null);
+			call.cqh.initializeCallState(ccnCall, address, new JTAPICallInfo(callInfo, provider), state, userData, destinationType, 128, null, false, reason, null, null, null);
 			call.cqh.deliverEvents();
 		}
 
@@ -73,7 +73,7 @@ namespace com.calranex.jtapi
 			CallImpl call = getCall(ccnCall);
 			JTAPICCNParticipantInfo[] participants = parties == null || parties.Length == 0 ? null : I(parties);
 			JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
-			call.cqh.append(ccnCall, address, info, state, userData, destinationType, 135, participants, participants != null, callInfo.getReason(), bridgeId, bridgeName, bridgePartition);
+			call.cqh.initializeCallState(ccnCall, address, info, state, userData, destinationType, 135, participants, participants != null, callInfo.getReason(), bridgeId, bridgeName, bridgePartition);
 			call.cqh.callStateChanged(ccnCall, state, cause, address, CallManager.eventCause(cause), CallManager.callControlCause(cause), null, -1, info, 0);
 		}
 	}

@@ -13,7 +13,7 @@ namespace com.calranex.jtapi
 		/// connections.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void append(com.calranex.cti.client.ICCNCall ccnCall, AddressImpl address, JTAPICallInfo callInfo, int initialState, byte[] bytes, int endpointType, int cause, JTAPICCNParticipantInfo[] participants, bool isConference, int eventReason, string bridgeId, string bridgeName, string bridgeDeviceName)
+		internal void initializeCallState(com.calranex.cti.client.ICCNCall ccnCall, AddressImpl address, JTAPICallInfo callInfo, int initialState, byte[] bytes, int endpointType, int cause, JTAPICCNParticipantInfo[] participants, bool isConference, int eventReason, string bridgeId, string bridgeName, string bridgeDeviceName)
 		{
 			int conference = (isConference ? 1 : 0);
 			updateCurrentParties(ccnCall, callInfo, address);

@@ -12,23 +12,23 @@ namespace com.calranex.jtapi
 		/// Parties added by a conference: every participant whose line is not observed gets its
 		/// connection in the call, in the participant's state, with the conference's cause.
 		/// </summary>
-		internal void callReason(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
+		internal void addConferenceParties(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
 		{
 			addParticipants(call, participant, participants, reason);
 			deliverQueuedEvents();
 		}
 
 		/// <summary>Parties added by a barge, a park or a join: as for a conference.</summary>
-		internal void callState(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
+		internal void addJoinedParties(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason)
 		{
-			callReason(call, address, participant, participants, controller, reason);
+			addConferenceParties(call, address, participant, participants, controller, reason);
 		}
 
 		/// <summary>
 		/// Parties added by a transfer: as for a conference; the transfer controller, when it is
 		/// outside the provider, leaves the call.
 		/// </summary>
-		internal void callRecordingType(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, AddressImpl transferController)
+		internal void addTransferParties(ICCNCall call, AddressImpl address, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, AddressImpl transferController)
 		{
 			addParticipants(call, participant, participants, 2);
 			if (transferController != null && !transferController.I() && unobservedConnection(transferController) != null)

@@ -153,7 +153,7 @@ namespace com.calranex.jtapi
                 if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callReason(call, address, participant, participants, controller, reason);
+                    addConferenceParties(call, address, participant, participants, controller, reason);
                 }
             }
             else if (reason == 2 && changeType == 1)
@@ -164,7 +164,7 @@ namespace com.calranex.jtapi
                 if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callRecordingType(call, address, participant, participants, crz == null ? null
+                    addTransferParties(call, address, participant, participants, crz == null ? null
                             : crz.getTransferControllerAddress());
                     if (crz != null)
                     {
@@ -190,7 +190,7 @@ namespace com.calranex.jtapi
                 // again.
                 crr.setConference(true);
                 D = eventSequence;
-                callState(call, address, participant, participants, controller, reason);
+                addJoinedParties(call, address, participant, participants, controller, reason);
             }
             else if (!(reason == 2 && changeType == 2) && reason != 20)
             {
@@ -365,7 +365,7 @@ namespace com.calranex.jtapi
                 else if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callReason(call, address, participant, participants, controller, reason);
+                    addConferenceParties(call, address, participant, participants, controller, reason);
                 }
             }
         }
