@@ -13,10 +13,10 @@ namespace com.calranex.jtapi
         /// Handles a privacy change on a call. It queues a privacy-changed event and then pushes
         /// terminal connection state based on privacy, presentability, call state and whether the
         /// call is in use remotely. If no terminal connection is registered for this device and
-        /// address, nothing is queued, but getAgentConnections still runs.
+        /// address, nothing is queued, but deliverQueuedEvents still runs.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
+        internal void privacyChanged(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
         {
             // Terminal connections are keyed by the device name followed directly by the address
             // name, with no separator. Every lookup in this class builds the key the same way, so
@@ -41,7 +41,7 @@ namespace com.calranex.jtapi
                 // is.
                 if (call.isPrivacyOn() || callPresentable == 0)
                 {
-                    ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                    ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                 }
                 else if (call.getState() == 10)
                 {
@@ -49,21 +49,21 @@ namespace com.calranex.jtapi
                     // Otherwise the 67 update is sent first and then the 99 state, in that order.
                     if (call.isRemoteInUse())
                     {
-                        ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                        ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                     }
                     else
                     {
-                        containsValue(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
-                        ctiDebugTrace(address, call, 99, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        ctiDebugTrace(address, call, 99, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                     }
                 }
                 else
                 {
-                    ctiDebugTrace(address, call, 100, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl, reason);
+                    ctiDebugTrace(address, call, 100, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl, reason);
                 }
             }
             // Runs on every path, including when no terminal connection was found.
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -72,14 +72,14 @@ namespace com.calranex.jtapi
         /// calls.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
+        internal void callSelectChanged(AddressImpl address, ICCNCall call, string callingParty, string calledParty, string originalCalledParty, string lastRedirectingParty, int reason, bool callingPartyPresentable, bool calledPartyPresentable, bool originalCalledPartyPresentable, bool lastRedirectingPartyPresentable, string callingPartyName, string calledPartyName, int callingPartyPI, int calledPartyPI, string originalCalledPartyName, string lastRedirectingPartyName, string modifiedCallingParty)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
             ConnectionImpl connectionImpl = (ConnectionImpl)crt.get(address);
             // The call id is worked out before the null check, so it runs even when no event is
             // queued.
-            int callId = getCallID(100, reason);
+            int callId = callControlCauseForReason(100, reason);
             if (terminalConnectionImpl != null)
             {
                 terminalConnectionImpl.Z(call);
@@ -95,12 +95,12 @@ namespace com.calranex.jtapi
                 {
                     if (call.getCallSelectStatus() == 2 || call.isPrivacyOn() || callPresentable == 0)
                     {
-                        containsValue(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, reason);
                         ctiDebugTrace(address, call, 101, 100, 0, callId, connectionImpl, terminalConnectionImpl, reason);
                     }
                     else if (call.getCallSelectStatus() == 0)
                     {
-                        containsValue(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
+                        setTerminalConnectionState(address, call, 67, 100, 0, connectionImpl, terminalConnectionImpl, reason);
                         ctiDebugTrace(address, call, 99, 100, 0, callId, connectionImpl, terminalConnectionImpl, reason);
                     }
                 }
@@ -116,7 +116,7 @@ namespace com.calranex.jtapi
                     }
                 }
             }
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -124,7 +124,7 @@ namespace com.calranex.jtapi
         /// handled, so a repeated sequence number is dropped in most branches.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, AddressImpl address, int eventSequence, CCNGlobalCallID globalCallId, int changeType, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason, JTAPICCNParticipantInfo primaryParticipant, string conferenceId, string bridgeId, string bridgeDeviceName, bool conferenceFlag, string bridgeCallId)
+        internal void conferenceChanged(ICCNCall call, AddressImpl address, int eventSequence, CCNGlobalCallID globalCallId, int changeType, JTAPICCNParticipantInfo participant, JTAPICCNParticipantInfo[] participants, JTAPICCNParticipantInfo controller, int reason, JTAPICCNParticipantInfo primaryParticipant, string conferenceId, string bridgeId, string bridgeDeviceName, bool conferenceFlag, string bridgeCallId)
         {
             int conferenceFlagValue = conferenceFlag ? 1 : 0;
             // The bridge ids are stored before any branch, so they are updated even when the event
@@ -153,7 +153,7 @@ namespace com.calranex.jtapi
                 if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callReason(call, address, participant, participants, controller, reason);
+                    addConferenceParties(call, address, participant, participants, controller, reason);
                 }
             }
             else if (reason == 2 && changeType == 1)
@@ -164,7 +164,7 @@ namespace com.calranex.jtapi
                 if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callRecordingType(call, address, participant, participants, crz == null ? null
+                    addTransferParties(call, address, participant, participants, crz == null ? null
                             : crz.getTransferControllerAddress());
                     if (crz != null)
                     {
@@ -181,16 +181,16 @@ namespace com.calranex.jtapi
                     }
                 }
             }
-            else if ((reason == 15 || reason == 16 || reason == 10 || 27 == reason || 24 == reason && getCallSecurityStatus(participant.name) != null)
+            else if ((reason == 15 || reason == 16 || reason == 10 || 27 == reason || 24 == reason && displayNameCode(participant.name) != null)
                      && changeType == 1)
             {
-                // Because && binds tighter than ||, the getCallSecurityStatus check applies only
+                // Because && binds tighter than ||, the displayNameCode check applies only
                 // to reason 24. Reasons 15, 16, 10 and 27 enter whenever changeType is 1. This
                 // branch sets D without checking it first, so repeated sequences are handled
                 // again.
                 crr.setConference(true);
                 D = eventSequence;
-                callState(call, address, participant, participants, controller, reason);
+                addJoinedParties(call, address, participant, participants, controller, reason);
             }
             else if (!(reason == 2 && changeType == 2) && reason != 20)
             {
@@ -203,9 +203,9 @@ namespace com.calranex.jtapi
                     {
                         D = eventSequence;
                         // The cause defaults to 100. It is 207 for reason 9 when
-                        // getAvailableTerminal is true, and 209 for reason 10.
+                        // isMerging is true, and 209 for reason 10.
                         int connectionCause = 100;
-                        if (reason == 9 && getAvailableTerminal())
+                        if (reason == 9 && isMerging())
                         {
                             connectionCause = 207;
                         }
@@ -224,12 +224,12 @@ namespace com.calranex.jtapi
                             if (participant.huntMemberDn == null
                                 || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0)
                             {
-                                addressImpl = I(participant.number, participant.partition, participant.endpointType,
+                                addressImpl = partyAddress(participant.number, participant.partition, participant.endpointType,
                                     participant.name);
                             }
                             else
                             {
-                                addressImpl = I(participant.number, participant.partition);
+                                addressImpl = huntListAddress(participant.number, participant.partition);
                             }
                             ConnectionImpl connectionImpl = null;
                             // If the address passes I(), the connection comes from crt. Otherwise
@@ -342,18 +342,18 @@ namespace com.calranex.jtapi
                         if (participant.huntMemberDn == null
                             || java.lang.String.instancehelper_length(participant.huntMemberDn) == 0)
                         {
-                            participantAddress = I(participant.number, participant.partition, participant.endpointType,
+                            participantAddress = partyAddress(participant.number, participant.partition, participant.endpointType,
                                 participant.name);
                         }
                         else
                         {
-                            participantAddress = I(participant.number, participant.partition);
+                            participantAddress = huntListAddress(participant.number, participant.partition);
                         }
                         if (participantAddress != null && !participantAddress.I())
                         {
                             // A connection is created only for addresses failing I(), using the
                             // state reported in the participant.
-                            ConnectionImpl participantConnection = addElement(participantAddress);
+                            ConnectionImpl participantConnection = unobservedConnection(participantAddress);
                             if (participantConnection != null)
                             {
                                 addConnection(participantAddress, 1, call, participant.state, 100, 0,
@@ -365,7 +365,7 @@ namespace com.calranex.jtapi
                 else if (D != eventSequence)
                 {
                     D = eventSequence;
-                    callReason(call, address, participant, participants, controller, reason);
+                    addConferenceParties(call, address, participant, participants, controller, reason);
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace com.calranex.jtapi
         /// and dropped.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, int reason, int errorCode)
+        internal void playDTMFCompleted(ICCNCall call, int reason, int errorCode)
         {
             if (crq.jtapiImplDebugTraceEnabled())
             {
@@ -408,7 +408,7 @@ namespace com.calranex.jtapi
         /// Nothing is sent when the call is not in use remotely.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(AddressImpl address, ICCNCall call)
+        internal void partyInfoChanged(AddressImpl address, ICCNCall call)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -421,15 +421,15 @@ namespace com.calranex.jtapi
                 {
                     // The 66 update goes out before the state is chosen. Status 2, privacy or a
                     // hidden call then maps to 101, and the rest map to 100.
-                    containsValue(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, 12);
+                    setTerminalConnectionState(address, call, 66, 100, 0, connectionImpl, terminalConnectionImpl, 12);
                     if (call.getCallSelectStatus() == 2 || call.isPrivacyOn() || callPresentable == 0)
                     {
-                        ctiDebugTrace(address, call, 101, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl,
+                        ctiDebugTrace(address, call, 101, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl,
                             12);
                     }
                     else
                     {
-                        ctiDebugTrace(address, call, 100, 100, 0, decodeCallInfo(0), connectionImpl, terminalConnectionImpl,
+                        ctiDebugTrace(address, call, 100, 100, 0, callControlCause(0), connectionImpl, terminalConnectionImpl,
                             12);
                     }
                 }
@@ -441,7 +441,7 @@ namespace com.calranex.jtapi
         /// call id instead of failing.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, ICCNCall featureCall)
+        internal void featureCancelled(ICCNCall call, ICCNCall featureCall)
         {
             EventVector eventvector = crw;
             CalranexCallFeatureCancelledEvImpl.ctq();
@@ -449,10 +449,10 @@ namespace com.calranex.jtapi
                 new CalranexCallFeatureCancelledEvImpl(crr, 100, 12, (featureCall != null)
                         ? cse.C(featureCall.getGlobalCallID())
                         : null));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
-        internal void I(ICCNCall call, int value)
+        internal void orphanStatusChanged(ICCNCall call, int value)
         {
         }
         
@@ -461,25 +461,25 @@ namespace com.calranex.jtapi
         /// the lookup result is not checked.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address)
+        internal void mediaStreamStarted(ICCNCall call, javax.telephony.Address address)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
             CalranexMediaStreamStartedEvImpl calranexMediaStreamStartedEvImpl =
                 new CalranexMediaStreamStartedEvImpl(terminalConnectionImpl, 100, 100, 44);
             crw.addElement(calranexMediaStreamStartedEvImpl);
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address, int reason)
+        internal void mediaStreamEnded(ICCNCall call, javax.telephony.Address address, int reason)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
             CalranexMediaStreamEndedEvImpl calranexMediaStreamEndedEvImpl =
                 new CalranexMediaStreamEndedEvImpl(terminalConnectionImpl, reason, 100, 100, 44);
             crw.addElement(calranexMediaStreamEndedEvImpl);
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -487,7 +487,7 @@ namespace com.calranex.jtapi
         /// connection.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, javax.telephony.Address address, int monitorType, int monitorMode)
+        internal void monitorUpdated(ICCNCall call, javax.telephony.Address address, int monitorType, int monitorMode)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -507,7 +507,7 @@ namespace com.calranex.jtapi
             // The monitor-updated event is queued even when no terminal connection was found.
             crw.addElement(
                 new CalranexTermConnMonitorUpdatedEvImpl(terminalConnectionImpl, 100, 100, 12, monitorType, monitorMode));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -515,31 +515,31 @@ namespace com.calranex.jtapi
         /// same trailing arguments 100, 0 and 50.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, string announcementId)
+        internal void announcementStarted(ICCNCall call, string announcementId)
         {
             EventVector eventvector = crw;
             CalranexAnnouncementStartedEvImpl.ctn();
             eventvector.addElement(new CalranexAnnouncementStartedEvImpl(crr, announcementId, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, bool completed, int reason)
+        internal void announcementEnded(ICCNCall call, bool completed, int reason)
         {
             int completedValue = completed ? 1 : 0;
             EventVector eventvector = crw;
             CalranexAnnouncementEndedEvImpl.ctk();
             eventvector.addElement(new CalranexAnnouncementEndedEvImpl(crr, completedValue != 0, reason, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, int errorCode)
+        internal void announcementError(ICCNCall call, int errorCode)
         {
             EventVector eventvector = crw;
             CalranexAnnouncementErrorEvImpl.ctm();
             eventvector.addElement(new CalranexAnnouncementErrorEvImpl(crr, errorCode, 100, 0, 50));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -547,7 +547,7 @@ namespace com.calranex.jtapi
         /// is passed as both cause arguments.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void C(ICCNCall call, AddressImpl address, int cause)
+        internal void recordingFailed(ICCNCall call, AddressImpl address, int cause)
         {
             TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                         (new StringBuffer()).append(call.getDeviceName()).append(address.getName()).toString());
@@ -556,7 +556,7 @@ namespace com.calranex.jtapi
                 terminalConnectionImpl.setCalranexRecorderInfo(null);
             }
             crw.addElement(new CalranexTermConnRecordingFailedEvImpl(terminalConnectionImpl, cause, cause, 12));
-            getAgentConnections();
+            deliverQueuedEvents();
         }
         
         /// <summary>
@@ -565,7 +565,7 @@ namespace com.calranex.jtapi
         /// calling side. With no match, the name is empty and both presentation flags are 1.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
+        internal void barged(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
         {
             int connectionState = 100;
             int connectionCause = 31;
@@ -639,7 +639,7 @@ namespace com.calranex.jtapi
             }
             // The connection is created for every address, but the call state below is pushed only
             // for addresses passing I().
-            ConnectionImpl connectionImpl = I(call, address, partyName, connectionState, connectionCause, 0, reason, false,
+            ConnectionImpl connectionImpl = connectionFor(call, address, partyName, connectionState, connectionCause, 0, reason, false,
                 addressPI != 0, namePI != 0, calranexPartyInfoImpl, null);
             crq.jtapiImplDebugTrace(
                 ((new StringBuffer()).append('{').append(crr).append(" DeviceName=")
@@ -661,7 +661,7 @@ namespace com.calranex.jtapi
                         .append(" cause=").append(cause).append(" ]").toString()));
                 }
                 // Forces call state 8 for the barged address.
-                CLEAR_SEMAPHORE(call, 8, 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
+                callStateChanged(call, 8, 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
                 TerminalConnectionImpl terminalConnectionImpl = (TerminalConnectionImpl)crv.get(
                                                                                             (new StringBuffer()).append(call.getDeviceName()).append(
                                                                                                                                         address.getName())
@@ -682,10 +682,10 @@ namespace com.calranex.jtapi
         
         /// <summary>
         /// Moves every connection whose address passes I() to idle with the given cause, then calls
-        /// TYPE() once after the loop.
+        /// deliverEvents() once after the loop.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Z(ICCNCall call, int reason, int cause)
+        internal void clearObservedConnections(ICCNCall call, int reason, int cause)
         {
             javax.telephony.Connection[] connections = crr.getConnections();
             JTAPICallInfo jTAPICallInfo = null;
@@ -702,7 +702,7 @@ namespace com.calranex.jtapi
                         // matching connections.
                         if (jTAPICallInfo == null)
                         {
-                            jTAPICallInfo = I(call);
+                            jTAPICallInfo = callInfoOf(call);
                         }
                         if (crq.ctiDebugTraceEnabled())
                         {
@@ -731,12 +731,12 @@ namespace com.calranex.jtapi
                         {
                             addConnection(null, 1, call, 1, 100, 31, cause, reason);
                         }
-                        CLEAR_SEMAPHORE(call, 1, 500, addressImpl, 100, cause, null, reason, jTAPICallInfo, crr.Q);
+                        callStateChanged(call, 1, 500, addressImpl, 100, cause, null, reason, jTAPICallInfo, crr.Q);
                     }
                     index++;
                 }
             }
-            TYPE();
+            deliverEvents();
         }
         
         /// <summary>
@@ -744,7 +744,7 @@ namespace com.calranex.jtapi
         /// state instead of a fixed one, and the connection is not traced.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void I(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
+        internal void addRemoteAddress(ICCNCall call, AddressImpl address, int reason, JTAPICallInfo callInfo, int cause)
         {
             int connectionState = 100;
             int connectionCause = 31;
@@ -813,7 +813,7 @@ namespace com.calranex.jtapi
                     iccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(),
                     iccnCallInfo.getCalledPartyDnInfo().getNumberType());
             }
-            I(call, address, partyName, connectionState, connectionCause, 0, reason, false, addressPI != 0, namePI != 0, calranexPartyInfoImpl,
+            connectionFor(call, address, partyName, connectionState, connectionCause, 0, reason, false, addressPI != 0, namePI != 0, calranexPartyInfoImpl,
                 null);
             if (address.I())
             {
@@ -830,7 +830,7 @@ namespace com.calranex.jtapi
                         .append(" cause=").append("CALLSTATECAUSE.NOERROR")
                                                                .append(" ]").toString()));
                 }
-                CLEAR_SEMAPHORE(call, call.getState(), 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
+                callStateChanged(call, call.getState(), 0, address, connectionState, cause, null, reason, callInfo, crr.Q);
             }
         }
         
@@ -839,7 +839,7 @@ namespace com.calranex.jtapi
         /// 4, and anything else gives 3. Returns null when V is not set.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal AddressImpl Z(int endpointType)
+        internal AddressImpl sharedAddress(int endpointType)
         {
             if (crr.V != null)
             {
@@ -863,7 +863,7 @@ namespace com.calranex.jtapi
         /// when the number is null or empty.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal AddressImpl I(string number, string partition, int endpointType, string name)
+        internal AddressImpl partyAddress(string number, string partition, int endpointType, string name)
         {
             AddressImpl addressImpl;
             if (name != null
@@ -876,7 +876,7 @@ namespace com.calranex.jtapi
             {
                 if (number == null || java.lang.String.instancehelper_length(number) == 0)
                 {
-                    return Z(endpointType);
+                    return sharedAddress(endpointType);
                 }
                 addressImpl = crq.Z(number, partition, endpointType);
             }

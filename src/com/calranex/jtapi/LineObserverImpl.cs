@@ -139,7 +139,7 @@ namespace com.calranex.jtapi
                 {
                     provider.ctiDebugTrace(new java.lang.StringBuffer().append("{Address:").append(observer.getAddress()).append('|').append(callImpl.toString(call)).append("} CallStateChanged [ state=").append(CTITrace.callState(state)).append(" cause=").append(CTITrace.callStateCause(cause)).append(" ]").toString());
                 }
-                callImpl.cqh.CLEAR_SEMAPHORE(call, state, cause, observer.getAddress(), CallManager.deliverEvents(cause), CallManager.decodeCallInfo(cause), fwdDestination, -1, new JTAPICallInfo(callInfo, provider), overallCallSecurityStatus);
+                callImpl.cqh.callStateChanged(call, state, cause, observer.getAddress(), CallManager.eventCause(cause), CallManager.callControlCause(cause), fwdDestination, -1, new JTAPICallInfo(callInfo, provider), overallCallSecurityStatus);
             }
         }
 
@@ -170,7 +170,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = provider.Z().C(globalCallID);
             if (callImpl != null)
             {
-                callImpl.cqh.TYPE();
+                callImpl.cqh.deliverEvents();
             }
         }
 
@@ -197,8 +197,8 @@ namespace com.calranex.jtapi
                 // The leg joins a call already made for the id (a transfer's final call): it leaves
                 // the old call and takes its state in the new one.
                 JTAPICallInfo info = new JTAPICallInfo(callInfo, provider);
-                oldCall.cqh.I(call, CALLSTATE.IDLE, javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
-                newCall.cqh.I(call, call.getState(), javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
+                oldCall.cqh.makeUpCallStateChange(call, CALLSTATE.IDLE, javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
+                newCall.cqh.makeUpCallStateChange(call, call.getState(), javax.telephony.events.Ev.__Fields.CAUSE_NORMAL, observer.getAddress(), null, callInfo.getReason(), info);
             }
             else
             {
@@ -213,7 +213,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, completionID, result);
+                callImpl.cqh.playDTMFCompleted(call, completionID, result);
             }
         }
 
@@ -224,7 +224,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(observer.getAddress(), call);
+                callImpl.cqh.partyInfoChanged(observer.getAddress(), call);
             }
         }
 
@@ -235,7 +235,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+                callImpl.cqh.privacyChanged(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
             }
         }
 
@@ -246,7 +246,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.Z(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
+                callImpl.cqh.callSelectChanged(observer.getAddress(), call, callingParty, calledParty, unModifiedCallingParty, unModifiedCalledParty, reason, callingPi, calledPi, callingNamePi, calledNamePi, callingPartyName, calledPartyName, unicodeCallingPartyLocale, unicodeCalledPartyLocale, unicodeCallingPartyName, unicodeCalledPartyName, globalizedCallingParty);
             }
         }
 
@@ -268,7 +268,7 @@ namespace com.calranex.jtapi
                 {
                     provider.getTransferFactory().conferenceStateChanged(callImpl, call, observer.getAddress(), newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), otherParties == null ? 0 : otherParties.Length);
                 }
-                callImpl.cqh.I(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
+                callImpl.cqh.conferenceChanged(call, observer.getAddress(), conferenceStateChangedID, newCallID, modifyStatus, AddressCallObserver.I(changedParty), AddressCallObserver.I(otherParties), AddressCallObserver.I(controller), reason, AddressCallObserver.I(requestorParticipantInfo), requestorDeviceName, localConferenceBridgeId, localConferenceBridgeName, bAdvanceAdhocConference, localConferenceBridgePartition);
             }
         }
 
@@ -349,7 +349,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null && cause != 0)
             {
-                callImpl.cqh.C(call, observer.getAddress(), cause);
+                callImpl.cqh.recordingFailed(call, observer.getAddress(), cause);
             }
         }
 
@@ -360,7 +360,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.monitorUpdated(call, observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -371,7 +371,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, observer.getAddress(), monitorMode, toneDirection);
+                callImpl.cqh.monitorUpdated(call, observer.getAddress(), monitorMode, toneDirection);
             }
         }
 
@@ -424,7 +424,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, ccnConsultCall);
+                callImpl.cqh.featureCancelled(call, ccnConsultCall);
             }
         }
 
@@ -435,7 +435,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, status);
+                callImpl.cqh.orphanStatusChanged(call, status);
             }
         }
 
@@ -446,7 +446,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, observer.getAddress());
+                callImpl.cqh.mediaStreamStarted(call, observer.getAddress());
             }
         }
 
@@ -457,7 +457,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(call);
             if (callImpl != null)
             {
-                callImpl.cqh.I(call, observer.getAddress(), result);
+                callImpl.cqh.mediaStreamEnded(call, observer.getAddress(), result);
             }
         }
 
@@ -480,7 +480,7 @@ namespace com.calranex.jtapi
             CallImpl callImpl = getCall(ccnCall);
             if (callImpl != null)
             {
-                callImpl.cqh.I(ccnCall, observer.getAddress(), monitorType, toneDirection);
+                callImpl.cqh.monitorUpdated(ccnCall, observer.getAddress(), monitorType, toneDirection);
             }
         }
 

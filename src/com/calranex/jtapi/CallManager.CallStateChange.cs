@@ -16,7 +16,7 @@ namespace com.calranex.jtapi
 		/// connection, terminal connection and semaphore state.
 		/// </summary>
 		[Modifiers(Modifiers.Private | Modifiers.Final), MethodImpl(MethodImplOptions.NoInlining)]
-		private void INITIAL_CAUSE(ICCNCall call, int callState, int reasonCode, AddressImpl address, int cause, int extraCause, string fwdDestination, int callReason, JTAPICallInfo callInfo, int eventCause)
+		private void processCallStateChange(ICCNCall call, int callState, int reasonCode, AddressImpl address, int cause, int extraCause, string fwdDestination, int callReason, JTAPICallInfo callInfo, int eventCause)
 		{
 			AddressImpl calledAddress = (AddressImpl) crr.getCalledAddress();
 			AddressImpl callingAddress = (AddressImpl) crr.getCallingAddress();
@@ -27,38 +27,38 @@ namespace com.calranex.jtapi
 			// Terminal connections in crv are keyed by device name joined directly to the address
 			// name. For example, device "SEP01" with address "1000" gives the key "SEP011000".
 			TerminalConnectionImpl terminalConnection = (TerminalConnectionImpl) crv.get(call.getDeviceName() + address.getName());
-			// semaphoreState is computed once here and passed to every clearWaitingSemaphores call
+			// semaphoreState is computed once here and passed to every setConnectionState call
 			// below, so any waiters are released according to the state seen on entry.
-			int semaphoreState = CTQF(callInfo, address);
+			int semaphoreState = partyPresentation(callInfo, address);
 			// The event cause is stored on crr before any handler runs, so events raised during
 			// this dispatch can read it.
 			crr.Q = eventCause;
-			getCallCtlCauseFromReason(address, connection, terminalConnection, call);
+			bindCCNCall(address, connection, terminalConnection, call);
 			// isCalledSide picks which side's hunt-member fields and presentation flags are used
 			// in the connected and proceeding branches.
-			bool isCalledSide = I(address, call, callInfo);
+			bool isCalledSide = isCallingParty(address, call, callInfo);
 			switch (callState)
 			{
 				case 2:
 					if (crr.getLastRedirectedAddress() == null)
-						firstElement(callInfo);
+						updateLastRedirectedAddress(callInfo);
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_OFFERING for " + address.toPrintString());
 					// A repeated offering for a connection already in state 50 on the same call ID
 					// is ignored, so the events for that connection are not raised twice.
 					if (connection.getState() == 50 && connection.C().getCallID().equals(call.getCallID()))
 						break;
-					clearWaitingSemaphores(call, address, semaphoreState, 49, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 49, cause, reasonCode, connection, callReason);
 					// With callReason 6 the original called party is resolved here, before the
 					// connection events are raised.
 					if (callReason == 6) {
 						string originalParty = callInfo.getOriginalParty();
 						string originalPartition = callInfo.getCalledPartyPartition();
-						I(originalParty, originalPartition, 0);
+						partyAddress(originalParty, originalPartition, 0);
 					}
 					contains(call, address, 81, cause, reasonCode, extraCause, connection, callReason);
 					if (terminalConnection != null) {
-						containsValue(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 103, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					if (callingAddress != null) {
@@ -76,20 +76,20 @@ namespace com.calranex.jtapi
 				case 3:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_ACCEPTED for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 50, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 50, cause, reasonCode, connection, callReason);
 					contains(call, address, 83, cause, reasonCode, extraCause, connection, callReason);
 					// The presentation rule below is repeated in most states. If the remote line
 					// is in use or the call may not be presented, the restricted terminal events
 					// are raised. Privacy, select status 2 or non-presentability then pick the
 					// more hidden variant.
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 65, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 65, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 97, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Destination type 3 takes its own path. When both csg and csh are set, the
@@ -97,29 +97,29 @@ namespace com.calranex.jtapi
 					if (call.getDestinationType() == 3)
 						addConnection(null, 1, call, 15, cause, reasonCode, extraCause, callReason);
 					else if (csg != null && csh != null)
-						getCalledParty(call, cause, reasonCode, extraCause, callReason);
+						setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 					else
 						addConnection(null, 1, call, 6, cause, reasonCode, extraCause, callReason);
 					break;
 				case 16:
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
-					containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+					setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 					ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					break;
 				case 8:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling CONNECTED for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Party details are refreshed only when the remote line is not in use. The
@@ -184,9 +184,9 @@ namespace com.calranex.jtapi
 					// agent as a connection. This happens only for an unobserved member that has
 					// no connection yet, either in this manager or on the call.
 					if (patternUsage == 4 && crq.getJTAPIProperties().getHuntListEnabled()) {
-						AddressImpl huntAddress = I(huntMemberDn, huntMemberPartition, 1);
+						AddressImpl huntAddress = partyAddress(huntMemberDn, huntMemberPartition, 1);
 						if (huntAddress != null && !huntAddress.I()) {
-							ConnectionImpl existingConnection = addElement(huntAddress);
+							ConnectionImpl existingConnection = unobservedConnection(huntAddress);
 							javax.telephony.Connection callConnection = crr.C(huntAddress);
 							if (existingConnection == null && callConnection == null) {
 								ICCNCallInfo ccnCallInfo = callInfo.getCCNCallInfo();
@@ -211,9 +211,9 @@ namespace com.calranex.jtapi
 								// The agent connection is created first and then linked to the
 								// call's hunt connection in both directions. Either side may be
 								// null, and each link is made only when its target exists.
-								ConnectionImpl agentConnection = I(call, huntAddress, huntName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
+								ConnectionImpl agentConnection = connectionFor(call, huntAddress, huntName, cause, reasonCode, 0, 99, false, huntPi != 0, huntNamePi != 0, partyInfo, null);
 
-								CalranexHuntConnectionImpl huntConnection = (CalranexHuntConnectionImpl) Z(call);
+								CalranexHuntConnectionImpl huntConnection = (CalranexHuntConnectionImpl) findHuntConnection(call);
 								if (huntConnection != null)
 									huntConnection.I(agentConnection);
 								if (agentConnection != null)
@@ -228,13 +228,13 @@ namespace com.calranex.jtapi
 					// the three state checks are false, and the current called address exists. Its
 					// name and partition are then compared against the reported called party; a
 					// difference in either means the call was redirected.
-					if (calledParty != null && calledParty.Length > 0 && !getCallControlState() && !getCCNCallInfo() && !getAvailableTerminal() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
+					if (calledParty != null && calledParty.Length > 0 && !isMultiParty() && !isTransferring() && !isMerging() && currentCalled != null && (!calledParty.Equals(currentCalled.getName()) || !getCallPtyInfoChg(calledPartition, currentCalled.getPartition()))) {
 						if (isCalledSide)
-							redirectAddress = I(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
+							redirectAddress = partyAddress(calledParty, calledPartition, call.getDestinationType(), calledPartyName);
 						else
-							redirectAddress = I(calledParty, calledPartition, 1, calledPartyName);
+							redirectAddress = partyAddress(calledParty, calledPartition, 1, calledPartyName);
 						if (redirectAddress != null && (!redirectAddress.I() || call.getDestinationType() == 2 || call.getDestinationType() == 3)) {
-							ConnectionImpl existingConnection = addElement(redirectAddress);
+							ConnectionImpl existingConnection = unobservedConnection(redirectAddress);
 							javax.telephony.Connection callConnection = crr.C(redirectAddress);
 							if (existingConnection == null && callConnection == null) {
 								ICCNCallInfo ccnCallInfo = callInfo.getCCNCallInfo();
@@ -256,7 +256,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								I(call, redirectAddress, calledPartyName, cause, reasonCode, 0, 99, false, calledPi != 0, calledNamePi != 0, partyInfo, null);
+								connectionFor(call, redirectAddress, calledPartyName, cause, reasonCode, 0, 99, false, calledPi != 0, calledNamePi != 0, partyInfo, null);
 							}
 						}
 						// The previous called address gets its own event only when it is
@@ -265,13 +265,13 @@ namespace com.calranex.jtapi
 							addConnection(currentCalled, 1, call, 1, cause, reasonCode, callReason == 13 ? 210 : extraCause, callReason);
 						}
 					}
-					// The final call-level event is skipped when getAvailableTerminal() is true.
+					// The final call-level event is skipped when isMerging() is true.
 					// Destination type 3 passes the redirect address, which may still be null.
-					if (!getAvailableTerminal()) {
+					if (!isMerging()) {
 						if (call.getDestinationType() == 3)
 							addConnection(redirectAddress, 1, call, 15, cause, reasonCode, extraCause, callReason);
 						else if (csg != null && csh != null)
-							getCalledParty(call, cause, reasonCode, extraCause, callReason);
+							setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 						else
 							addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);
 					}
@@ -301,15 +301,15 @@ namespace com.calranex.jtapi
 						// raised, so both values passed on match.
 						if (1 == reasonCode) {
 							extraCause = cause;
-							clearWaitingSemaphores(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
+							setConnectionState(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
 							contains(call, address, 90, cause, reasonCode, extraCause, connection, callReason);
 						}
 						else if (200 == reasonCode || callReason == 5 || callReason == 13 || callReason == 3 || callReason == 7 || callReason == 6 || callReason == 21) {
 							// When the forward destination does not resolve by name, a fallback
 							// address is chosen from the partition alone with type 0.
-							AddressImpl fwdAddress = I(fwdDestination, callInfo.getfwdDestinationPartyPartition(), 1);
+							AddressImpl fwdAddress = partyAddress(fwdDestination, callInfo.getfwdDestinationPartyPartition(), 1);
 							if (fwdAddress == null)
-								fwdAddress = getCallSelectStatus(callInfo.getfwdDestinationPartyPartition(), 0);
+								fwdAddress = sharedAddress(callInfo.getfwdDestinationPartyPartition(), 0);
 							// canDrop starts at 0 for redirect-type idles and is set back to 1
 							// only when the scan below finds no other observed address still
 							// connected to this call.
@@ -373,7 +373,7 @@ namespace com.calranex.jtapi
 						// This override runs after every reason-based choice above, so when it
 						// applies the connection count in crt alone decides the drop. With one
 						// connection or none the call drops; with two or more it does not.
-						if (!csa && !cry && getCallControlState()) {
+						if (!csa && !cry && isMultiParty()) {
 							if (crt.size() <= 1)
 								canDrop = 1;
 							else
@@ -390,7 +390,7 @@ namespace com.calranex.jtapi
 							// If the routed DN resolves to an observed address, the call stays up
 							// because the routed agent still has it.
 							if (call.getCallInfo().getRoutedDn() != null) {
-								AddressImpl routedAddress = I(call.getCallInfo().getRoutedDn(), call.getCallInfo().getRoutedPartiton(), 1);
+								AddressImpl routedAddress = partyAddress(call.getCallInfo().getRoutedDn(), call.getCallInfo().getRoutedPartiton(), 1);
 								if (routedAddress != null && routedAddress.I())
 									canDrop = 0;
 							}
@@ -400,7 +400,7 @@ namespace com.calranex.jtapi
 						if (canDrop != 0 && localConnection != null && localConnection.D())
 							addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);
 						if (terminalConnection != null) {
-							containsValue(address, call, 68, cause, reasonCode, connection, terminalConnection, callReason);
+							setTerminalConnectionState(address, call, 68, cause, reasonCode, connection, terminalConnection, callReason);
 							ctiDebugTrace(address, call, 102, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						}
 						// A local connection with no terminal connections left may be a hunt-pilot
@@ -414,26 +414,26 @@ namespace com.calranex.jtapi
 									addConnection((AddressImpl) huntConnection.getAddress(), 1, call, 1, cause, reasonCode, extraCause, callReason);
 							}
 						}
-						clearWaitingSemaphores(call, address, semaphoreState, 52, cause, reasonCode, connection, callReason);
+						setConnectionState(call, address, semaphoreState, 52, cause, reasonCode, connection, callReason);
 						contains(call, address, 89, cause, reasonCode, extraCause, connection, callReason);
-						// getCallCtlCause() is called last, after all idle events have been raised
+						// setRemovingOrEndingMetaCode() is called last, after all idle events have been raised
 						// for this address.
-						getCallCtlCause();
+						setRemovingOrEndingMetaCode();
 					}
 					break;
 				case 4:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_DIALTONE for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 84, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					break;
@@ -442,13 +442,13 @@ namespace com.calranex.jtapi
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_DIALING for " + address.toPrintString());
 					contains(call, address, 85, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					break;
@@ -458,7 +458,7 @@ namespace com.calranex.jtapi
 					// Party updates for proceeding are best effort. A Java exception is logged and
 					// the handler goes on, while a non-Java exception is rethrown unchanged.
 					try {
-						equals(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(),
+						updateCurrentCallInfo(callInfo, callInfo.getCallingParty(), callInfo.getCallingPartyName(), callInfo.getCalledParty(), callInfo.getCalledPartyName(),
 						callInfo.getModifiedCallingParty(), callInfo.getModifiedCalledParty(), address, call.getDestinationType(), callInfo.getCallingPartyPartition(),
 						callInfo.getCalledPartyPartition(), callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition(),
 						callInfo.getGlobalizedCallingParty(), isCalledSide);
@@ -469,17 +469,17 @@ namespace com.calranex.jtapi
 						crq.jtapiDebugTrace("CallManager.processCallStateChanged: handling STATE_PROCEEDING: Exception caught" + mapped);
 					}
 					if (calledAddress == null)
-						calledAddress = endpointType(callInfo.getCalledParty(), call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+						calledAddress = resolveCalledAddress(callInfo.getCalledParty(), call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// Connections for the dialed party are added while csb is null, as for ringback
@@ -489,36 +489,36 @@ namespace com.calranex.jtapi
 						string dialedParty = callInfo.getCalledParty();
 						string dialedName = callInfo.getCalledPartyName();
 						if (calledAddress == null)
-							calledAddress = endpointType(dialedParty, call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
+							calledAddress = resolveCalledAddress(dialedParty, call.getDestinationType(), callInfo.getCalledPartyPartition(), callInfo);
 						int isIntraProvider = 0;
 						string dialedPartition = callInfo.getCalledPartyPartition();
 						AddressImpl dialedAddress;
 						if (dialedParty != null && dialedParty.Length > 0) {
 							if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
-								dialedAddress = I(dialedParty, dialedPartition);
+								dialedAddress = huntListAddress(dialedParty, dialedPartition);
 							else {
-								dialedAddress = I(dialedParty, dialedPartition, call.getDestinationType(), callInfo.getCalledPartyName());
+								dialedAddress = partyAddress(dialedParty, dialedPartition, call.getDestinationType(), callInfo.getCalledPartyName());
 								IntraProviderAddress intraAddress = crq.I(dialedParty, dialedPartition);
 								isIntraProvider = intraAddress == null || !intraAddress.I() ? 0 : 1;
 							}
 						} else {
 							// With an empty dialed party the address comes from the partition
 							// alone. dialedAddress is then dereferenced without a null check.
-							dialedAddress = getCallSelectStatus(dialedPartition, call.getDestinationType());
+							dialedAddress = sharedAddress(dialedPartition, call.getDestinationType());
 							if (calledAddress == null)
-								endpointType(dialedAddress.getName(), call.getDestinationType(), dialedAddress.getPartition(), callInfo);
+								resolveCalledAddress(dialedAddress.getName(), call.getDestinationType(), dialedAddress.getPartition(), callInfo);
 						}
 						bool dialedPi = callInfo.getCalledPartyPi();
 						bool dialedNamePi = callInfo.getCalledPartyNamePi();
 						if (dialedAddress != null && !dialedAddress.I() && isIntraProvider == 0) {
-							ConnectionImpl existingConnection = addElement(dialedAddress);
+							ConnectionImpl existingConnection = unobservedConnection(dialedAddress);
 							if (existingConnection == null) {
 								// When the call already has exactly two connections and cru is not
 								// empty, a stale party connection is taken out before the new one
 								// is added. The call-level event is skipped if the dialed name
 								// contains "barge " or "conference", compared in lowercase.
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									ConnectionImpl partyConnection = addPartyInfo();
+									ConnectionImpl partyConnection = anyUnobservedConnection();
 									if (partyConnection != null)
 										crr.C(partyConnection.getAddress(), true, true);
 									// dialedName is lowercased without a null check, so this path
@@ -547,7 +547,7 @@ namespace com.calranex.jtapi
 								}
 								// callReason 6 is passed through unchanged; every other reason is
 								// replaced by 99 for the new connection.
-								I(call, dialedAddress, dialedName, cause, reasonCode, 0, callReason != 6 ? 99 : callReason, false, dialedPi, dialedNamePi, partyInfo, null);
+								connectionFor(call, dialedAddress, dialedName, cause, reasonCode, 0, callReason != 6 ? 99 : callReason, false, dialedPi, dialedNamePi, partyInfo, null);
 							}
 						}
 						addConnection(null, 1, call, 2, cause, reasonCode, extraCause, callReason);
@@ -565,37 +565,37 @@ namespace com.calranex.jtapi
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling STATE_ONHOLD for " + address.toPrintString());
 					// On hold, the call-level event is raised before the address and terminal
-					// events, unlike the other connected-type states. TYPE() runs last.
+					// events, unlike the other connected-type states. deliverEvents() runs last.
 					if (call.getDestinationType() == 3)
 						addConnection(null, 1, call, 15, cause, reasonCode, extraCause, callReason);
 					else if (csg != null && csh != null)
-						getCalledParty(call, cause, reasonCode, extraCause, callReason);
+						setConferencePartyStates(call, cause, reasonCode, extraCause, callReason);
 					else
 						addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 99, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
-					TYPE();
+					deliverEvents();
 					break;
 				case 6:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: Handling STATE_RINGBACK for " + address.toPrintString() + " Cause: " + JTAPIDecoder.getCallCtlCause(cause));
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					if (call.isRemoteInUse() || !callInfo.getCallPresentable()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					// isCalledEnd is set when this address is itself the ringing called party. In
@@ -609,7 +609,7 @@ namespace com.calranex.jtapi
 						string ringPartition = callInfo.getCalledPartyPartition();
 						string callerPartition = callInfo.getCallingPartyPartition();
 						if (calledAddress == null)
-							calledAddress = endpointType(ringParty, call.getDestinationType(), ringPartition, callInfo);
+							calledAddress = resolveCalledAddress(ringParty, call.getDestinationType(), ringPartition, callInfo);
 						int ringPi = 1;
 						int ringNamePi = 1;
 						AddressImpl ringAddress;
@@ -621,41 +621,41 @@ namespace com.calranex.jtapi
 							if (call.getCallInfo().getCdpnPatternUsage() != 4) {
 								if (address.getName().Equals(ringParty) && getCallPtyInfoChg(address.getPartition(), ringPartition)) {
 									isCalledEnd = 1;
-									ringAddress = I(ringCaller, callerPartition, call.getDestinationType(), callInfo.getCallingPartyName());
+									ringAddress = partyAddress(ringCaller, callerPartition, call.getDestinationType(), callInfo.getCallingPartyName());
 
 									ringPi = callInfo.getCallingPartyPi() ? 1 : 0;
 									ringNamePi = callInfo.getCallingPartyNamePi() ? 1 : 0;
 								} else if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 3)
-									ringAddress = I(ringParty, ringPartition, 1, ringParty);
+									ringAddress = partyAddress(ringParty, ringPartition, 1, ringParty);
 								else {
-									ringAddress = I(ringParty, ringPartition, call.getDestinationType(), callInfo.getCalledPartyName());
+									ringAddress = partyAddress(ringParty, ringPartition, call.getDestinationType(), callInfo.getCalledPartyName());
 									ringPi = callInfo.getCalledPartyPi() ? 1 : 0;
 									ringNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 								}
 							} else if (address.getName().Equals(ringParty) && getCallPtyInfoChg(address.getPartition(), ringPartition)) {
 								isCalledEnd = 1;
-								ringAddress = I(ringCaller, callerPartition);
+								ringAddress = huntListAddress(ringCaller, callerPartition);
 								ringPi = callInfo.getCallingPartyPi() ? 1 : 0;
 								ringNamePi = callInfo.getCallingPartyNamePi() ? 1 : 0;
 							} else {
-								ringAddress = I(ringParty, ringPartition);
+								ringAddress = huntListAddress(ringParty, ringPartition);
 								ringPi = callInfo.getCalledPartyPi() ? 1 : 0;
 								ringNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 							}
 						} else {
-							ringAddress = Z(call.getDestinationType());
+							ringAddress = sharedAddress(call.getDestinationType());
 							if (calledAddress == null)
-								endpointType(ringAddress.getName(), call.getDestinationType(), ringAddress.getPartition(), callInfo);
+								resolveCalledAddress(ringAddress.getName(), call.getDestinationType(), ringAddress.getPartition(), callInfo);
 						}
 						if (ringAddress != null && !ringAddress.I()) {
-							ConnectionImpl ringConnection = addElement(ringAddress);
+							ConnectionImpl ringConnection = unobservedConnection(ringAddress);
 							if (ringConnection == null) {
 								ConnectionImpl partyConnection;
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									partyConnection = addPartyInfo();
+									partyConnection = anyUnobservedConnection();
 									// Unlike proceeding and progressing, here the stale party
 									// connection is removed only when the ring name has no barge
-									// or conference text. The caller still has addPartyInfo() run
+									// or conference text. The caller still has anyUnobservedConnection() run
 									// first.
 									if (ringName.ToLower().IndexOf("barge ", StringComparison.Ordinal) == -1 && ringName.ToLower().IndexOf("conference", StringComparison.Ordinal) == -1) {
 										if (partyConnection != null)
@@ -681,7 +681,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								ringConnection = I(call, ringAddress, ringName, cause, reasonCode, 0, callReason, false, ringPi != 0, ringNamePi != 0, partyInfo, null);
+								ringConnection = connectionFor(call, ringAddress, ringName, cause, reasonCode, 0, callReason, false, ringPi != 0, ringNamePi != 0, partyInfo, null);
 								// A newly created ring connection wakes the waiter in crr.cqi with
 								// the cause.
 								if (crr.cqi != null && ringConnection != null)
@@ -712,7 +712,7 @@ namespace com.calranex.jtapi
 					// reasonCode 16 or 0 skips the address-level disconnect events, but the
 					// call-level event below is still raised.
 					if (reasonCode != 16 && reasonCode != 0) {
-						clearWaitingSemaphores(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
+						setConnectionState(call, address, semaphoreState, 53, cause, reasonCode, connection, callReason);
 						contains(call, address, 90, cause, reasonCode, extraCause, connection, callReason);
 					}
 					addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);
@@ -720,18 +720,18 @@ namespace com.calranex.jtapi
 				case 17:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: Handling STATE_PROGRESSING for " + address.toPrintString() + " Cause: " + JTAPIDecoder.getCallCtlCause(cause));
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					// Progressing checks only remote-in-use and privacy or select status; call
 					// presentability is not consulted here.
 					if (call.isRemoteInUse()) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						if (call.isPrivacyOn() || call.getCallSelectStatus() == 2)
 							ctiDebugTrace(address, call, 101, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 						else
 							ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					if (csb == null) {
@@ -739,18 +739,18 @@ namespace com.calranex.jtapi
 						string progressName = callInfo.getCalledPartyName();
 						AddressImpl progressAddress;
 						if (progressParty != null && progressParty.Length > 0)
-							progressAddress = I(progressParty, callInfo.getCalledPartyPartition(), call.getDestinationType(), progressName);
+							progressAddress = partyAddress(progressParty, callInfo.getCalledPartyPartition(), call.getDestinationType(), progressName);
 						else
-							progressAddress = Z(call.getDestinationType());
+							progressAddress = sharedAddress(call.getDestinationType());
 						int progressPi = callInfo.getCalledPartyPi() ? 1 : 0;
 						int progressNamePi = callInfo.getCalledPartyNamePi() ? 1 : 0;
 						if (progressAddress != null && !progressAddress.I()) {
-							ConnectionImpl existingConnection = addElement(progressAddress);
+							ConnectionImpl existingConnection = unobservedConnection(progressAddress);
 							if (existingConnection == null) {
 								// The stale party connection is removed here with no barge or
 								// conference check.
 								if (crr.getConnections().Length == 2 && !cru.isEmpty()) {
-									ConnectionImpl partyConnection = addPartyInfo();
+									ConnectionImpl partyConnection = anyUnobservedConnection();
 									if (partyConnection != null)
 										crr.C(partyConnection.getAddress(), true, true);
 									addConnection(null, 1, call, 1, cause, reasonCode, extraCause, callReason);
@@ -774,7 +774,7 @@ namespace com.calranex.jtapi
 									}
 									partyInfo = new CalranexPartyInfoImpl(urlInfo, crr.getCurrentCalledAddress(), crr.getCurrentCalledPartyDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayName(), crr.getCurrentCalledPartyUnicodeDisplayNamelocale(), crr.getCurrentCalledAddressPI(), crr.getCurrentCalledDisplayNamePI(), ccnCallInfo.getCalledPartyDnInfo().getVoiceMailBox(), ccnCallInfo.getCalledPartyDnInfo().getNumberType());
 								}
-								I(call, progressAddress, progressName, cause, reasonCode, 0, callReason, false, progressPi != 0, progressNamePi != 0, partyInfo, null);
+								connectionFor(call, progressAddress, progressName, cause, reasonCode, 0, callReason, false, progressPi != 0, progressNamePi != 0, partyInfo, null);
 							}
 						}
 					}
@@ -789,23 +789,23 @@ namespace com.calranex.jtapi
 					}
 					break;
 				case 15:
-					clearWaitingSemaphores(call, address, semaphoreState, 54, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 54, cause, reasonCode, connection, callReason);
 					contains(call, address, 91, cause, reasonCode, extraCause, connection, callReason);
-					containsValue(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
+					setTerminalConnectionState(address, call, 69, cause, reasonCode, connection, terminalConnection, callReason);
 					ctiDebugTrace(address, call, 103, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					break;
 				case 18:
 					if (crq.jtapiImplDebugTraceEnabled())
 						crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange:Handling CALLSTATE.WHISPER for " + address.toPrintString());
-					clearWaitingSemaphores(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
+					setConnectionState(call, address, semaphoreState, 51, cause, reasonCode, connection, callReason);
 					contains(call, address, 88, cause, reasonCode, extraCause, connection, callReason);
 					// Bit 2 of the CTI call type picks the restricted terminal events for a
 					// whisper call.
 					if (2 == (call.getCtiCallType() & 2)) {
-						containsValue(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 66, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 100, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					} else {
-						containsValue(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
+						setTerminalConnectionState(address, call, 67, cause, reasonCode, connection, terminalConnection, callReason);
 						ctiDebugTrace(address, call, 98, cause, reasonCode, extraCause, connection, terminalConnection, callReason);
 					}
 					addConnection(null, 1, call, 8, cause, reasonCode, extraCause, callReason);

@@ -13,19 +13,19 @@ namespace com.calranex.jtapi
 		/// connections.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void append(com.calranex.cti.client.ICCNCall ccnCall, AddressImpl address, JTAPICallInfo callInfo, int initialState, byte[] bytes, int endpointType, int cause, JTAPICCNParticipantInfo[] participants, bool isConference, int eventReason, string bridgeId, string bridgeName, string bridgeDeviceName)
+		internal void initializeCallState(com.calranex.cti.client.ICCNCall ccnCall, AddressImpl address, JTAPICallInfo callInfo, int initialState, byte[] bytes, int endpointType, int cause, JTAPICCNParticipantInfo[] participants, bool isConference, int eventReason, string bridgeId, string bridgeName, string bridgeDeviceName)
 		{
 			int conference = (isConference ? 1 : 0);
-			errorTrace(ccnCall, callInfo, address);
+			updateCurrentParties(ccnCall, callInfo, address);
 			// Multimedia capability is copied for each side only when the call info carries it,
 			// merged with what the call already holds.
 			if (callInfo.getCallingPartyMultiMediaCapabilityInfo() != null)
 			{
-				crr.setCallingTerminalMultiMediaCapabilityInfo(callAttributeType(callInfo.getCallingPartyMultiMediaBitMask(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCallingTerminalMultiMediaCapabilityInfo()));
+				crr.setCallingTerminalMultiMediaCapabilityInfo(multiMediaCapability(callInfo.getCallingPartyMultiMediaBitMask(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCallingPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCallingTerminalMultiMediaCapabilityInfo()));
 			}
 			if (callInfo.getCalledPartyMultiMediaCapabilityInfo() != null)
 			{
-				crr.setCalledTerminalMultiMediaCapabilityInfo(callAttributeType(callInfo.getCalledPartyMultiMediaBitMask(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCalledTerminalMultiMediaCapabilityInfo()));
+				crr.setCalledTerminalMultiMediaCapabilityInfo(multiMediaCapability(callInfo.getCalledPartyMultiMediaBitMask(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getVideoCapability(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getTelepresenceInfo(), callInfo.getCalledPartyMultiMediaCapabilityInfo().getScreenCount(), crr.getCalledTerminalMultiMediaCapabilityInfo()));
 			}
 			AddressImpl oldActAddr = null;
 			string otherName = java.lang.String.newhelper("");
@@ -43,7 +43,7 @@ namespace com.calranex.jtapi
 			int origin = callInfo.getOrigin();
 			string huntPartyName = null;
 			int reason = callInfo.getReason();
-			int isOriginating = (I(address, ccnCall, callInfo) ? 1 : 0);
+			int isOriginating = (isCallingParty(address, ccnCall, callInfo) ? 1 : 0);
 			// The forward-all key press indicator is recorded only for call types 64 or 128, and
 			// only when the call is not in use remotely.
 			if (!ccnCall.isRemoteInUse() && (ccnCall.getCtiCallType() == 64 || ccnCall.getCtiCallType() == 128))
@@ -53,28 +53,28 @@ namespace com.calranex.jtapi
 			AddressImpl callingAddress;
 			// Originating lines, and calls whose calling pattern usage is 3, resolve the calling
 			// address with endpoint type 1. Other calls use the given endpoint type. If resolving
-			// fails, Z(...) supplies a fallback address with the same choice of type.
+			// fails, sharedAddress(...) supplies a fallback address with the same choice of type.
 			if (isOriginating != 0)
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
 			}
 			else if (callInfo.getCCNCallInfo().getCgpnPatternUsage() == 3)
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), 1, callInfo.getCallingPartyName());
 			}
 			else
 			{
-				callingAddress = I(callingParty, callInfo.getCallingPartyPartition(), endpointType, callInfo.getCallingPartyName());
+				callingAddress = partyAddress(callingParty, callInfo.getCallingPartyPartition(), endpointType, callInfo.getCallingPartyName());
 			}
 			if (callingAddress == null)
 			{
 				if (isOriginating != 0)
 				{
-					callingAddress = Z(0);
+					callingAddress = sharedAddress(0);
 				}
 				else
 				{
-					callingAddress = Z(endpointType);
+					callingAddress = sharedAddress(endpointType);
 				}
 			}
 			CalranexUrlInfoImpl urlInfo = null;
@@ -141,17 +141,17 @@ namespace com.calranex.jtapi
 			// An existing connection for this address is reused. It is rebound to this call and
 			// party info, removed from cru and registered in crt under the address, and no opening
 			// events are raised for it.
-			ConnectionImpl connection = addElement(address);
+			ConnectionImpl connection = unobservedConnection(address);
 			if (connection != null)
 			{
 				connection.I(ccnCall, partyInfo);
 				cru.remove(connection);
 				crt.put(address, connection);
-				getCallInfo(ccnCall, address, origin);
+				recordCCNCall(ccnCall, address, origin);
 			}
 			else
 			{
-				// stateCause starts from the state value and is later replaced by getCallID(state,
+				// stateCause starts from the state value and is later replaced by callControlCauseForReason(state,
 				// reason), which is what the traces and the contains(...) calls report.
 				int stateCause = state;
 				string callingName = java.lang.String.newhelper("");
@@ -174,7 +174,7 @@ namespace com.calranex.jtapi
 						namePI = (callInfo.getCalledPartyNamePi() ? 1 : 0);
 						callingName = callInfo.getCalledPartyName();
 					}
-					connection = I(ccnCall, address, callingName, state, cause, origin, eventReason, true, numberPI != 0, namePI != 0, partyInfo, null);
+					connection = connectionFor(ccnCall, address, callingName, state, cause, origin, eventReason, true, numberPI != 0, namePI != 0, partyInfo, null);
 				}
 				// Two or more conference participants switch to multi-party mode: B is set, remote
 				// connections are requested, and the csg, csh and otherParticipants arrays are
@@ -215,20 +215,20 @@ namespace com.calranex.jtapi
 									// the kept entry.
 									if (number == null || java.lang.String.instancehelper_length(number) == 0)
 									{
-										csg[writeIndex] = getCallSelectStatus(participants[readIndex].partition, participants[readIndex].endpointType);
+										csg[writeIndex] = sharedAddress(participants[readIndex].partition, participants[readIndex].endpointType);
 										otherParticipants[writeIndex].name = participants[readIndex].name;
 										otherParticipants[writeIndex].numberPI = participants[readIndex].numberPI;
 										otherParticipants[writeIndex++].namePI = participants[readIndex].namePI;
 									}
 									else if (participants[readIndex].huntMemberDn == null || java.lang.String.instancehelper_length(participants[readIndex].huntMemberDn) == 0)
 									{
-										csg[writeIndex] = I(number, participants[readIndex].partition, participants[readIndex].endpointType, participants[readIndex].name);
+										csg[writeIndex] = partyAddress(number, participants[readIndex].partition, participants[readIndex].endpointType, participants[readIndex].name);
 										otherParticipants[writeIndex].huntMemberDn = null;
 										otherParticipants[writeIndex++].huntMemberPartition = null;
 									}
 									else
 									{
-										csg[writeIndex] = I(participants[readIndex].number, participants[readIndex].partition);
+										csg[writeIndex] = huntListAddress(participants[readIndex].number, participants[readIndex].partition);
 										otherParticipants[writeIndex].huntMemberDn = participants[readIndex].huntMemberDn;
 										otherParticipants[writeIndex++].huntMemberPartition = participants[readIndex].huntMemberPartition;
 									}
@@ -249,7 +249,7 @@ namespace com.calranex.jtapi
 								string number = participants[index].number;
 								if (!java.lang.String.instancehelper_equals(address.getName(), number) || !getCallPtyInfoChg(participants[index].partition, address.getPartition()))
 								{
-									oldActAddr = I(number, participants[index].partition, participants[index].endpointType, participants[index].name);
+									oldActAddr = partyAddress(number, participants[index].partition, participants[index].endpointType, participants[index].name);
 									otherName = participants[index].name;
 									otherNumberPI = (participants[index].numberPI ? 1 : 0);
 									otherNamePI = (participants[index].namePI ? 1 : 0);
@@ -312,7 +312,7 @@ namespace com.calranex.jtapi
 						// resolved by number and partition only, without endpoint type or name.
 						// The side checked is the called pattern when this line originates and the
 						// calling pattern otherwise.
-						oldActAddr = ((isOriginating == 0) ? ((callInfo.getCCNCallInfo().getCgpnPatternUsage() != 4) ? I(otherNumber, otherPartition, endpointType, otherName) : I(otherNumber, otherPartition)) : ((callInfo.getCCNCallInfo().getCdpnPatternUsage() != 4) ? I(otherNumber, otherPartition, endpointType, otherName) : I(otherNumber, otherPartition)));
+						oldActAddr = ((isOriginating == 0) ? ((callInfo.getCCNCallInfo().getCgpnPatternUsage() != 4) ? partyAddress(otherNumber, otherPartition, endpointType, otherName) : huntListAddress(otherNumber, otherPartition)) : ((callInfo.getCCNCallInfo().getCdpnPatternUsage() != 4) ? partyAddress(otherNumber, otherPartition, endpointType, otherName) : huntListAddress(otherNumber, otherPartition)));
 					}
 				}
 				// The park check compares the called party's display name with the literal "Park
@@ -352,7 +352,7 @@ namespace com.calranex.jtapi
 					otherNumberPI = 1;
 					otherNamePI = 1;
 				}
-				stateCause = this.getCallID(stateCause, reason);
+				stateCause = this.callControlCauseForReason(stateCause, reason);
 				switch (initialState)
 				{
 				case 2:
@@ -389,13 +389,13 @@ namespace com.calranex.jtapi
 					{
 						if (!callingAddress.I() || endpointType == 2 || endpointType == 3)
 						{
-							if (addElement(callingAddress) == null)
+							if (unobservedConnection(callingAddress) == null)
 							{
 								createRemoteConnections = 1;
 							}
 						}
-						AddressImpl redirectAddress = callStateCause(callInfo.getCallingParty(), callInfo.getCalledParty(), endpointType, callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition());
-						if (redirectAddress != null && !redirectAddress.I() && addElement(redirectAddress) != null)
+						AddressImpl redirectAddress = previousCalledAddress(callInfo.getCallingParty(), callInfo.getCalledParty(), endpointType, callInfo.getCallingPartyPartition(), callInfo.getCalledPartyPartition());
+						if (redirectAddress != null && !redirectAddress.I() && unobservedConnection(redirectAddress) != null)
 						{
 							addConnection(null, 1, ccnCall, 1, state, cause, 210, eventReason);
 						}
@@ -413,7 +413,7 @@ namespace com.calranex.jtapi
 					// to 129.
 					if (conference == 0 && !crq.getJTAPIProperties().getProcessOfferingAfterNewcallevent())
 					{
-						if (addElement(oldActAddr) != null)
+						if (unobservedConnection(oldActAddr) != null)
 						{
 							createRemoteConnections = 0;
 						}
@@ -426,7 +426,7 @@ namespace com.calranex.jtapi
 						}
 						// Events are raised in a fixed order: the connection event first, then the
 						// call-level event. The number-presentation flag selects 3 or 2.
-						clearWaitingSemaphores(ccnCall, address, (numberPI == 0) ? 3 : 2, 49, state, cause, connection, eventReason);
+						setConnectionState(ccnCall, address, (numberPI == 0) ? 3 : 2, 49, state, cause, connection, eventReason);
 						contains(ccnCall, address, 81, state, cause, stateCause, connection, eventReason);
 					}
 					break;
@@ -463,11 +463,11 @@ namespace com.calranex.jtapi
 					// the restricted variant.
 					if (conference == 0)
 					{
-						clearWaitingSemaphores(ccnCall, address, (numberPI == 0) ? 3 : 2, 51, state, cause, connection, eventReason);
+						setConnectionState(ccnCall, address, (numberPI == 0) ? 3 : 2, 51, state, cause, connection, eventReason);
 						contains(ccnCall, address, 84, state, cause, stateCause, connection, eventReason);
 						if (ccnCall.isRemoteInUse() || !callInfo.getCallPresentable())
 						{
-							TerminalConnectionImpl terminalConnection = containsValue(address, ccnCall, 66, state, cause, connection, null, eventReason);
+							TerminalConnectionImpl terminalConnection = setTerminalConnectionState(address, ccnCall, 66, state, cause, connection, null, eventReason);
 							if (ccnCall.isPrivacyOn() || ccnCall.getCallSelectStatus() == 2 || !callInfo.getCallPresentable())
 							{
 								ctiDebugTrace(address, ccnCall, 101, state, cause, stateCause, connection, terminalConnection, eventReason);
@@ -479,7 +479,7 @@ namespace com.calranex.jtapi
 						}
 						else
 						{
-							TerminalConnectionImpl terminalConnection = containsValue(address, ccnCall, 67, state, cause, connection, null, eventReason);
+							TerminalConnectionImpl terminalConnection = setTerminalConnectionState(address, ccnCall, 67, state, cause, connection, null, eventReason);
 							ctiDebugTrace(address, ccnCall, 98, state, cause, stateCause, connection, terminalConnection, eventReason);
 						}
 					}
@@ -585,7 +585,7 @@ namespace com.calranex.jtapi
 							{
 								break;
 							}
-							if (!csg[index].I() && addElement(csg[index]) == null)
+							if (!csg[index].I() && unobservedConnection(csg[index]) == null)
 							{
 								CalranexUrlInfoImpl memberUrlInfo = null;
 								if (otherParticipants[index] != null && otherParticipants[index].partyDnInfo != null && otherParticipants[index].partyDnInfo.unModifiedsipUrl != null)
@@ -593,17 +593,17 @@ namespace com.calranex.jtapi
 									memberUrlInfo = new CalranexUrlInfoImpl(otherParticipants[index].partyDnInfo.unModifiedsipUrl.host, otherParticipants[index].partyDnInfo.unModifiedsipUrl.user, otherParticipants[index].partyDnInfo.unModifiedsipUrl.port, otherParticipants[index].partyDnInfo.unModifiedsipUrl.transPortType, otherParticipants[index].partyDnInfo.unModifiedsipUrl.urlType);
 								}
 								CalranexPartyInfoImpl info = new CalranexPartyInfoImpl(memberUrlInfo, csg[index], otherParticipants[index].name, otherParticipants[index].unicodeDisplayName, otherParticipants[index].displayNameLocale, otherParticipants[index].numberPI, otherParticipants[index].namePI, otherParticipants[index].partyDnInfo.getVoiceMailBox(), otherParticipants[index].partyDnInfo.getNumberType(), otherParticipants[index].bridgeParticipantID);
-								otherConnection = I(ccnCall, csg[index], otherParticipants[index].name, state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
+								otherConnection = connectionFor(ccnCall, csg[index], otherParticipants[index].name, state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
 								// Only an address of type 6 that has a hunt member DN gets a
 								// second connection for the member. The two connections are then
 								// linked in both directions, and each link is set only when its
 								// target exists.
 								if (csg[index].getType() == 6 && otherParticipants[index].huntMemberDn != null && java.lang.String.instancehelper_length(otherParticipants[index].huntMemberDn) != 0)
 								{
-									AddressImpl huntMemberAddress = I(otherParticipants[index].huntMemberDn, otherParticipants[index].huntMemberPartition, 1);
+									AddressImpl huntMemberAddress = partyAddress(otherParticipants[index].huntMemberDn, otherParticipants[index].huntMemberPartition, 1);
 									if (huntMemberAddress != null && !huntMemberAddress.I())
 									{
-										ConnectionImpl huntMemberConnection = I(ccnCall, huntMemberAddress, "", state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
+										ConnectionImpl huntMemberConnection = connectionFor(ccnCall, huntMemberAddress, "", state, cause, origin, reason, false, otherParticipants[index].numberPI, otherParticipants[index].namePI, info, otherParticipants[index].callId);
 										if (huntMemberConnection != null)
 										{
 											huntMemberConnection.setCalranexHuntConnection((CalranexHuntConnection)otherConnection);
@@ -620,7 +620,7 @@ namespace com.calranex.jtapi
 									// non-null security status from its name sets a prefix code
 									// and raises an extra event for that member.
 									otherConnection.setConferenceCI(otherParticipants[index].callId);
-									string callSecurityStatus = getCallSecurityStatus(otherParticipants[index].name);
+									string callSecurityStatus = displayNameCode(otherParticipants[index].name);
 									if (callSecurityStatus != null)
 									{
 										otherConnection.setPrefixCode(callSecurityStatus);
@@ -642,7 +642,7 @@ namespace com.calranex.jtapi
 							}
 							if (!csg[index].I())
 							{
-								otherConnection = addElement(csg[index]);
+								otherConnection = unobservedConnection(csg[index]);
 								if (otherConnection != null && !otherConnection.cys.containsValue(otherParticipants[index].callId))
 								{
 									CalranexUrlInfoImpl memberUrlInfo = null;
@@ -679,9 +679,9 @@ namespace com.calranex.jtapi
 						// The single remote connection is created only when oldActAddr is not
 						// null, has no internal connection, fails its I() check, and the call type
 						// is not 2048.
-						if (getInternalConnection(oldActAddr) == null && oldActAddr != null && !oldActAddr.I() && ccnCall.getCtiCallType() != 2048)
+						if (observedConnection(oldActAddr) == null && oldActAddr != null && !oldActAddr.I() && ccnCall.getCtiCallType() != 2048)
 						{
-							otherConnection = I(ccnCall, oldActAddr, otherName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+							otherConnection = connectionFor(ccnCall, oldActAddr, otherName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 						}
 						if (crq.getJTAPIProperties().getHuntListEnabled())
 						{
@@ -691,19 +691,19 @@ namespace com.calranex.jtapi
 							ConnectionImpl huntCallingConnection = null;
 							if (callInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
 							{
-								huntCalledAddress = I(callInfo.getCCNCallInfo().getUnModifiedCalledParty(), callInfo.getCCNCallInfo().getCalledPartyDnInfo().getPartition());
+								huntCalledAddress = huntListAddress(callInfo.getCCNCallInfo().getUnModifiedCalledParty(), callInfo.getCCNCallInfo().getCalledPartyDnInfo().getPartition());
 							}
 							if (callInfo.getCCNCallInfo().getCgpnPatternUsage() == 4)
 							{
-								huntCallingAddress = I(callInfo.getCCNCallInfo().getUnModifiedCallingParty(), callInfo.getCCNCallInfo().getCallingPartyDnInfo().getPartition());
+								huntCallingAddress = huntListAddress(callInfo.getCCNCallInfo().getUnModifiedCallingParty(), callInfo.getCCNCallInfo().getCallingPartyDnInfo().getPartition());
 							}
-							if (huntCalledAddress != null && addElement(huntCalledAddress) == null)
+							if (huntCalledAddress != null && unobservedConnection(huntCalledAddress) == null)
 							{
-								huntCalledConnection = I(ccnCall, huntCalledAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+								huntCalledConnection = connectionFor(ccnCall, huntCalledAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
-							if (huntCallingAddress != null && addElement(huntCallingAddress) == null)
+							if (huntCallingAddress != null && unobservedConnection(huntCallingAddress) == null)
 							{
-								huntCallingConnection = I(ccnCall, huntCallingAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
+								huntCallingConnection = connectionFor(ccnCall, huntCallingAddress, huntPartyName, state, cause, origin, reason, false, otherNumberPI != 0, otherNamePI != 0, partyInfo, null);
 							}
 							// When this line originates, the far connection is linked to the
 							// calling-side hunt connection. Otherwise this line's own connection
@@ -732,7 +732,7 @@ namespace com.calranex.jtapi
 								}
 								else
 								{
-									CalranexHuntConnectionImpl existingHuntConnection = (CalranexHuntConnectionImpl)Z(ccnCall);
+									CalranexHuntConnectionImpl existingHuntConnection = (CalranexHuntConnectionImpl)findHuntConnection(ccnCall);
 									if (existingHuntConnection != null)
 									{
 										// The existing hunt connection is pointed back at this
@@ -751,7 +751,7 @@ namespace com.calranex.jtapi
 						// connection, keyed on the remote party's name.
 						if (otherConnection != null)
 						{
-							string callSecurityStatus = getCallSecurityStatus(otherName);
+							string callSecurityStatus = displayNameCode(otherName);
 							if (callSecurityStatus != null)
 							{
 								otherConnection.setPrefixCode(callSecurityStatus);

@@ -9,7 +9,7 @@ namespace com.calranex.jtapi
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private ConnectionImpl addElement(AddressImpl a)
+		private ConnectionImpl unobservedConnection(AddressImpl a)
 		{
 			// Returns the first cru key whose address equals a, or null when a is not a value in
 			// cru or no key matches.
@@ -29,7 +29,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ConnectionImpl I(global::com.calranex.cti.client.ICCNCall iCCNCall, AddressImpl addressImpl, string text, int num, int num2, int num3, int num4, bool flag, bool flag2, bool flag3, global::com.calranex.jtapi.extensions.CalranexPartyInfo calranexPartyInfo, global::com.calranex.cti.client.CCNCallID cCNCallID)
+		internal ConnectionImpl connectionFor(global::com.calranex.cti.client.ICCNCall iCCNCall, AddressImpl addressImpl, string text, int num, int num2, int num3, int num4, bool flag, bool flag2, bool flag3, global::com.calranex.jtapi.extensions.CalranexPartyInfo calranexPartyInfo, global::com.calranex.cti.client.CCNCallID cCNCallID)
 		{
 			int num5 = (flag2 ? 1 : 0);
 			int num6 = (flag3 ? 1 : 0);
@@ -49,20 +49,20 @@ namespace com.calranex.jtapi
 			}
 			else
 			{
-				connectionImpl = addElement(addressImpl);
+				connectionImpl = unobservedConnection(addressImpl);
 			}
-			// Returns null without creating or adding anything when text passes callStateChanged
+			// Returns null without creating or adding anything when text passes isConferenceChainBridge
 			// but the address name does not, unless num4 is 14.
-			if (callStateChanged(text) && !callStateChanged(addressImpl.getName()) && num4 != 14)
+			if (isConferenceChainBridge(text) && !isConferenceChainBridge(addressImpl.getName()) && num4 != 14)
 			{
 				return null;
 			}
 			if (connectionImpl == null)
 			{
-				getCallInfo(iCCNCall, addressImpl, num3);
+				recordCCNCall(iCCNCall, addressImpl, num3);
 				if (crr.cqe == 32)
 				{
-					clearPartyInfoWithNullCi(crr, 33, num, num2, num4);
+					setCallActive(crr, 33, num, num2, num4);
 				}
 				if (addressImpl.getType() == 6)
 				{
@@ -99,7 +99,7 @@ namespace com.calranex.jtapi
 			}
 			else if (!connectionImpl.I() && global::java.lang.Object.instancehelper_equals((object)connectionImpl.getAddress(), (object)addressImpl))
 			{
-				getCallInfo(iCCNCall, addressImpl, num3);
+				recordCCNCall(iCCNCall, addressImpl, num3);
 				connectionImpl.I(iCCNCall);
 				if (crr.cqi != null && !iCCNCall.isRemoteInUse())
 				{
@@ -117,8 +117,8 @@ namespace com.calranex.jtapi
 				}
 			}
 			// The conference-chain step runs for new and existing connections alike whenever the
-			// address name passes callStateChanged; a null chain only produces a trace.
-			if (callStateChanged(addressImpl.getName()))
+			// address name passes isConferenceChainBridge; a null chain only produces a trace.
+			if (isConferenceChainBridge(addressImpl.getName()))
 			{
 				CalranexConferenceChainImpl calranexConferenceChainImpl = crq.J().I(connectionImpl);
 				if (calranexConferenceChainImpl != null)
@@ -135,7 +135,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal global::com.calranex.jtapi.extensions.CalranexHuntConnection Z(global::com.calranex.cti.client.ICCNCall iCCNCall)
+		internal global::com.calranex.jtapi.extensions.CalranexHuntConnection findHuntConnection(global::com.calranex.cti.client.ICCNCall iCCNCall)
 		{
 			// Returns the first hunt connection whose address name and partition match the
 			// unmodified called or calling party; if none matches, the last hunt connection seen
@@ -163,38 +163,38 @@ namespace com.calranex.jtapi
 			return calranexHuntConnection;
 		}
 
-		internal bool getCallControlState()
+		internal bool isMultiParty()
 		{
 			return B;
 		}
 
-		internal bool getCCNCallInfo()
+		internal bool isTransferring()
 		{
 			return cry;
 		}
 
-		internal bool getAvailableTerminal()
+		internal bool isMerging()
 		{
 			return csa;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private AddressImpl getCallSelectStatus(string text, int num)
+		private AddressImpl sharedAddress(string text, int num)
 		{
-			// Sets D on crr.V only when V exists; the address from Z(num) is returned either way.
+			// Sets D on crr.V only when V exists; the address from sharedAddress(num) is returned either way.
 			if (crr.V != null)
 			{
 				crr.V.D = text;
 			}
-			return Z(num);
+			return sharedAddress(num);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void getCallCtlCause()
+		internal void setRemovingOrEndingMetaCode()
 		{
 			// Picks 131 while either crv or crt still holds at least one entry, and 132 once both
-			// are empty; getAgentConnections later resets either value to 129 after dispatch.
+			// are empty; deliverQueuedEvents later resets either value to 129 after dispatch.
 			if (crv.size() >= 1 || crt.size() >= 1)
 			{
 				crx = 131;
@@ -207,7 +207,7 @@ namespace com.calranex.jtapi
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void equals(JTAPICallInfo jTAPICallInfo, string text, string text2, string text3, string text4, string text5, string text6, AddressImpl addressImpl, int num, string text7, string text8, string text9, string text10, string text11, bool flag)
+		private void updateCurrentCallInfo(JTAPICallInfo jTAPICallInfo, string text, string text2, string text3, string text4, string text5, string text6, AddressImpl addressImpl, int num, string text7, string text8, string text9, string text10, string text11, bool flag)
 		{
 			int num2 = (flag ? 1 : 0);
 			int state = jTAPICallInfo.getCCNCallInfo().getCall().getState();
@@ -227,24 +227,24 @@ namespace com.calranex.jtapi
 					// enabled; usage 3 forces type 1; anything else uses num.
 					if (jTAPICallInfo.getCCNCallInfo().getCgpnPatternUsage() == 4 && crq.getJTAPIProperties().getHuntListEnabled())
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition());
+						addressImpl2 = huntListAddress(text, jTAPICallInfo.getCallingPartyPartition());
 					}
 					else if (jTAPICallInfo.getCCNCallInfo().getCgpnPatternUsage() == 3)
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition(), 1, text2);
+						addressImpl2 = partyAddress(text, jTAPICallInfo.getCallingPartyPartition(), 1, text2);
 					}
 					else
 					{
-						addressImpl2 = I(text, jTAPICallInfo.getCallingPartyPartition(), num, text2);
+						addressImpl2 = partyAddress(text, jTAPICallInfo.getCallingPartyPartition(), num, text2);
 					}
 					crr.B((global::javax.telephony.Address)addressImpl2, jTAPICallInfo.getCallingPartyPi(), jTAPICallInfo.getCallingPartyNamePi());
 					addressImpl2.setDisplayName(text2);
 				}
 				else
 				{
-					// An empty or null calling number falls back to Z(0) so the calling address is
+					// An empty or null calling number falls back to sharedAddress(0) so the calling address is
 					// still set rather than left over from an earlier update.
-					addressImpl2 = Z(0);
+					addressImpl2 = sharedAddress(0);
 					crr.B((global::javax.telephony.Address)addressImpl2, jTAPICallInfo.getCallingPartyPi(), jTAPICallInfo.getCallingPartyNamePi());
 				}
 			}
@@ -273,22 +273,22 @@ namespace com.calranex.jtapi
 					{
 						if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 4 && crq.getJTAPIProperties().getHuntListEnabled())
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition());
+							addressImpl3 = huntListAddress(text3, jTAPICallInfo.getCalledPartyPartition());
 						}
 						else if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 3)
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition(), 1, text4);
+							addressImpl3 = partyAddress(text3, jTAPICallInfo.getCalledPartyPartition(), 1, text4);
 						}
 						else
 						{
-							addressImpl3 = I(text3, jTAPICallInfo.getCalledPartyPartition(), num, text4);
+							addressImpl3 = partyAddress(text3, jTAPICallInfo.getCalledPartyPartition(), num, text4);
 						}
 						crr.D((global::javax.telephony.Address)addressImpl3, jTAPICallInfo.getCalledPartyPi(), jTAPICallInfo.getCalledPartyNamePi());
 						addressImpl3.setDisplayName(text4);
 					}
 					else
 					{
-						addressImpl3 = Z(0);
+						addressImpl3 = sharedAddress(0);
 						crr.D((global::javax.telephony.Address)addressImpl3, jTAPICallInfo.getCalledPartyPi(), jTAPICallInfo.getCalledPartyNamePi());
 					}
 				}
@@ -306,19 +306,19 @@ namespace com.calranex.jtapi
 			{
 				// The modified calling address uses type 1 when flag is false and num otherwise;
 				// the modified called address below takes the opposite choice.
-				AddressImpl addressImpl4 = I(text5, text7, (num2 != 0) ? 1 : num, text2);
+				AddressImpl addressImpl4 = partyAddress(text5, text7, (num2 != 0) ? 1 : num, text2);
 				crr.I(addressImpl4);
 			}
 			else
 			{
-				AddressImpl addressImpl5 = Z(0);
+				AddressImpl addressImpl5 = sharedAddress(0);
 				crr.I(addressImpl5);
 			}
 			if ((state != 5 && state != 4) || 11 == jTAPICallInfo.getReason())
 			{
 				if (text6 != null && global::java.lang.String.instancehelper_length(text6) > 0)
 				{
-					AddressImpl addressImpl6 = I(text6, text8, (num2 == 0) ? 1 : num, text4);
+					AddressImpl addressImpl6 = partyAddress(text6, text8, (num2 == 0) ? 1 : num, text4);
 					// Only a change of modified called address is traced; the address is set
 					// either way.
 					if (!global::java.lang.Object.instancehelper_equals((object)addressImpl6, (object)crr.getModifiedCalledAddress()))
@@ -329,18 +329,18 @@ namespace com.calranex.jtapi
 				}
 				else
 				{
-					AddressImpl addressImpl7 = Z(0);
+					AddressImpl addressImpl7 = sharedAddress(0);
 					crr.setModifiedCalledAddress(addressImpl7);
 				}
 			}
 			crr.C(text11);
-			firstElement(jTAPICallInfo);
-			getCalledPartyMultiMediaBitMask();
+			updateLastRedirectedAddress(jTAPICallInfo);
+			traceCurrentParties();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private AddressImpl endpointType(string text, int num, string text2, JTAPICallInfo jTAPICallInfo)
+		private AddressImpl resolveCalledAddress(string text, int num, string text2, JTAPICallInfo jTAPICallInfo)
 		{
 			AddressImpl result = null;
 			// Returns null and leaves the called address untouched when text is null or empty.
@@ -348,14 +348,14 @@ namespace com.calranex.jtapi
 			{
 				if (jTAPICallInfo.getCCNCallInfo().getCdpnPatternUsage() == 4)
 				{
-					result = I(text, text2);
+					result = huntListAddress(text, text2);
 				}
 				else
 				{
-					result = I(text, text2, num, jTAPICallInfo.getCalledPartyName());
+					result = partyAddress(text, text2, num, jTAPICallInfo.getCalledPartyName());
 				}
 				crr.Z(result, true, true);
-				existing(jTAPICallInfo);
+				updateCalledPartyDisplayNames(jTAPICallInfo);
 				if (crq.jtapiImplDebugTraceEnabled())
 				{
 					crq.jtapiImplDebugTrace("{" + crr + "} CallManager.processCallStateChange: CalledAddress was null, setting it to " + crr.getCalledAddress());
@@ -365,7 +365,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal AddressImpl I(string text, string text2)
+		internal AddressImpl huntListAddress(string text, string text2)
 		{
 			AddressImpl addressImpl;
 			// With hunt lists enabled the provider resolves the address; otherwise it is looked up
@@ -376,7 +376,7 @@ namespace com.calranex.jtapi
 			}
 			else
 			{
-				addressImpl = I(text, text2, 1);
+				addressImpl = partyAddress(text, text2, 1);
 			}
 			crr.insertExternalAddress((ExtraProviderAddress)(object)addressImpl);
 			return addressImpl;
@@ -384,7 +384,7 @@ namespace com.calranex.jtapi
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private ConnectionImpl addPartyInfo()
+		private ConnectionImpl anyUnobservedConnection()
 		{
 			// Returns an arbitrary first key of cru, since its enumeration order is not defined;
 			// null when cru is empty.
@@ -400,7 +400,7 @@ namespace com.calranex.jtapi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void getAgentConnections()
+		internal void deliverQueuedEvents()
 		{
 			// Locking on crw guards the hand-off of queued events; the lock is taken on the vector
 			// being dispatched, not on the replacement created in the finally block.
@@ -412,21 +412,21 @@ namespace com.calranex.jtapi
 					// the first true flag picks the cause, and only csc is cleared here.
 					if (csc)
 					{
-						getAddress(crw, 128);
+						deliver(crw, 128);
 						csc = false;
 						crx = 129;
 					}
 					else if (cry)
 					{
-						getAddress(crw, 134);
+						deliver(crw, 134);
 					}
 					else if (csa)
 					{
-						getAddress(crw, 133);
+						deliver(crw, 133);
 					}
 					else
 					{
-						getAddress(crw, crx);
+						deliver(crw, crx);
 						// These one-shot causes revert to 129 after one dispatch, so later event
 						// batches do not repeat them; any other crx value stays for the next
 						// batch.
