@@ -119,7 +119,7 @@ namespace Calranex.Tests
 				listener.deviceClosed.waitTrue(5000);
 				Assert.Contains("SEP0001 closed " + DEVICECLOSEREASON.PROVIDER_CLOSING + ";", listener.heard.ToString());
 				Assert.DoesNotContain("out of service", listener.heard.ToString());
-				foreach (string name in new[] { "yw", "yx", "yy", "yz", "za", "ym" })
+				foreach (string name in new[] { "receiveThread", "eventThread", "clientHeartbeatThread", "serverHeartbeatWatch", "queueWatch", "retryThread" })
 				{
 					java.lang.Thread thread = (java.lang.Thread)typeof(Provider).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cti);
 					thread.join(5000);

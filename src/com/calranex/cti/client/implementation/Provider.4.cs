@@ -141,7 +141,7 @@ namespace com.calranex.cti.client.implementation
 				wasInService = !close;
 				close = true;
 				zs = false;
-				java.lang.Thread[] threads = new java.lang.Thread[] { yx, yy, yz, za };
+				java.lang.Thread[] threads = new java.lang.Thread[] { eventThread, clientHeartbeatThread, serverHeartbeatWatch, queueWatch };
 				for (int i = 0; i < threads.Length; i++)
 				{
 					if (threads[i] != null)
@@ -221,9 +221,9 @@ namespace com.calranex.cti.client.implementation
 			}
 			yp = true;
 			sessionEnded(this);
-			if (ym != null)
+			if (retryThread != null)
 			{
-				ym.interrupt();
+				retryThread.interrupt();
 			}
 		}
 

@@ -554,9 +554,9 @@ namespace com.calranex.cti.client.implementation
 		public virtual void handleMessage(object obj, global::com.calranex.cti.protocol.Message message)
 		{
 			// Every incoming message is counted, including heartbeats and unknown types.
-			if (yz != null)
+			if (serverHeartbeatWatch != null)
 			{
-				yz.incrementEventCount();
+				serverHeartbeatWatch.incrementEventCount();
 			}
 			if (message is global::com.calranex.cti.protocol.Response)
 			{
@@ -581,9 +581,9 @@ namespace com.calranex.cti.client.implementation
 				{
 					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Event: ").append(message).toString());
 				}
-				if (yx != null)
+				if (eventThread != null)
 				{
-					yx.sendMessage(message);
+					eventThread.sendMessage(message);
 				}
 				else if (zg.protocolDebugTraceEnabled())
 				{
@@ -799,11 +799,11 @@ namespace com.calranex.cti.client.implementation
 			{
 				zr = false;
 			}
-			// After the open loop, the af object is started with the provider retry interval and
+			// After the open loop, the retry thread is started with the provider retry interval and
 			// the reopen attempt count.
-			af.xv();
-			ym = new global::com.calranex.cti.client.implementation.af(this, providerRetryInterval, providerOpenRetryAttempts);
-			ym.start();
+			ProviderRetryThread.EnsureLoaded();
+			retryThread = new global::com.calranex.cti.client.implementation.ProviderRetryThread(this, providerRetryInterval, providerOpenRetryAttempts);
+			retryThread.start();
 		}
 
 		public virtual bool canControlAnyDevice()

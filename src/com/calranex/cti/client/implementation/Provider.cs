@@ -44,13 +44,13 @@ namespace com.calranex.cti.client.implementation {
                                              toString());
                 }
                 associatedInfoChanged = new java.lang.StringBuffer().append(altScript).append(ys).toString();
-                yx = new ac(this);
-                yx.start();
+                eventThread = new EventThread(this);
+                eventThread.start();
                 zc = new ResponseTable(this, zz.aan);
-                yw = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(yv.getInputStream()), this, this);
+                receiveThread = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(yv.getInputStream()), this, this);
                 zd = new com.calranex.cti.protocol.MessageOutputStream(yv.getOutputStream());
                 zd.flush();
-                yw.start();
+                receiveThread.start();
                 zs = true;
                 version = new com.calranex.cti.util.Version();
                 versionString = new java.lang.StringBuffer().append(version.getVersionName()).append(version.toString()).
@@ -145,12 +145,12 @@ namespace com.calranex.cti.client.implementation {
                         }
                         bMonitorCallParkDNs = openResponse.providerId;
                         callID = openResponse.fipsCompliant;
-                        yy = new ae(this, ReOpen);
-                        yy.start();
-                        yz = new ad(this, ProviderPickupNotificationRegistrationClosedEvent);
-                        yz.start();
-                        za = new aa(this);
-                        za.start();
+                        clientHeartbeatThread = new ClientHeartbeatThread(this, ReOpen);
+                        clientHeartbeatThread.start();
+                        serverHeartbeatWatch = new ServerHeartbeatWatch(this, ProviderPickupNotificationRegistrationClosedEvent);
+                        serverHeartbeatWatch.start();
+                        queueWatch = new QueueWatchThread(this);
+                        queueWatch.start();
                     }
                 }
                 if (activeIpAddrMode.waitTrue(ProviderDeviceConfigurationChanged)) {

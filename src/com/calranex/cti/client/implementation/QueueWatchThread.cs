@@ -5,11 +5,11 @@ namespace com.calranex.cti.client.implementation
 	/// when wakeups are on: with queue statistics on, it traces the queue's size and raises the
 	/// queue-size alarm when the size passes its threshold.
 	/// </summary>
-	internal sealed class aa : java.lang.Thread
+	internal sealed class QueueWatchThread : java.lang.Thread
 	{
 		private readonly Provider provider;
 
-		internal aa(Provider provider)
+		internal QueueWatchThread(Provider provider)
 			: base(new java.lang.StringBuffer().append("CTI QueueWatch ").append(provider.getProviderID()).toString())
 		{
 			this.provider = provider;
@@ -27,7 +27,7 @@ namespace com.calranex.cti.client.implementation
 				while (true)
 				{
 					sleep(provider.periodicWakeupInterval);
-					int size = provider.yx.size();
+					int size = provider.eventThread.size();
 					provider.zz.ctiDebugTrace(new java.lang.StringBuffer().append(provider).append(" EventThread queue size ").append(size).toString());
 					if (size > provider.ProviderAuthenticationInfoEvent)
 					{

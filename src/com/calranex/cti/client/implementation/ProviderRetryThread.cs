@@ -5,7 +5,7 @@ namespace com.calranex.cti.client.implementation
 	/// retry interval it tries the servers again, up to the configured number of attempts (without
 	/// limit when that is 0). It ends when the provider is closed.
 	/// </summary>
-	internal sealed class af : java.lang.Thread
+	internal sealed class ProviderRetryThread : java.lang.Thread
 	{
 		private readonly Provider provider;
 
@@ -13,7 +13,7 @@ namespace com.calranex.cti.client.implementation
 
 		private readonly int attempts;
 
-		internal af(Provider provider, int interval, int attempts)
+		internal ProviderRetryThread(Provider provider, int interval, int attempts)
 			: base(new java.lang.StringBuffer().append("CTI ProviderRetry ").append(provider.getProviderID()).toString())
 		{
 			this.provider = provider;
@@ -23,7 +23,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>Loads the class before the provider starts one, as EnsureLoaded does elsewhere.</summary>
-		internal static void xv()
+		internal static void EnsureLoaded()
 		{
 		}
 

@@ -4,13 +4,13 @@ namespace com.calranex.cti.client.implementation
 	/// Sends the client's heartbeat to the server every interval the server asked for, for as long
 	/// as the session lasts.
 	/// </summary>
-	internal sealed class ae : java.lang.Thread
+	internal sealed class ClientHeartbeatThread : java.lang.Thread
 	{
 		private readonly Provider provider;
 
 		private readonly int interval;
 
-		internal ae(Provider provider, int interval)
+		internal ClientHeartbeatThread(Provider provider, int interval)
 			: base(new java.lang.StringBuffer().append("CTI ClientHeartbeat ").append(provider.getProviderID()).toString())
 		{
 			this.provider = provider;

@@ -9,13 +9,13 @@ namespace com.calranex.cti.client.implementation
 	/// device, line and call events by their open line, so a slow listener never holds up the
 	/// connection.
 	/// </summary>
-	internal sealed class ac : java.lang.Thread
+	internal sealed class EventThread : java.lang.Thread
 	{
 		private readonly Provider provider;
 
 		private readonly Queue<com.calranex.cti.protocol.Message> queue = new Queue<com.calranex.cti.protocol.Message>();
 
-		internal ac(Provider provider)
+		internal EventThread(Provider provider)
 			: base(new java.lang.StringBuffer().append("CTI EventThread ").append(provider.getProviderID()).toString())
 		{
 			this.provider = provider;

@@ -4,7 +4,7 @@ namespace com.calranex.cti.client.implementation
 	/// Watches the server's heartbeat: every message that arrives counts, and when two intervals in
 	/// a row pass without one, the session ends.
 	/// </summary>
-	internal sealed class ad : java.lang.Thread
+	internal sealed class ServerHeartbeatWatch : java.lang.Thread
 	{
 		private readonly Provider provider;
 
@@ -12,7 +12,7 @@ namespace com.calranex.cti.client.implementation
 
 		private int eventCount;
 
-		internal ad(Provider provider, int interval)
+		internal ServerHeartbeatWatch(Provider provider, int interval)
 			: base(new java.lang.StringBuffer().append("CTI ServerHeartbeatWatch ").append(provider.getProviderID()).toString())
 		{
 			this.provider = provider;
