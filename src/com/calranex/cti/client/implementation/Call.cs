@@ -105,12 +105,12 @@ namespace com.calranex.cti.client.implementation
 
 		public virtual void Answer()
 		{
-			line.request(new com.calranex.cti.protocol.CallAnswerRequest(line.provider.I(), line.callManagerID, line.lineID, callID.getCallID()), "com.calranex.cti.protocol.CallAnswerResponse");
+			line.request(new com.calranex.cti.protocol.CallAnswerRequest(line.provider.nextRequestId(), line.callManagerID, line.lineID, callID.getCallID()), "com.calranex.cti.protocol.CallAnswerResponse");
 		}
 
 		public virtual void Drop()
 		{
-			line.request(new com.calranex.cti.protocol.CallDropRequest(line.provider.I(), line.callManagerID, line.lineID, callID.getCallID()), "com.calranex.cti.protocol.CallDropResponse");
+			line.request(new com.calranex.cti.protocol.CallDropRequest(line.provider.nextRequestId(), line.callManagerID, line.lineID, callID.getCallID()), "com.calranex.cti.protocol.CallDropResponse");
 		}
 
 		/// <summary>What a new or existing call event tells of the call.</summary>

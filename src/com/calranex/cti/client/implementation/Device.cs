@@ -483,7 +483,7 @@ namespace com.calranex.cti.client.implementation
             // after its answer finds the device.
             lock (provider.deviceMap)
             {
-                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceOpenRequest(provider.I(), name, createFilter(), softkeyApplicationId));
+                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceOpenRequest(provider.nextRequestId(), name, createFilter(), softkeyApplicationId));
                 com.calranex.cti.protocol.DeviceOpenResponse response = (com.calranex.cti.protocol.DeviceOpenResponse)receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceOpenResponse"));
                 handle = new DeviceHandle(response.callManagerID, response.deviceID);
                 opened = true;
@@ -798,7 +798,7 @@ namespace com.calranex.cti.client.implementation
         {
             if (opened)
             {
-                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceCloseRequest(provider.I(), handle.callManagerID, handle.deviceID));
+                int requestId = sendRequest(new com.calranex.cti.protocol.DeviceCloseRequest(provider.nextRequestId(), handle.callManagerID, handle.deviceID));
                 receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceCloseResponse"));
                 closed();
             }
@@ -847,7 +847,7 @@ namespace com.calranex.cti.client.implementation
         [Throws(new string[] {"com.calranex.cti.client.CCNException"})]
         public byte[] SendDeviceDataObject(byte[] deviceDataObj, int mediaResourceId)
         {
-            int requestId = sendRequest(new com.calranex.cti.protocol.DeviceSendDataRequest(provider.I(), handle.callManagerID, handle.deviceID, deviceDataObj, mediaResourceId));
+            int requestId = sendRequest(new com.calranex.cti.protocol.DeviceSendDataRequest(provider.nextRequestId(), handle.callManagerID, handle.deviceID, deviceDataObj, mediaResourceId));
             return ((com.calranex.cti.protocol.DeviceSendDataResponse)receiveResponse(requestId, Provider.lookupClass("com.calranex.cti.protocol.DeviceSendDataResponse"))).data;
         }
         

@@ -77,7 +77,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			if (message is com.calranex.cti.protocol.ProviderEvent)
 			{
-				provider.I((com.calranex.cti.protocol.ProviderEvent)message);
+				provider.handleProviderEvent((com.calranex.cti.protocol.ProviderEvent)message);
 			}
 			else if (message is com.calranex.cti.protocol.DeviceEvent)
 			{

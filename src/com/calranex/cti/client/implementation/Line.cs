@@ -63,7 +63,7 @@ namespace com.calranex.cti.client.implementation
 				{
 					return;
 				}
-				com.calranex.cti.protocol.LineOpenResponse response = (com.calranex.cti.protocol.LineOpenResponse)request(new com.calranex.cti.protocol.LineOpenRequest(provider.I(), device.getName(), name, partition), "com.calranex.cti.protocol.LineOpenResponse");
+				com.calranex.cti.protocol.LineOpenResponse response = (com.calranex.cti.protocol.LineOpenResponse)request(new com.calranex.cti.protocol.LineOpenRequest(provider.nextRequestId(), device.getName(), name, partition), "com.calranex.cti.protocol.LineOpenResponse");
 				callManagerID = response.callManagerID;
 				lineID = response.lineID;
 				this.observer = observer;
@@ -80,7 +80,7 @@ namespace com.calranex.cti.client.implementation
 				{
 					return;
 				}
-				request(new com.calranex.cti.protocol.LineCloseRequest(provider.I(), callManagerID, lineID), "com.calranex.cti.protocol.LineCloseResponse");
+				request(new com.calranex.cti.protocol.LineCloseRequest(provider.nextRequestId(), callManagerID, lineID), "com.calranex.cti.protocol.LineCloseResponse");
 				provider.check5.remove(lineID);
 				observer = null;
 				java.util.Enumeration calls = EnumerateCalls();
@@ -121,7 +121,7 @@ namespace com.calranex.cti.client.implementation
 
 		public virtual ICCNCall StartMonitor(CCNCallID monitoredCall, int monitorMode, int toneDirection)
 		{
-			com.calranex.cti.protocol.LineStartMonitorResponse response = (com.calranex.cti.protocol.LineStartMonitorResponse)request(new com.calranex.cti.protocol.LineStartMonitorRequest(provider.I(), callManagerID, lineID, monitoredCall.getCallManagerID(), monitoredCall.getCallID(), monitorMode, toneDirection), "com.calranex.cti.protocol.LineStartMonitorResponse");
+			com.calranex.cti.protocol.LineStartMonitorResponse response = (com.calranex.cti.protocol.LineStartMonitorResponse)request(new com.calranex.cti.protocol.LineStartMonitorRequest(provider.nextRequestId(), callManagerID, lineID, monitoredCall.getCallManagerID(), monitoredCall.getCallID(), monitorMode, toneDirection), "com.calranex.cti.protocol.LineStartMonitorResponse");
 			return getCall(response.callID, true);
 		}
 

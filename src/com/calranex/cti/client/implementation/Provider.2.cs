@@ -54,7 +54,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void ProviderClosed(byte[] sso_token_key_bytes, bool use_signature, string pincode)
+		private void encryptSSO_OauthToken(byte[] sso_token_key_bytes, bool use_signature, string pincode)
 		{
 			// The key is first used as is for the symmetric step, then the pincode is appended and
 			// the combined string is encrypted asymmetrically with the token key bytes.
@@ -87,7 +87,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void ProviderCallPickupAlert(byte[] sso_token_key_bytes, bool use_signature, string pincode)
+		private void encryptPassword(byte[] sso_token_key_bytes, bool use_signature, string pincode)
 		{
 			int num = use_signature ? 1 : 0;
 			// Same scheme as the token path, but the symmetric result goes to yu; both paths write
@@ -119,7 +119,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private com.calranex.cti.protocol.ProviderEventFilter DeviceRemoved()
+		private com.calranex.cti.protocol.ProviderEventFilter createProviderEventFilter()
 		{
 			// Only device unregistration follows a setting; the other notifications are always
 			// requested.
@@ -152,7 +152,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int ConfiguredIpAddrMode()
+		private int updateCapabilities()
 		{
 			// Both change masks are reset first so the value returned reflects only this
 			// comparison, and a call with nothing changed returns 0.
@@ -224,7 +224,7 @@ namespace com.calranex.cti.client.implementation
 					// still run and the change mask is still returned.
 					try
 					{
-						this.CtiControllable();
+						this.CreateParkDns();
 					}
 					catch (global::System.Exception ex)
 					{
@@ -257,13 +257,13 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Throws(new string[] { "com.calranex.cti.client.CCNException" })]
-		private void CtiControllable()
+		private void CreateParkDns()
 		{
 			java.util.Hashtable hashtable = new java.util.Hashtable();
 			// The park-line table is cleared before any request, so if the lookup fails the
 			// provider is left with no park lines rather than the previous set.
 			this.zi.clear();
-			int response = sendRequest(new com.calranex.cti.protocol.ProviderGetMonitorDNInfoRequest(I(), 0));
+			int response = sendRequest(new com.calranex.cti.protocol.ProviderGetMonitorDNInfoRequest(nextRequestId(), 0));
 			global::com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse monitorDNsResponse = (com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse)waitUntilReceived(response, deviceRegistered == null ? deviceRegistered = lookupClass("com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse") : deviceRegistered);
 			try
 			{
@@ -271,7 +271,7 @@ namespace com.calranex.cti.client.implementation
 				// reply with null dninfo adds nothing but still consults the more flag.
 				for (bool flag = true; flag; )
 				{
-					int response2 = sendRequest(new com.calranex.cti.protocol.GetMonitorDNFetchRequest(I(), monitorDNsResponse.monitorDNenumerationHandle, 100));
+					int response2 = sendRequest(new com.calranex.cti.protocol.GetMonitorDNFetchRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle, 100));
 					global::com.calranex.cti.protocol.GetMonitorDNFetchResponse monitorDNsFetched = (com.calranex.cti.protocol.GetMonitorDNFetchResponse)waitUntilReceived(response2, deviceRegistrationInfo == null ? deviceRegistrationInfo = lookupClass("com.calranex.cti.protocol.GetMonitorDNFetchResponse") : deviceRegistrationInfo);
 					if (monitorDNsFetched.dninfo != null)
 					{
@@ -304,7 +304,7 @@ namespace com.calranex.cti.client.implementation
 				// The close request runs in finally so the server-side enumeration handle is
 				// released even when a fetch fails or the loop throws; a failure here replaces any
 				// exception from the loop.
-				response = sendRequest(new com.calranex.cti.protocol.GetMonitorDNCloseRequest(I(), monitorDNsResponse.monitorDNenumerationHandle));
+				response = sendRequest(new com.calranex.cti.protocol.GetMonitorDNCloseRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle));
 				waitUntilReceived(response, deviceRegistrationStatus == null ? deviceRegistrationStatus = lookupClass("com.calranex.cti.protocol.GetMonitorDNCloseResponse") : deviceRegistrationStatus);
 			}
 			java.util.Enumeration enumeration = hashtable.keys();
@@ -403,7 +403,7 @@ namespace com.calranex.cti.client.implementation
 		{
 			// The group is recorded only after the server acknowledges the registration, so a
 			// failed request leaves the list unchanged.
-			int response = this.sendRequest(new com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest(this.I(), str1, str2));
+			int response = this.sendRequest(new com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest(this.nextRequestId(), str1, str2));
 			this.waitUntilReceived(response, (Provider.directoryChangeNotify == null) ? (Provider.directoryChangeNotify = Provider.lookupClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse")) : Provider.directoryChangeNotify);
 			CCNPickupGroup item = new CCNPickupGroup(str1, str2);
 			// A group already in the list is not added again, though the registration request is

@@ -7,27 +7,6 @@ namespace com.calranex.cti.client.implementation
 	/// </summary>
 	public partial class Provider
 	{
-		// Provider.cs calls sendRequest, lookupClass and waitUntilReceived in these forms.
-		internal int I(com.calranex.cti.protocol.Request request)
-		{
-			return sendRequest(request);
-		}
-
-		internal static java.lang.Class I(string clz)
-		{
-			return lookupClass(clz);
-		}
-
-		internal com.calranex.cti.protocol.Response I(int requestId, java.lang.Class responseClass)
-		{
-			return waitUntilReceived(requestId, responseClass);
-		}
-
-		internal com.calranex.cti.protocol.Response I(int requestId, java.lang.Class responseClass, int timeout)
-		{
-			return waitUntilReceived(requestId, responseClass, timeout);
-		}
-
 		/// <summary>Waits for the response to a request, as long as the CTI request timeout.</summary>
 		internal com.calranex.cti.protocol.Response waitUntilReceived(int requestId, java.lang.Class responseClass)
 		{
@@ -71,7 +50,7 @@ namespace com.calranex.cti.client.implementation
 		/// Handles an event for the provider as a whole, on the event thread (or, for events kept
 		/// during an open, on the opening thread).
 		/// </summary>
-		internal void I(com.calranex.cti.protocol.ProviderEvent providerEvent)
+		internal void handleProviderEvent(com.calranex.cti.protocol.ProviderEvent providerEvent)
 		{
 			if (providerEvent is com.calranex.cti.protocol.ProviderOpenCompletedEvent)
 			{
@@ -212,7 +191,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				try
 				{
-					waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderCloseRequest(I())), lookupClass("com.calranex.cti.protocol.ProviderCloseResponse"));
+					waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderCloseRequest(nextRequestId())), lookupClass("com.calranex.cti.protocol.ProviderCloseResponse"));
 				}
 				catch (CCNException ex)
 				{
@@ -228,7 +207,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>The server list: the names between semicolons.</summary>
-		private string[] Close(string str)
+		private string[] parseServerList(string str)
 		{
 			java.util.Vector servers = new java.util.Vector();
 			string[] parts = str.Split(';');
@@ -278,7 +257,7 @@ namespace com.calranex.cti.client.implementation
 		public virtual Device fetchDevice(string name)
 		{
 			singleDeviceFetched = new com.calranex.cti.util.Condition();
-			int requestId = sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(I(), name));
+			int requestId = sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), name));
 			waitUntilReceived(requestId, lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse"));
 			if (!singleDeviceFetched.waitTrue(ProviderDeviceConfigurationChanged) || singleDeviceCompleted.requestId != requestId || singleDeviceCompleted.result != 0)
 			{
@@ -391,7 +370,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>Closes a device the application removes, and drops it from the device map.</summary>
-		private void DeviceOpenedTerminal(string str)
+		private void closeAndRemoveDevice(string str)
 		{
 			Device device = deviceMap.getDevice(str);
 			if (device.isOpen())
@@ -402,7 +381,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>Remote destinations as the application sees them; null for none.</summary>
-		private CCNRemoteDestinationInfo[] Open(com.calranex.cti.protocol.RemoteDestinationInfo[] remoteDestinationsInfo)
+		private CCNRemoteDestinationInfo[] toCCNRemoteDestinationInfo(com.calranex.cti.protocol.RemoteDestinationInfo[] remoteDestinationsInfo)
 		{
 			if (remoteDestinationsInfo == null || remoteDestinationsInfo.Length == 0)
 			{

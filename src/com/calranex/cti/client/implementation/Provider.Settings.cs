@@ -133,7 +133,7 @@ namespace com.calranex.cti.client.implementation
 			}
 			// The terminal step runs before the device is switched off with I(false).
 			// SuperProvRemoveDevice performs only the second step.
-			DeviceOpenedTerminal(str);
+			closeAndRemoveDevice(str);
 			device.setIsControlled(false);
 		}
 
@@ -162,7 +162,7 @@ namespace com.calranex.cti.client.implementation
 							if (((uint)deviceConfigChangeBitMap & 1U) == 1U)
 							{
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] remoteDestinations = device.getAllRemoteDestinations();
-								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
+								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = toCCNRemoteDestinationInfo(remoteDestinationsInfo);
 								if (zg.protocolDebugTraceEnabled())
 								{
 									zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Set device's RDs list (isMyAppLastToSetActiveRD=").append(isMyAppLastToSetActiveRD).append(",isResetActiveRDThreadRunning=").append(currentThread).append(",isProviderRetry=").append(clientHeartbeat).append("), notify ProviderDeviceConfigurationChangedEvent_V2_Semaphore.").toString());
@@ -621,7 +621,7 @@ namespace com.calranex.cti.client.implementation
 			ProviderDeviceIPAddressChanged = new global::java.lang.StringBuffer().append(str).append(":UNCONNECTED").toString();
 			// The server list that Open iterates over is derived from this string, so
 			// setServerName must be called before Open.
-			yq = Close(str);
+			yq = parseServerList(str);
 		}
 
 		public virtual string getLogin()

@@ -14,7 +14,7 @@ namespace com.calranex.cti.client.implementation {
                 yn = new com.calranex.cti.util.Token();
                 activeIpAddrMode = new com.calranex.cti.util.Condition();
                 yp = false;
-                ys = CloseForProtocolSwitchover();
+                ys = nextServer();
                 address = java.net.InetAddress.getByName(ys);
                 if (callingPartyInfo) {
                     if (zz.ctiImplDebugTraceEnabled()) {
@@ -57,25 +57,25 @@ namespace com.calranex.cti.client.implementation {
                                     toString();
                 initResponse =
                     (com.calranex.cti.protocol.ProviderInitResponse)
-                    I(I(new com.calranex.cti.protocol.ProviderInitRequest(I(), ys, versionString,
+                    waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderInitRequest(nextRequestId(), ys, versionString,
                                                                        ProviderDeviceMultimediaCapabilityChanged,
                                                                        "CalranexJTAPI")),
                       deviceMultiMediaCapability != null
                           ? deviceMultiMediaCapability
-                          : (deviceMultiMediaCapability = I("com.calranex.cti.protocol.ProviderInitResponse")),
+                          : (deviceMultiMediaCapability = lookupClass("com.calranex.cti.protocol.ProviderInitResponse")),
                       ProviderDeviceConfigurationChanged);
                 if (deviceInfo == 3) {
-                    ProviderClosed(initResponse.certificate, check, initResponse.nonce);
+                    encryptSSO_OauthToken(initResponse.certificate, check, initResponse.nonce);
                 } else {
-                    ProviderCallPickupAlert(initResponse.certificate, check, initResponse.nonce);
+                    encryptPassword(initResponse.certificate, check, initResponse.nonce);
                 }
                 if (deviceId == null) {
                     if (deviceInfo == 3) {
                         openResponse =
                             (com.calranex.cti.protocol.ProviderOpenResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, "",
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, "",
                                                                                (byte[]) null,
-                                                                               DeviceRemoved(),
+                                                                               createProviderEventFilter(),
                                                                                ProviderDeviceMultimediaCapabilityChanged,
                                                                                ProviderOutOfService, 0,
                                                                                ProviderInService,
@@ -87,13 +87,13 @@ namespace com.calranex.cti.client.implementation {
                               deviceMultiMediaCapabilityBitMask != null
                                   ? deviceMultiMediaCapabilityBitMask
                                   : (deviceMultiMediaCapabilityBitMask =
-                                         I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                                         lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     } else {
                         openResponse =
                             (com.calranex.cti.protocol.ProviderOpenResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, yt, yu,
-                                                                               DeviceRemoved(),
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, yt, yu,
+                                                                               createProviderEventFilter(),
                                                                                ProviderDeviceMultimediaCapabilityChanged,
                                                                                ProviderOutOfService, 0,
                                                                                ProviderInService,
@@ -105,7 +105,7 @@ namespace com.calranex.cti.client.implementation {
                               deviceMultiMediaCapabilityBitMask != null
                                   ? deviceMultiMediaCapabilityBitMask
                                   : (deviceMultiMediaCapabilityBitMask =
-                                         I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                                         lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     }
                 } else {
@@ -114,8 +114,8 @@ namespace com.calranex.cti.client.implementation {
                     }
                     openResponse =
                         (com.calranex.cti.protocol.ProviderOpenResponse)
-                        I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, "",
-                                                                           (byte[]) null, DeviceRemoved(),
+                        waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, "",
+                                                                           (byte[]) null, createProviderEventFilter(),
                                                                            ProviderDeviceMultimediaCapabilityChanged,
                                                                            ProviderOutOfService, 0,
                                                                            ProviderInService, "CalranexJTAPI",
@@ -125,7 +125,7 @@ namespace com.calranex.cti.client.implementation {
                           deviceMultiMediaCapabilityBitMask != null
                               ? deviceMultiMediaCapabilityBitMask
                               : (deviceMultiMediaCapabilityBitMask =
-                                     I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                                     lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                           ProviderDeviceConfigurationChanged);
                 }
                 lock (addHandshakeCompletedListener) {
@@ -169,11 +169,11 @@ namespace com.calranex.cti.client.implementation {
                         }
                         com.calranex.cti.protocol.ProviderGetCapabilitiesResponse capabilitiesResponse =
                             (com.calranex.cti.protocol.ProviderGetCapabilitiesResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderGetCapabilitiesRequest(I())),
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetCapabilitiesRequest(nextRequestId())),
                               deviceMultiMediaCapabilityChangedNotify != null
                                   ? deviceMultiMediaCapabilityChangedNotify
                                   : (deviceMultiMediaCapabilityChangedNotify =
-                                         I("com.calranex.cti.protocol.ProviderGetCapabilitiesResponse")),
+                                         lookupClass("com.calranex.cti.protocol.ProviderGetCapabilitiesResponse")),
                               zq);
                         allowCallMonitoring = capabilitiesResponse.providerCapabilitiesInfo;
                         int capabilityMask = 0;
@@ -217,10 +217,10 @@ namespace com.calranex.cti.client.implementation {
                                                          append(" CanAutoPickup = ").append(zw).toString());
                             }
                         } else {
-                            capabilityMask = ConfiguredIpAddrMode();
+                            capabilityMask = updateCapabilities();
                         }
                         if (calledParty && (capabilityMask & 64) == 0) {
-                            CtiControllable();
+                            CreateParkDns();
                         }
                         if (zh != null) {
                             OpenParkDns(zh);
@@ -238,7 +238,7 @@ namespace com.calranex.cti.client.implementation {
                                 (com.calranex.cti.protocol.ProviderEvent) storedEvents.nextElement();
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this)
                                                      .append("handling stored Reg and UnReg event ").toString());
-                            I(storedEvent);
+                            handleProviderEvent(storedEvent);
                         }
                         certificate.removeAllElements();
                         if (clientHeartbeat) {
@@ -246,12 +246,12 @@ namespace com.calranex.cti.client.implementation {
                         }
                         configuredPorts = new com.calranex.cti.util.Condition();
                         try {
-                            controlAnyDevice = I();
-                            I(I(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
+                            controlAnyDevice = nextRequestId();
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
                               deviceName != null
                                   ? deviceName
                                   : (deviceName =
-                                         I("com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesResponse")));
+                                         lookupClass("com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesResponse")));
                         } catch (CCNException ccnException) {
                             if (zz.ctiImplDebugTraceEnabled()) {
                                 zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).
@@ -284,10 +284,10 @@ namespace com.calranex.cti.client.implementation {
                                 string failedDevice = (string) connect.firstElement();
                                 ctiDebugTrace++;
                                 try {
-                                    I(I(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(I(), failedDevice)),
+                                    waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), failedDevice)),
                                       aab != null
                                           ? aab
-                                          : (aab = I("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
+                                          : (aab = lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
                                 } catch (CCNException ccnException) {
                                     int errorCode = ccnException.getHResult();
                                     if (zz.ctiImplDebugTraceEnabled()) {
@@ -376,7 +376,7 @@ namespace com.calranex.cti.client.implementation {
             }
         }
 
-        private string CloseForProtocolSwitchover() {
+        private string nextServer() {
             if (yq == null || yq.Length == 0) {
                 return null;
             }
@@ -484,7 +484,7 @@ namespace com.calranex.cti.client.implementation {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal int I() {
+        internal int nextRequestId() {
             return zp.getSequenceNumber();
         }
     }
