@@ -1,13 +1,13 @@
 namespace com.calranex.cti.client.implementation
 {
 	/// <summary>
-	/// The fields of Provider, declared once for its three partial files under the names of
-	/// Provider.cs and Provider.2.cs; Provider.cs of 005 refers to them by these names too.
+	/// The fields of Provider, declared once for its partial files under the names of
+	/// Provider.cs and Provider.OpenSteps.cs; Provider.Settings.cs refers to them by these names too.
 	/// </summary>
 	public partial class Provider
 	{
-		// Trace module, one for all the providers of the process (005's constructor adopts the first
-		// it is given), and the name 005 uses for it.
+		// Trace module, one for all the providers of the process (the constructor adopts the first
+		// it is given), and the name Provider.Settings.cs uses for it.
 		private static com.calranex.cti.util.CTITraceModule traceModule;
 
 		internal com.calranex.cti.util.CTITraceModule zz
@@ -144,14 +144,14 @@ namespace com.calranex.cti.client.implementation
 		internal int zt;
 
 		// Devices, calls, park lines, pickup groups; the open lines by the line id the server
-		// gave them (005's Open creates that table).
+		// gave them (Open creates that table).
 		internal DeviceMap deviceMap;
 		internal CallMap callMap;
 		internal java.util.Hashtable zi;
 		internal com.calranex.cti.util.VectorLight zu;
 		internal java.util.Hashtable check5;
 
-		// Set by 005's constructor and Open; nothing in the tree reads them.
+		// Set by the constructor and Open; nothing in the tree reads them.
 		internal int za5;
 		internal bool addElement5;
 		internal bool zf;
