@@ -5,7 +5,7 @@ namespace com.calranex.services.jtprefs
 {
 	/// <summary>
 	/// The preferences window's strings (dkg) in one language, read from a plain KEY=text file
-	/// JTPrefs_LANGUAGE.properties: one fetched from the locale TFTP server into the folder given (dz puts it
+	/// JTPrefs_LANGUAGE.properties: one fetched from the locale TFTP server into the folder given (LocaleUploader puts it
 	/// there), else the one shipped in locale/ beside this assembly. A key the language lacks reads as its
 	/// English text, a key English lacks as itself. The chosen language is kept in the folder's file "language".
 	/// </summary>

@@ -11,7 +11,7 @@ namespace com.calranex.services.jtprefs
 		/// security fields are saved): enrols with the instance's CAPF server through the CAPF client
 		/// and shows whether it was stored, or the CAPF server's reason.
 		/// </summary>
-		private void getNumTraceFiles(string user, string instanceID)
+		private void updateCertificate(string user, string instanceID)
 		{
 			string port = djy.getSecurityPropertyForInstance(user, instanceID, JTAPIProperties.SECURITY_CAPF_PORT);
 			CAPFClientMgrImpl capfClient = new CAPFClientMgrImpl();

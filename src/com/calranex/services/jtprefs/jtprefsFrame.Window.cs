@@ -69,7 +69,7 @@ namespace com.calranex.services.jtprefs
 			string path = System.IO.Path.GetFullPath(JTAPIProperties.FILE_NAME);
 			djz = path.StartsWith("/") ? path.Substring(1) : path;
 			dkg = new JTPrefsLocale(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(path), "locale"));
-			getJTAPINotificationPort();
+			loadLabels();
 
 			JPanel cti = new JPanel();
 			gridy = new JTextField("", 24);
@@ -128,7 +128,7 @@ namespace com.calranex.services.jtprefs
 			setLayout = new JComboBox();
 			trace.add(setMaximumSize, grid(0, 1));
 			trace.add(setLayout, grid(1, 1));
-			getFileNameExtension();
+			fillSecurityLevels();
 
 			JPanel log = new JPanel();
 			dlq = check("KEY_USE_CONSOLE", djy.getUseJavaConsoleTrace());
@@ -243,7 +243,7 @@ namespace com.calranex.services.jtprefs
 			buttons.add(saveButton, grid(0, 0));
 			buttons.add(cancelButton, grid(1, 0));
 			add(buttons, grid(0, 1));
-			getQueueStatsEnabled();
+			relabel();
 
 			FrameMouseReleaseHandler actions = new FrameMouseReleaseHandler(this);
 			foreach (JButton b in new JButton[] { addButton, saveButton, cancelButton, localeButton })
@@ -268,7 +268,7 @@ namespace com.calranex.services.jtprefs
 				((JCheckBox)c).addItemListener(items);
 			}
 			dlr.addItemListener(items);
-			dkk[dka].addItemListener(new dr(this));
+			dkk[dka].addItemListener(new DebugCheckBoxListener(this));
 			enableDependentFields();
 		}
 
@@ -324,7 +324,7 @@ namespace com.calranex.services.jtprefs
 		}
 
 		/// <summary>The localised labels of the trace levels (dke) and debug options (dkf).</summary>
-		private void getJTAPINotificationPort()
+		private void loadLabels()
 		{
 			string[] traces = djy.getTraceNames();
 			string[] debugging = djy.getDebuggingNames();
@@ -341,7 +341,7 @@ namespace com.calranex.services.jtprefs
 		}
 
 		/// <summary>The window's title, tab titles and captions in the current language.</summary>
-		private void getQueueStatsEnabled()
+		private void relabel()
 		{
 			setTitle(dkg.getString("KEY_TITLE"));
 			for (int i = 0; i < tabKeys.Length; i++)
@@ -362,7 +362,7 @@ namespace com.calranex.services.jtprefs
 		}
 
 		/// <summary>Fills the security trace level list in the current language, at the saved level.</summary>
-		private void getFileNameExtension()
+		private void fillSecurityLevels()
 		{
 			for (int i = 0; i < 4; i++)
 			{
@@ -373,7 +373,7 @@ namespace com.calranex.services.jtprefs
 		}
 
 		/// <summary>After an instance is deleted, its fields (but the user) are cleared.</summary>
-		private void getMessage()
+		private void clearInstanceFields()
 		{
 			foreach (JTextField f in new JTextField[] { setCtiRequestTimeout, setDebuggingValue, setDesiredServerHeartbeatInterval, setPeriodicWakeupEnabled, setDisabledTextColor, setMinimumSize, setEditable, setEnabled })
 			{
@@ -398,27 +398,27 @@ namespace com.calranex.services.jtprefs
 					return;
 				}
 			}
-			getOutputStream();
+			addServerAddress();
 		}
 
 		internal void saveAll()
 		{
-			delete();
+			saveSettings();
 		}
 
 		internal void saveSecurityInstance()
 		{
-			getSyslogCollector();
+			saveInstanceAndUpdateCertificate();
 		}
 
 		internal void deleteSecurityInstance()
 		{
-			getString();
+			deleteInstance();
 		}
 
 		internal void updateLocale()
 		{
-			getServices();
+			uploadLocale();
 		}
 
 		/// <summary>A language chosen in the list: taken at once when its file is here, else fetched first; the
@@ -427,20 +427,20 @@ namespace com.calranex.services.jtprefs
 		{
 			if (dkg.hasLanguage(getChosenLanguage()))
 			{
-				getQueueSizeThreshold();
+				changeLanguage();
 				return;
 			}
-			getServices();
+			uploadLocale();
 			if (!java.lang.String.instancehelper_equalsIgnoreCase(dkg.getString("KEY_LANGUAGE"), getChosenLanguage()))
 			{
 				dlr.setSelectedIndex(dkd);
 			}
 		}
 
-		/// <summary>dz has fetched the chosen language's file.</summary>
+		/// <summary>The LocaleUploader has fetched the chosen language's file.</summary>
 		internal void languageFetched()
 		{
-			getQueueSizeThreshold();
+			changeLanguage();
 		}
 
 		internal string getChosenLanguage()

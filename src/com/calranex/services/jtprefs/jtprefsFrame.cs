@@ -9,7 +9,7 @@ namespace com.calranex.services.jtprefs
 		/// address fields holding fewer than 7 characters. Ten entries is the limit: at 10 the
 		/// input is left in place and only a message is printed.
 		/// </summary>
-		private void getOutputStream()
+		private void addServerAddress()
 		{
 			int num = dkc;
 			if (num == 10)
@@ -68,7 +68,7 @@ namespace com.calranex.services.jtprefs
 		/// reload and ends the process. A non-numeric entry in any number box makes parseInt throw.
 		/// The catch shows an error dialog and the window stays open.
 		/// </summary>
-		private void delete()
+		private void saveSettings()
 		{
 			try
 			{
@@ -154,18 +154,18 @@ namespace com.calranex.services.jtprefs
 				djy.setJtapiPostConditionTimeout(java.lang.Integer.parseInt(load.getText()));
 				djy.setUseProgressAsDisconnectedCauses(parseInt.getText());
 				djy.setLanguageTFTPServerIP(setPreferredSize.getText());
-				getProviderOpenRequestTimeout();
-				getProviderRetryInterval();
+				saveAdvancedSettings();
+				saveAlarmSettings();
 				// The properties are saved both before and after the address list is updated. The
 				// second save is the one that holds the newly added address.
-				getProperty();
+				saveSecurityFields();
 				djy.setJTAPINotificationPort(djy.getJTAPINotificationPort());
-				deleteSecurityPropertyForInstance();
-				getOutputStream();
-				deleteSecurityPropertyForInstance();
+				saveProperties();
+				addServerAddress();
+				saveProperties();
 				// The reload notice is sent after the last save so the client reads the final
 				// file. Exit comes last because nothing runs after it.
-				getProperties();
+				notifyClient();
 				java.lang.System.exit(0);
 			}
 			catch (System.Exception ex)
@@ -187,7 +187,7 @@ namespace com.calranex.services.jtprefs
 		/// kept in dkq and dkr before the boxes are removed, and the boxes are rebuilt with the new
 		/// language's labels. dkq must be at least as long as the new trace name list.
 		/// </summary>
-		private void getQueueSizeThreshold()
+		private void changeLanguage()
 		{
 			string @string = dkg.getString("KEY_LANGUAGE");
 			if (!java.lang.String.instancehelper_equalsIgnoreCase(@string, java.lang.Object.instancehelper_toString(dlr.getSelectedItem())))
@@ -208,8 +208,8 @@ namespace com.calranex.services.jtprefs
 				dkd = dlr.getSelectedIndex();
 				dkg.setLanguage(text);
 				dkg.save();
-				getJTAPINotificationPort();
-				getQueueStatsEnabled();
+				loadLabels();
+				relabel();
 				dkm = djy.getTraceNames();
 				for (int i = 0; i < dkm.Length; i++)
 				{
@@ -237,9 +237,9 @@ namespace com.calranex.services.jtprefs
 						}
 					}
 				}
-				dkk[dka].addItemListener(new dr(this));
+				dkk[dka].addItemListener(new DebugCheckBoxListener(this));
 				setLayout.removeAllItems();
-				getFileNameExtension();
+				fillSecurityLevels();
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace com.calranex.services.jtprefs
 		/// is set, read back and set again, so the stored value is whatever the getter returns.
 		/// Intervals for disabled features are not written.
 		/// </summary>
-		private void getProviderOpenRequestTimeout()
+		private void saveAdvancedSettings()
 		{
 			bool flag = dlk.isSelected();
 			djy.setPeriodicWakeupEnabled(flag);
@@ -312,7 +312,7 @@ namespace com.calranex.services.jtprefs
 			}
 		}
 
-		private void getProviderRetryInterval()
+		private void saveAlarmSettings()
 		{
 			bool flag = dlm.isSelected();
 			djy.setUseAlarmService(flag);
@@ -337,7 +337,7 @@ namespace com.calranex.services.jtprefs
 			}
 		}
 
-		private void getProperty()
+		private void saveSecurityFields()
 		{
 			djy.setSecurityTraceEnable(setMaximumSize.isSelected());
 			java.lang.System.@out.println(new java.lang.StringBuffer().append("saving security enabled setting setting=").append(setMaximumSize.isSelected()).toString());
@@ -361,7 +361,7 @@ namespace com.calranex.services.jtprefs
 		/// On Windows djz is saved as given. On Linux and SunOS a "/" is put in front of it. On
 		/// other systems nothing is saved and no message is printed.
 		/// </summary>
-		private void deleteSecurityPropertyForInstance()
+		private void saveProperties()
 		{
 			java.lang.StringBuffer osName = new java.lang.StringBuffer();
 			java.util.Properties properties = java.lang.System.getProperties();
@@ -383,7 +383,7 @@ namespace com.calranex.services.jtprefs
 		/// "jtpref" goes to localhost on that port. A failure to connect is only printed, and
 		/// saving is not undone.
 		/// </summary>
-		private void getProperties()
+		private void notifyClient()
 		{
 			int jTAPINotificationPort = djy.getJTAPINotificationPort();
 			java.net.Socket socket = null;
@@ -433,12 +433,12 @@ namespace com.calranex.services.jtprefs
 			}
 		}
 
-		private void getServices()
+		private void uploadLocale()
 		{
-			new dz(this, djy.getLanguageTFTPServerIP(), this).tryUploadingLocale(true, true);
+			new LocaleUploader(this, djy.getLanguageTFTPServerIP(), this).tryUploadingLocale(true, true);
 		}
 
-		private void getString()
+		private void deleteInstance()
 		{
 			string providerOpenRequestTimeout = setBorder.getText();
 			string ctiRequestTimeout = setCtiRequestTimeout.getText();
@@ -447,19 +447,19 @@ namespace com.calranex.services.jtprefs
 			// The instance is removed from djy first and the properties are saved after that, so
 			// the file no longer holds it.
 			djy.deleteSecurityPropertyForInstance(providerOpenRequestTimeout, ctiRequestTimeout, disabledTextColor, editable);
-			deleteSecurityPropertyForInstance();
-			getMessage();
+			saveProperties();
+			clearInstanceFields();
 		}
 
-		private void getSyslogCollector()
+		private void saveInstanceAndUpdateCertificate()
 		{
-			// The security fields are stored and saved before getNumTraceFiles runs with the first
+			// The security fields are stored and saved before updateCertificate runs with the first
 			// two field values.
-			getProperty();
-			deleteSecurityPropertyForInstance();
+			saveSecurityFields();
+			saveProperties();
 			string providerOpenRequestTimeout = setBorder.getText();
 			string ctiRequestTimeout = setCtiRequestTimeout.getText();
-			getNumTraceFiles(providerOpenRequestTimeout, ctiRequestTimeout);
+			updateCertificate(providerOpenRequestTimeout, ctiRequestTimeout);
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace com.calranex.services.jtprefs
 	/// locale TFTP server ("host" or "host:port", port 69 when not given) into the locale folder, with the
 	/// TFTP read request of RFC 1350 in octet mode over UDP.
 	/// </summary>
-	sealed class dz : java.lang.Object
+	sealed class LocaleUploader : java.lang.Object
 	{
 		private const int TFTP_PORT = 69;
 		private const int TIMEOUT_MS = 1000;
@@ -16,7 +16,7 @@ namespace com.calranex.services.jtprefs
 		private readonly string server;
 		private readonly jtprefsFrame callback;
 
-		internal dz(jtprefsFrame owner, string server, jtprefsFrame callback)
+		internal LocaleUploader(jtprefsFrame owner, string server, jtprefsFrame callback)
 		{
 			this.owner = owner;
 			this.server = server;

@@ -3,11 +3,11 @@ namespace com.calranex.services.jtprefs
 	/// <summary>
 	/// Listens to the DEBUG trace box: the debug options are enabled only while it is ticked.
 	/// </summary>
-	sealed class dr : java.lang.Object, java.awt.@event.ItemListener
+	sealed class DebugCheckBoxListener : java.lang.Object, java.awt.@event.ItemListener
 	{
 		private readonly jtprefsFrame frame;
 
-		internal dr(jtprefsFrame frame)
+		internal DebugCheckBoxListener(jtprefsFrame frame)
 		{
 			this.frame = frame;
 		}
