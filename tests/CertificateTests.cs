@@ -142,15 +142,15 @@ namespace Calranex.Tests
 			{
 				File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 				jtprefsFrame frame = new jtprefsFrame();
-				PrefsTests.Type(PrefsTests.F<JTextField>(frame, "setBorder"), "demo_account");
-				PrefsTests.Type(PrefsTests.F<JTextField>(frame, "setCtiRequestTimeout"), "1");
-				PrefsTests.F<JTextField>(frame, "setDesiredServerHeartbeatInterval").setText("127.0.0.1");
-				PrefsTests.F<JTextField>(frame, "setPeriodicWakeupEnabled").setText(port.ToString());
-				PrefsTests.F<JTextField>(frame, "setDisabledTextColor").setText("certs");
-				PrefsTests.F<JTextField>(frame, "setDebuggingValue").setText("1234");
+				PrefsTests.Type(PrefsTests.F<JTextField>(frame, "userField"), "demo_account");
+				PrefsTests.Type(PrefsTests.F<JTextField>(frame, "instanceIdField"), "1");
+				PrefsTests.F<JTextField>(frame, "capfServerField").setText("127.0.0.1");
+				PrefsTests.F<JTextField>(frame, "capfPortField").setText(port.ToString());
+				PrefsTests.F<JTextField>(frame, "certificatePathField").setText("certs");
+				PrefsTests.F<JTextField>(frame, "authorizationCodeField").setText("1234");
 				Assert.Contains("Save and update certificate: The certificate was not updated: CAPF_REASON_AUTH_FAIL (wrong authentication string for demo_account:1)",
 					PrefsTests.Click(PrefsTests.F<JButton>(frame, "certificateButton")));
-				PrefsTests.F<JTextField>(frame, "setDebuggingValue").setText("12345");
+				PrefsTests.F<JTextField>(frame, "authorizationCodeField").setText("12345");
 				Assert.Contains("Save and update certificate: The certificate was updated.", PrefsTests.Click(PrefsTests.F<JButton>(frame, "certificateButton")));
 				Assert.Single(Directory.GetFiles("certs"));
 			}

@@ -73,7 +73,7 @@ namespace Calranex.Tests
 			client.Start();
 			File.WriteAllText("jtapi.ini", "CTIManagers=cm1.example.net\nTraces=WARNING\nDebugging=\nJTAPINotificationPort=" + ((IPEndPoint)client.LocalEndpoint).Port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JTextField address = F<JTextField>(frame, "gridy");
+			JTextField address = F<JTextField>(frame, "serverInput");
 			Type(address, "cm2.example.net", KeyEvent.VK_ENTER);
 			address.setText("127.0.0.1");
 			Click(F<JButton>(frame, "addButton"));
@@ -88,8 +88,8 @@ namespace Calranex.Tests
 			Assert.True(options[2].isEnabled());
 			options[2].setSelected(true);
 			options[4].setSelected(true);
-			F<JTextField>(frame, "length").setText("5");
-			F<JTextField>(frame, "remove").setText("120");
+			F<JTextField>(frame, "traceFileSizeField").setText("5");
+			F<JTextField>(frame, "providerRetryIntervalField").setText("120");
 			Assert.Contains("caught exception java.lang.SecurityException: exit 0", Click(F<JButton>(frame, "saveButton")));
 			using (TcpClient notified = client.AcceptTcpClient())
 			{
@@ -109,11 +109,11 @@ namespace Calranex.Tests
 		{
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			F<JTextField>(frame, "lastIndexOf").setText("5000");
-			F<JTextField>(frame, "remove").setText("1");
-			F<JTextField>(frame, "removeAllItems").setText("1000");
-			F<JTextField>(frame, "read").setText("-1");
-			F<JTextField>(frame, "out").setText("7");
+			F<JTextField>(frame, "numTraceFilesField").setText("5000");
+			F<JTextField>(frame, "providerRetryIntervalField").setText("1");
+			F<JTextField>(frame, "heartbeatIntervalField").setText("1000");
+			F<JTextField>(frame, "providerOpenTimeoutField").setText("-1");
+			F<JTextField>(frame, "wakeupIntervalField").setText("7");
 			Click(F<JButton>(frame, "saveButton"));
 			string ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=1000\n", ini);
@@ -124,16 +124,16 @@ namespace Calranex.Tests
 			Assert.Contains("\nPeriodicWakeupInterval=50\n", ini);
 
 			F<JCheckBox>(frame, "dlk").setSelected(true);
-			F<JTextField>(frame, "lastIndexOf").setText("0");
+			F<JTextField>(frame, "numTraceFilesField").setText("0");
 			Click(F<JButton>(frame, "saveButton"));
 			ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=2\n", ini);
 			Assert.Contains("\nPeriodicWakeupInterval=10\n", ini);
 
-			F<JTextField>(frame, "println").setText("soon");
+			F<JTextField>(frame, "ctiRequestTimeoutField").setText("soon");
 			Assert.Contains("Warning: A number box holds something that is not a number.", Click(F<JButton>(frame, "saveButton")));
-			F<JTextField>(frame, "println").setText("15");
-			F<JTextField>(frame, "ipady").setText("a\\b");
+			F<JTextField>(frame, "ctiRequestTimeoutField").setText("15");
+			F<JTextField>(frame, "traceDirectoryField").setText("a\\b");
 			Assert.Contains("Log file destination: The entry holds a character that is not allowed.", Click(F<JButton>(frame, "saveButton")));
 			Assert.Equal(ini, File.ReadAllText("jtapi.ini"));
 		}
@@ -144,10 +144,10 @@ namespace Calranex.Tests
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
 			Assert.False(F<JButton>(frame, "certificateButton").isEnabled());
-			F<JTextField>(frame, "setDisabledTextColor").setText(dir);
-			F<JCheckBox>(frame, "setAlarmServicePort").setSelected(true);
-			Type(F<JTextField>(frame, "setBorder"), "demo_account");
-			Type(F<JTextField>(frame, "setCtiRequestTimeout"), "1");
+			F<JTextField>(frame, "certificatePathField").setText(dir);
+			F<JCheckBox>(frame, "securityEnabledBox").setSelected(true);
+			Type(F<JTextField>(frame, "userField"), "demo_account");
+			Type(F<JTextField>(frame, "instanceIdField"), "1");
 			Assert.True(F<JButton>(frame, "certificateButton").isEnabled());
 			Click(F<JButton>(frame, "certificateButton"));
 			Assert.Contains("\nSecurity.0.UserName=demo_account\nSecurity.0.InstanceID=1\n", File.ReadAllText("jtapi.ini"));
@@ -155,13 +155,13 @@ namespace Calranex.Tests
 
 			// A new window fills the instance's fields once its user and ID are typed.
 			jtprefsFrame again = new jtprefsFrame();
-			Type(F<JTextField>(again, "setBorder"), "demo_account");
-			Type(F<JTextField>(again, "setCtiRequestTimeout"), "1");
-			Assert.Equal(dir, F<JTextField>(again, "setDisabledTextColor").getText());
-			Assert.True(F<JCheckBox>(again, "setAlarmServicePort").isSelected());
+			Type(F<JTextField>(again, "userField"), "demo_account");
+			Type(F<JTextField>(again, "instanceIdField"), "1");
+			Assert.Equal(dir, F<JTextField>(again, "certificatePathField").getText());
+			Assert.True(F<JCheckBox>(again, "securityEnabledBox").isSelected());
 			Click(F<JButton>(again, "deleteInstanceButton"));
 			Assert.DoesNotContain("Security.", File.ReadAllText("jtapi.ini"));
-			Assert.Equal("", F<JTextField>(again, "setDisabledTextColor").getText());
+			Assert.Equal("", F<JTextField>(again, "certificatePathField").getText());
 		}
 
 		[Fact]

@@ -12,7 +12,7 @@ namespace com.calranex.services.jtprefs
 	public partial class jtprefsFrame
 	{
 		private int dkc;
-		private JTextField gridy;
+		private JTextField serverInput;
 		private string[] dkl;
 		private JTextField dla, dlb, dlc, dld, dle, dlf, dlg, dlh, dli, dlj;
 		private string[] dkm;
@@ -26,23 +26,23 @@ namespace com.calranex.services.jtprefs
 		private java.awt.GridBagConstraints dkj, dkh;
 		private JPanel dmf, dmg;
 		private JComboBox dlr;
-		private JComboBox setLayout;
+		private JComboBox securityLevelList;
 		private JCheckBox dlq, dlo, dlp, dln;
 		private JCheckBox dlk, dll, dlm;
-		private JCheckBox setMaximumSize;
-		private JCheckBox setAlarmServicePort, setAlignmentX;
-		private JTextField length, lastIndexOf;
-		private JTextField ipadx, ipady, isEmpty, isSelected;
-		private JTextField insertItemAt, insets;
-		private JTextField load;
-		private JTextField parseInt;
-		private JTextField setPreferredSize;
-		private JTextField @out, printStackTrace;
-		private JTextField println, read, remove;
-		private JTextField removeAllItems, replaceAll;
-		private JTextField indexOf, save;
-		private JTextField setBorder, setCtiRequestTimeout;
-		private JTextField setDebuggingValue, setDesiredServerHeartbeatInterval, setPeriodicWakeupEnabled, setDisabledTextColor, setMinimumSize, setEditable, setEnabled;
+		private JCheckBox securityTraceBox;
+		private JCheckBox securityEnabledBox, fipsBox;
+		private JTextField traceFileSizeField, numTraceFilesField;
+		private JTextField tracePathField, traceDirectoryField, fileNameBaseField, fileNameExtensionField;
+		private JTextField syslogCollectorField, syslogPortField;
+		private JTextField postConditionTimeoutField;
+		private JTextField progressCausesField;
+		private JTextField languageTftpServerField;
+		private JTextField wakeupIntervalField, queueThresholdField;
+		private JTextField ctiRequestTimeoutField, providerOpenTimeoutField, providerRetryIntervalField;
+		private JTextField heartbeatIntervalField, routeSelectTimeoutField;
+		private JTextField alarmPortField, alarmHostField;
+		private JTextField userField, instanceIdField;
+		private JTextField authorizationCodeField, capfServerField, capfPortField, certificatePathField, securityTftpServerField, passphraseField, securityTftpPortField;
 		private string djz;
 		private JTAPIProperties djy;
 		private JTPrefsLocale dkg;
@@ -72,9 +72,9 @@ namespace com.calranex.services.jtprefs
 			loadLabels();
 
 			JPanel cti = new JPanel();
-			gridy = new JTextField("", 24);
+			serverInput = new JTextField("", 24);
 			addButton = button("KEY_ADD");
-			row(cti, 0, "KEY_CTI_MANAGER", gridy, addButton);
+			row(cti, 0, "KEY_CTI_MANAGER", serverInput, addButton);
 			caption(cti, 0, 1, new JLabel(""), "KEY_CTI_MANAGER_LIST");
 			dkl = new string[10];
 			string[] services = djy.getServices();
@@ -124,10 +124,10 @@ namespace com.calranex.services.jtprefs
 			}
 			trace.add(dmf, grid(0, 0));
 			trace.add(dmg, grid(1, 0));
-			setMaximumSize = check("KEY_SECURITY_TRACE", djy.getSecurityTraceEnable());
-			setLayout = new JComboBox();
-			trace.add(setMaximumSize, grid(0, 1));
-			trace.add(setLayout, grid(1, 1));
+			securityTraceBox = check("KEY_SECURITY_TRACE", djy.getSecurityTraceEnable());
+			securityLevelList = new JComboBox();
+			trace.add(securityTraceBox, grid(0, 1));
+			trace.add(securityLevelList, grid(1, 1));
 			fillSecurityLevels();
 
 			JPanel log = new JPanel();
@@ -135,58 +135,58 @@ namespace com.calranex.services.jtprefs
 			dlo = check("KEY_USE_FILE", djy.getUseFileTrace());
 			dlp = check("KEY_USE_SAME_DIR", djy.getUseSameDir());
 			dln = check("KEY_USE_SYSLOG", djy.getUseSyslog());
-			length = field(djy.getTraceFileSize() / (1024 * 1024));
-			lastIndexOf = field(djy.getNumTraceFiles());
-			ipadx = new JTextField(djy.getTracePath(), 24);
-			ipady = new JTextField(djy.getTraceDirectory(), 24);
-			isEmpty = new JTextField(djy.getFileNameBase(), 24);
-			isSelected = new JTextField(djy.getFileNameExtension(), 24);
-			insertItemAt = new JTextField(djy.getSyslogCollector(), 24);
-			insets = field(djy.getSyslogCollectorUDPPort());
+			traceFileSizeField = field(djy.getTraceFileSize() / (1024 * 1024));
+			numTraceFilesField = field(djy.getNumTraceFiles());
+			tracePathField = new JTextField(djy.getTracePath(), 24);
+			traceDirectoryField = new JTextField(djy.getTraceDirectory(), 24);
+			fileNameBaseField = new JTextField(djy.getFileNameBase(), 24);
+			fileNameExtensionField = new JTextField(djy.getFileNameExtension(), 24);
+			syslogCollectorField = new JTextField(djy.getSyslogCollector(), 24);
+			syslogPortField = field(djy.getSyslogCollectorUDPPort());
 			log.add(dlq, grid(0, 0));
 			log.add(dlo, grid(0, 1));
-			row(log, 2, "KEY_TRACE_FILE_SIZE", length, null);
-			row(log, 3, "KEY_NUM_TRACE_FILES", lastIndexOf, null);
-			row(log, 4, "KEY_TRACE_PATH", ipadx, null);
-			row(log, 5, "KEY_TRACE_DIRECTORY", ipady, null);
+			row(log, 2, "KEY_TRACE_FILE_SIZE", traceFileSizeField, null);
+			row(log, 3, "KEY_NUM_TRACE_FILES", numTraceFilesField, null);
+			row(log, 4, "KEY_TRACE_PATH", tracePathField, null);
+			row(log, 5, "KEY_TRACE_DIRECTORY", traceDirectoryField, null);
 			log.add(dlp, grid(1, 6));
-			row(log, 7, "KEY_FILE_NAME_BASE", isEmpty, null);
-			row(log, 8, "KEY_FILE_NAME_EXTENSION", isSelected, null);
+			row(log, 7, "KEY_FILE_NAME_BASE", fileNameBaseField, null);
+			row(log, 8, "KEY_FILE_NAME_EXTENSION", fileNameExtensionField, null);
 			log.add(dln, grid(0, 9));
-			row(log, 10, "KEY_SYSLOG_COLLECTOR", insertItemAt, null);
-			row(log, 11, "KEY_SYSLOG_PORT", insets, null);
+			row(log, 10, "KEY_SYSLOG_COLLECTOR", syslogCollectorField, null);
+			row(log, 11, "KEY_SYSLOG_PORT", syslogPortField, null);
 
 			JPanel advanced = new JPanel();
 			dlk = check("KEY_PERIODIC_WAKEUP", djy.getPeriodicWakeupEnabled());
 			dll = check("KEY_QUEUE_STATS", djy.getQueueStatsEnabled());
-			load = field(djy.getJtapiPostConditionTimeout());
-			parseInt = new JTextField(djy.getUseProgressAsDisconnectedCauses(), 24);
-			@out = field(djy.getPeriodicWakeupInterval());
-			printStackTrace = field(djy.getQueueSizeThreshold());
-			println = field(djy.getCtiRequestTimeout());
-			read = field(djy.getProviderOpenRequestTimeout());
-			remove = field(djy.getProviderRetryInterval());
-			removeAllItems = field(djy.getDesiredServerHeartbeatInterval());
-			replaceAll = field(djy.getRouteSelectTimeout());
-			row(advanced, 0, "KEY_POST_CONDITION_TIMEOUT", load, null);
-			row(advanced, 1, "KEY_PROGRESS_CAUSES", parseInt, null);
+			postConditionTimeoutField = field(djy.getJtapiPostConditionTimeout());
+			progressCausesField = new JTextField(djy.getUseProgressAsDisconnectedCauses(), 24);
+			wakeupIntervalField = field(djy.getPeriodicWakeupInterval());
+			queueThresholdField = field(djy.getQueueSizeThreshold());
+			ctiRequestTimeoutField = field(djy.getCtiRequestTimeout());
+			providerOpenTimeoutField = field(djy.getProviderOpenRequestTimeout());
+			providerRetryIntervalField = field(djy.getProviderRetryInterval());
+			heartbeatIntervalField = field(djy.getDesiredServerHeartbeatInterval());
+			routeSelectTimeoutField = field(djy.getRouteSelectTimeout());
+			row(advanced, 0, "KEY_POST_CONDITION_TIMEOUT", postConditionTimeoutField, null);
+			row(advanced, 1, "KEY_PROGRESS_CAUSES", progressCausesField, null);
 			advanced.add(dlk, grid(0, 2));
-			row(advanced, 3, "KEY_WAKEUP_INTERVAL", @out, null);
+			row(advanced, 3, "KEY_WAKEUP_INTERVAL", wakeupIntervalField, null);
 			advanced.add(dll, grid(0, 4));
-			row(advanced, 5, "KEY_QUEUE_THRESHOLD", printStackTrace, null);
-			row(advanced, 6, "KEY_CTI_REQUEST_TIMEOUT", println, null);
-			row(advanced, 7, "KEY_PROVIDER_OPEN_TIMEOUT", read, null);
-			row(advanced, 8, "KEY_PROVIDER_RETRY_INTERVAL", remove, null);
-			row(advanced, 9, "KEY_HEARTBEAT_INTERVAL", removeAllItems, null);
-			row(advanced, 10, "KEY_ROUTE_SELECT_TIMEOUT", replaceAll, null);
+			row(advanced, 5, "KEY_QUEUE_THRESHOLD", queueThresholdField, null);
+			row(advanced, 6, "KEY_CTI_REQUEST_TIMEOUT", ctiRequestTimeoutField, null);
+			row(advanced, 7, "KEY_PROVIDER_OPEN_TIMEOUT", providerOpenTimeoutField, null);
+			row(advanced, 8, "KEY_PROVIDER_RETRY_INTERVAL", providerRetryIntervalField, null);
+			row(advanced, 9, "KEY_HEARTBEAT_INTERVAL", heartbeatIntervalField, null);
+			row(advanced, 10, "KEY_ROUTE_SELECT_TIMEOUT", routeSelectTimeoutField, null);
 
 			JPanel alarm = new JPanel();
 			dlm = check("KEY_USE_ALARM_SERVICE", djy.getUseAlarmService());
-			save = new JTextField(djy.getAlarmServiceHostname(), 24);
-			indexOf = field(djy.getAlarmServicePort());
+			alarmHostField = new JTextField(djy.getAlarmServiceHostname(), 24);
+			alarmPortField = field(djy.getAlarmServicePort());
 			alarm.add(dlm, grid(0, 0));
-			row(alarm, 1, "KEY_ALARM_HOST", save, null);
-			row(alarm, 2, "KEY_ALARM_PORT", indexOf, null);
+			row(alarm, 1, "KEY_ALARM_HOST", alarmHostField, null);
+			row(alarm, 2, "KEY_ALARM_PORT", alarmPortField, null);
 
 			JPanel language = new JPanel();
 			dlr = new JComboBox();
@@ -196,18 +196,18 @@ namespace com.calranex.services.jtprefs
 			}
 			dlr.setSelectedItem(dkg.getString("KEY_LANGUAGE"));
 			dkd = dlr.getSelectedIndex();
-			setPreferredSize = new JTextField(djy.getLanguageTFTPServerIP(), 24);
+			languageTftpServerField = new JTextField(djy.getLanguageTFTPServerIP(), 24);
 			localeButton = button("KEY_UPDATE_LOCALE");
 			row(language, 0, "KEY_LANGUAGE_CAPTION", dlr, null);
-			row(language, 1, "KEY_TFTP_SERVER", setPreferredSize, localeButton);
+			row(language, 1, "KEY_TFTP_SERVER", languageTftpServerField, localeButton);
 
 			JPanel security = new JPanel();
 			JTextField[] instance = new JTextField[]
 			{
-				setBorder = new JTextField("", 24), setCtiRequestTimeout = new JTextField("", 24), setDebuggingValue = new JPasswordField("", 24),
-				setDesiredServerHeartbeatInterval = new JTextField("", 24), setPeriodicWakeupEnabled = new JTextField("", 24),
-				setDisabledTextColor = new JTextField("", 24), setMinimumSize = new JTextField("", 24), setEditable = new JPasswordField("", 24),
-				null, setEnabled = new JTextField("", 24)
+				userField = new JTextField("", 24), instanceIdField = new JTextField("", 24), authorizationCodeField = new JPasswordField("", 24),
+				capfServerField = new JTextField("", 24), capfPortField = new JTextField("", 24),
+				certificatePathField = new JTextField("", 24), securityTftpServerField = new JTextField("", 24), passphraseField = new JPasswordField("", 24),
+				null, securityTftpPortField = new JTextField("", 24)
 			};
 			string[] instanceKeys = { "KEY_USER", "KEY_INSTANCE_ID", "KEY_AUTHORIZATION_CODE", "KEY_CAPF_SERVER", "KEY_CAPF_PORT", "KEY_CERTIFICATE_PATH",
 				"KEY_SECURITY_TFTP_SERVER", "KEY_PASSPHRASE", null, "KEY_SECURITY_TFTP_PORT" };
@@ -218,10 +218,10 @@ namespace com.calranex.services.jtprefs
 					row(security, i, instanceKeys[i], instance[i], null);
 				}
 			}
-			setAlarmServicePort = check("KEY_SECURITY_ENABLED", false);
-			setAlignmentX = check("KEY_FIPS", false);
-			security.add(setAlarmServicePort, grid(1, 8));
-			security.add(setAlignmentX, grid(1, 10));
+			securityEnabledBox = check("KEY_SECURITY_ENABLED", false);
+			fipsBox = check("KEY_FIPS", false);
+			security.add(securityEnabledBox, grid(1, 8));
+			security.add(fipsBox, grid(1, 10));
 			certificateButton = button("KEY_UPDATE_CERTIFICATE");
 			deleteInstanceButton = button("KEY_DELETE_INSTANCE");
 			security.add(certificateButton, grid(1, 11));
@@ -253,17 +253,17 @@ namespace com.calranex.services.jtprefs
 			FrameMouseReleaseListener securityActions = new FrameMouseReleaseListener(this);
 			certificateButton.addMouseListener(securityActions);
 			deleteInstanceButton.addMouseListener(securityActions);
-			gridy.addKeyListener(new FrameKeyReleaseHandler(this));
+			serverInput.addKeyListener(new FrameKeyReleaseHandler(this));
 			FrameKeyReleaseListener slotEdits = new FrameKeyReleaseListener(this);
 			foreach (JTextField slot in slots)
 			{
 				slot.addKeyListener(slotEdits);
 			}
 			FrameKeyReleaseWatcher securityKeys = new FrameKeyReleaseWatcher(this);
-			setBorder.addKeyListener(securityKeys);
-			setCtiRequestTimeout.addKeyListener(securityKeys);
+			userField.addKeyListener(securityKeys);
+			instanceIdField.addKeyListener(securityKeys);
 			FrameItemStateListener items = new FrameItemStateListener(this);
-			foreach (JComponent c in new JComponent[] { dlk, dll, dlm, dlo, dln, setMaximumSize })
+			foreach (JComponent c in new JComponent[] { dlk, dll, dlm, dlo, dln, securityTraceBox })
 			{
 				((JCheckBox)c).addItemListener(items);
 			}
@@ -366,21 +366,21 @@ namespace com.calranex.services.jtprefs
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				setLayout.addItem(dkg.getString("KEY_SECURITY_LEVEL_" + i));
+				securityLevelList.addItem(dkg.getString("KEY_SECURITY_LEVEL_" + i));
 			}
-			setLayout.setSelectedIndex(global::System.Math.Min(3, global::System.Math.Max(0, djy.getSecurityTracelevel())));
-			setLayout.setEnabled(setMaximumSize.isSelected());
+			securityLevelList.setSelectedIndex(global::System.Math.Min(3, global::System.Math.Max(0, djy.getSecurityTracelevel())));
+			securityLevelList.setEnabled(securityTraceBox.isSelected());
 		}
 
 		/// <summary>After an instance is deleted, its fields (but the user) are cleared.</summary>
 		private void clearInstanceFields()
 		{
-			foreach (JTextField f in new JTextField[] { setCtiRequestTimeout, setDebuggingValue, setDesiredServerHeartbeatInterval, setPeriodicWakeupEnabled, setDisabledTextColor, setMinimumSize, setEditable, setEnabled })
+			foreach (JTextField f in new JTextField[] { instanceIdField, authorizationCodeField, capfServerField, capfPortField, certificatePathField, securityTftpServerField, passphraseField, securityTftpPortField })
 			{
 				f.setText("");
 			}
-			setAlarmServicePort.setSelected(false);
-			setAlignmentX.setSelected(false);
+			securityEnabledBox.setSelected(false);
+			fipsBox.setSelected(false);
 			securityFieldsEdited();
 		}
 
@@ -389,12 +389,12 @@ namespace com.calranex.services.jtprefs
 		/// <summary>Adds the typed address, unless it holds a character no host name or address holds.</summary>
 		internal void addAddress()
 		{
-			foreach (char c in gridy.getText())
+			foreach (char c in serverInput.getText())
 			{
 				if (!(c >= 'a' && c <= 'z' || c >= 'A' && c <= 'Z' || c >= '0' && c <= '9' || c == '.' || c == '-' || c == ':'))
 				{
 					JOptionPane.showMessageDialog(this, dkg.getString("KEY_INVALID_CHARACTER_MESSAGE"), dkg.getString("KEY_CTI_MANAGER"), JOptionPane.ERROR_MESSAGE);
-					gridy.setText("");
+					serverInput.setText("");
 					return;
 				}
 			}
@@ -470,17 +470,17 @@ namespace com.calranex.services.jtprefs
 		/// <summary>Fields that belong to a ticked option are enabled with it.</summary>
 		internal void enableDependentFields()
 		{
-			@out.setEnabled(dlk.isSelected());
-			printStackTrace.setEnabled(dll.isSelected());
-			indexOf.setEnabled(dlm.isSelected());
-			save.setEnabled(dlm.isSelected());
-			foreach (JComponent c in new JComponent[] { length, lastIndexOf, ipadx, ipady, dlp, isEmpty, isSelected })
+			wakeupIntervalField.setEnabled(dlk.isSelected());
+			queueThresholdField.setEnabled(dll.isSelected());
+			alarmPortField.setEnabled(dlm.isSelected());
+			alarmHostField.setEnabled(dlm.isSelected());
+			foreach (JComponent c in new JComponent[] { traceFileSizeField, numTraceFilesField, tracePathField, traceDirectoryField, dlp, fileNameBaseField, fileNameExtensionField })
 			{
 				c.setEnabled(dlo.isSelected());
 			}
-			insertItemAt.setEnabled(dln.isSelected());
-			insets.setEnabled(dln.isSelected());
-			setLayout.setEnabled(setMaximumSize.isSelected());
+			syslogCollectorField.setEnabled(dln.isSelected());
+			syslogPortField.setEnabled(dln.isSelected());
+			securityLevelList.setEnabled(securityTraceBox.isSelected());
 		}
 
 		/// <summary>An address field was edited: the list holds the fields' texts, in field order.</summary>
@@ -505,8 +505,8 @@ namespace com.calranex.services.jtprefs
 		/// given, and a saved instance of that user and ID fills the other fields.</summary>
 		internal void securityFieldsEdited()
 		{
-			string user = setBorder.getText();
-			string id = setCtiRequestTimeout.getText();
+			string user = userField.getText();
+			string id = instanceIdField.getText();
 			certificateButton.setEnabled(user.Length > 0 && id.Length > 0);
 			deleteInstanceButton.setEnabled(user.Length > 0 && id.Length > 0);
 			if (djy.getSecurityPropertyForInstance(user, id, JTAPIProperties.SECURITY_USER) == null)
@@ -515,13 +515,13 @@ namespace com.calranex.services.jtprefs
 			}
 			string[] names = { JTAPIProperties.SECURITY_AUTHORIZATION_CODE, JTAPIProperties.SECURITY_CAPF_SERVER, JTAPIProperties.SECURITY_CAPF_PORT,
 				JTAPIProperties.SECURITY_CERTIFICATE_PATH, JTAPIProperties.SECURITY_TFTP_SERVER, JTAPIProperties.SECURITY_CERT_STORE_PASSPHRASE, JTAPIProperties.SECURITY_TFTP_PORT };
-			JTextField[] fields = { setDebuggingValue, setDesiredServerHeartbeatInterval, setPeriodicWakeupEnabled, setDisabledTextColor, setMinimumSize, setEditable, setEnabled };
+			JTextField[] fields = { authorizationCodeField, capfServerField, capfPortField, certificatePathField, securityTftpServerField, passphraseField, securityTftpPortField };
 			for (int i = 0; i < names.Length; i++)
 			{
 				fields[i].setText(djy.getSecurityPropertyForInstance(user, id, names[i]));
 			}
-			setAlarmServicePort.setSelected("true" == djy.getSecurityPropertyForInstance(user, id, JTAPIProperties.SECURITY_TLS_ENABLED));
-			setAlignmentX.setSelected("true" == djy.getSecurityPropertyForInstance(user, id, JTAPIProperties.SECURITY_FIPS));
+			securityEnabledBox.setSelected("true" == djy.getSecurityPropertyForInstance(user, id, JTAPIProperties.SECURITY_TLS_ENABLED));
+			fipsBox.setSelected("true" == djy.getSecurityPropertyForInstance(user, id, JTAPIProperties.SECURITY_FIPS));
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace com.calranex.services.jtprefs
 	public partial class jtprefsFrame : javax.swing.JFrame
 	{
 		/// <summary>
-		/// Adds the address typed in gridy to the server list dkl and to the first of the ten
+		/// Adds the address typed in serverInput to the server list dkl and to the first of the ten
 		/// address fields holding fewer than 7 characters. Ten entries is the limit: at 10 the
 		/// input is left in place and only a message is printed.
 		/// </summary>
@@ -19,9 +19,9 @@ namespace com.calranex.services.jtprefs
 			}
 			// Text shorter than 7 or longer than 43 characters is not taken as an address; the
 			// input box is cleared and nothing is added.
-			if (gridy.getText() == null || java.lang.String.instancehelper_length(gridy.getText()) > 43 || java.lang.String.instancehelper_length(gridy.getText()) < 7)
+			if (serverInput.getText() == null || java.lang.String.instancehelper_length(serverInput.getText()) > 43 || java.lang.String.instancehelper_length(serverInput.getText()) < 7)
 			{
-				gridy.setText("");
+				serverInput.setText("");
 				return;
 			}
 			int i;
@@ -29,9 +29,9 @@ namespace com.calranex.services.jtprefs
 			// entry twice.
 			for (i = 0; i < num; i++)
 			{
-				if (java.lang.String.instancehelper_equals(dkl[i], (object)gridy.getText()))
+				if (java.lang.String.instancehelper_equals(dkl[i], (object)serverInput.getText()))
 				{
-					gridy.setText("");
+					serverInput.setText("");
 					return;
 				}
 			}
@@ -39,7 +39,7 @@ namespace com.calranex.services.jtprefs
 			// indexes the next free slot.
 			if (i == num)
 			{
-				dkl[i] = gridy.getText();
+				dkl[i] = serverInput.getText();
 				javax.swing.JTextField[] addressFields = new javax.swing.JTextField[] { dla, dlc, dld, dle, dlf, dlg, dlh, dli, dlj, dlb };
 				bool placed = false;
 				foreach (javax.swing.JTextField addressField in addressFields)
@@ -60,7 +60,7 @@ namespace com.calranex.services.jtprefs
 				}
 				dkc++;
 			}
-			gridy.setText("");
+			serverInput.setText("");
 		}
 
 		/// <summary>
@@ -94,20 +94,20 @@ namespace com.calranex.services.jtprefs
 				djy.setUseFileTrace(dlo.isSelected());
 				// The box holds megabytes and is stored as bytes. For example, 5 becomes 5 * 1024
 				// * 1024 = 5242880.
-				djy.setTraceFileSize(java.lang.Integer.parseInt(length.getText(), 10) * 1024 * 1024);
+				djy.setTraceFileSize(java.lang.Integer.parseInt(traceFileSizeField.getText(), 10) * 1024 * 1024);
 				// The number of trace files is clamped to 2..1000. For example, 0 is stored as 2
 				// and 5000 is stored as 1000.
-				if (java.lang.Integer.parseInt(lastIndexOf.getText(), 10) > 1000)
+				if (java.lang.Integer.parseInt(numTraceFilesField.getText(), 10) > 1000)
 				{
 					djy.setNumTraceFiles(1000);
 				}
-				else if (java.lang.Integer.parseInt(lastIndexOf.getText(), 10) < 2)
+				else if (java.lang.Integer.parseInt(numTraceFilesField.getText(), 10) < 2)
 				{
 					djy.setNumTraceFiles(2);
 				}
 				else
 				{
-					djy.setNumTraceFiles(java.lang.Integer.parseInt(lastIndexOf.getText(), 10));
+					djy.setNumTraceFiles(java.lang.Integer.parseInt(numTraceFilesField.getText(), 10));
 				}
 				string[] invalidCharacters = new string[] { "/", "*", "?", "<", ">", "|", "\"", ":" };
 				string message = dkg.getString("KEY_INVALID_CHARACTER_MESSAGE");
@@ -122,10 +122,10 @@ namespace com.calranex.services.jtprefs
 				{
 					for (int i = 0; i < invalidCharacters.Length; i++)
 					{
-						if (java.lang.String.instancehelper_indexOf(ipadx.getText(), invalidCharacters[i]) != -1
-							|| java.lang.String.instancehelper_indexOf(ipady.getText(), invalidCharacters[i]) != -1
-							|| java.lang.String.instancehelper_indexOf(isEmpty.getText(), invalidCharacters[i]) != -1
-							|| java.lang.String.instancehelper_indexOf(isSelected.getText(), invalidCharacters[i]) != -1)
+						if (java.lang.String.instancehelper_indexOf(tracePathField.getText(), invalidCharacters[i]) != -1
+							|| java.lang.String.instancehelper_indexOf(traceDirectoryField.getText(), invalidCharacters[i]) != -1
+							|| java.lang.String.instancehelper_indexOf(fileNameBaseField.getText(), invalidCharacters[i]) != -1
+							|| java.lang.String.instancehelper_indexOf(fileNameExtensionField.getText(), invalidCharacters[i]) != -1)
 						{
 							javax.swing.JOptionPane.showMessageDialog(null, message, caption, javax.swing.JOptionPane.ERROR_MESSAGE);
 							return;
@@ -134,26 +134,26 @@ namespace com.calranex.services.jtprefs
 				}
 				else if (java.lang.String.instancehelper_indexOf(osName.toString(), "Linux") != -1)
 				{
-					if (java.lang.String.instancehelper_indexOf(ipadx.getText(), "\\") != -1
-						|| java.lang.String.instancehelper_indexOf(ipady.getText(), "\\") != -1
-						|| java.lang.String.instancehelper_indexOf(isEmpty.getText(), "\\") != -1
-						|| java.lang.String.instancehelper_indexOf(isSelected.getText(), "\\") != -1)
+					if (java.lang.String.instancehelper_indexOf(tracePathField.getText(), "\\") != -1
+						|| java.lang.String.instancehelper_indexOf(traceDirectoryField.getText(), "\\") != -1
+						|| java.lang.String.instancehelper_indexOf(fileNameBaseField.getText(), "\\") != -1
+						|| java.lang.String.instancehelper_indexOf(fileNameExtensionField.getText(), "\\") != -1)
 					{
 						javax.swing.JOptionPane.showMessageDialog(null, message, caption, javax.swing.JOptionPane.ERROR_MESSAGE);
 						return;
 					}
 				}
 				djy.setUseSameDir(dlp.isSelected());
-				djy.setTracePath(ipadx.getText());
-				djy.setTraceDirectory(ipady.getText());
-				djy.setFileNameBase(isEmpty.getText());
-				djy.setFileNameExtension(isSelected.getText());
+				djy.setTracePath(tracePathField.getText());
+				djy.setTraceDirectory(traceDirectoryField.getText());
+				djy.setFileNameBase(fileNameBaseField.getText());
+				djy.setFileNameExtension(fileNameExtensionField.getText());
 				djy.setUseSyslog(dln.isSelected());
-				djy.setSyslogCollector(insertItemAt.getText());
-				djy.setSyslogCollectorUDPPort(insets.getText());
-				djy.setJtapiPostConditionTimeout(java.lang.Integer.parseInt(load.getText()));
-				djy.setUseProgressAsDisconnectedCauses(parseInt.getText());
-				djy.setLanguageTFTPServerIP(setPreferredSize.getText());
+				djy.setSyslogCollector(syslogCollectorField.getText());
+				djy.setSyslogCollectorUDPPort(syslogPortField.getText());
+				djy.setJtapiPostConditionTimeout(java.lang.Integer.parseInt(postConditionTimeoutField.getText()));
+				djy.setUseProgressAsDisconnectedCauses(progressCausesField.getText());
+				djy.setLanguageTFTPServerIP(languageTftpServerField.getText());
 				saveAdvancedSettings();
 				saveAlarmSettings();
 				// The properties are saved both before and after the address list is updated. The
@@ -238,7 +238,7 @@ namespace com.calranex.services.jtprefs
 					}
 				}
 				dkk[dka].addItemListener(new DebugCheckBoxListener(this));
-				setLayout.removeAllItems();
+				securityLevelList.removeAllItems();
 				fillSecurityLevels();
 			}
 		}
@@ -255,7 +255,7 @@ namespace com.calranex.services.jtprefs
 			int num;
 			if (flag)
 			{
-				num = java.lang.Integer.parseInt(@out.getText());
+				num = java.lang.Integer.parseInt(wakeupIntervalField.getText());
 				if (num != -1)
 				{
 					djy.setPeriodicWakeupInterval(num);
@@ -267,7 +267,7 @@ namespace com.calranex.services.jtprefs
 			djy.setQueueStatsEnabled(flag);
 			if (flag)
 			{
-				num = java.lang.Integer.parseInt(printStackTrace.getText(), 10);
+				num = java.lang.Integer.parseInt(queueThresholdField.getText(), 10);
 				if (num != -1)
 				{
 					djy.setQueueSizeThreshold(num);
@@ -275,35 +275,35 @@ namespace com.calranex.services.jtprefs
 					djy.setQueueSizeThreshold(num);
 				}
 			}
-			num = java.lang.Integer.parseInt(println.getText());
+			num = java.lang.Integer.parseInt(ctiRequestTimeoutField.getText());
 			if (num != -1)
 			{
 				djy.setCtiRequestTimeout(num);
 				num = djy.getCtiRequestTimeout();
 				djy.setCtiRequestTimeout(num);
 			}
-			num = java.lang.Integer.parseInt(read.getText());
+			num = java.lang.Integer.parseInt(providerOpenTimeoutField.getText());
 			if (num != -1)
 			{
 				djy.setProviderOpenRequestTimeout(num);
 				num = djy.getProviderOpenRequestTimeout();
 				djy.setProviderOpenRequestTimeout(num);
 			}
-			num = java.lang.Integer.parseInt(@remove.getText());
+			num = java.lang.Integer.parseInt(providerRetryIntervalField.getText());
 			if (num != -1)
 			{
 				djy.setProviderRetryInterval(num);
 				num = djy.getProviderRetryInterval();
 				djy.setProviderRetryInterval(num);
 			}
-			num = java.lang.Integer.parseInt(removeAllItems.getText());
+			num = java.lang.Integer.parseInt(heartbeatIntervalField.getText());
 			if (num != -1)
 			{
 				djy.setDesiredServerHeartbeatInterval(num);
 				num = djy.getDesiredServerHeartbeatInterval();
 				djy.setDesiredServerHeartbeatInterval(num);
 			}
-			num = java.lang.Integer.parseInt(replaceAll.getText());
+			num = java.lang.Integer.parseInt(routeSelectTimeoutField.getText());
 			if (num != -1)
 			{
 				djy.setRouteSelectTimeout(num);
@@ -318,14 +318,14 @@ namespace com.calranex.services.jtprefs
 			djy.setUseAlarmService(flag);
 			if (flag)
 			{
-				int num = java.lang.Integer.parseInt(indexOf.getText());
+				int num = java.lang.Integer.parseInt(alarmPortField.getText());
 				if (num != -1)
 				{
 					djy.setAlarmServicePort(num);
 					num = djy.getAlarmServicePort();
 					djy.setAlarmServicePort(num);
 				}
-				string text = save.getText();
+				string text = alarmHostField.getText();
 				djy.setAlarmServiceHostname(text);
 				text = djy.getAlarmServiceHostname();
 				// A null hostname from the getter is not written back, which leaves the value set
@@ -339,22 +339,22 @@ namespace com.calranex.services.jtprefs
 
 		private void saveSecurityFields()
 		{
-			djy.setSecurityTraceEnable(setMaximumSize.isSelected());
-			java.lang.System.@out.println(new java.lang.StringBuffer().append("saving security enabled setting setting=").append(setMaximumSize.isSelected()).toString());
-			djy.setSecurityTracelevel(setLayout.getSelectedIndex());
-			java.lang.System.@out.println(new java.lang.StringBuffer().append("saving security enabled setting value=").append(setLayout.getSelectedIndex()).toString());
-			bool jtapiNotificationActive = setAlarmServicePort.isSelected();
-			string providerOpenRequestTimeout = setBorder.getText();
-			string ctiRequestTimeout = setCtiRequestTimeout.getText();
-			string debuggingValue = setDebuggingValue.getText();
-			string desiredServerHeartbeatInterval = setDesiredServerHeartbeatInterval.getText();
-			string disabledTextColor = setDisabledTextColor.getText();
-			string editable = setEditable.getText();
-			string enabled = setEnabled.getText();
-			string minimumSize = setMinimumSize.getText();
-			string text = setPeriodicWakeupEnabled.getText();
-			bool printTraceConsole = setAlignmentX.isSelected();
-			djy.setSecurityPropertyForInstance(providerOpenRequestTimeout, ctiRequestTimeout, debuggingValue, desiredServerHeartbeatInterval, text, disabledTextColor, minimumSize, editable, jtapiNotificationActive, enabled, printTraceConsole);
+			djy.setSecurityTraceEnable(securityTraceBox.isSelected());
+			java.lang.System.@out.println(new java.lang.StringBuffer().append("saving security enabled setting setting=").append(securityTraceBox.isSelected()).toString());
+			djy.setSecurityTracelevel(securityLevelList.getSelectedIndex());
+			java.lang.System.@out.println(new java.lang.StringBuffer().append("saving security enabled setting value=").append(securityLevelList.getSelectedIndex()).toString());
+			bool tlsEnabled = securityEnabledBox.isSelected();
+			string user = userField.getText();
+			string instanceID = instanceIdField.getText();
+			string authorizationCode = authorizationCodeField.getText();
+			string capfServer = capfServerField.getText();
+			string certificatePath = certificatePathField.getText();
+			string passphrase = passphraseField.getText();
+			string tftpPort = securityTftpPortField.getText();
+			string tftpServer = securityTftpServerField.getText();
+			string capfPort = capfPortField.getText();
+			bool fips = fipsBox.isSelected();
+			djy.setSecurityPropertyForInstance(user, instanceID, authorizationCode, capfServer, capfPort, certificatePath, tftpServer, passphrase, tlsEnabled, tftpPort, fips);
 		}
 
 		/// <summary>
@@ -440,13 +440,13 @@ namespace com.calranex.services.jtprefs
 
 		private void deleteInstance()
 		{
-			string providerOpenRequestTimeout = setBorder.getText();
-			string ctiRequestTimeout = setCtiRequestTimeout.getText();
-			string disabledTextColor = setDisabledTextColor.getText();
-			string editable = setEditable.getText();
+			string user = userField.getText();
+			string instanceID = instanceIdField.getText();
+			string certificatePath = certificatePathField.getText();
+			string passphrase = passphraseField.getText();
 			// The instance is removed from djy first and the properties are saved after that, so
 			// the file no longer holds it.
-			djy.deleteSecurityPropertyForInstance(providerOpenRequestTimeout, ctiRequestTimeout, disabledTextColor, editable);
+			djy.deleteSecurityPropertyForInstance(user, instanceID, certificatePath, passphrase);
 			saveProperties();
 			clearInstanceFields();
 		}
@@ -457,9 +457,9 @@ namespace com.calranex.services.jtprefs
 			// two field values.
 			saveSecurityFields();
 			saveProperties();
-			string providerOpenRequestTimeout = setBorder.getText();
-			string ctiRequestTimeout = setCtiRequestTimeout.getText();
-			updateCertificate(providerOpenRequestTimeout, ctiRequestTimeout);
+			string user = userField.getText();
+			string instanceID = instanceIdField.getText();
+			updateCertificate(user, instanceID);
 		}
 	}
 }
