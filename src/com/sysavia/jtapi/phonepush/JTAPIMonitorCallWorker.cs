@@ -62,7 +62,7 @@ namespace com.sysavia.jtapi.phonepush
 			targetAddr.addObserver(this);
 			try
 			{
-				if (((CalranexAddress)targetAddr).getState() != CalranexAddress.__Fields.IN_SERVICE && !addressInService.waitTrue((long)addrWaitTimeOut))
+				if (((CalranexAddress)targetAddr).getState() != CalranexAddress.__Fields.IN_SERVICE && !addressInService.waitTrue(addrWaitTimeOut))
 				{
 					throw new AddressTimedOutException(targetAddr, addrWaitTimeOut);
 				}

@@ -115,11 +115,11 @@ namespace com.sysavia.jtapi.phonepush
             global::javax.telephony.TerminalConnection[] termConns = terminal.getTerminalConnections();
             if (termConns != null)
             {
-                if ((((global::System.Array)(termConns)).Length > 0))
+                if ((termConns.Length > 0))
                 {
                     {
                         global::javax.telephony.TerminalConnection[] arr_1 = termConns;
-                        int len_1 = ((global::System.Array)(arr_1)).Length;
+                        int len_1 = arr_1.Length;
                         int i_1 = 0;
                         for (; (i_1 < len_1); i_1 = (i_1 + 1))
                         {
@@ -372,7 +372,7 @@ namespace com.sysavia.jtapi.phonepush
             lock (ringInAddresses)
             {
                 global::javax.telephony.events.CallEv[] arr_4 = eventList;
-                int len_4 = ((global::System.Array)(arr_4)).Length;
+                int len_4 = arr_4.Length;
                 int i_4 = 0;
                 for (; (i_4 < len_4); i_4 = (i_4 + 1))
                 {
@@ -386,7 +386,7 @@ namespace com.sysavia.jtapi.phonepush
                         // listed. Each remove below drops only one occurrence, so repeated rings
                         // can leave stale entries behind.
                         ringInAddresses.add(addr);
-                        global::java.lang.System.@out.println(new global::java.lang.StringBuilder("Phone ringing on (").append(((object)(addr))).append(").").toString());
+                        global::java.lang.System.@out.println(new global::java.lang.StringBuilder("Phone ringing on (").append(addr).append(").").toString());
                     }
                     if ((evt is global::javax.telephony.events.ConnCreatedEv))
                     {
@@ -397,7 +397,7 @@ namespace com.sysavia.jtapi.phonepush
                         // whatever the direction of the call. It is removed only when that
                         // connection disconnects.
                         connectedAddresses.add(addr);
-                        global::java.lang.System.@out.println(new global::java.lang.StringBuilder("Ringing out on (").append(((object)(addr))).append(").").toString());
+                        global::java.lang.System.@out.println(new global::java.lang.StringBuilder("Ringing out on (").append(addr).append(").").toString());
                     }
                     if ((evt is global::javax.telephony.events.ConnConnectedEv))
                     {
@@ -464,12 +464,12 @@ namespace com.sysavia.jtapi.phonepush
             {
                 {
                     global::javax.telephony.events.AddrEv[] arr_5 = eventList;
-                    int len_5 = ((global::System.Array)(arr_5)).Length;
+                    int len_5 = arr_5.Length;
                     int i_5 = 0;
                     for (; (i_5 < len_5); i_5 = (i_5 + 1))
                     {
                         global::javax.telephony.events.AddrEv e = ((global::javax.telephony.events.AddrEv)(arr_5[i_5]));
-                        global::java.lang.System.@out.println(((object)(e)));
+                        global::java.lang.System.@out.println(e);
                         if ((((e is global::com.calranex.jtapi.extensions.CalranexAddrInServiceEv)) && ((addressInService != null))))
                         {
                             addressInService.set();

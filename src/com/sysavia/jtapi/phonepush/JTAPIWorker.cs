@@ -57,9 +57,9 @@ namespace com.sysavia.jtapi.phonepush
 				int state = provider.getState();
 				// State 16 is taken as already ready and skips the wait. Otherwise the wait lasts
 				// up to the credential's timeout.
-				if (state == 16 || this.providerInService.waitTrue((long)cred.getTimeout()))
+				if (state == Provider.__Fields.IN_SERVICE || this.providerInService.waitTrue(cred.getTimeout()))
 				{
-					((List)arrayList).add((CalranexProvider)provider);
+					arrayList.add((CalranexProvider)provider);
 				}
 				else
 				{
@@ -69,7 +69,7 @@ namespace com.sysavia.jtapi.phonepush
 					provider.removeObserver(this);
 				}
 			}
-			if (((List)arrayList).isEmpty())
+			if (arrayList.isEmpty())
 			{
 				throw new ProviderServiceTimedOutException(cred);
 			}
@@ -186,7 +186,7 @@ namespace com.sysavia.jtapi.phonepush
 				this.terminalInService = new Condition();
 				calranexTerminal.addObserver(this);
 				int state = calranexTerminal.getState();
-				if (state == 1 || this.terminalInService.waitTrue((long)cred.getTimeout()))
+				if (state == CalranexTerminal.__Fields.IN_SERVICE || this.terminalInService.waitTrue(cred.getTimeout()))
 				{
 					return calranexTerminal;
 				}
