@@ -140,8 +140,8 @@ namespace com.calranex.cti.client.implementation
 		internal bool callingPartyNamePi;
 		internal bool zw;
 		internal int canAppControlDevice;
-		internal int deviceConfigInfo;
-		internal int zt;
+		internal int changedRights;
+		internal int changedCapabilities;
 
 		// Devices, calls, park lines, pickup groups; the open lines by the line id the server
 		// gave them (Open creates that table).

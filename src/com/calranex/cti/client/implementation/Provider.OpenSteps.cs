@@ -156,24 +156,24 @@ namespace com.calranex.cti.client.implementation
 		{
 			// Both change masks are reset first so the value returned reflects only this
 			// comparison, and a call with nothing changed returns 0.
-			this.deviceConfigInfo = 0;
-			this.zt = 0;
-			// Each bit set in deviceConfigInfo marks one right whose new value differs from the
+			this.changedRights = 0;
+			this.changedCapabilities = 0;
+			// Each bit set in changedRights marks one right whose new value differs from the
 			// cached one: 16 control any device, 32 modify calling party, 64 monitor park numbers,
 			// 128 recording, 256 monitoring, 512 IPv6, 1024 auto pickup.
-			this.deviceConfigInfo |= (this.allowCallMonitoring.controlAnyDevice == this.allowCallRecording) ? 0 : 16;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.modifyCallingParty == this.deviceConfigChangeNotify) ? 0 : 32;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.monitorParkDN == this.calledParty) ? 0 : 64;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.allowCallRecording == this.deviceControlFlagBitMask) ? 0 : 128;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.allowCallMonitoring == this.deviceConfigInfo_V2) ? 0 : 256;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.canSupportIPv6 == this.callingPartyNamePi) ? 0 : 512;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.canAutoPickup == this.zw) ? 0 : 1024;
-			// zt holds the capability bits that flipped; for example an old mask of 1 and a new
+			this.changedRights |= (this.allowCallMonitoring.controlAnyDevice == this.allowCallRecording) ? 0 : PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.modifyCallingParty == this.deviceConfigChangeNotify) ? 0 : PROVIDERUSERNOTIFYTYPE.CGPNCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.monitorParkDN == this.calledParty) ? 0 : PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.allowCallRecording == this.deviceControlFlagBitMask) ? 0 : PROVIDERUSERNOTIFYTYPE.RECORDINGCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.allowCallMonitoring == this.deviceConfigInfo_V2) ? 0 : PROVIDERUSERNOTIFYTYPE.MONITORINGCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.canSupportIPv6 == this.callingPartyNamePi) ? 0 : PROVIDERUSERNOTIFYTYPE.IPV6CHANGED;
+			this.changedRights |= (this.allowCallMonitoring.canAutoPickup == this.zw) ? 0 : PROVIDERUSERNOTIFYTYPE.AUTOPICKUPCHANGED;
+			// changedCapabilities holds the capability bits that flipped; for example an old mask of 1 and a new
 			// mask of 3 give 2, meaning only rollover-mode observation changed.
-			this.zt = this.allowCallMonitoring.providerCapabilityMask ^ this.canAppControlDevice;
+			this.changedCapabilities = this.allowCallMonitoring.providerCapabilityMask ^ this.canAppControlDevice;
 			// The cache is updated and the application notified only when some right or capability
 			// bit changed, so repeated identical updates raise no event.
-			if (this.deviceConfigInfo != 0 || this.zt != 0)
+			if (this.changedRights != 0 || this.changedCapabilities != 0)
 			{
 				this.allowCallRecording = this.allowCallMonitoring.controlAnyDevice;
 				this.deviceConfigChangeNotify = this.allowCallMonitoring.modifyCallingParty;
@@ -183,7 +183,7 @@ namespace com.calranex.cti.client.implementation
 				this.callingPartyNamePi = this.allowCallMonitoring.canSupportIPv6;
 				this.zw = this.allowCallMonitoring.canAutoPickup;
 				this.canAppControlDevice = this.allowCallMonitoring.providerCapabilityMask;
-				ProviderCapability cap_change = new ProviderCapability(this.deviceConfigInfo, this.allowCallRecording, this.calledParty, this.deviceConfigChangeNotify, this.deviceControlFlagBitMask, this.deviceConfigInfo_V2, this.callingPartyNamePi, this.zt, this.canAppControlDevice, this.zw);
+				ProviderCapability cap_change = new ProviderCapability(this.changedRights, this.allowCallRecording, this.calledParty, this.deviceConfigChangeNotify, this.deviceControlFlagBitMask, this.deviceConfigInfo_V2, this.callingPartyNamePi, this.changedCapabilities, this.canAppControlDevice, this.zw);
 				this.fireProviderCapabilityChangedToApp(cap_change);
 			}
 			if (this.zz.protocolDebugTraceEnabled())
@@ -198,15 +198,15 @@ namespace com.calranex.cti.client.implementation
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" CanObserveTerminalsWithRollOverMode= ").append(this.canObserveTerminalsWithRollOverMode()).toString());
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" CanAutoPickup= ").append(this.zw).toString());
 			}
-			if ((this.deviceConfigInfo & 16) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append("  : Can control any device privilege Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 32) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.CGPNCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Calling Party Modification priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 64) != 0)
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED) != 0)
 			{
 				if (this.zz.protocolDebugTraceEnabled())
 				{
@@ -240,19 +240,19 @@ namespace com.calranex.cti.client.implementation
 					}
 				}
 			}
-			if ((this.deviceConfigInfo & 128) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.RECORDINGCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Recording priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 256) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.MONITORINGCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Monitoring priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 512) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.IPV6CHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" IPv6 Support priviledge Changed").toString());
 			}
-			return this.deviceConfigInfo;
+			return this.changedRights;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,7 +23,7 @@ namespace com.calranex.cti.client.implementation
 				// A device is handled only when its control check gives a different result with
 				// the capability bitmask XORed with canOpen than with the bitmask alone. Devices
 				// whose result is the same either way are left untouched.
-				if (ctidevice.canAppControlDevice(this.zt ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
+				if (ctidevice.canAppControlDevice(this.changedCapabilities ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
 				{
 					// The device and each of its lines are reported with this same reason code.
 					int reasonCode = -1932787472;
@@ -449,7 +449,7 @@ namespace com.calranex.cti.client.implementation
 			calledPartyDNInfo = "";
 			callingPartyName = null;
 			za5 = 1;
-			zt = 0;
+			changedCapabilities = 0;
 			zu = new global::com.calranex.cti.util.VectorLight();
 			certificate = new global::com.calranex.cti.util.VectorLight();
 			clear = false;
@@ -466,7 +466,7 @@ namespace com.calranex.cti.client.implementation
 			currentThread = false;
 			daysUntilPasswordExpiry = false;
 			description = new global::java.lang.Object();
-			deviceConfigInfo = 0;
+			changedRights = 0;
 			deviceInfoDynamic = 0;
 			deviceInfoStatic = false;
 			// This builds a per-provider prefix of "P", a sequence number and "-". With sequence

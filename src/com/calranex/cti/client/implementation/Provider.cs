@@ -219,7 +219,7 @@ namespace com.calranex.cti.client.implementation {
                         } else {
                             capabilityMask = updateCapabilities();
                         }
-                        if (calledParty && (capabilityMask & 64) == 0) {
+                        if (calledParty && (capabilityMask & PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED) == 0) {
                             CreateParkDns();
                         }
                         if (zh != null) {
@@ -323,7 +323,7 @@ namespace com.calranex.cti.client.implementation {
                             throw new CCNException(-1932787711, "Error in retrieving device and line info");
                         }
                         if (!zr) {
-                            if (!allowCallRecording && (capabilityMask & 16) != 0) {
+                            if (!allowCallRecording && (capabilityMask & PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED) != 0) {
                                 handleSuperProviderRemoval();
                             }
                             FeatureActivationUnRegistered();
