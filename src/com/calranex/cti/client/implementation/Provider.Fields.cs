@@ -112,17 +112,17 @@ namespace com.calranex.cti.client.implementation
 
 		// Open progress: the open-completed event and its condition, the device fetch, the
 		// devices that failed and their retry count, events kept for later, first open.
-		internal com.calranex.cti.util.Condition activeIpAddrMode;
-		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent addElement;
-		internal com.calranex.cti.util.Condition configuredPorts;
-		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent copyInto;
+		internal com.calranex.cti.util.Condition openCompleted;
+		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent openCompletedEvent;
+		internal com.calranex.cti.util.Condition devicesFetched;
+		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent devicesFetchedEvent;
 		internal com.calranex.cti.util.Condition singleDeviceFetched;
 		internal com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent singleDeviceCompleted;
 		internal int controlAnyDevice;
 		internal bool controlModeBitMap;
-		internal com.calranex.cti.util.VectorLight connect;
-		internal com.calranex.cti.util.VectorLight contains;
-		internal com.calranex.cti.util.VectorLight certificate;
+		internal com.calranex.cti.util.VectorLight failedDevices;
+		internal com.calranex.cti.util.VectorLight gatheredDevices;
+		internal com.calranex.cti.util.VectorLight keptEvents;
 		internal int ctiDebugTrace;
 		internal int ctiDebugTraceEnabled;
 		internal bool clientHeartbeat;

@@ -56,17 +56,17 @@ namespace com.calranex.cti.client.implementation
 			{
 				lock (addHandshakeCompletedListener)
 				{
-					addElement = (com.calranex.cti.protocol.ProviderOpenCompletedEvent)providerEvent;
-					activeIpAddrMode.set();
+					openCompletedEvent = (com.calranex.cti.protocol.ProviderOpenCompletedEvent)providerEvent;
+					openCompleted.set();
 				}
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)
 			{
 				com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent info = (com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)providerEvent;
 				// On a reopen the devices are gathered first and merged into the map afterwards.
-				if (clientHeartbeat && contains != null)
+				if (clientHeartbeat && gatheredDevices != null)
 				{
-					contains.addElement(info);
+					gatheredDevices.addElement(info);
 				}
 				else
 				{
@@ -75,8 +75,8 @@ namespace com.calranex.cti.client.implementation
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)
 			{
-				copyInto = (com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)providerEvent;
-				configuredPorts.set();
+				devicesFetchedEvent = (com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)providerEvent;
+				devicesFetched.set();
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent && singleDeviceFetched != null)
 			{
@@ -296,7 +296,7 @@ namespace com.calranex.cti.client.implementation
 		/// </summary>
 		private void refreshDeviceMap()
 		{
-			com.calranex.cti.util.Iterator gathered = contains.elements();
+			com.calranex.cti.util.Iterator gathered = gatheredDevices.elements();
 			while (gathered.hasMoreElements())
 			{
 				com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent info = (com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)gathered.nextElement();

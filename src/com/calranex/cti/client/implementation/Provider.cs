@@ -12,7 +12,7 @@ namespace com.calranex.cti.client.implementation {
             com.calranex.cti.protocol.ProviderOpenResponse openResponse;
             try {
                 yn = new com.calranex.cti.util.Token();
-                activeIpAddrMode = new com.calranex.cti.util.Condition();
+                openCompleted = new com.calranex.cti.util.Condition();
                 yp = false;
                 ys = nextServer();
                 address = java.net.InetAddress.getByName(ys);
@@ -129,7 +129,7 @@ namespace com.calranex.cti.client.implementation {
                           ProviderDeviceConfigurationChanged);
                 }
                 lock (addHandshakeCompletedListener) {
-                    if (!activeIpAddrMode.test() || activeIpAddrMode.test() && addElement.reason == 0) {
+                    if (!openCompleted.test() || openCompleted.test() && openCompletedEvent.reason == 0) {
                         ProviderPickupNotificationRegistrationClosedEvent = openResponse.serverHeartbeat;
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
@@ -153,19 +153,19 @@ namespace com.calranex.cti.client.implementation {
                         queueWatch.start();
                     }
                 }
-                if (activeIpAddrMode.waitTrue(ProviderDeviceConfigurationChanged)) {
-                    if (addElement.reason == 0) {
-                        calledPartyDNInfo = addElement.providerInfoString;
-                        if (addElement.loginUserName != null &&
-                            addElement.loginUserName.unicodedisplayName != null &&
-                            java.lang.String.instancehelper_length(addElement.loginUserName.unicodedisplayName) > 0) {
-                            yt = addElement.loginUserName.unicodedisplayName;
+                if (openCompleted.waitTrue(ProviderDeviceConfigurationChanged)) {
+                    if (openCompletedEvent.reason == 0) {
+                        calledPartyDNInfo = openCompletedEvent.providerInfoString;
+                        if (openCompletedEvent.loginUserName != null &&
+                            openCompletedEvent.loginUserName.unicodedisplayName != null &&
+                            java.lang.String.instancehelper_length(openCompletedEvent.loginUserName.unicodedisplayName) > 0) {
+                            yt = openCompletedEvent.loginUserName.unicodedisplayName;
                         }
                         zz.sendInfoAlarm(calledPartyName, calledPartyPi, ProviderDeviceMultimediaCapabilityChanged);
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                      " connected to CTIManager version ").
-                                                     append(addElement.providerInfoString).toString());
+                                                     append(openCompletedEvent.providerInfoString).toString());
                         }
                         com.calranex.cti.protocol.ProviderGetCapabilitiesResponse capabilitiesResponse =
                             (com.calranex.cti.protocol.ProviderGetCapabilitiesResponse)
@@ -179,7 +179,7 @@ namespace com.calranex.cti.client.implementation {
                         int capabilityMask = 0;
                         if (zr) {
                             allowCallRecording = allowCallMonitoring.controlAnyDevice;
-                            calledParty = addElement.bMonitorCallParkDNs;
+                            calledParty = openCompletedEvent.bMonitorCallParkDNs;
                             deviceConfigChangeNotify = allowCallMonitoring.modifyCallingParty;
                             deviceControlFlagBitMask = allowCallMonitoring.allowCallRecording;
                             deviceConfigInfo_V2 = allowCallMonitoring.allowCallMonitoring;
@@ -232,7 +232,7 @@ namespace com.calranex.cti.client.implementation {
                                 registerPickupAlert(pickupGroup.pickupGroupNumber, pickupGroup.pickupGroupPartition);
                             }
                         }
-                        com.calranex.cti.util.Iterator storedEvents = certificate.elements();
+                        com.calranex.cti.util.Iterator storedEvents = keptEvents.elements();
                         while (storedEvents.hasMoreElements()) {
                             com.calranex.cti.protocol.ProviderEvent storedEvent =
                                 (com.calranex.cti.protocol.ProviderEvent) storedEvents.nextElement();
@@ -240,11 +240,11 @@ namespace com.calranex.cti.client.implementation {
                                                      .append("handling stored Reg and UnReg event ").toString());
                             handleProviderEvent(storedEvent);
                         }
-                        certificate.removeAllElements();
+                        keptEvents.removeAllElements();
                         if (clientHeartbeat) {
-                            contains = new com.calranex.cti.util.VectorLight();
+                            gatheredDevices = new com.calranex.cti.util.VectorLight();
                         }
-                        configuredPorts = new com.calranex.cti.util.Condition();
+                        devicesFetched = new com.calranex.cti.util.Condition();
                         try {
                             controlAnyDevice = nextRequestId();
                             waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
@@ -259,29 +259,29 @@ namespace com.calranex.cti.client.implementation {
                                                          append(ccnException.getHResult()).toString());
                             }
                         }
-                        if (configuredPorts != null) {
-                            configuredPorts.waitTrue(ProviderDeviceConfigurationChanged);
+                        if (devicesFetched != null) {
+                            devicesFetched.waitTrue(ProviderDeviceConfigurationChanged);
                         }
-                        if (!configuredPorts.test()) {
+                        if (!devicesFetched.test()) {
                             zz.ctiImplDebugTrace("Timeout waiting for ProviderGetAllDevicesAndLinesCompletedEvent!");
                             throw new CCNException(-1932787711,
                                                    "Timed Out while waiting for ProviderGetAllDevicesAndLinesCompletedEvent");
                         }
-                        if (copyInto.result != 0) {
+                        if (devicesFetchedEvent.result != 0) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append(
                                                      "ProviderGetAllDevicesAndLinesCompletedEvent received with error! : ").
-                                                     append(copyInto.result).toString());
-                            throw new CCNException(copyInto.result,
+                                                     append(devicesFetchedEvent.result).toString());
+                            throw new CCNException(devicesFetchedEvent.result,
                                                    "ProviderGetAllDevicesAndLinesCompletedEvent received with error!");
                         }
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).
-                                                     append("Handling ").append(connect.size()).
+                                                     append("Handling ").append(failedDevices.size()).
                                                      append(" failed devices ... ").toString());
                         }
-                        if (connect.size() > 0) {
-                            while (connect.size() > 0 && ctiDebugTrace <= ctiDebugTraceEnabled) {
-                                string failedDevice = (string) connect.firstElement();
+                        if (failedDevices.size() > 0) {
+                            while (failedDevices.size() > 0 && ctiDebugTrace <= ctiDebugTraceEnabled) {
+                                string failedDevice = (string) failedDevices.firstElement();
                                 ctiDebugTrace++;
                                 try {
                                     waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), failedDevice)),
@@ -299,26 +299,26 @@ namespace com.calranex.cti.client.implementation {
                                 }
                             }
                         }
-                        if (configuredPorts.test() && copyInto.result == 0 &&
-                            copyInto.requestId == controlAnyDevice && !controlModeBitMap) {
+                        if (devicesFetched.test() && devicesFetchedEvent.result == 0 &&
+                            devicesFetchedEvent.requestId == controlAnyDevice && !controlModeBitMap) {
                             close = false;
-                            if (clientHeartbeat && contains.size() > 0) {
+                            if (clientHeartbeat && gatheredDevices.size() > 0) {
                                 refreshDeviceMap();
-                                contains.removeAllElements();
-                                contains = null;
+                                gatheredDevices.removeAllElements();
+                                gatheredDevices = null;
                             }
                             clientHeartbeat = false;
                             ctiDebugTrace = 1;
                             activeIPAddrMode = true;
                             ze.ProviderInService();
-                            if (connect.size() > 0) {
-                                connect.removeAllElements();
-                                connect = null;
+                            if (failedDevices.size() > 0) {
+                                failedDevices.removeAllElements();
+                                failedDevices = null;
                             }
                         } else {
-                            if (connect.size() > 0) {
-                                connect.removeAllElements();
-                                connect = null;
+                            if (failedDevices.size() > 0) {
+                                failedDevices.removeAllElements();
+                                failedDevices = null;
                             }
                             throw new CCNException(-1932787711, "Error in retrieving device and line info");
                         }
@@ -329,7 +329,7 @@ namespace com.calranex.cti.client.implementation {
                             FeatureActivationUnRegistered();
                         }
                     } else {
-                        throw new CCNException(addElement.reason, addElement.failureDescription);
+                        throw new CCNException(openCompletedEvent.reason, openCompletedEvent.failureDescription);
                     }
                 } else {
                     throw new CCNException(-1932787711, "Timed Out while waiting for ProverOpenCompletedEvent");
