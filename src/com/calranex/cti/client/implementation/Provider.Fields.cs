@@ -158,14 +158,14 @@ namespace com.calranex.cti.client.implementation
 		internal object description;
 
 		// Reply classes, looked up by name once.
-		private static java.lang.Class deviceMultiMediaCapability;
-		private static java.lang.Class deviceMultiMediaCapabilityBitMask;
-		private static java.lang.Class deviceMultiMediaCapabilityChangedNotify;
-		private static java.lang.Class deviceName;
-		private static java.lang.Class aab;
-		private static java.lang.Class deviceRegistered;
-		private static java.lang.Class deviceRegistrationInfo;
-		private static java.lang.Class deviceRegistrationStatus;
-		private static java.lang.Class directoryChangeNotify;
+		private static java.lang.Class initResponseClass;
+		private static java.lang.Class openResponseClass;
+		private static java.lang.Class capabilitiesResponseClass;
+		private static java.lang.Class allDevicesResponseClass;
+		private static java.lang.Class singleDeviceResponseClass;
+		private static java.lang.Class monitorDNInfoResponseClass;
+		private static java.lang.Class monitorDNFetchResponseClass;
+		private static java.lang.Class monitorDNCloseResponseClass;
+		private static java.lang.Class pickupRegisterResponseClass;
 	}
 }

@@ -264,7 +264,7 @@ namespace com.calranex.cti.client.implementation
 			// provider is left with no park lines rather than the previous set.
 			this.zi.clear();
 			int response = sendRequest(new com.calranex.cti.protocol.ProviderGetMonitorDNInfoRequest(nextRequestId(), 0));
-			global::com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse monitorDNsResponse = (com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse)waitUntilReceived(response, deviceRegistered == null ? deviceRegistered = lookupClass("com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse") : deviceRegistered);
+			global::com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse monitorDNsResponse = (com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse)waitUntilReceived(response, monitorDNInfoResponseClass == null ? monitorDNInfoResponseClass = lookupClass("com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse") : monitorDNInfoResponseClass);
 			try
 			{
 				// Fetches park numbers in batches of up to 100 until the server reports no more; a
@@ -272,7 +272,7 @@ namespace com.calranex.cti.client.implementation
 				for (bool flag = true; flag; )
 				{
 					int response2 = sendRequest(new com.calranex.cti.protocol.GetMonitorDNFetchRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle, 100));
-					global::com.calranex.cti.protocol.GetMonitorDNFetchResponse monitorDNsFetched = (com.calranex.cti.protocol.GetMonitorDNFetchResponse)waitUntilReceived(response2, deviceRegistrationInfo == null ? deviceRegistrationInfo = lookupClass("com.calranex.cti.protocol.GetMonitorDNFetchResponse") : deviceRegistrationInfo);
+					global::com.calranex.cti.protocol.GetMonitorDNFetchResponse monitorDNsFetched = (com.calranex.cti.protocol.GetMonitorDNFetchResponse)waitUntilReceived(response2, monitorDNFetchResponseClass == null ? monitorDNFetchResponseClass = lookupClass("com.calranex.cti.protocol.GetMonitorDNFetchResponse") : monitorDNFetchResponseClass);
 					if (monitorDNsFetched.dninfo != null)
 					{
 						if (this.zz.miscDebugTraceEnabled())
@@ -305,7 +305,7 @@ namespace com.calranex.cti.client.implementation
 				// released even when a fetch fails or the loop throws; a failure here replaces any
 				// exception from the loop.
 				response = sendRequest(new com.calranex.cti.protocol.GetMonitorDNCloseRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle));
-				waitUntilReceived(response, deviceRegistrationStatus == null ? deviceRegistrationStatus = lookupClass("com.calranex.cti.protocol.GetMonitorDNCloseResponse") : deviceRegistrationStatus);
+				waitUntilReceived(response, monitorDNCloseResponseClass == null ? monitorDNCloseResponseClass = lookupClass("com.calranex.cti.protocol.GetMonitorDNCloseResponse") : monitorDNCloseResponseClass);
 			}
 			java.util.Enumeration enumeration = hashtable.keys();
 			// All park lines share one placeholder device created here; it is not registered
@@ -404,7 +404,7 @@ namespace com.calranex.cti.client.implementation
 			// The group is recorded only after the server acknowledges the registration, so a
 			// failed request leaves the list unchanged.
 			int response = this.sendRequest(new com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest(this.nextRequestId(), str1, str2));
-			this.waitUntilReceived(response, (Provider.directoryChangeNotify == null) ? (Provider.directoryChangeNotify = Provider.lookupClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse")) : Provider.directoryChangeNotify);
+			this.waitUntilReceived(response, (Provider.pickupRegisterResponseClass == null) ? (Provider.pickupRegisterResponseClass = Provider.lookupClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse")) : Provider.pickupRegisterResponseClass);
 			CCNPickupGroup item = new CCNPickupGroup(str1, str2);
 			// A group already in the list is not added again, though the registration request is
 			// still sent each time.

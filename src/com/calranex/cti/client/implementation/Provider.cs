@@ -60,9 +60,9 @@ namespace com.calranex.cti.client.implementation {
                     waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderInitRequest(nextRequestId(), ys, versionString,
                                                                        ProviderDeviceMultimediaCapabilityChanged,
                                                                        "CalranexJTAPI")),
-                      deviceMultiMediaCapability != null
-                          ? deviceMultiMediaCapability
-                          : (deviceMultiMediaCapability = lookupClass("com.calranex.cti.protocol.ProviderInitResponse")),
+                      initResponseClass != null
+                          ? initResponseClass
+                          : (initResponseClass = lookupClass("com.calranex.cti.protocol.ProviderInitResponse")),
                       ProviderDeviceConfigurationChanged);
                 if (deviceInfo == 3) {
                     encryptSSO_OauthToken(initResponse.certificate, check, initResponse.nonce);
@@ -84,9 +84,9 @@ namespace com.calranex.cti.client.implementation {
                                                                                (string) null, deviceInfo,
                                                                                clear, deviceAppPolicy,
                                                                                deviceConfigChange)),
-                              deviceMultiMediaCapabilityBitMask != null
-                                  ? deviceMultiMediaCapabilityBitMask
-                                  : (deviceMultiMediaCapabilityBitMask =
+                              openResponseClass != null
+                                  ? openResponseClass
+                                  : (openResponseClass =
                                          lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     } else {
@@ -102,9 +102,9 @@ namespace com.calranex.cti.client.implementation {
                                                                                (string) null, 0, clear,
                                                                                deviceAppPolicy,
                                                                                deviceConfigChange)),
-                              deviceMultiMediaCapabilityBitMask != null
-                                  ? deviceMultiMediaCapabilityBitMask
-                                  : (deviceMultiMediaCapabilityBitMask =
+                              openResponseClass != null
+                                  ? openResponseClass
+                                  : (openResponseClass =
                                          lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     }
@@ -122,9 +122,9 @@ namespace com.calranex.cti.client.implementation {
                                                                            calledPartyInfo, deviceId,
                                                                            deviceInfo, clear, deviceAppPolicy,
                                                                            deviceConfigChange)),
-                          deviceMultiMediaCapabilityBitMask != null
-                              ? deviceMultiMediaCapabilityBitMask
-                              : (deviceMultiMediaCapabilityBitMask =
+                          openResponseClass != null
+                              ? openResponseClass
+                              : (openResponseClass =
                                      lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                           ProviderDeviceConfigurationChanged);
                 }
@@ -170,9 +170,9 @@ namespace com.calranex.cti.client.implementation {
                         com.calranex.cti.protocol.ProviderGetCapabilitiesResponse capabilitiesResponse =
                             (com.calranex.cti.protocol.ProviderGetCapabilitiesResponse)
                             waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetCapabilitiesRequest(nextRequestId())),
-                              deviceMultiMediaCapabilityChangedNotify != null
-                                  ? deviceMultiMediaCapabilityChangedNotify
-                                  : (deviceMultiMediaCapabilityChangedNotify =
+                              capabilitiesResponseClass != null
+                                  ? capabilitiesResponseClass
+                                  : (capabilitiesResponseClass =
                                          lookupClass("com.calranex.cti.protocol.ProviderGetCapabilitiesResponse")),
                               zq);
                         allowCallMonitoring = capabilitiesResponse.providerCapabilitiesInfo;
@@ -248,9 +248,9 @@ namespace com.calranex.cti.client.implementation {
                         try {
                             controlAnyDevice = nextRequestId();
                             waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
-                              deviceName != null
-                                  ? deviceName
-                                  : (deviceName =
+                              allDevicesResponseClass != null
+                                  ? allDevicesResponseClass
+                                  : (allDevicesResponseClass =
                                          lookupClass("com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesResponse")));
                         } catch (CCNException ccnException) {
                             if (zz.ctiImplDebugTraceEnabled()) {
@@ -285,9 +285,9 @@ namespace com.calranex.cti.client.implementation {
                                 ctiDebugTrace++;
                                 try {
                                     waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), failedDevice)),
-                                      aab != null
-                                          ? aab
-                                          : (aab = lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
+                                      singleDeviceResponseClass != null
+                                          ? singleDeviceResponseClass
+                                          : (singleDeviceResponseClass = lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
                                 } catch (CCNException ccnException) {
                                     int errorCode = ccnException.getHResult();
                                     if (zz.ctiImplDebugTraceEnabled()) {
