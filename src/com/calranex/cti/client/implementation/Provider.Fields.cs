@@ -34,9 +34,9 @@ namespace com.calranex.cti.client.implementation
 		internal string ys;
 		internal int deviceInfoDynamic;
 		internal bool deviceInfoStatic;
-		internal java.net.Socket yv;
+		internal java.net.Socket socket;
 		internal ReceiveThread receiveThread;
-		internal com.calranex.cti.protocol.MessageOutputStream zd;
+		internal com.calranex.cti.protocol.MessageOutputStream outputStream;
 		internal ResponseTable zc;
 		internal EventThread eventThread;
 		internal ClientHeartbeatThread clientHeartbeatThread;

@@ -43,7 +43,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" sending ").append(message).toString());
 			}
-			zd.writeMessage(message);
+			outputStream.writeMessage(message);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace com.calranex.cti.client.implementation
 			bool byApplication = sessionEndReason == PROVIDERCLOSEREASON.APPLICATIONREQUEST;
 			lock (addHandshakeCompletedListener)
 			{
-				if (yv == null)
+				if (socket == null)
 				{
 					return;
 				}
@@ -130,13 +130,13 @@ namespace com.calranex.cti.client.implementation
 				}
 				try
 				{
-					yv.close();
+					socket.close();
 				}
 				catch (global::System.Exception ex)
 				{
 					logApplicationException(ex);
 				}
-				yv = null;
+				socket = null;
 				ProviderDeviceIPAddressChanged = new java.lang.StringBuffer().append(ys).append(":UNCONNECTED").toString();
 				global::System.Threading.Monitor.PulseAll(addHandshakeCompletedListener);
 			}

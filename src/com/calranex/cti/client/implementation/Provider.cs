@@ -21,21 +21,21 @@ namespace com.calranex.cti.client.implementation {
                         zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                  " Trying to create TLS/SSL socket connection to ").append(ys).toString());
                     }
-                    yv = createSSLSocket(ys);
+                    socket = createSSLSocket(ys);
                 } else {
                     if (zz.ctiImplDebugTraceEnabled()) {
                         zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                  " Trying to create normal socket connection to ").append(ys).toString());
                     }
                     if (deviceEMLoginStatusChangeNotify == 0) {
-                        yv = new java.net.Socket(address, WELL_KNOWN_SERVER_PORT);
+                        socket = new java.net.Socket(address, WELL_KNOWN_SERVER_PORT);
                     } else {
-                        yv = new java.net.Socket();
+                        socket = new java.net.Socket();
                         socketAddress = new java.net.InetSocketAddress(address, WELL_KNOWN_SERVER_PORT);
-                        yv.connect(socketAddress, deviceEMLoginStatusChangeNotify * 1000);
+                        socket.connect(socketAddress, deviceEMLoginStatusChangeNotify * 1000);
                     }
                 }
-                yv.setTcpNoDelay(true);
+                socket.setTcpNoDelay(true);
                 ProviderDeviceIPAddressChanged = new java.lang.StringBuffer().append(ys).append("(").
                                                      append(getAppInfo()).append(")").toString();
                 callingPartyUnicodeDisplayName = 1;
@@ -47,9 +47,9 @@ namespace com.calranex.cti.client.implementation {
                 eventThread = new EventThread(this);
                 eventThread.start();
                 zc = new ResponseTable(this, zz.aan);
-                receiveThread = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(yv.getInputStream()), this, this);
-                zd = new com.calranex.cti.protocol.MessageOutputStream(yv.getOutputStream());
-                zd.flush();
+                receiveThread = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(socket.getInputStream()), this, this);
+                outputStream = new com.calranex.cti.protocol.MessageOutputStream(socket.getOutputStream());
+                outputStream.flush();
                 receiveThread.start();
                 zs = true;
                 version = new com.calranex.cti.util.Version();
