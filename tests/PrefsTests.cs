@@ -170,7 +170,7 @@ namespace Calranex.Tests
 			int port = FreePort(SocketType.Dgram, ProtocolType.Udp);
 			File.WriteAllText("jtapi.ini", "Traces=DEBUG\nLanguageTFTPServerIP=127.0.0.1:" + port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JComboBox languages = F<JComboBox>(frame, "dlr");
+			JComboBox languages = F<JComboBox>(frame, "languageList");
 			Assert.Contains("Warning: The locale file could not be fetched from the TFTP server: no answer from 127.0.0.1:" + port,
 				VersionToolTests.Run(() => languages.setSelectedItem("German")));
 			Assert.Equal("English", languages.getSelectedItem());

@@ -11,7 +11,7 @@ namespace com.calranex.services.jtprefs
 	/// </summary>
 	public partial class jtprefsFrame
 	{
-		private int dkc;
+		private int serverCount;
 		private JTextField serverInput;
 		private string[] dkl;
 		private JTextField dla, dlb, dlc, dld, dle, dlf, dlg, dlh, dli, dlj;
@@ -22,10 +22,10 @@ namespace com.calranex.services.jtprefs
 		private bool[] dkq, dkr;
 		private string[] dke, dkf;
 		private int dka;
-		private int dkd;
+		private int languageIndex;
 		private java.awt.GridBagConstraints dkj, dkh;
 		private JPanel dmf, dmg;
-		private JComboBox dlr;
+		private JComboBox languageList;
 		private JComboBox securityLevelList;
 		private JCheckBox dlq, dlo, dlp, dln;
 		private JCheckBox dlk, dll, dlm;
@@ -86,7 +86,7 @@ namespace com.calranex.services.jtprefs
 				slots[i].setEnabled(dkl[i].Length > 0);
 				cti.add(slots[i], grid(1, 2 + i));
 			}
-			dkc = global::System.Math.Min(services.Length, 10);
+			serverCount = global::System.Math.Min(services.Length, 10);
 			dla = slots[0]; dlc = slots[1]; dld = slots[2]; dle = slots[3]; dlf = slots[4];
 			dlg = slots[5]; dlh = slots[6]; dli = slots[7]; dlj = slots[8]; dlb = slots[9];
 
@@ -189,16 +189,16 @@ namespace com.calranex.services.jtprefs
 			row(alarm, 2, "KEY_ALARM_PORT", alarmPortField, null);
 
 			JPanel language = new JPanel();
-			dlr = new JComboBox();
+			languageList = new JComboBox();
 			foreach (string name in java.lang.String.instancehelper_split(dkg.getString("KEY_LANGUAGES"), ";"))
 			{
-				dlr.addItem(name);
+				languageList.addItem(name);
 			}
-			dlr.setSelectedItem(dkg.getString("KEY_LANGUAGE"));
-			dkd = dlr.getSelectedIndex();
+			languageList.setSelectedItem(dkg.getString("KEY_LANGUAGE"));
+			languageIndex = languageList.getSelectedIndex();
 			languageTftpServerField = new JTextField(djy.getLanguageTFTPServerIP(), 24);
 			localeButton = button("KEY_UPDATE_LOCALE");
-			row(language, 0, "KEY_LANGUAGE_CAPTION", dlr, null);
+			row(language, 0, "KEY_LANGUAGE_CAPTION", languageList, null);
 			row(language, 1, "KEY_TFTP_SERVER", languageTftpServerField, localeButton);
 
 			JPanel security = new JPanel();
@@ -267,7 +267,7 @@ namespace com.calranex.services.jtprefs
 			{
 				((JCheckBox)c).addItemListener(items);
 			}
-			dlr.addItemListener(items);
+			languageList.addItemListener(items);
 			dkk[dka].addItemListener(new DebugCheckBoxListener(this));
 			enableDependentFields();
 		}
@@ -433,7 +433,7 @@ namespace com.calranex.services.jtprefs
 			uploadLocale();
 			if (!java.lang.String.instancehelper_equalsIgnoreCase(dkg.getString("KEY_LANGUAGE"), getChosenLanguage()))
 			{
-				dlr.setSelectedIndex(dkd);
+				languageList.setSelectedIndex(languageIndex);
 			}
 		}
 
@@ -445,7 +445,7 @@ namespace com.calranex.services.jtprefs
 
 		internal string getChosenLanguage()
 		{
-			return java.lang.Object.instancehelper_toString(dlr.getSelectedItem());
+			return java.lang.Object.instancehelper_toString(languageList.getSelectedItem());
 		}
 
 		internal JTPrefsLocale getLocale()
@@ -455,7 +455,7 @@ namespace com.calranex.services.jtprefs
 
 		internal bool isLanguageList(object source)
 		{
-			return source == dlr;
+			return source == languageList;
 		}
 
 		/// <summary>The debug options are enabled while DEBUG is ticked.</summary>
@@ -494,7 +494,7 @@ namespace com.calranex.services.jtprefs
 					dkl[n++] = slot.getText();
 				}
 			}
-			dkc = n;
+			serverCount = n;
 			while (n < 10)
 			{
 				dkl[n++] = "";

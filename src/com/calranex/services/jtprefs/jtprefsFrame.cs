@@ -11,7 +11,7 @@ namespace com.calranex.services.jtprefs
 		/// </summary>
 		private void addServerAddress()
 		{
-			int num = dkc;
+			int num = serverCount;
 			if (num == 10)
 			{
 				java.lang.System.@out.println(new java.lang.StringBuffer().append("Please Increment Call Manager Count = ").append(num).toString());
@@ -58,7 +58,7 @@ namespace com.calranex.services.jtprefs
 				{
 					java.lang.System.@out.println("No Space to Put CM IP");
 				}
-				dkc++;
+				serverCount++;
 			}
 			serverInput.setText("");
 		}
@@ -190,7 +190,7 @@ namespace com.calranex.services.jtprefs
 		private void changeLanguage()
 		{
 			string @string = dkg.getString("KEY_LANGUAGE");
-			if (!java.lang.String.instancehelper_equalsIgnoreCase(@string, java.lang.Object.instancehelper_toString(dlr.getSelectedItem())))
+			if (!java.lang.String.instancehelper_equalsIgnoreCase(@string, java.lang.Object.instancehelper_toString(languageList.getSelectedItem())))
 			{
 				for (int i = 0; i < dkm.Length; i++)
 				{
@@ -204,8 +204,8 @@ namespace com.calranex.services.jtprefs
 					dmg.remove(dki[i]);
 					dkn[i] = "";
 				}
-				string text = java.lang.Object.instancehelper_toString(dlr.getSelectedItem());
-				dkd = dlr.getSelectedIndex();
+				string text = java.lang.Object.instancehelper_toString(languageList.getSelectedItem());
+				languageIndex = languageList.getSelectedIndex();
 				dkg.setLanguage(text);
 				dkg.save();
 				loadLabels();
