@@ -142,15 +142,15 @@ namespace Calranex.Tests
 			{
 				File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 				jtprefsFrame frame = new jtprefsFrame();
-				PrefsTests.Type(PrefsTests.Field<JTextField>(frame, "setBorder"), "demo_account");
-				PrefsTests.Type(PrefsTests.Field<JTextField>(frame, "setCtiRequestTimeout"), "1");
-				PrefsTests.Field<JTextField>(frame, "setDesiredServerHeartbeatInterval").setText("127.0.0.1");
-				PrefsTests.Field<JTextField>(frame, "setPeriodicWakeupEnabled").setText(port.ToString());
-				PrefsTests.Field<JTextField>(frame, "setDisabledTextColor").setText("certs");
-				PrefsTests.Field<JTextField>(frame, "setDebuggingValue").setText("1234");
+				PrefsTests.Type(PrefsTests.Field<JTextField>(frame, "userField"), "demo_account");
+				PrefsTests.Type(PrefsTests.Field<JTextField>(frame, "instanceIdField"), "1");
+				PrefsTests.Field<JTextField>(frame, "capfServerField").setText("127.0.0.1");
+				PrefsTests.Field<JTextField>(frame, "capfPortField").setText(port.ToString());
+				PrefsTests.Field<JTextField>(frame, "certificatePathField").setText("certs");
+				PrefsTests.Field<JTextField>(frame, "authorizationCodeField").setText("1234");
 				Assert.Contains("Save and update certificate: The certificate was not updated: CAPF_REASON_AUTH_FAIL (wrong authentication string for demo_account:1)",
 					PrefsTests.Click(PrefsTests.Field<JButton>(frame, "certificateButton")));
-				PrefsTests.Field<JTextField>(frame, "setDebuggingValue").setText("12345");
+				PrefsTests.Field<JTextField>(frame, "authorizationCodeField").setText("12345");
 				Assert.Contains("Save and update certificate: The certificate was updated.", PrefsTests.Click(PrefsTests.Field<JButton>(frame, "certificateButton")));
 				Assert.Single(Directory.GetFiles("certs"));
 			}

@@ -73,7 +73,7 @@ namespace Calranex.Tests
 			client.Start();
 			File.WriteAllText("jtapi.ini", "CTIManagers=cm1.example.net\nTraces=WARNING\nDebugging=\nJTAPINotificationPort=" + ((IPEndPoint)client.LocalEndpoint).Port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JTextField address = Field<JTextField>(frame, "gridy");
+			JTextField address = Field<JTextField>(frame, "serverInput");
 			Type(address, "cm2.example.net", KeyEvent.VK_ENTER);
 			address.setText("127.0.0.1");
 			Click(Field<JButton>(frame, "addButton"));
@@ -88,8 +88,8 @@ namespace Calranex.Tests
 			Assert.True(options[2].isEnabled());
 			options[2].setSelected(true);
 			options[4].setSelected(true);
-			Field<JTextField>(frame, "length").setText("5");
-			Field<JTextField>(frame, "remove").setText("120");
+			Field<JTextField>(frame, "traceFileSizeField").setText("5");
+			Field<JTextField>(frame, "providerRetryIntervalField").setText("120");
 			Assert.Contains("caught exception java.lang.SecurityException: exit 0", Click(Field<JButton>(frame, "saveButton")));
 			using (TcpClient notified = client.AcceptTcpClient())
 			{
@@ -109,11 +109,11 @@ namespace Calranex.Tests
 		{
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			Field<JTextField>(frame, "lastIndexOf").setText("5000");
-			Field<JTextField>(frame, "remove").setText("1");
-			Field<JTextField>(frame, "removeAllItems").setText("1000");
-			Field<JTextField>(frame, "read").setText("-1");
-			Field<JTextField>(frame, "out").setText("7");
+			Field<JTextField>(frame, "numTraceFilesField").setText("5000");
+			Field<JTextField>(frame, "providerRetryIntervalField").setText("1");
+			Field<JTextField>(frame, "heartbeatIntervalField").setText("1000");
+			Field<JTextField>(frame, "providerOpenTimeoutField").setText("-1");
+			Field<JTextField>(frame, "wakeupIntervalField").setText("7");
 			Click(Field<JButton>(frame, "saveButton"));
 			string ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=1000\n", ini);
@@ -124,16 +124,16 @@ namespace Calranex.Tests
 			Assert.Contains("\nPeriodicWakeupInterval=50\n", ini);
 
 			Field<JCheckBox>(frame, "dlk").setSelected(true);
-			Field<JTextField>(frame, "lastIndexOf").setText("0");
+			Field<JTextField>(frame, "numTraceFilesField").setText("0");
 			Click(Field<JButton>(frame, "saveButton"));
 			ini = File.ReadAllText("jtapi.ini");
 			Assert.Contains("\nNumTraceFiles=2\n", ini);
 			Assert.Contains("\nPeriodicWakeupInterval=10\n", ini);
 
-			Field<JTextField>(frame, "println").setText("soon");
+			Field<JTextField>(frame, "ctiRequestTimeoutField").setText("soon");
 			Assert.Contains("Warning: A number box holds something that is not a number.", Click(Field<JButton>(frame, "saveButton")));
-			Field<JTextField>(frame, "println").setText("15");
-			Field<JTextField>(frame, "ipady").setText("a\\b");
+			Field<JTextField>(frame, "ctiRequestTimeoutField").setText("15");
+			Field<JTextField>(frame, "traceDirectoryField").setText("a\\b");
 			Assert.Contains("Log file destination: The entry holds a character that is not allowed.", Click(Field<JButton>(frame, "saveButton")));
 			Assert.Equal(ini, File.ReadAllText("jtapi.ini"));
 		}
@@ -144,10 +144,10 @@ namespace Calranex.Tests
 			File.WriteAllText("jtapi.ini", "JTAPINotificationPort=0\n");
 			jtprefsFrame frame = new jtprefsFrame();
 			Assert.False(Field<JButton>(frame, "certificateButton").isEnabled());
-			Field<JTextField>(frame, "setDisabledTextColor").setText(dir);
-			Field<JCheckBox>(frame, "setAlarmServicePort").setSelected(true);
-			Type(Field<JTextField>(frame, "setBorder"), "demo_account");
-			Type(Field<JTextField>(frame, "setCtiRequestTimeout"), "1");
+			Field<JTextField>(frame, "certificatePathField").setText(dir);
+			Field<JCheckBox>(frame, "securityEnabledBox").setSelected(true);
+			Type(Field<JTextField>(frame, "userField"), "demo_account");
+			Type(Field<JTextField>(frame, "instanceIdField"), "1");
 			Assert.True(Field<JButton>(frame, "certificateButton").isEnabled());
 			Click(Field<JButton>(frame, "certificateButton"));
 			Assert.Contains("\nSecurity.0.UserName=demo_account\nSecurity.0.InstanceID=1\n", File.ReadAllText("jtapi.ini"));
@@ -155,13 +155,13 @@ namespace Calranex.Tests
 
 			// A new window fills the instance's fields once its user and ID are typed.
 			jtprefsFrame again = new jtprefsFrame();
-			Type(Field<JTextField>(again, "setBorder"), "demo_account");
-			Type(Field<JTextField>(again, "setCtiRequestTimeout"), "1");
-			Assert.Equal(dir, Field<JTextField>(again, "setDisabledTextColor").getText());
-			Assert.True(Field<JCheckBox>(again, "setAlarmServicePort").isSelected());
+			Type(Field<JTextField>(again, "userField"), "demo_account");
+			Type(Field<JTextField>(again, "instanceIdField"), "1");
+			Assert.Equal(dir, Field<JTextField>(again, "certificatePathField").getText());
+			Assert.True(Field<JCheckBox>(again, "securityEnabledBox").isSelected());
 			Click(Field<JButton>(again, "deleteInstanceButton"));
 			Assert.DoesNotContain("Security.", File.ReadAllText("jtapi.ini"));
-			Assert.Equal("", Field<JTextField>(again, "setDisabledTextColor").getText());
+			Assert.Equal("", Field<JTextField>(again, "certificatePathField").getText());
 		}
 
 		[Fact]
@@ -170,7 +170,7 @@ namespace Calranex.Tests
 			int port = FreePort(SocketType.Dgram, ProtocolType.Udp);
 			File.WriteAllText("jtapi.ini", "Traces=DEBUG\nLanguageTFTPServerIP=127.0.0.1:" + port + "\n");
 			jtprefsFrame frame = new jtprefsFrame();
-			JComboBox languages = Field<JComboBox>(frame, "dlr");
+			JComboBox languages = Field<JComboBox>(frame, "languageList");
 			Assert.Contains("Warning: The locale file could not be fetched from the TFTP server: no answer from 127.0.0.1:" + port,
 				VersionToolTests.Run(() => languages.setSelectedItem("German")));
 			Assert.Equal("English", languages.getSelectedItem());

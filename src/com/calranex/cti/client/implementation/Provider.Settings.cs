@@ -23,7 +23,7 @@ namespace com.calranex.cti.client.implementation
 				// A device is handled only when its control check gives a different result with
 				// the capability bitmask XORed with canOpen than with the bitmask alone. Devices
 				// whose result is the same either way are left untouched.
-				if (ctidevice.canAppControlDevice(this.zt ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
+				if (ctidevice.canAppControlDevice(this.changedCapabilities ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
 				{
 					// The device and each of its lines are reported with this same reason code.
 					int reasonCode = -1932787472;
@@ -131,7 +131,7 @@ namespace com.calranex.cti.client.implementation
 			}
 			// The terminal step runs before the device is switched off with I(false).
 			// SuperProvRemoveDevice performs only the second step.
-			DeviceOpenedTerminal(str);
+			closeAndRemoveDevice(str);
 			device.setIsControlled(false);
 		}
 
@@ -160,7 +160,7 @@ namespace com.calranex.cti.client.implementation
 							if ((deviceConfigChangeBitMap & 1) == 1)
 							{
 								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] remoteDestinations = device.getAllRemoteDestinations();
-								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = Open(remoteDestinationsInfo);
+								global::com.calranex.cti.client.CCNRemoteDestinationInfo[] newRemoteDestinations = toCCNRemoteDestinationInfo(remoteDestinationsInfo);
 								if (zg.protocolDebugTraceEnabled())
 								{
 									zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" Received ProviderDeviceConfigurationChangedEvent_V2. Set device's RDs list (isMyAppLastToSetActiveRD=").append(isMyAppLastToSetActiveRD).append(",isResetActiveRDThreadRunning=").append(currentThread).append(",isProviderRetry=").append(clientHeartbeat).append("), notify ProviderDeviceConfigurationChangedEvent_V2_Semaphore.").toString());
@@ -445,24 +445,24 @@ namespace com.calranex.cti.client.implementation
 			calledPartyDNInfo = "";
 			callingPartyName = null;
 			za5 = 1;
-			zt = 0;
+			changedCapabilities = 0;
 			zu = new global::com.calranex.cti.util.VectorLight();
-			certificate = new global::com.calranex.cti.util.VectorLight();
+			keptEvents = new global::com.calranex.cti.util.VectorLight();
 			clear = false;
 			clientHeartbeat = false;
 			close = true;
-			configuredPorts = null;
-			connect = new global::com.calranex.cti.util.VectorLight();
+			devicesFetched = null;
+			failedDevices = new global::com.calranex.cti.util.VectorLight();
 			zf = false;
-			copyInto = null;
-			contains = new global::com.calranex.cti.util.VectorLight();
+			devicesFetchedEvent = null;
+			gatheredDevices = new global::com.calranex.cti.util.VectorLight();
 			controlModeBitMap = false;
 			ctiDebugTrace = 1;
 			ctiDebugTraceEnabled = 2;
 			currentThread = false;
 			daysUntilPasswordExpiry = false;
 			description = new global::java.lang.Object();
-			deviceConfigInfo = 0;
+			changedRights = 0;
 			deviceInfoDynamic = 0;
 			deviceInfoStatic = false;
 			// This builds a per-provider prefix of "P", a sequence number and "-". With sequence
@@ -548,9 +548,9 @@ namespace com.calranex.cti.client.implementation
 		public virtual void handleMessage(object obj, global::com.calranex.cti.protocol.Message message)
 		{
 			// Every incoming message is counted, including heartbeats and unknown types.
-			if (yz != null)
+			if (serverHeartbeatWatch != null)
 			{
-				yz.incrementEventCount();
+				serverHeartbeatWatch.incrementEventCount();
 			}
 			if (message is global::com.calranex.cti.protocol.Response)
 			{
@@ -575,9 +575,9 @@ namespace com.calranex.cti.client.implementation
 				{
 					zg.protocolDebugTrace(new global::java.lang.StringBuffer().append(this).append(" received Event: ").append(message).toString());
 				}
-				if (yx != null)
+				if (eventThread != null)
 				{
-					yx.sendMessage(message);
+					eventThread.sendMessage(message);
 				}
 				else if (zg.protocolDebugTraceEnabled())
 				{
@@ -615,7 +615,7 @@ namespace com.calranex.cti.client.implementation
 			ProviderDeviceIPAddressChanged = new global::java.lang.StringBuffer().append(str).append(":UNCONNECTED").toString();
 			// The server list that Open iterates over is derived from this string, so
 			// setServerName must be called before Open.
-			yq = Close(str);
+			yq = parseServerList(str);
 		}
 
 		public virtual string getLogin()
@@ -793,11 +793,11 @@ namespace com.calranex.cti.client.implementation
 			{
 				zr = false;
 			}
-			// After the open loop, the af object is started with the provider retry interval and
+			// After the open loop, the retry thread is started with the provider retry interval and
 			// the reopen attempt count.
-			af.xv();
-			ym = new global::com.calranex.cti.client.implementation.af(this, providerRetryInterval, providerOpenRetryAttempts);
-			ym.start();
+			ProviderRetryThread.EnsureLoaded();
+			retryThread = new global::com.calranex.cti.client.implementation.ProviderRetryThread(this, providerRetryInterval, providerOpenRetryAttempts);
+			retryThread.start();
 		}
 
 		public virtual bool canControlAnyDevice()

@@ -12,30 +12,30 @@ namespace com.calranex.cti.client.implementation {
             com.calranex.cti.protocol.ProviderOpenResponse openResponse;
             try {
                 yn = new com.calranex.cti.util.Token();
-                activeIpAddrMode = new com.calranex.cti.util.Condition();
+                openCompleted = new com.calranex.cti.util.Condition();
                 yp = false;
-                ys = CloseForProtocolSwitchover();
+                ys = nextServer();
                 address = java.net.InetAddress.getByName(ys);
                 if (callingPartyInfo) {
                     if (zz.ctiImplDebugTraceEnabled()) {
                         zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                  " Trying to create TLS/SSL socket connection to ").append(ys).toString());
                     }
-                    yv = createSSLSocket(ys);
+                    socket = createSSLSocket(ys);
                 } else {
                     if (zz.ctiImplDebugTraceEnabled()) {
                         zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                  " Trying to create normal socket connection to ").append(ys).toString());
                     }
                     if (deviceEMLoginStatusChangeNotify == 0) {
-                        yv = new java.net.Socket(address, WELL_KNOWN_SERVER_PORT);
+                        socket = new java.net.Socket(address, WELL_KNOWN_SERVER_PORT);
                     } else {
-                        yv = new java.net.Socket();
+                        socket = new java.net.Socket();
                         socketAddress = new java.net.InetSocketAddress(address, WELL_KNOWN_SERVER_PORT);
-                        yv.connect(socketAddress, deviceEMLoginStatusChangeNotify * 1000);
+                        socket.connect(socketAddress, deviceEMLoginStatusChangeNotify * 1000);
                     }
                 }
-                yv.setTcpNoDelay(true);
+                socket.setTcpNoDelay(true);
                 ProviderDeviceIPAddressChanged = new java.lang.StringBuffer().append(ys).append("(").
                                                      append(getAppInfo()).append(")").toString();
                 callingPartyUnicodeDisplayName = 1;
@@ -44,38 +44,38 @@ namespace com.calranex.cti.client.implementation {
                                              toString());
                 }
                 associatedInfoChanged = new java.lang.StringBuffer().append(altScript).append(ys).toString();
-                yx = new ac(this);
-                yx.start();
+                eventThread = new EventThread(this);
+                eventThread.start();
                 zc = new ResponseTable(this, zz.errorOut);
-                yw = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(yv.getInputStream()), this, this);
-                zd = new com.calranex.cti.protocol.MessageOutputStream(yv.getOutputStream());
-                zd.flush();
-                yw.start();
+                receiveThread = new ReceiveThread(new com.calranex.cti.protocol.MessageInputStream(socket.getInputStream()), this, this);
+                outputStream = new com.calranex.cti.protocol.MessageOutputStream(socket.getOutputStream());
+                outputStream.flush();
+                receiveThread.start();
                 zs = true;
                 version = new com.calranex.cti.util.Version();
                 versionString = new java.lang.StringBuffer().append(version.getVersionName()).append(version.toString()).
                                     toString();
                 initResponse =
                     (com.calranex.cti.protocol.ProviderInitResponse)
-                    I(I(new com.calranex.cti.protocol.ProviderInitRequest(I(), ys, versionString,
+                    waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderInitRequest(nextRequestId(), ys, versionString,
                                                                        ProviderDeviceMultimediaCapabilityChanged,
                                                                        "CalranexJTAPI")),
-                      deviceMultiMediaCapability != null
-                          ? deviceMultiMediaCapability
-                          : (deviceMultiMediaCapability = I("com.calranex.cti.protocol.ProviderInitResponse")),
+                      initResponseClass != null
+                          ? initResponseClass
+                          : (initResponseClass = lookupClass("com.calranex.cti.protocol.ProviderInitResponse")),
                       ProviderDeviceConfigurationChanged);
                 if (deviceInfo == 3) {
-                    ProviderClosed(initResponse.certificate, check, initResponse.nonce);
+                    encryptSSO_OauthToken(initResponse.certificate, check, initResponse.nonce);
                 } else {
-                    ProviderCallPickupAlert(initResponse.certificate, check, initResponse.nonce);
+                    encryptPassword(initResponse.certificate, check, initResponse.nonce);
                 }
                 if (deviceId == null) {
                     if (deviceInfo == 3) {
                         openResponse =
                             (com.calranex.cti.protocol.ProviderOpenResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, "",
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, "",
                                                                                (byte[]) null,
-                                                                               DeviceRemoved(),
+                                                                               createProviderEventFilter(),
                                                                                ProviderDeviceMultimediaCapabilityChanged,
                                                                                ProviderOutOfService, 0,
                                                                                ProviderInService,
@@ -84,16 +84,16 @@ namespace com.calranex.cti.client.implementation {
                                                                                (string) null, deviceInfo,
                                                                                clear, deviceAppPolicy,
                                                                                deviceConfigChange)),
-                              deviceMultiMediaCapabilityBitMask != null
-                                  ? deviceMultiMediaCapabilityBitMask
-                                  : (deviceMultiMediaCapabilityBitMask =
-                                         I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                              openResponseClass != null
+                                  ? openResponseClass
+                                  : (openResponseClass =
+                                         lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     } else {
                         openResponse =
                             (com.calranex.cti.protocol.ProviderOpenResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, yt, yu,
-                                                                               DeviceRemoved(),
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, yt, yu,
+                                                                               createProviderEventFilter(),
                                                                                ProviderDeviceMultimediaCapabilityChanged,
                                                                                ProviderOutOfService, 0,
                                                                                ProviderInService,
@@ -102,10 +102,10 @@ namespace com.calranex.cti.client.implementation {
                                                                                (string) null, 0, clear,
                                                                                deviceAppPolicy,
                                                                                deviceConfigChange)),
-                              deviceMultiMediaCapabilityBitMask != null
-                                  ? deviceMultiMediaCapabilityBitMask
-                                  : (deviceMultiMediaCapabilityBitMask =
-                                         I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                              openResponseClass != null
+                                  ? openResponseClass
+                                  : (openResponseClass =
+                                         lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                               ProviderDeviceConfigurationChanged);
                     }
                 } else {
@@ -114,22 +114,22 @@ namespace com.calranex.cti.client.implementation {
                     }
                     openResponse =
                         (com.calranex.cti.protocol.ProviderOpenResponse)
-                        I(I(new com.calranex.cti.protocol.ProviderOpenRequest(I(), ys, versionString, "",
-                                                                           (byte[]) null, DeviceRemoved(),
+                        waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderOpenRequest(nextRequestId(), ys, versionString, "",
+                                                                           (byte[]) null, createProviderEventFilter(),
                                                                            ProviderDeviceMultimediaCapabilityChanged,
                                                                            ProviderOutOfService, 0,
                                                                            ProviderInService, "CalranexJTAPI",
                                                                            calledPartyInfo, deviceId,
                                                                            deviceInfo, clear, deviceAppPolicy,
                                                                            deviceConfigChange)),
-                          deviceMultiMediaCapabilityBitMask != null
-                              ? deviceMultiMediaCapabilityBitMask
-                              : (deviceMultiMediaCapabilityBitMask =
-                                     I("com.calranex.cti.protocol.ProviderOpenResponse")),
+                          openResponseClass != null
+                              ? openResponseClass
+                              : (openResponseClass =
+                                     lookupClass("com.calranex.cti.protocol.ProviderOpenResponse")),
                           ProviderDeviceConfigurationChanged);
                 }
                 lock (addHandshakeCompletedListener) {
-                    if (!activeIpAddrMode.test() || activeIpAddrMode.test() && addElement.reason == 0) {
+                    if (!openCompleted.test() || openCompleted.test() && openCompletedEvent.reason == 0) {
                         ProviderPickupNotificationRegistrationClosedEvent = openResponse.serverHeartbeat;
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
@@ -145,41 +145,41 @@ namespace com.calranex.cti.client.implementation {
                         }
                         bMonitorCallParkDNs = openResponse.providerId;
                         callID = openResponse.fipsCompliant;
-                        yy = new ae(this, ReOpen);
-                        yy.start();
-                        yz = new ad(this, ProviderPickupNotificationRegistrationClosedEvent);
-                        yz.start();
-                        za = new aa(this);
-                        za.start();
+                        clientHeartbeatThread = new ClientHeartbeatThread(this, ReOpen);
+                        clientHeartbeatThread.start();
+                        serverHeartbeatWatch = new ServerHeartbeatWatch(this, ProviderPickupNotificationRegistrationClosedEvent);
+                        serverHeartbeatWatch.start();
+                        queueWatch = new QueueWatchThread(this);
+                        queueWatch.start();
                     }
                 }
-                if (activeIpAddrMode.waitTrue(ProviderDeviceConfigurationChanged)) {
-                    if (addElement.reason == 0) {
-                        calledPartyDNInfo = addElement.providerInfoString;
-                        if (addElement.loginUserName != null &&
-                            addElement.loginUserName.unicodedisplayName != null &&
-                            java.lang.String.instancehelper_length(addElement.loginUserName.unicodedisplayName) > 0) {
-                            yt = addElement.loginUserName.unicodedisplayName;
+                if (openCompleted.waitTrue(ProviderDeviceConfigurationChanged)) {
+                    if (openCompletedEvent.reason == 0) {
+                        calledPartyDNInfo = openCompletedEvent.providerInfoString;
+                        if (openCompletedEvent.loginUserName != null &&
+                            openCompletedEvent.loginUserName.unicodedisplayName != null &&
+                            java.lang.String.instancehelper_length(openCompletedEvent.loginUserName.unicodedisplayName) > 0) {
+                            yt = openCompletedEvent.loginUserName.unicodedisplayName;
                         }
                         zz.sendInfoAlarm(calledPartyName, calledPartyPi, ProviderDeviceMultimediaCapabilityChanged);
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).append(
                                                      " connected to CTIManager version ").
-                                                     append(addElement.providerInfoString).toString());
+                                                     append(openCompletedEvent.providerInfoString).toString());
                         }
                         com.calranex.cti.protocol.ProviderGetCapabilitiesResponse capabilitiesResponse =
                             (com.calranex.cti.protocol.ProviderGetCapabilitiesResponse)
-                            I(I(new com.calranex.cti.protocol.ProviderGetCapabilitiesRequest(I())),
-                              deviceMultiMediaCapabilityChangedNotify != null
-                                  ? deviceMultiMediaCapabilityChangedNotify
-                                  : (deviceMultiMediaCapabilityChangedNotify =
-                                         I("com.calranex.cti.protocol.ProviderGetCapabilitiesResponse")),
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetCapabilitiesRequest(nextRequestId())),
+                              capabilitiesResponseClass != null
+                                  ? capabilitiesResponseClass
+                                  : (capabilitiesResponseClass =
+                                         lookupClass("com.calranex.cti.protocol.ProviderGetCapabilitiesResponse")),
                               zq);
                         allowCallMonitoring = capabilitiesResponse.providerCapabilitiesInfo;
                         int capabilityMask = 0;
                         if (zr) {
                             allowCallRecording = allowCallMonitoring.controlAnyDevice;
-                            calledParty = addElement.bMonitorCallParkDNs;
+                            calledParty = openCompletedEvent.bMonitorCallParkDNs;
                             deviceConfigChangeNotify = allowCallMonitoring.modifyCallingParty;
                             deviceControlFlagBitMask = allowCallMonitoring.allowCallRecording;
                             deviceConfigInfo_V2 = allowCallMonitoring.allowCallMonitoring;
@@ -217,10 +217,10 @@ namespace com.calranex.cti.client.implementation {
                                                          append(" CanAutoPickup = ").append(zw).toString());
                             }
                         } else {
-                            capabilityMask = ConfiguredIpAddrMode();
+                            capabilityMask = updateCapabilities();
                         }
-                        if (calledParty && (capabilityMask & 64) == 0) {
-                            CtiControllable();
+                        if (calledParty && (capabilityMask & PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED) == 0) {
+                            CreateParkDns();
                         }
                         if (zh != null) {
                             OpenParkDns(zh);
@@ -232,26 +232,26 @@ namespace com.calranex.cti.client.implementation {
                                 registerPickupAlert(pickupGroup.pickupGroupNumber, pickupGroup.pickupGroupPartition);
                             }
                         }
-                        com.calranex.cti.util.Iterator storedEvents = certificate.elements();
+                        com.calranex.cti.util.Iterator storedEvents = keptEvents.elements();
                         while (storedEvents.hasMoreElements()) {
                             com.calranex.cti.protocol.ProviderEvent storedEvent =
                                 (com.calranex.cti.protocol.ProviderEvent) storedEvents.nextElement();
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this)
                                                      .append("handling stored Reg and UnReg event ").toString());
-                            I(storedEvent);
+                            handleProviderEvent(storedEvent);
                         }
-                        certificate.removeAllElements();
+                        keptEvents.removeAllElements();
                         if (clientHeartbeat) {
-                            contains = new com.calranex.cti.util.VectorLight();
+                            gatheredDevices = new com.calranex.cti.util.VectorLight();
                         }
-                        configuredPorts = new com.calranex.cti.util.Condition();
+                        devicesFetched = new com.calranex.cti.util.Condition();
                         try {
-                            controlAnyDevice = I();
-                            I(I(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
-                              deviceName != null
-                                  ? deviceName
-                                  : (deviceName =
-                                         I("com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesResponse")));
+                            controlAnyDevice = nextRequestId();
+                            waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesRequest(controlAnyDevice)),
+                              allDevicesResponseClass != null
+                                  ? allDevicesResponseClass
+                                  : (allDevicesResponseClass =
+                                         lookupClass("com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesResponse")));
                         } catch (CCNException ccnException) {
                             if (zz.ctiImplDebugTraceEnabled()) {
                                 zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).
@@ -259,35 +259,35 @@ namespace com.calranex.cti.client.implementation {
                                                          append(ccnException.getHResult()).toString());
                             }
                         }
-                        if (configuredPorts != null) {
-                            configuredPorts.waitTrue(ProviderDeviceConfigurationChanged);
+                        if (devicesFetched != null) {
+                            devicesFetched.waitTrue(ProviderDeviceConfigurationChanged);
                         }
-                        if (!configuredPorts.test()) {
+                        if (!devicesFetched.test()) {
                             zz.ctiImplDebugTrace("Timeout waiting for ProviderGetAllDevicesAndLinesCompletedEvent!");
                             throw new CCNException(-1932787711,
                                                    "Timed Out while waiting for ProviderGetAllDevicesAndLinesCompletedEvent");
                         }
-                        if (copyInto.result != 0) {
+                        if (devicesFetchedEvent.result != 0) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append(
                                                      "ProviderGetAllDevicesAndLinesCompletedEvent received with error! : ").
-                                                     append(copyInto.result).toString());
-                            throw new CCNException(copyInto.result,
+                                                     append(devicesFetchedEvent.result).toString());
+                            throw new CCNException(devicesFetchedEvent.result,
                                                    "ProviderGetAllDevicesAndLinesCompletedEvent received with error!");
                         }
                         if (zz.ctiImplDebugTraceEnabled()) {
                             zz.ctiImplDebugTrace(new java.lang.StringBuffer().append((object) this).
-                                                     append("Handling ").append(connect.size()).
+                                                     append("Handling ").append(failedDevices.size()).
                                                      append(" failed devices ... ").toString());
                         }
-                        if (connect.size() > 0) {
-                            while (connect.size() > 0 && ctiDebugTrace <= ctiDebugTraceEnabled) {
-                                string failedDevice = (string) connect.firstElement();
+                        if (failedDevices.size() > 0) {
+                            while (failedDevices.size() > 0 && ctiDebugTrace <= ctiDebugTraceEnabled) {
+                                string failedDevice = (string) failedDevices.firstElement();
                                 ctiDebugTrace++;
                                 try {
-                                    I(I(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(I(), failedDevice)),
-                                      aab != null
-                                          ? aab
-                                          : (aab = I("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
+                                    waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), failedDevice)),
+                                      singleDeviceResponseClass != null
+                                          ? singleDeviceResponseClass
+                                          : (singleDeviceResponseClass = lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse")));
                                 } catch (CCNException ccnException) {
                                     int errorCode = ccnException.getHResult();
                                     if (zz.ctiImplDebugTraceEnabled()) {
@@ -299,37 +299,37 @@ namespace com.calranex.cti.client.implementation {
                                 }
                             }
                         }
-                        if (configuredPorts.test() && copyInto.result == 0 &&
-                            copyInto.requestId == controlAnyDevice && !controlModeBitMap) {
+                        if (devicesFetched.test() && devicesFetchedEvent.result == 0 &&
+                            devicesFetchedEvent.requestId == controlAnyDevice && !controlModeBitMap) {
                             close = false;
-                            if (clientHeartbeat && contains.size() > 0) {
+                            if (clientHeartbeat && gatheredDevices.size() > 0) {
                                 refreshDeviceMap();
-                                contains.removeAllElements();
-                                contains = null;
+                                gatheredDevices.removeAllElements();
+                                gatheredDevices = null;
                             }
                             clientHeartbeat = false;
                             ctiDebugTrace = 1;
                             activeIPAddrMode = true;
                             ze.ProviderInService();
-                            if (connect.size() > 0) {
-                                connect.removeAllElements();
-                                connect = null;
+                            if (failedDevices.size() > 0) {
+                                failedDevices.removeAllElements();
+                                failedDevices = null;
                             }
                         } else {
-                            if (connect.size() > 0) {
-                                connect.removeAllElements();
-                                connect = null;
+                            if (failedDevices.size() > 0) {
+                                failedDevices.removeAllElements();
+                                failedDevices = null;
                             }
                             throw new CCNException(-1932787711, "Error in retrieving device and line info");
                         }
                         if (!zr) {
-                            if (!allowCallRecording && (capabilityMask & 16) != 0) {
+                            if (!allowCallRecording && (capabilityMask & PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED) != 0) {
                                 handleSuperProviderRemoval();
                             }
                             FeatureActivationUnRegistered();
                         }
                     } else {
-                        throw new CCNException(addElement.reason, addElement.failureDescription);
+                        throw new CCNException(openCompletedEvent.reason, openCompletedEvent.failureDescription);
                     }
                 } else {
                     throw new CCNException(-1932787711, "Timed Out while waiting for ProverOpenCompletedEvent");
@@ -376,7 +376,7 @@ namespace com.calranex.cti.client.implementation {
             }
         }
 
-        private string CloseForProtocolSwitchover() {
+        private string nextServer() {
             if (yq == null || yq.Length == 0) {
                 return null;
             }
@@ -484,7 +484,7 @@ namespace com.calranex.cti.client.implementation {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal int I() {
+        internal int nextRequestId() {
             return zp.getSequenceNumber();
         }
     }

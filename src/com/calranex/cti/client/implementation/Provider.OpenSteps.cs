@@ -54,7 +54,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void ProviderClosed(byte[] sso_token_key_bytes, bool use_signature, string pincode)
+		private void encryptSSO_OauthToken(byte[] sso_token_key_bytes, bool use_signature, string pincode)
 		{
 			// The key is first used as is for the symmetric step, then the pincode is appended and
 			// the combined string is encrypted asymmetrically with the token key bytes.
@@ -87,7 +87,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private void ProviderCallPickupAlert(byte[] sso_token_key_bytes, bool use_signature, string pincode)
+		private void encryptPassword(byte[] sso_token_key_bytes, bool use_signature, string pincode)
 		{
 			int num = use_signature ? 1 : 0;
 			// Same scheme as the token path, but the symmetric result goes to yu; both paths write
@@ -119,7 +119,7 @@ namespace com.calranex.cti.client.implementation
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private com.calranex.cti.protocol.ProviderEventFilter DeviceRemoved()
+		private com.calranex.cti.protocol.ProviderEventFilter createProviderEventFilter()
 		{
 			// Only device unregistration follows a setting; the other notifications are always
 			// requested.
@@ -152,28 +152,28 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private int ConfiguredIpAddrMode()
+		private int updateCapabilities()
 		{
 			// Both change masks are reset first so the value returned reflects only this
 			// comparison, and a call with nothing changed returns 0.
-			this.deviceConfigInfo = 0;
-			this.zt = 0;
-			// Each bit set in deviceConfigInfo marks one right whose new value differs from the
+			this.changedRights = 0;
+			this.changedCapabilities = 0;
+			// Each bit set in changedRights marks one right whose new value differs from the
 			// cached one: 16 control any device, 32 modify calling party, 64 monitor park numbers,
 			// 128 recording, 256 monitoring, 512 IPv6, 1024 auto pickup.
-			this.deviceConfigInfo |= (this.allowCallMonitoring.controlAnyDevice == this.allowCallRecording) ? 0 : 16;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.modifyCallingParty == this.deviceConfigChangeNotify) ? 0 : 32;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.monitorParkDN == this.calledParty) ? 0 : 64;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.allowCallRecording == this.deviceControlFlagBitMask) ? 0 : 128;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.allowCallMonitoring == this.deviceConfigInfo_V2) ? 0 : 256;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.canSupportIPv6 == this.callingPartyNamePi) ? 0 : 512;
-			this.deviceConfigInfo |= (this.allowCallMonitoring.canAutoPickup == this.zw) ? 0 : 1024;
-			// zt holds the capability bits that flipped; for example an old mask of 1 and a new
+			this.changedRights |= (this.allowCallMonitoring.controlAnyDevice == this.allowCallRecording) ? 0 : PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.modifyCallingParty == this.deviceConfigChangeNotify) ? 0 : PROVIDERUSERNOTIFYTYPE.CGPNCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.monitorParkDN == this.calledParty) ? 0 : PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.allowCallRecording == this.deviceControlFlagBitMask) ? 0 : PROVIDERUSERNOTIFYTYPE.RECORDINGCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.allowCallMonitoring == this.deviceConfigInfo_V2) ? 0 : PROVIDERUSERNOTIFYTYPE.MONITORINGCHANGED;
+			this.changedRights |= (this.allowCallMonitoring.canSupportIPv6 == this.callingPartyNamePi) ? 0 : PROVIDERUSERNOTIFYTYPE.IPV6CHANGED;
+			this.changedRights |= (this.allowCallMonitoring.canAutoPickup == this.zw) ? 0 : PROVIDERUSERNOTIFYTYPE.AUTOPICKUPCHANGED;
+			// changedCapabilities holds the capability bits that flipped; for example an old mask of 1 and a new
 			// mask of 3 give 2, meaning only rollover-mode observation changed.
-			this.zt = this.allowCallMonitoring.providerCapabilityMask ^ this.canAppControlDevice;
+			this.changedCapabilities = this.allowCallMonitoring.providerCapabilityMask ^ this.canAppControlDevice;
 			// The cache is updated and the application notified only when some right or capability
 			// bit changed, so repeated identical updates raise no event.
-			if (this.deviceConfigInfo != 0 || this.zt != 0)
+			if (this.changedRights != 0 || this.changedCapabilities != 0)
 			{
 				this.allowCallRecording = this.allowCallMonitoring.controlAnyDevice;
 				this.deviceConfigChangeNotify = this.allowCallMonitoring.modifyCallingParty;
@@ -183,7 +183,7 @@ namespace com.calranex.cti.client.implementation
 				this.callingPartyNamePi = this.allowCallMonitoring.canSupportIPv6;
 				this.zw = this.allowCallMonitoring.canAutoPickup;
 				this.canAppControlDevice = this.allowCallMonitoring.providerCapabilityMask;
-				ProviderCapability cap_change = new ProviderCapability(this.deviceConfigInfo, this.allowCallRecording, this.calledParty, this.deviceConfigChangeNotify, this.deviceControlFlagBitMask, this.deviceConfigInfo_V2, this.callingPartyNamePi, this.zt, this.canAppControlDevice, this.zw);
+				ProviderCapability cap_change = new ProviderCapability(this.changedRights, this.allowCallRecording, this.calledParty, this.deviceConfigChangeNotify, this.deviceControlFlagBitMask, this.deviceConfigInfo_V2, this.callingPartyNamePi, this.changedCapabilities, this.canAppControlDevice, this.zw);
 				this.fireProviderCapabilityChangedToApp(cap_change);
 			}
 			if (this.zz.protocolDebugTraceEnabled())
@@ -198,15 +198,15 @@ namespace com.calranex.cti.client.implementation
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" CanObserveTerminalsWithRollOverMode= ").append(this.canObserveTerminalsWithRollOverMode()).toString());
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" CanAutoPickup= ").append(this.zw).toString());
 			}
-			if ((this.deviceConfigInfo & 16) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.SUPERPROVIDERCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append("  : Can control any device privilege Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 32) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.CGPNCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Calling Party Modification priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 64) != 0)
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.PARKDNMONITORCHANGED) != 0)
 			{
 				if (this.zz.protocolDebugTraceEnabled())
 				{
@@ -224,7 +224,7 @@ namespace com.calranex.cti.client.implementation
 					// still run and the change mask is still returned.
 					try
 					{
-						this.CtiControllable();
+						this.CreateParkDns();
 					}
 					catch (global::System.Exception ex)
 					{
@@ -240,39 +240,39 @@ namespace com.calranex.cti.client.implementation
 					}
 				}
 			}
-			if ((this.deviceConfigInfo & 128) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.RECORDINGCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Recording priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 256) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.MONITORINGCHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" Monitoring priviledge Changed").toString());
 			}
-			if ((this.deviceConfigInfo & 512) != 0 && this.zz.protocolDebugTraceEnabled())
+			if ((this.changedRights & PROVIDERUSERNOTIFYTYPE.IPV6CHANGED) != 0 && this.zz.protocolDebugTraceEnabled())
 			{
 				this.zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" IPv6 Support priviledge Changed").toString());
 			}
-			return this.deviceConfigInfo;
+			return this.changedRights;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Throws(new string[] { "com.calranex.cti.client.CCNException" })]
-		private void CtiControllable()
+		private void CreateParkDns()
 		{
 			java.util.Hashtable hashtable = new java.util.Hashtable();
 			// The park-line table is cleared before any request, so if the lookup fails the
 			// provider is left with no park lines rather than the previous set.
 			this.zi.clear();
-			int response = sendRequest(new com.calranex.cti.protocol.ProviderGetMonitorDNInfoRequest(I(), 0));
-			global::com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse monitorDNsResponse = (com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse)waitUntilReceived(response, deviceRegistered == null ? deviceRegistered = lookupClass("com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse") : deviceRegistered);
+			int response = sendRequest(new com.calranex.cti.protocol.ProviderGetMonitorDNInfoRequest(nextRequestId(), 0));
+			global::com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse monitorDNsResponse = (com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse)waitUntilReceived(response, monitorDNInfoResponseClass == null ? monitorDNInfoResponseClass = lookupClass("com.calranex.cti.protocol.ProviderGetMonitorDNInfoResponse") : monitorDNInfoResponseClass);
 			try
 			{
 				// Fetches park numbers in batches of up to 100 until the server reports no more; a
 				// reply with null dninfo adds nothing but still consults the more flag.
 				for (bool flag = true; flag; )
 				{
-					int response2 = sendRequest(new com.calranex.cti.protocol.GetMonitorDNFetchRequest(I(), monitorDNsResponse.monitorDNenumerationHandle, 100));
-					global::com.calranex.cti.protocol.GetMonitorDNFetchResponse monitorDNsFetched = (com.calranex.cti.protocol.GetMonitorDNFetchResponse)waitUntilReceived(response2, deviceRegistrationInfo == null ? deviceRegistrationInfo = lookupClass("com.calranex.cti.protocol.GetMonitorDNFetchResponse") : deviceRegistrationInfo);
+					int response2 = sendRequest(new com.calranex.cti.protocol.GetMonitorDNFetchRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle, 100));
+					global::com.calranex.cti.protocol.GetMonitorDNFetchResponse monitorDNsFetched = (com.calranex.cti.protocol.GetMonitorDNFetchResponse)waitUntilReceived(response2, monitorDNFetchResponseClass == null ? monitorDNFetchResponseClass = lookupClass("com.calranex.cti.protocol.GetMonitorDNFetchResponse") : monitorDNFetchResponseClass);
 					if (monitorDNsFetched.dninfo != null)
 					{
 						if (this.zz.miscDebugTraceEnabled())
@@ -304,8 +304,8 @@ namespace com.calranex.cti.client.implementation
 				// The close request runs in finally so the server-side enumeration handle is
 				// released even when a fetch fails or the loop throws; a failure here replaces any
 				// exception from the loop.
-				response = sendRequest(new com.calranex.cti.protocol.GetMonitorDNCloseRequest(I(), monitorDNsResponse.monitorDNenumerationHandle));
-				waitUntilReceived(response, deviceRegistrationStatus == null ? deviceRegistrationStatus = lookupClass("com.calranex.cti.protocol.GetMonitorDNCloseResponse") : deviceRegistrationStatus);
+				response = sendRequest(new com.calranex.cti.protocol.GetMonitorDNCloseRequest(nextRequestId(), monitorDNsResponse.monitorDNenumerationHandle));
+				waitUntilReceived(response, monitorDNCloseResponseClass == null ? monitorDNCloseResponseClass = lookupClass("com.calranex.cti.protocol.GetMonitorDNCloseResponse") : monitorDNCloseResponseClass);
 			}
 			java.util.Enumeration enumeration = hashtable.keys();
 			// All park lines share one placeholder device created here; it is not registered
@@ -403,8 +403,8 @@ namespace com.calranex.cti.client.implementation
 		{
 			// The group is recorded only after the server acknowledges the registration, so a
 			// failed request leaves the list unchanged.
-			int response = this.sendRequest(new com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest(this.I(), str1, str2));
-			this.waitUntilReceived(response, (Provider.directoryChangeNotify == null) ? (Provider.directoryChangeNotify = Provider.lookupClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse")) : Provider.directoryChangeNotify);
+			int response = this.sendRequest(new com.calranex.cti.protocol.ProviderPickupNotificationRegisterRequest(this.nextRequestId(), str1, str2));
+			this.waitUntilReceived(response, (Provider.pickupRegisterResponseClass == null) ? (Provider.pickupRegisterResponseClass = Provider.lookupClass("com.calranex.cti.protocol.ProviderPickupNotificationRegisterResponse")) : Provider.pickupRegisterResponseClass);
 			CCNPickupGroup item = new CCNPickupGroup(str1, str2);
 			// A group already in the list is not added again, though the registration request is
 			// still sent each time.

@@ -7,27 +7,6 @@ namespace com.calranex.cti.client.implementation
 	/// </summary>
 	public partial class Provider
 	{
-		// Provider.cs calls sendRequest, lookupClass and waitUntilReceived in these forms.
-		internal int I(com.calranex.cti.protocol.Request request)
-		{
-			return sendRequest(request);
-		}
-
-		internal static java.lang.Class I(string clz)
-		{
-			return lookupClass(clz);
-		}
-
-		internal com.calranex.cti.protocol.Response I(int requestId, java.lang.Class responseClass)
-		{
-			return waitUntilReceived(requestId, responseClass);
-		}
-
-		internal com.calranex.cti.protocol.Response I(int requestId, java.lang.Class responseClass, int timeout)
-		{
-			return waitUntilReceived(requestId, responseClass, timeout);
-		}
-
 		/// <summary>Waits for the response to a request, as long as the CTI request timeout.</summary>
 		internal com.calranex.cti.protocol.Response waitUntilReceived(int requestId, java.lang.Class responseClass)
 		{
@@ -64,30 +43,30 @@ namespace com.calranex.cti.client.implementation
 			{
 				zz.protocolDebugTrace(new java.lang.StringBuffer().append(this).append(" sending ").append(message).toString());
 			}
-			zd.writeMessage(message);
+			outputStream.writeMessage(message);
 		}
 
 		/// <summary>
 		/// Handles an event for the provider as a whole, on the event thread (or, for events kept
 		/// during an open, on the opening thread).
 		/// </summary>
-		internal void I(com.calranex.cti.protocol.ProviderEvent providerEvent)
+		internal void handleProviderEvent(com.calranex.cti.protocol.ProviderEvent providerEvent)
 		{
 			if (providerEvent is com.calranex.cti.protocol.ProviderOpenCompletedEvent)
 			{
 				lock (addHandshakeCompletedListener)
 				{
-					addElement = (com.calranex.cti.protocol.ProviderOpenCompletedEvent)providerEvent;
-					activeIpAddrMode.set();
+					openCompletedEvent = (com.calranex.cti.protocol.ProviderOpenCompletedEvent)providerEvent;
+					openCompleted.set();
 				}
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)
 			{
 				com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent info = (com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)providerEvent;
 				// On a reopen the devices are gathered first and merged into the map afterwards.
-				if (clientHeartbeat && contains != null)
+				if (clientHeartbeat && gatheredDevices != null)
 				{
-					contains.addElement(info);
+					gatheredDevices.addElement(info);
 				}
 				else
 				{
@@ -96,8 +75,8 @@ namespace com.calranex.cti.client.implementation
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)
 			{
-				copyInto = (com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)providerEvent;
-				configuredPorts.set();
+				devicesFetchedEvent = (com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent)providerEvent;
+				devicesFetched.set();
 			}
 			else if (providerEvent is com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent && singleDeviceFetched != null)
 			{
@@ -134,14 +113,14 @@ namespace com.calranex.cti.client.implementation
 			bool byApplication = sessionEndReason == PROVIDERCLOSEREASON.APPLICATIONREQUEST;
 			lock (addHandshakeCompletedListener)
 			{
-				if (yv == null)
+				if (socket == null)
 				{
 					return;
 				}
 				wasInService = !close;
 				close = true;
 				zs = false;
-				java.lang.Thread[] threads = new java.lang.Thread[] { yx, yy, yz, za };
+				java.lang.Thread[] threads = new java.lang.Thread[] { eventThread, clientHeartbeatThread, serverHeartbeatWatch, queueWatch };
 				for (int i = 0; i < threads.Length; i++)
 				{
 					if (threads[i] != null)
@@ -151,13 +130,13 @@ namespace com.calranex.cti.client.implementation
 				}
 				try
 				{
-					yv.close();
+					socket.close();
 				}
 				catch (global::System.Exception ex)
 				{
 					logApplicationException(ex);
 				}
-				yv = null;
+				socket = null;
 				ProviderDeviceIPAddressChanged = new java.lang.StringBuffer().append(ys).append(":UNCONNECTED").toString();
 				global::System.Threading.Monitor.PulseAll(addHandshakeCompletedListener);
 			}
@@ -212,7 +191,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				try
 				{
-					waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderCloseRequest(I())), lookupClass("com.calranex.cti.protocol.ProviderCloseResponse"));
+					waitUntilReceived(sendRequest(new com.calranex.cti.protocol.ProviderCloseRequest(nextRequestId())), lookupClass("com.calranex.cti.protocol.ProviderCloseResponse"));
 				}
 				catch (CCNException ex)
 				{
@@ -221,14 +200,14 @@ namespace com.calranex.cti.client.implementation
 			}
 			yp = true;
 			sessionEnded(this);
-			if (ym != null)
+			if (retryThread != null)
 			{
-				ym.interrupt();
+				retryThread.interrupt();
 			}
 		}
 
 		/// <summary>The server list: the names between semicolons.</summary>
-		private string[] Close(string str)
+		private string[] parseServerList(string str)
 		{
 			java.util.Vector servers = new java.util.Vector();
 			string[] parts = str.Split(';');
@@ -278,7 +257,7 @@ namespace com.calranex.cti.client.implementation
 		public virtual Device fetchDevice(string name)
 		{
 			singleDeviceFetched = new com.calranex.cti.util.Condition();
-			int requestId = sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(I(), name));
+			int requestId = sendRequest(new com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesRequest(nextRequestId(), name));
 			waitUntilReceived(requestId, lookupClass("com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesResponse"));
 			if (!singleDeviceFetched.waitTrue(ProviderDeviceConfigurationChanged) || singleDeviceCompleted.requestId != requestId || singleDeviceCompleted.result != 0)
 			{
@@ -317,7 +296,7 @@ namespace com.calranex.cti.client.implementation
 		/// </summary>
 		private void refreshDeviceMap()
 		{
-			com.calranex.cti.util.Iterator gathered = contains.elements();
+			com.calranex.cti.util.Iterator gathered = gatheredDevices.elements();
 			while (gathered.hasMoreElements())
 			{
 				com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent info = (com.calranex.cti.protocol.ProviderDeviceAndLinesInfoEvent)gathered.nextElement();
@@ -391,7 +370,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>Closes a device the application removes, and drops it from the device map.</summary>
-		private void DeviceOpenedTerminal(string str)
+		private void closeAndRemoveDevice(string str)
 		{
 			Device device = deviceMap.getDevice(str);
 			if (device.isOpen())
@@ -402,7 +381,7 @@ namespace com.calranex.cti.client.implementation
 		}
 
 		/// <summary>Remote destinations as the application sees them; null for none.</summary>
-		private CCNRemoteDestinationInfo[] Open(com.calranex.cti.protocol.RemoteDestinationInfo[] remoteDestinationsInfo)
+		private CCNRemoteDestinationInfo[] toCCNRemoteDestinationInfo(com.calranex.cti.protocol.RemoteDestinationInfo[] remoteDestinationsInfo)
 		{
 			if (remoteDestinationsInfo == null || remoteDestinationsInfo.Length == 0)
 			{

@@ -1,13 +1,13 @@
 namespace com.calranex.cti.client.implementation
 {
 	/// <summary>
-	/// The fields of Provider, declared once for its three partial files under the names of
-	/// Provider.cs and Provider.2.cs; Provider.cs of 005 refers to them by these names too.
+	/// The fields of Provider, declared once for its partial files under the names of
+	/// Provider.cs and Provider.OpenSteps.cs; Provider.Settings.cs refers to them by these names too.
 	/// </summary>
 	public partial class Provider
 	{
-		// Trace module, one for all the providers of the process (005's constructor adopts the first
-		// it is given), and the name 005 uses for it.
+		// Trace module, one for all the providers of the process (the constructor adopts the first
+		// it is given), and the name Provider.Settings.cs uses for it.
 		private static com.calranex.cti.util.CTITraceModule traceModule;
 
 		internal com.calranex.cti.util.CTITraceModule zz
@@ -34,15 +34,15 @@ namespace com.calranex.cti.client.implementation
 		internal string ys;
 		internal int deviceInfoDynamic;
 		internal bool deviceInfoStatic;
-		internal java.net.Socket yv;
-		internal ReceiveThread yw;
-		internal com.calranex.cti.protocol.MessageOutputStream zd;
+		internal java.net.Socket socket;
+		internal ReceiveThread receiveThread;
+		internal com.calranex.cti.protocol.MessageOutputStream outputStream;
 		internal ResponseTable zc;
-		internal ac yx;
-		internal ae yy;
-		internal ad yz;
-		internal aa za;
-		internal af ym;
+		internal EventThread eventThread;
+		internal ClientHeartbeatThread clientHeartbeatThread;
+		internal ServerHeartbeatWatch serverHeartbeatWatch;
+		internal QueueWatchThread queueWatch;
+		internal ProviderRetryThread retryThread;
 		internal bool yp;
 		internal bool zs;
 		internal int callingPartyUnicodeDisplayName;
@@ -112,17 +112,17 @@ namespace com.calranex.cti.client.implementation
 
 		// Open progress: the open-completed event and its condition, the device fetch, the
 		// devices that failed and their retry count, events kept for later, first open.
-		internal com.calranex.cti.util.Condition activeIpAddrMode;
-		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent addElement;
-		internal com.calranex.cti.util.Condition configuredPorts;
-		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent copyInto;
+		internal com.calranex.cti.util.Condition openCompleted;
+		internal com.calranex.cti.protocol.ProviderOpenCompletedEvent openCompletedEvent;
+		internal com.calranex.cti.util.Condition devicesFetched;
+		internal com.calranex.cti.protocol.ProviderGetAllDevicesAndLinesCompletedEvent devicesFetchedEvent;
 		internal com.calranex.cti.util.Condition singleDeviceFetched;
 		internal com.calranex.cti.protocol.ProviderGetSingleDeviceAndLinesCompletedEvent singleDeviceCompleted;
 		internal int controlAnyDevice;
 		internal bool controlModeBitMap;
-		internal com.calranex.cti.util.VectorLight connect;
-		internal com.calranex.cti.util.VectorLight contains;
-		internal com.calranex.cti.util.VectorLight certificate;
+		internal com.calranex.cti.util.VectorLight failedDevices;
+		internal com.calranex.cti.util.VectorLight gatheredDevices;
+		internal com.calranex.cti.util.VectorLight keptEvents;
 		internal int ctiDebugTrace;
 		internal int ctiDebugTraceEnabled;
 		internal bool clientHeartbeat;
@@ -140,32 +140,32 @@ namespace com.calranex.cti.client.implementation
 		internal bool callingPartyNamePi;
 		internal bool zw;
 		internal int canAppControlDevice;
-		internal int deviceConfigInfo;
-		internal int zt;
+		internal int changedRights;
+		internal int changedCapabilities;
 
 		// Devices, calls, park lines, pickup groups; the open lines by the line id the server
-		// gave them (005's Open creates that table).
+		// gave them (Open creates that table).
 		internal DeviceMap deviceMap;
 		internal CallMap callMap;
 		internal java.util.Hashtable zi;
 		internal com.calranex.cti.util.VectorLight zu;
 		internal java.util.Hashtable check5;
 
-		// Set by 005's constructor and Open; nothing in the tree reads them.
+		// Set by the constructor and Open; nothing in the tree reads them.
 		internal int za5;
 		internal bool addElement5;
 		internal bool zf;
 		internal object description;
 
 		// Reply classes, looked up by name once.
-		private static java.lang.Class deviceMultiMediaCapability;
-		private static java.lang.Class deviceMultiMediaCapabilityBitMask;
-		private static java.lang.Class deviceMultiMediaCapabilityChangedNotify;
-		private static java.lang.Class deviceName;
-		private static java.lang.Class aab;
-		private static java.lang.Class deviceRegistered;
-		private static java.lang.Class deviceRegistrationInfo;
-		private static java.lang.Class deviceRegistrationStatus;
-		private static java.lang.Class directoryChangeNotify;
+		private static java.lang.Class initResponseClass;
+		private static java.lang.Class openResponseClass;
+		private static java.lang.Class capabilitiesResponseClass;
+		private static java.lang.Class allDevicesResponseClass;
+		private static java.lang.Class singleDeviceResponseClass;
+		private static java.lang.Class monitorDNInfoResponseClass;
+		private static java.lang.Class monitorDNFetchResponseClass;
+		private static java.lang.Class monitorDNCloseResponseClass;
+		private static java.lang.Class pickupRegisterResponseClass;
 	}
 }
