@@ -21,7 +21,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				global::com.calranex.cti.client.implementation.Device ctidevice = (global::com.calranex.cti.client.implementation.Device)enumeration.nextElement();
 				// A device is handled only when its control check gives a different result with
-				// the capability bitmask XORed with canOpen than with the bitmask alone. Devices
+				// the capability bitmask XORed with changedCapabilities than with the bitmask alone. Devices
 				// whose result is the same either way are left untouched.
 				if (ctidevice.canAppControlDevice(this.changedCapabilities ^ getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()) != ctidevice.canAppControlDevice(getProviderCapabilityBitmask(), ctidevice.getSupportsFeature(), ctidevice.getRoleOverMode(), ctidevice.isRestricted()))
 				{
@@ -129,7 +129,7 @@ namespace com.calranex.cti.client.implementation
 			{
 				throw new global::com.calranex.cti.client.CCNException(-1914896382, "Device is not created dynamically");
 			}
-			// The terminal step runs before the device is switched off with I(false).
+			// The terminal step runs before the device is switched off with setIsControlled(false).
 			// SuperProvRemoveDevice performs only the second step.
 			closeAndRemoveDevice(str);
 			device.setIsControlled(false);
