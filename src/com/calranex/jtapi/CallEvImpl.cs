@@ -15,7 +15,7 @@ namespace com.calranex.jtapi
 			this.reason = reason;
 		}
 
-		public static void cln()
+		public static void EnsureLoaded()
 		{
 		}
 

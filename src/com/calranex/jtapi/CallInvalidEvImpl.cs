@@ -14,6 +14,6 @@ namespace com.calranex.jtapi {
         // cause.
         public sealed override int getID() { return 102; }
         [global::IKVM.Attributes.HideFromJavaAttribute]
-        static CallInvalidEvImpl() { global::com.calranex.jtapi.CallEvImpl.cln(); }
+        static CallInvalidEvImpl() { global::com.calranex.jtapi.CallEvImpl.EnsureLoaded(); }
     }
 }

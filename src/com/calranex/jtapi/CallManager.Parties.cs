@@ -68,14 +68,14 @@ namespace com.calranex.jtapi
 				{
 					connectionImpl = new CalranexHuntConnectionImpl(crq, crr, addressImpl, iCCNCall, 48, num4, false, num5 != 0, num6 != 0, null);
 					EventVector eventVector = crw;
-					CalranexHuntConnCreatedEvImpl.cua();
+					CalranexHuntConnCreatedEvImpl.EnsureLoaded();
 					eventVector.addElement(new CalranexHuntConnCreatedEvImpl((global::com.calranex.jtapi.extensions.CalranexHuntConnection)(CalranexHuntConnectionImpl)connectionImpl, num, num2, getCallPresentable(num4)));
 				}
 				else
 				{
 					connectionImpl = new ConnectionImpl(crq, crr, addressImpl, iCCNCall, 48, num4, num7 != 0, num5 != 0, num6 != 0);
 					EventVector eventVector2 = crw;
-					ConnCreatedEvImpl.cxx();
+					ConnCreatedEvImpl.EnsureLoaded();
 					eventVector2.addElement(new ConnCreatedEvImpl(connectionImpl, num, num2, getCallPresentable(num4)));
 				}
 				if (crq.jtapiDebugTraceEnabled())

@@ -30,7 +30,7 @@ namespace com.calranex.jtapi
                 // so the checks below read the updated privacy and select flags.
                 terminalConnectionImpl.Z(call);
                 EventVector eventvector = crw;
-                CalranexTermConnPrivacyChangedEvImpl.cwc();
+                CalranexTermConnPrivacyChangedEvImpl.EnsureLoaded();
                 eventvector.addElement(
                     new CalranexTermConnPrivacyChangedEvImpl(terminalConnectionImpl, 100, 100,
                         getCallPresentable(reason)));
@@ -84,7 +84,7 @@ namespace com.calranex.jtapi
             {
                 terminalConnectionImpl.Z(call);
                 EventVector eventvector = crw;
-                CalranexTermConnSelectChangedEvImpl.cwh();
+                CalranexTermConnSelectChangedEvImpl.EnsureLoaded();
                 eventvector.addElement(
                     new CalranexTermConnSelectChangedEvImpl(terminalConnectionImpl, 100, 100,
                         getCallPresentable(reason)));
@@ -444,7 +444,7 @@ namespace com.calranex.jtapi
         internal void featureCancelled(ICCNCall call, ICCNCall featureCall)
         {
             EventVector eventvector = crw;
-            CalranexCallFeatureCancelledEvImpl.ctq();
+            CalranexCallFeatureCancelledEvImpl.EnsureLoaded();
             eventvector.addElement(
                 new CalranexCallFeatureCancelledEvImpl(crr, 100, 12, (featureCall != null)
                         ? cse.C(featureCall.getGlobalCallID())
@@ -518,7 +518,7 @@ namespace com.calranex.jtapi
         internal void announcementStarted(ICCNCall call, string announcementId)
         {
             EventVector eventvector = crw;
-            CalranexAnnouncementStartedEvImpl.ctn();
+            CalranexAnnouncementStartedEvImpl.EnsureLoaded();
             eventvector.addElement(new CalranexAnnouncementStartedEvImpl(crr, announcementId, 100, 0, 50));
             deliverQueuedEvents();
         }
@@ -528,7 +528,7 @@ namespace com.calranex.jtapi
         {
             int completedValue = completed ? 1 : 0;
             EventVector eventvector = crw;
-            CalranexAnnouncementEndedEvImpl.ctk();
+            CalranexAnnouncementEndedEvImpl.EnsureLoaded();
             eventvector.addElement(new CalranexAnnouncementEndedEvImpl(crr, completedValue != 0, reason, 100, 0, 50));
             deliverQueuedEvents();
         }
@@ -537,7 +537,7 @@ namespace com.calranex.jtapi
         internal void announcementError(ICCNCall call, int errorCode)
         {
             EventVector eventvector = crw;
-            CalranexAnnouncementErrorEvImpl.ctm();
+            CalranexAnnouncementErrorEvImpl.EnsureLoaded();
             eventvector.addElement(new CalranexAnnouncementErrorEvImpl(crr, errorCode, 100, 0, 50));
             deliverQueuedEvents();
         }

@@ -15,7 +15,7 @@ namespace com.calranex.jtapi
 			this.endReason = endReason;
 		}
 
-		public static void ctk()
+		public static void EnsureLoaded()
 		{
 		}
 

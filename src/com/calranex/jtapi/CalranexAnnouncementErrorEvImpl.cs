@@ -12,7 +12,7 @@ namespace com.calranex.jtapi
 			this.errorCode = errorCode;
 		}
 
-		public static void ctm()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.jtapi
 			this.announcementId = announcementId;
 		}
 
-		public static void ctn()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -12,7 +12,7 @@ namespace com.calranex.jtapi
 			this.featureCall = featureCall;
 		}
 
-		public static void ctq()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		public static void cua()
+		public static void EnsureLoaded()
 		{
 		}
 

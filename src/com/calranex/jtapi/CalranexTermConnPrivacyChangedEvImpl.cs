@@ -9,7 +9,7 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		public static void cwc()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -21,7 +21,7 @@ namespace com.calranex.jtapi
 			this.success = success;
 		}
 
-		internal static void cxl()
+		internal static void EnsureLoaded()
 		{
 		}
 

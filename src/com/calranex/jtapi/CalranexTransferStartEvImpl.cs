@@ -36,7 +36,7 @@ namespace com.calranex.jtapi
 			this.controllerDeviceName = controllerDeviceName;
 		}
 
-		internal static void cxn()
+		internal static void EnsureLoaded()
 		{
 		}
 

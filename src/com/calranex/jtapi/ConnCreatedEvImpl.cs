@@ -7,7 +7,7 @@ namespace com.calranex.jtapi
 		{
 		}
 
-		public static void cxx()
+		public static void EnsureLoaded()
 		{
 		}
 

@@ -914,7 +914,7 @@ namespace com.calranex.jtapi
 			if (!(this.isConferenceChain() || !this.eventsEnabled))
 			{
 				EventVector eventVector = new EventVector();
-				CalranexTransferEndEvImpl.cxl();
+				CalranexTransferEndEvImpl.EnsureLoaded();
 				CalranexTransferEndEvImpl eventToAdd = new CalranexTransferEndEvImpl(this.finalCall, 100, 129, this.consultCall, this.transferController, this.transferControllerAddress, this.transferControllerConnection, successFlag != 0);
 				eventVector.addElement(eventToAdd);
 				((EvImpl) eventVector.firstElement()).I();
@@ -1201,7 +1201,7 @@ namespace com.calranex.jtapi
 				else
 				{
 					EventVector finalEvents = eventVector;
-					CalranexTransferStartEvImpl.cxn();
+					CalranexTransferStartEvImpl.EnsureLoaded();
 					finalEvents.addElement(new CalranexTransferStartEvImpl(this.finalCall, 100, 129, this.consultCall, this.transferController, this.transferControllerAddress, this.transferControllerConnection, this.controllerDeviceName));
 				}
 			}
@@ -1217,7 +1217,7 @@ namespace com.calranex.jtapi
 			else
 			{
 				EventVector consultEvents = eventVector;
-				CalranexTransferStartEvImpl.cxn();
+				CalranexTransferStartEvImpl.EnsureLoaded();
 				consultEvents.addElement(new CalranexTransferStartEvImpl(100, 129, this.consultCall, this.transferController, this.transferControllerAddress, this.transferControllerConnection, this.controllerDeviceName));
 			}
 			// When events are disabled, eventVector stays empty and firstElement would fail, so
